@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using Spread.Common.Features.Sample;
+
+namespace Spread.CellDataTypes
+{
+    public partial class MainForm : BaseForm
+    {
+        public MainForm()
+        {
+            InitializeComponent();
+      
+            // Introduction is the only sample registered under this namespace.
+            this.NameSpace = "Spread.CellDataTypes.Features";
+            this.Samples.Add(typeof(Introduction));
+        }
+    }
+}

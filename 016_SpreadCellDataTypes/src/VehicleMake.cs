@@ -1,0 +1,67 @@
+namespace Spread.CellDataTypes
+{
+    /// <summary>
+    /// Members take implicit values from zero in declaration order, so Acura is 0 and Volvo is 55.
+    /// Inserting, removing or reordering a member shifts every later value and changes any make
+    /// stored as a number. Append new makes at the end.
+    /// </summary>
+    public enum VehicleMake
+    {
+        Acura,
+        AlfaRomeo,
+        AstonMartin,
+        Audi,
+        Bentley,
+        BMW,
+        Bugatti,
+        Buick,
+        Cadillac,
+        Chevrolet,
+        Chrysler,
+        Citroen,
+        Dodge,
+        Ferrari,
+        Fiat,
+        Ford,
+        Geely,
+        Genesis,
+        GMC,
+        Honda,
+        Hyundai,
+        Infinity,
+        Jaguar,
+        Jeep,
+        Kia,
+        Koenigsegg,
+        Lamborghini,
+        Lancia,
+        LandRover,
+        Lexus,
+        Lincoln,
+        Lotus,
+        Maserati,
+        Maybeach,
+        Mazda,
+        McLaren,
+        Mercedes,
+        Mini,
+        Mitsubishi,
+        Nissan,
+        Opel,
+        Pagani,
+        Peugeot,
+        Pontiac,
+        Porsche,
+        Ram,
+        Renault,
+        RollsRoyce,
+        Skoda,
+        Smart,
+        Subaru,
+        Suzuki,
+        Tesla,
+        Toyota,
+        Volkswagen,
+        Volvo
+    }
+}
