@@ -1,0 +1,56 @@
+// Stand-in for the spreadsheet control library (not to be had here): conditional format rules, held as set and not drawn.
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace FarPoint.Win.Spread
+{
+    public enum ConditionalFormattingValueType { Number, Percent, Percentile, Formula, AutomaticMinimum, AutomaticMaximum, Min, Max }
+    public enum ConditionalFormattingIconSetStyle { ThreeArrowsColored, DownRedUpGreen, UpGreenDownRed }
+    public enum DataBarAxisPosition { Automatic, CellMidPoint, None }
+
+    public interface IConditionalFormattingRule { }
+
+    public class ConditionalFormattingValue
+    {
+        public ConditionalFormattingValue(ConditionalFormattingValueType type) : this(null, type) { }
+        public ConditionalFormattingValue(object value, ConditionalFormattingValueType type) { Value = value; Type = type; }
+        public object Value { get; }
+        public ConditionalFormattingValueType Type { get; }
+    }
+
+    public class ConditionalFormattingIconValue : ConditionalFormattingValue
+    {
+        public ConditionalFormattingIconValue(object value, ConditionalFormattingValueType type, bool isGreaterThanOrEqualTo) : base(value, type)
+        {
+            IsGreaterThanOrEqualTo = isGreaterThanOrEqualTo;
+        }
+        public bool IsGreaterThanOrEqualTo { get; }
+    }
+
+    public class IconSetConditionalFormattingRule : IConditionalFormattingRule
+    {
+        public IconSetConditionalFormattingRule(ConditionalFormattingIconSetStyle style) { IconSetStyle = style; }
+        public ConditionalFormattingIconSetStyle IconSetStyle { get; }
+        public bool ShowConditionalFormatOnly { get; set; }
+        public bool Reversed { get; private set; }
+        public List<ConditionalFormattingIconValue> IconRuleSet { get; } = new List<ConditionalFormattingIconValue>();
+        public void Reverse() => Reversed = !Reversed;
+    }
+
+    public class DatabarConditionalFormattingRule : IConditionalFormattingRule
+    {
+        public ConditionalFormattingValue Minimum { get; set; }
+        public ConditionalFormattingValue Maximum { get; set; }
+        public Color FillColor { get; set; }
+        public bool Gradient { get; set; }
+        public bool ShowBorder { get; set; }
+        public Color BorderColor { get; set; }
+        public RightToLeft Direction { get; set; }
+        public bool UseNegativeFillColor { get; set; }
+        public Color NegativeFillColor { get; set; }
+        public bool UseNegativeBorderColor { get; set; }
+        public Color NegativeBorderColor { get; set; }
+        public DataBarAxisPosition AxisPosition { get; set; }
+    }
+}

@@ -1,0 +1,154 @@
+// Stand-in for the spreadsheet control library (not to be had here): a sheet that holds what the code sets and gives it back.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using FarPoint.Win.Spread.Model;
+
+namespace FarPoint.Win.Spread
+{
+    internal class CellData
+    {
+        public object Value;
+        public string Formula;
+        public string Note;
+        public object Tag;
+        public readonly StyleInfo Style = new StyleInfo();
+    }
+
+    internal class LineData
+    {
+        public int Size = -1;
+        public bool Visible = true;
+        public string Label;
+        public object Tag;
+        public readonly StyleInfo Style = new StyleInfo();
+    }
+
+    public class SheetView : ISupportInitialize
+    {
+        internal readonly Dictionary<(int, int), CellData> data = new Dictionary<(int, int), CellData>();
+        internal readonly Dictionary<int, LineData> rowData = new Dictionary<int, LineData>();
+        internal readonly Dictionary<int, LineData> columnData = new Dictionary<int, LineData>();
+        internal readonly List<CellRange> spans = new List<CellRange>();
+        internal readonly List<(CellRange[] Ranges, IConditionalFormattingRule[] Rules)> conditionalFormats = new List<(CellRange[], IConditionalFormattingRule[])>();
+        internal readonly Dictionary<string, CellRange> tables = new Dictionary<string, CellRange>();
+
+        public SheetView() : this("Sheet1") { }
+
+        public SheetView(string name)
+        {
+            Reset();
+            SheetName = name;
+        }
+
+        public string SheetName { get; set; }
+        public FpSpread FpSpread { get; internal set; }
+        public int RowCount { get; set; }
+        public int ColumnCount { get; set; }
+        public int ActiveRowIndex { get; set; }
+        public int ActiveColumnIndex { get; set; }
+        public StyleInfo DefaultStyle { get; set; }
+        public SheetHeader ColumnHeader { get; private set; }
+        public SheetHeader RowHeader { get; private set; }
+        public SheetHeader ColumnFooter { get; private set; }
+        public StyleInfo SheetCornerStyle { get; set; }
+        public StyleInfo ColumnFooterSheetCornerStyle { get; set; }
+        public GridLine HorizontalGridLine { get; set; }
+        public GridLine VerticalGridLine { get; set; }
+        public ReferenceStyle ReferenceStyle { get; set; }
+        public Cells Cells => new Cells(this);
+        public Rows Rows => new Rows(this);
+        public Columns Columns => new Columns(this);
+
+        /// <summary>Empties the sheet and puts every setting back to its default.</summary>
+        public void Reset()
+        {
+            data.Clear(); rowData.Clear(); columnData.Clear(); spans.Clear(); conditionalFormats.Clear(); tables.Clear();
+            RowCount = 500;
+            ColumnCount = 26;
+            ActiveRowIndex = ActiveColumnIndex = 0;
+            DefaultStyle = new StyleInfo();
+            ColumnHeader = new SheetHeader(20);
+            RowHeader = new SheetHeader(40);
+            ColumnFooter = new SheetHeader(20) { Visible = false };
+            SheetCornerStyle = new StyleInfo();
+            ColumnFooterSheetCornerStyle = new StyleInfo();
+            HorizontalGridLine = VerticalGridLine = new GridLine(GridLineType.Flat);
+            ReferenceStyle = ReferenceStyle.A1;
+        }
+
+        internal CellData Data(int row, int column, bool create)
+        {
+            if (!data.TryGetValue((row, column), out var d) && create)
+                data[(row, column)] = d = new CellData();
+            return d;
+        }
+
+        internal LineData Line(Dictionary<int, LineData> lines, int index)
+        {
+            if (!lines.TryGetValue(index, out var d))
+                lines[index] = d = new LineData();
+            return d;
+        }
+
+        public float GetRowHeight(int row) => rowData.TryGetValue(row, out var d) && d.Size >= 0 ? d.Size : 20;
+        public float GetColumnWidth(int column) => columnData.TryGetValue(column, out var d) && d.Size >= 0 ? d.Size : 64;
+        public void SetRowHeight(int row, int height) => Line(rowData, row).Size = height;
+        public void SetColumnWidth(int column, int width) => Line(columnData, column).Size = width;
+
+        public void SetMultipleRowHeights(int row, int count, int height)
+        {
+            for (int r = row; r < row + count; r++) SetRowHeight(r, height);
+        }
+
+        public void AddSpanCell(int row, int column, int rowCount, int columnCount)
+        {
+            spans.RemoveAll(s => s.Row == row && s.Column == column);
+            spans.Add(new CellRange(row, column, rowCount, columnCount));
+        }
+
+        public CellRange GetSpanCell(int row, int column) => spans.Find(s => s.Contains(row, column));
+
+        /// <summary>The effective style of a cell: its own, then its row's, its column's and the sheet's.</summary>
+        internal StyleInfo GetStyle(int row, int column)
+        {
+            var style = DefaultStyle;
+            if (columnData.TryGetValue(column, out var c)) style = c.Style.Over(style);
+            if (rowData.TryGetValue(row, out var r)) style = r.Style.Over(style);
+            var d = Data(row, column, false);
+            return d == null ? style : d.Style.Over(style);
+        }
+
+        public void AddTable(string name, int row, int column, int rowCount, int columnCount, string styleName)
+            => tables[name] = new CellRange(row, column, rowCount, columnCount);
+
+        public void SetConditionalFormatting(CellRange[] ranges, IConditionalFormattingRule[] rules)
+            => conditionalFormats.Add((ranges, rules));
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    /// <summary>Column header, row header or column footer settings.</summary>
+    public class SheetHeader
+    {
+        internal SheetHeader(int size) { Size = size; }
+        internal int Size;
+        public bool Visible { get; set; } = true;
+        public StyleInfo DefaultStyle { get; set; } = new StyleInfo();
+    }
+
+    public class CellRange
+    {
+        public CellRange(int row, int column, int rowCount, int columnCount)
+        {
+            Row = row; Column = column; RowCount = rowCount; ColumnCount = columnCount;
+        }
+        public int Row { get; }
+        public int Column { get; }
+        public int RowCount { get; }
+        public int ColumnCount { get; }
+        internal bool Contains(int row, int column)
+            => row >= Row && row < Row + RowCount && column >= Column && column < Column + ColumnCount;
+    }
+}

@@ -1,0 +1,25 @@
+using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.CellType;
+using GrapeCity.ExpenseBudget;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class ExpenseBudgetTests
+    {
+        [Fact]
+        public void LoadBuildsTheBudgetSheet()
+        {
+            var sheet = Helpers.Sheet(Helpers.Open<ExpenseBudget>());
+            Assert.Equal("Expense Budget", sheet.Cells[0, 1].Value);
+            Assert.Equal("Advertising", sheet.Cells[5, 2].Value);
+            Assert.Equal(1000, sheet.Cells[10, 3].Value);
+            Assert.Equal("Total Expenses", sheet.Cells[15, 2].Value);
+            Assert.Equal("Sum($D$6:$D$15)", sheet.Cells[15, 3].Formula);
+            Assert.Equal("[BUDGET] - [ACTUAL]", sheet.Cells[9, 5].Formula);
+            Assert.Equal(4, sheet.GetSpanCell(0, 4).ColumnCount);
+            Assert.True(((CurrencyCellType)sheet.Cells[15, 5].CellType).NegativeRed);
+            Assert.Equal("$545.00", sheet.Cells[5, 4].Text);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+
+namespace Spread.Tests
+{
+    /// <summary>Opens a sample as the explorer does and reaches its controls by field name.</summary>
+    internal static class Helpers
+    {
+        public static T Open<T>() where T : Control, new()
+        {
+            var sample = new T();
+            sample.CreateControl();
+            return sample;
+        }
+
+        public static T Field<T>(object owner, string name)
+            => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+        public static SheetView Sheet(Control sample, string spreadField = "fpSpread", int index = 0)
+            => Field<FpSpread>(sample, spreadField).Sheets[index];
+    }
+}
