@@ -10,7 +10,7 @@ using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class FpSpread : Control, ISupportInitialize
+    public partial class FpSpread : Control, ISupportInitialize
     {
         private const int TabHeight = 22;
         private int activeSheetIndex;
@@ -163,6 +163,7 @@ namespace FarPoint.Win.Spread
                     y += sheet.GetRowHeight(r);
                 }
             }
+            PaintSparklines(g, sheet);
             using (var headerBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
             using (var headerPen = new Pen(Color.Silver))
             {

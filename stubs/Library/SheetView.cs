@@ -24,7 +24,7 @@ namespace FarPoint.Win.Spread
         public readonly StyleInfo Style = new StyleInfo();
     }
 
-    public class SheetView : ISupportInitialize
+    public partial class SheetView : ISupportInitialize
     {
         internal readonly Dictionary<(int, int), CellData> data = new Dictionary<(int, int), CellData>();
         internal readonly Dictionary<int, LineData> rowData = new Dictionary<int, LineData>();
