@@ -53,4 +53,43 @@ namespace FarPoint.Win.Spread
         public Color NegativeBorderColor { get; set; }
         public DataBarAxisPosition AxisPosition { get; set; }
     }
+
+    public enum UnaryComparisonOperator { EqualTo, NotEqualTo, GreaterThan, GreaterThanOrEqualTo, LessThan, LessThanOrEqualTo }
+    public enum RegularBoldItalicFontStyle { Regular, Bold, Italic, BoldItalic }
+
+    public class SpreadFontStyle
+    {
+        public SpreadFontStyle(RegularBoldItalicFontStyle style) { Style = style; }
+        public RegularBoldItalicFontStyle Style { get; }
+    }
+
+    public class UnaryComparisonConditionalFormattingRule : IConditionalFormattingRule
+    {
+        public UnaryComparisonConditionalFormattingRule(UnaryComparisonOperator op, object value, bool isFormula)
+        {
+            Operator = op; Value = value; IsFormula = isFormula;
+        }
+        public UnaryComparisonOperator Operator { get; set; }
+        public object Value { get; set; }
+        public bool IsFormula { get; }
+        public Color BackColor { get; set; }
+        public SpreadFontStyle FontStyle { get; set; }
+    }
+
+    /// <summary>Rules over a range of cells.</summary>
+    public class ConditionalFormatting
+    {
+        public ConditionalFormatting(CellRange range, IConditionalFormattingRule[] rules)
+        {
+            Range = range; Rules.AddRange(rules);
+        }
+        public CellRange Range { get; }
+        public List<IConditionalFormattingRule> Rules { get; } = new List<IConditionalFormattingRule>();
+        public void Clear() => Rules.Clear();
+    }
+
+    public partial class SheetModels
+    {
+        public List<ConditionalFormatting> ConditionalFormatting { get; } = new List<ConditionalFormatting>();
+    }
 }

@@ -109,7 +109,7 @@ namespace FarPoint.Win.Spread.Model
 
 namespace FarPoint.Win.Spread
 {
-    public class SheetModels
+    public partial class SheetModels
     {
         internal SheetModels(SheetView sheet) { Data = new SheetDataModel(sheet); }
         public SheetDataModel Data { get; }

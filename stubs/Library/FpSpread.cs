@@ -307,7 +307,9 @@ namespace FarPoint.Win.Spread
             if (row < 0) return;
             var click = new CellClickEventArgs(ActiveSheet, row, column, e.X, e.Y, e.Button, false, false);
             CellClick?.Invoke(this, click);
-            if (!click.Cancel) MoveTo(row, column);
+            if (click.Cancel) return;
+            MoveTo(row, column);
+            if (ActiveSheet.GetStyle(row, column).CellType is ComboBoxCellType) BeginEdit(null);
         }
 
         protected override void OnDoubleClick(EventArgs e)
@@ -361,13 +363,15 @@ namespace FarPoint.Win.Spread
             if (leave.Cancel) return;
             sheet.ActiveRowIndex = row;
             sheet.ActiveColumnIndex = column;
+            ScrollIntoView(sheet, row, column);
             Invalidate();
         }
 
         private void BeginEdit(string start)
         {
             var sheet = ActiveSheet;
-            if (sheet == null || editor != null || sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).Locked && Protected(sheet)) return;
+            if (sheet == null || editor != null || combo != null || sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).Locked && Protected(sheet)) return;
+            if (sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).CellType is ComboBoxCellType type) { BeginComboEdit(type); return; }
             var cell = sheet.Cells[sheet.ActiveRowIndex, sheet.ActiveColumnIndex];
             editor = new TextBox
             {
@@ -380,6 +384,7 @@ namespace FarPoint.Win.Spread
                 if (e.KeyCode == Keys.Enter) { EndEdit(); OnKeyDown(e); e.SuppressKeyPress = true; }
                 else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
             };
+            editor.TextChanged += (s, e) => RaiseEditChange((Control)s);
             Controls.Add(editor);
             editor.Focus();
             editor.SelectionStart = editor.Text.Length;

@@ -13,6 +13,7 @@ namespace FarPoint.Win.Spread
         public string Note;
         public object Tag;
         public readonly StyleInfo Style = new StyleInfo();
+        public readonly Inset Padding = new Inset();
     }
 
     internal class LineData
@@ -113,6 +114,8 @@ namespace FarPoint.Win.Spread
         internal StyleInfo GetStyle(int row, int column)
         {
             var style = DefaultStyle;
+            if (AlternatingRows.Count > 0) style = AlternatingRows[row % AlternatingRows.Count].Style.Over(style);
+            if (rowData.TryGetValue(-1, out var all)) style = all.Style.Over(style);
             if (columnData.TryGetValue(column, out var c)) style = c.Style.Over(style);
             if (rowData.TryGetValue(row, out var r)) style = r.Style.Over(style);
             var d = Data(row, column, false);

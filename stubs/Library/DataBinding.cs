@@ -1,0 +1,102 @@
+// Stand-in for the spreadsheet control library (not to be had here): filling a block of cells from a data source
+// (a DataTable or a list of objects, one row per item, one column per field) and writing cell edits back to it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+
+namespace FarPoint.Win.Spread.Data
+{
+    public class MapperInfo
+    {
+        public MapperInfo(int row, int column, int rowCount, int columnCount)
+        {
+            Row = row; Column = column; RowCount = rowCount; ColumnCount = columnCount;
+        }
+        public int Row { get; }
+        public int Column { get; }
+        public int RowCount { get; }
+        public int ColumnCount { get; }
+    }
+
+    public class SpreadDataBindingAdapter : IDisposable
+    {
+        public object DataSource { get; set; }
+        public FpSpread Spread { get; set; }
+        public string SheetName { get; set; }
+        public MapperInfo MapperInfo { get; set; }
+
+        /// <summary>
+        /// Puts every item of the source in a row from MapperInfo's cell on, its first ColumnCount fields in
+        /// columns; the sheet then writes edits of those cells back to the item.
+        /// </summary>
+        public void FillSpreadDataByDataSource()
+        {
+            var sheet = Spread.Sheets.Find(s => s.SheetName == SheetName) ?? Spread.ActiveSheet;
+            var items = new List<object>();
+            if (DataSource is DataTable table)
+                foreach (DataRow row in table.Rows) items.Add(row);
+            else
+                foreach (var item in (IEnumerable)DataSource) items.Add(item);
+            for (int i = 0; i < items.Count; i++)
+                for (int j = 0; j < MapperInfo.ColumnCount; j++)
+                {
+                    var field = new BoundField(items[i], j);
+                    if (!field.Exists) break;
+                    sheet.Cells[MapperInfo.Row + i, MapperInfo.Column + j].Value = field.Value;
+                    sheet.bound[(MapperInfo.Row + i, MapperInfo.Column + j)] = field;
+                }
+        }
+
+        public void Dispose() { }
+    }
+
+    /// <summary>One field of one item of a data source: a DataRow's column or an object's property.</summary>
+    internal class BoundField
+    {
+        private readonly object item;
+        private readonly int index;
+        private readonly PropertyInfo property;
+
+        internal BoundField(object item, int index)
+        {
+            this.item = item;
+            this.index = index;
+            if (!(item is DataRow))
+            {
+                var properties = item.GetType().GetProperties();
+                property = index < properties.Length ? properties[index] : null;
+            }
+        }
+
+        internal bool Exists => item is DataRow row ? index < row.Table.Columns.Count : property != null;
+
+        internal object Value
+        {
+            get => item is DataRow row ? (row[index] is DBNull ? null : row[index]) : property.GetValue(item, null);
+            set
+            {
+                if (item is DataRow row) row[index] = value ?? DBNull.Value;
+                else property.SetValue(item, value == null ? null : Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
+            }
+        }
+    }
+}
+
+namespace FarPoint.Win.Spread
+{
+    public partial class SheetView
+    {
+        internal readonly Dictionary<(int, int), Data.BoundField> bound = new Dictionary<(int, int), Data.BoundField>();
+
+        /// <summary>Writes a bound cell's new value back to its data source.</summary>
+        internal void WriteBack(int row, int column, object value)
+        {
+            if (!bound.TryGetValue((row, column), out var field)) return;
+            try { field.Value = value; }
+            catch (FormatException) { }
+            catch (InvalidCastException) { }
+        }
+    }
+}

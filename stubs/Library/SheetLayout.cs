@@ -1,0 +1,91 @@
+// Stand-in for the spreadsheet control library (not to be had here): rows added and removed, frozen and
+// alternating rows, cell padding and scroll bar settings, held as set.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace FarPoint.Win.Spread
+{
+    public enum ScrollBarPolicy { AsNeeded, Never, Always }
+
+    public class Inset
+    {
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+    }
+
+    public class AlternatingRow
+    {
+        internal readonly StyleInfo Style = new StyleInfo();
+        public Color BackColor { get => Style.BackColor; set => Style.BackColor = value; }
+        public Color ForeColor { get => Style.ForeColor; set => Style.ForeColor = value; }
+    }
+
+    /// <summary>Styles that take turns row by row, under each row's own style.</summary>
+    public class AlternatingRows
+    {
+        private readonly List<AlternatingRow> rows = new List<AlternatingRow>();
+        public int Count
+        {
+            get => rows.Count;
+            set { while (rows.Count < value) rows.Add(new AlternatingRow()); if (rows.Count > value) rows.RemoveRange(value, rows.Count - value); }
+        }
+        public AlternatingRow this[int index] => rows[index];
+    }
+
+    public partial class SheetView
+    {
+        public int FrozenRowCount { get; set; }
+        public int FrozenTrailingRowCount { get; set; }
+        public AlternatingRows AlternatingRows { get; } = new AlternatingRows();
+
+        /// <summary>Inserts (count &gt; 0) or removes (count &lt; 0) rows at <paramref name="row"/>; what lies below moves with them.</summary>
+        internal void MoveRows(int row, int count)
+        {
+            int Moved(int r) => r < row ? r : r + count;
+            bool Gone(int r) => count < 0 && r >= row && r < row - count;
+            void Shift<T>(Dictionary<(int, int), T> cells)
+            {
+                var old = new List<KeyValuePair<(int, int), T>>(cells);
+                cells.Clear();
+                foreach (var pair in old)
+                    if (!Gone(pair.Key.Item1)) cells[(Moved(pair.Key.Item1), pair.Key.Item2)] = pair.Value;
+            }
+            Shift(data);
+            Shift(bound);
+            var lines = new List<KeyValuePair<int, LineData>>(rowData);
+            rowData.Clear();
+            foreach (var pair in lines)
+                if (pair.Key < 0 || !Gone(pair.Key)) rowData[pair.Key < 0 ? pair.Key : Moved(pair.Key)] = pair.Value;
+            var kept = spans.FindAll(s => !Gone(s.Row));
+            spans.Clear();
+            foreach (var s in kept) spans.Add(new CellRange(Moved(s.Row), s.Column, s.RowCount, s.ColumnCount));
+            RowCount += count;
+            FpSpread?.Invalidate();
+        }
+    }
+
+    public partial class Cell
+    {
+        public Inset CellPadding => sheet.Data(row1, column1, true).Padding;
+    }
+
+    public partial class FpSpread
+    {
+        /// <summary>Scrolls so that the cell lies in view (keys move past the edge of the grid).</summary>
+        private void ScrollIntoView(SheetView sheet, int row, int column)
+        {
+            topRow = Math.Min(topRow, row);
+            leftColumn = Math.Min(leftColumn, column);
+            while (topRow < row && CellBounds(sheet, row, column).Bottom > Height - TabHeight) topRow++;
+            while (leftColumn < column && CellBounds(sheet, row, column).Right > Width) leftColumn++;
+        }
+
+        public bool AllowCellOverflow { get; set; }
+        public bool AllowEditOverflow { get; set; }
+        public ScrollBarPolicy HorizontalScrollBarPolicy { get; set; }
+        public ScrollBarPolicy VerticalScrollBarPolicy { get; set; }
+    }
+}
