@@ -24,7 +24,7 @@ namespace FarPoint.Win.Spread
         public readonly StyleInfo Style = new StyleInfo();
     }
 
-    public class SheetView : ISupportInitialize
+    public partial class SheetView : ISupportInitialize
     {
         internal readonly Dictionary<(int, int), CellData> data = new Dictionary<(int, int), CellData>();
         internal readonly Dictionary<int, LineData> rowData = new Dictionary<int, LineData>();
@@ -130,7 +130,7 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>Column header, row header or column footer settings.</summary>
-    public class SheetHeader
+    public partial class SheetHeader
     {
         internal SheetHeader(int size) { Size = size; }
         internal int Size;
