@@ -168,5 +168,7 @@ namespace FarPoint.Win.Spread
     {
         internal Column(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.columnData, index, Math.Max(index, index2)) { }
         public float Width { get => Size < 0 ? 64 : Size; set => Size = (int)value; }
+        /// <summary>The header text: the column's letters unless set.</summary>
+        public new string Label { get => base.Label ?? FpSpread.ColumnName(Index); set => base.Label = value; }
     }
 }

@@ -8,6 +8,7 @@ using System.Reflection;
 
 namespace FarPoint.Win.Spread.Data
 {
+    /// <summary>Where the data goes: its first row and column, and how many rows and columns.</summary>
     public class MapperInfo
     {
         public MapperInfo(int row, int column, int rowCount, int columnCount)
@@ -25,6 +26,7 @@ namespace FarPoint.Win.Spread.Data
         public object DataSource { get; set; }
         public FpSpread Spread { get; set; }
         public string SheetName { get; set; }
+        public bool DataAutoCellTypes { get; set; }
         public MapperInfo MapperInfo { get; set; }
 
         /// <summary>
@@ -44,8 +46,9 @@ namespace FarPoint.Win.Spread.Data
                 {
                     var field = new BoundField(items[i], j);
                     if (!field.Exists) break;
+                    sheet.bound.Remove((MapperInfo.Row + i, MapperInfo.Column + j));
                     sheet.Cells[MapperInfo.Row + i, MapperInfo.Column + j].Value = field.Value;
-                    sheet.bound[(MapperInfo.Row + i, MapperInfo.Column + j)] = field;
+                    if (field.Writable) sheet.bound[(MapperInfo.Row + i, MapperInfo.Column + j)] = field;
                 }
         }
 
@@ -71,6 +74,7 @@ namespace FarPoint.Win.Spread.Data
         }
 
         internal bool Exists => item is DataRow row ? index < row.Table.Columns.Count : property != null;
+        internal bool Writable => item is DataRow || property.CanWrite;
 
         internal object Value
         {

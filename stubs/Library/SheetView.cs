@@ -133,7 +133,7 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>Column header, row header or column footer settings.</summary>
-    public class SheetHeader
+    public partial class SheetHeader
     {
         internal SheetHeader(int size) { Size = size; }
         internal int Size;
