@@ -156,7 +156,7 @@ namespace GrapeCity.FinancialKPI
                     // Workspace row 3, the first data row.
                     sheet.Cells[r, 4].Formula = string.Format("Workspace!$C${0}", kvPair.Key + 2);
                     sheet.Cells[r, 5].Formula = string.Format("Workspace!$D${0}", kvPair.Key + 2);
-                    if (kvPair.Value.Type == KPIType.Lower)
+                    if (kvPair.Value.Type == KPIType.Liability)
                     {
                         // The loop index r is 0-based while the A1 reference is 1-based, so
                         // Sheet1!$E${r} points one row above the row being set. For "Lower" KPIs,
@@ -456,7 +456,7 @@ namespace GrapeCity.FinancialKPI
                     double val = Convert.ToDouble(sheet.Cells[row, col].Value);
 
                     // Invert the cell entries for 'cost' KPIs
-                    if(_kpiList.Items.Where(item => item.Value.Name == sheet.Cells[row, col - 7].Text).First().Value.Type == KPIType.Lower)
+                    if(_kpiList.Items.Where(item => item.Value.Name == sheet.Cells[row, col - 7].Text).First().Value.Type == KPIType.Liability)
                     {
                         // For "Lower" KPIs a rise is bad, so the arrows keep their direction but
                         // the colours are swapped: up is red and down is green.

@@ -20,10 +20,14 @@ namespace FarPoint.Win.Spread.CellType
 
     public class GeneralCellType : BaseCellType { }
 
+    public enum EditorFocusCursorPosition { End }
+
     public class NumberCellType : BaseCellType
     {
         public int DecimalPlaces { get; set; } = 2;
         public bool NegativeRed { get; set; }
+        public bool ShowSeparator { get; set; }
+        public EditorFocusCursorPosition FocusPosition { get; set; }
         internal virtual string Pattern => "#,##0." + new string('0', DecimalPlaces);
         internal override string FormatText(object value)
         {
@@ -40,12 +44,41 @@ namespace FarPoint.Win.Spread.CellType
 
     public class CurrencyCellType : NumberCellType
     {
-        internal override string Pattern => "$" + base.Pattern;
+        public string CurrencySymbol { get; set; } = "$";
+        internal override string Pattern => "\"" + CurrencySymbol + "\"" + base.Pattern;
     }
 
     public class PercentCellType : NumberCellType
     {
         public PercentCellType() { DecimalPlaces = 0; }
+        public string PercentSign { get; set; } = "%";
         internal override string Pattern => (DecimalPlaces == 0 ? "0" : "0." + new string('0', DecimalPlaces)) + "%";
+    }
+
+    /// <summary>Holds its mask; shows the value as plain text.</summary>
+    public class MaskCellType : BaseCellType
+    {
+        public string Mask { get; set; }
+        public char MaskChar { get; set; }
+        public string NullDisplay { get; set; }
+    }
+
+    /// <summary>A drop-down list of items: the grid edits it with a combo box and raises EditingStopped when a choice is made.</summary>
+    public class ComboBoxCellType : BaseCellType
+    {
+        public string[] Items { get; set; } = new string[0];
+        public bool Editable { get; set; }
+        public FarPoint.Win.DropDownOptions DropDownOptions { get; set; }
+        public int ListWidth { get; set; }
+        public bool StopEditingAfterDropDownItemSelected { get; set; }
+        public event EventHandler EditingStopped;
+        internal void OnEditingStopped() => EditingStopped?.Invoke(this, EventArgs.Empty);
+
+        public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
+        {
+            int button = Math.Min(16, r.Width / 2);
+            base.PaintCell(g, new Rectangle(r.X, r.Y, r.Width - button, r.Height), appearance, value, isSelected, isLocked, zoomFactor);
+            System.Windows.Forms.ControlPaint.DrawComboButton(g, r.Right - button - 1, r.Y + 1, button, Math.Max(1, r.Height - 3), System.Windows.Forms.ButtonState.Flat);
+        }
     }
 }

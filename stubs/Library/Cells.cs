@@ -13,6 +13,17 @@ namespace FarPoint.Win.Spread
         public Cell this[int row, int column] => new Cell(sheet, row, column, row, column);
         public Cell this[int row, int column, int row2, int column2] => new Cell(sheet, row, column, row2, column2);
         public Cell Get(int row, int column) => this[row, column];
+
+        /// <summary>The cell whose Tag equals the given text, or null.</summary>
+        public Cell this[string tag]
+        {
+            get
+            {
+                foreach (var pair in sheet.data)
+                    if (Equals(pair.Value.Tag, tag)) return this[pair.Key.Item1, pair.Key.Item2];
+                return null;
+            }
+        }
     }
 
     /// <summary>One cell, or a block of cells: a setter sets each of them, a getter reads the first.</summary>
@@ -21,19 +32,20 @@ namespace FarPoint.Win.Spread
         private readonly SheetView sheet;
         internal Cell(SheetView sheet, int row, int column, int row2, int column2)
         {
-            this.sheet = sheet; Row = row; Column = column; Row2 = row2; Column2 = column2;
+            this.sheet = sheet; row1 = row; column1 = column; Row2 = row2; Column2 = column2;
         }
-        internal int Row { get; }
-        internal int Column { get; }
+        private readonly int row1, column1;
         internal int Row2 { get; }
         internal int Column2 { get; }
+        public Row Row => new Row(sheet, row1);
+        public Column Column => new Column(sheet, column1);
 
-        private CellData First => sheet.Data(Row, Column, false);
+        private CellData First => sheet.Data(row1, column1, false);
 
         private void Set(Action<CellData> set)
         {
-            for (int r = Row; r <= Row2; r++)
-                for (int c = Column; c <= Column2; c++)
+            for (int r = row1; r <= Row2; r++)
+                for (int c = column1; c <= Column2; c++)
                     set(sheet.Data(r, c, true));
             sheet.FpSpread?.Invalidate();
         }
@@ -55,7 +67,7 @@ namespace FarPoint.Win.Spread
         {
             get
             {
-                var type = sheet.GetStyle(Row, Column).CellType as BaseCellType;
+                var type = sheet.GetStyle(row1, column1).CellType as BaseCellType;
                 return type != null ? type.FormatText(Value) : Convert.ToString(Value, CultureInfo.CurrentCulture);
             }
             set => Value = double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out var number) ? (object)number : value;
@@ -70,7 +82,11 @@ namespace FarPoint.Win.Spread
         public CellVerticalAlignment VerticalAlignment { get => First?.Style.VerticalAlignment ?? 0; set => Set(d => d.Style.VerticalAlignment = value); }
         public FarPoint.Win.IBorder Border { get => First?.Style.Border; set => Set(d => d.Style.Border = value); }
         public ICellType CellType { get => First?.Style.CellType; set => Set(d => d.Style.CellType = value); }
-        public bool Locked { get => sheet.GetStyle(Row, Column).Locked; set => Set(d => d.Style.Locked = value); }
+        public bool Locked { get => sheet.GetStyle(row1, column1).Locked; set => Set(d => d.Style.Locked = value); }
+
+        public void ResetValue() => Set(d => { d.Value = null; d.Formula = null; });
+        public void ResetBackColor() => Set(d => d.Style.BackColor = Color.Empty);
+        public void ResetCellType() => Set(d => d.Style.CellType = null);
     }
 
     public class Rows
@@ -78,6 +94,17 @@ namespace FarPoint.Win.Spread
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }
         public Row this[int index] => new Row(sheet, index);
+        public Row this[int index, int index2] => new Row(sheet, index, index2);
+        /// <summary>The row whose Tag equals the given text, or null.</summary>
+        public Row this[string tag]
+        {
+            get
+            {
+                foreach (var pair in sheet.rowData)
+                    if (Equals(pair.Value.Tag, tag)) return this[pair.Key];
+                return null;
+            }
+        }
         public int Count { get => sheet.RowCount; set => sheet.RowCount = value; }
     }
 
@@ -86,37 +113,52 @@ namespace FarPoint.Win.Spread
         private readonly SheetView sheet;
         internal Columns(SheetView sheet) { this.sheet = sheet; }
         public Column this[int index] => new Column(sheet, index);
+        public Column this[int index, int index2] => new Column(sheet, index, index2);
         public int Count { get => sheet.ColumnCount; set => sheet.ColumnCount = value; }
     }
 
-    public class Row
+    /// <summary>One row or column, or a run of them: a setter sets each of them, a getter reads the first.</summary>
+    public abstract class Line
     {
-        private readonly LineData line;
-        internal Row(SheetView sheet, int index) { line = sheet.Line(sheet.rowData, index); Index = index; }
+        private readonly SheetView sheet;
+        private readonly LineData[] lines;
+        internal Line(SheetView sheet, System.Collections.Generic.Dictionary<int, LineData> store, int index, int index2)
+        {
+            this.sheet = sheet;
+            Index = index;
+            lines = new LineData[index2 - index + 1];
+            for (int i = 0; i < lines.Length; i++) lines[i] = sheet.Line(store, index + i);
+        }
+        private LineData First => lines[0];
+        private protected void Set(Action<LineData> set)
+        {
+            foreach (var line in lines) set(line);
+            sheet.FpSpread?.Invalidate();
+        }
+        private protected int Size { get => First.Size; set => Set(l => l.Size = value); }
         public int Index { get; }
-        public float Height { get => line.Size < 0 ? 20 : line.Size; set => line.Size = (int)value; }
-        public bool Visible { get => line.Visible; set => line.Visible = value; }
-        public string Label { get => line.Label; set => line.Label = value; }
-        public Color BackColor { get => line.Style.BackColor; set => line.Style.BackColor = value; }
-        public Color ForeColor { get => line.Style.ForeColor; set => line.Style.ForeColor = value; }
-        public Font Font { get => line.Style.Font; set => line.Style.Font = value; }
-        public ICellType CellType { get => line.Style.CellType; set => line.Style.CellType = value; }
-        public bool Locked { get => line.Style.Locked; set => line.Style.Locked = value; }
+        public bool Visible { get => First.Visible; set => Set(l => l.Visible = value); }
+        public string Label { get => First.Label; set => Set(l => l.Label = value); }
+        public object Tag { get => First.Tag; set => Set(l => l.Tag = value); }
+        public Color BackColor { get => First.Style.BackColor; set => Set(l => l.Style.BackColor = value); }
+        public Color ForeColor { get => First.Style.ForeColor; set => Set(l => l.Style.ForeColor = value); }
+        public Font Font { get => First.Style.Font; set => Set(l => l.Style.Font = value); }
+        public CellHorizontalAlignment HorizontalAlignment { get => First.Style.HorizontalAlignment; set => Set(l => l.Style.HorizontalAlignment = value); }
+        public CellVerticalAlignment VerticalAlignment { get => First.Style.VerticalAlignment; set => Set(l => l.Style.VerticalAlignment = value); }
+        public FarPoint.Win.IBorder Border { get => First.Style.Border; set => Set(l => l.Style.Border = value); }
+        public ICellType CellType { get => First.Style.CellType; set => Set(l => l.Style.CellType = value); }
+        public bool Locked { get => First.Style.Locked; set => Set(l => l.Style.Locked = value); }
     }
 
-    public class Column
+    public class Row : Line
     {
-        private readonly LineData line;
-        internal Column(SheetView sheet, int index) { line = sheet.Line(sheet.columnData, index); Index = index; }
-        public int Index { get; }
-        public float Width { get => line.Size < 0 ? 64 : line.Size; set => line.Size = (int)value; }
-        public bool Visible { get => line.Visible; set => line.Visible = value; }
-        public string Label { get => line.Label; set => line.Label = value; }
-        public Color BackColor { get => line.Style.BackColor; set => line.Style.BackColor = value; }
-        public Color ForeColor { get => line.Style.ForeColor; set => line.Style.ForeColor = value; }
-        public Font Font { get => line.Style.Font; set => line.Style.Font = value; }
-        public CellHorizontalAlignment HorizontalAlignment { get => line.Style.HorizontalAlignment; set => line.Style.HorizontalAlignment = value; }
-        public ICellType CellType { get => line.Style.CellType; set => line.Style.CellType = value; }
-        public bool Locked { get => line.Style.Locked; set => line.Style.Locked = value; }
+        internal Row(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.rowData, index, Math.Max(index, index2)) { }
+        public float Height { get => Size < 0 ? 20 : Size; set => Size = (int)value; }
+    }
+
+    public class Column : Line
+    {
+        internal Column(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.columnData, index, Math.Max(index, index2)) { }
+        public float Width { get => Size < 0 ? 64 : Size; set => Size = (int)value; }
     }
 }

@@ -28,6 +28,18 @@ namespace FarPoint.Win.Spread
         public bool IsGreaterThanOrEqualTo { get; }
     }
 
+    public class UnaryComparisonConditionalFormattingRule : IConditionalFormattingRule
+    {
+        public UnaryComparisonConditionalFormattingRule(UnaryComparisonOperator op, object value, bool isFormula)
+        {
+            Operator = op; Value = value; IsFormula = isFormula;
+        }
+        public UnaryComparisonOperator Operator { get; }
+        public object Value { get; }
+        public bool IsFormula { get; }
+        public Color ForeColor { get; set; }
+    }
+
     public class IconSetConditionalFormattingRule : IConditionalFormattingRule
     {
         public IconSetConditionalFormattingRule(ConditionalFormattingIconSetStyle style) { IconSetStyle = style; }

@@ -5,6 +5,14 @@ namespace FarPoint.Win.Spread
     public enum CellHorizontalAlignment { General, Left, Center, Right, Distributed, Justify }
     public enum CellVerticalAlignment { General, Top, Center, Bottom, Distributed, Justify }
     public enum GridLineType { None, Flat, Raised, Lowered }
+    public enum TabStripPolicy { AsNeeded }
+    public enum ButtonDrawModes { Always, AlwaysPrimaryButton }
+    public enum UnaryComparisonOperator { EqualTo, LessThan }
+}
+
+namespace FarPoint.Win
+{
+    public enum DropDownOptions { NoButtons, Button, Down, FocusOnEdit }
 }
 
 namespace FarPoint.Win.Spread.Model

@@ -8,6 +8,19 @@ namespace FarPoint.Win.Spread
     public delegate void ChangeEventHandler(object sender, ChangeEventArgs e);
     public delegate void LeaveCellEventHandler(object sender, LeaveCellEventArgs e);
     public delegate void SheetTabClickEventHandler(object sender, SheetTabClickEventArgs e);
+    public delegate void EditorNotifyEventHandler(object sender, EditorNotifyEventArgs e);
+
+    public class EditorNotifyEventArgs : System.EventArgs
+    {
+        public EditorNotifyEventArgs(SheetView view, Control editingControl, int row, int column)
+        {
+            View = view; EditingControl = editingControl; Row = row; Column = column;
+        }
+        public SheetView View { get; }
+        public Control EditingControl { get; }
+        public int Row { get; }
+        public int Column { get; }
+    }
 
     public class CellClickEventArgs : CancelEventArgs
     {

@@ -10,12 +10,12 @@ using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class FpSpread : Control, ISupportInitialize
+    public partial class FpSpread : Control, ISupportInitialize
     {
         private const int TabHeight = 22;
         private int activeSheetIndex;
         private int topRow, leftColumn;
-        private TextBox editor;
+        private Control editor;
 
         public FpSpread() : this(LegacyBehaviors.None) { }
 
@@ -33,6 +33,10 @@ namespace FarPoint.Win.Spread
         public FpScrollBar HorizontalScrollBar { get; }
         public FpScrollBar VerticalScrollBar { get; }
         public bool AllowUserFormulas { get; set; }
+        public bool AllowCellOverflow { get; set; }
+        public TabStripPolicy TabStripPolicy { get; set; }
+        public bool TabStripInsertTab { get; set; }
+        public ButtonDrawModes ButtonDrawMode { get; set; }
 
         public int ActiveSheetIndex
         {
@@ -57,6 +61,7 @@ namespace FarPoint.Win.Spread
         public event EventHandler ActiveSheetChanged;
         public event CellClickEventHandler CellClick;
         public event ChangeEventHandler Change;
+        public event EditorNotifyEventHandler EditChange;
         public event LeaveCellEventHandler LeaveCell;
         public event SheetTabClickEventHandler SheetTabClick;
 
@@ -220,9 +225,35 @@ namespace FarPoint.Win.Spread
             var d = sheet.Data(row, column, false);
             object value = d?.Value ?? (d?.Formula != null ? "=" + d.Formula : null);
             bool selected = Focused && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex;
-            (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, rect, appearance, value, selected, style.Locked, 1f);
+            var textRect = rect;
+            if (AllowCellOverflow && span == null && value is string text && (style.CellType == null || style.CellType is GeneralCellType)
+                && style.HorizontalAlignment <= CellHorizontalAlignment.Left)
+            {
+                // Text runs on over the empty cells to its right, which then draw no grid line of their own.
+                float need = g.MeasureString(text, appearance.Font).Width + 4;
+                for (int c = column + 1; textRect.Width < need && c < sheet.ColumnCount && Empty(sheet, row, c); c++)
+                {
+                    if (!ColumnVisible(sheet, c)) continue;
+                    covered.Add((row, c));
+                    var next = CellBounds(sheet, row, c);
+                    var nextStyle = sheet.GetStyle(row, c);
+                    if (!nextStyle.BackColor.IsEmpty)
+                        using (var brush = new SolidBrush(nextStyle.BackColor)) g.FillRectangle(brush, next);
+                    if (sheet.HorizontalGridLine?.Type != GridLineType.None)
+                        g.DrawLine(gridPen, next.Left, next.Bottom - 1, next.Right - 1, next.Bottom - 1);
+                    PaintBorder(g, next, nextStyle.Border);
+                    textRect.Width = next.Right - textRect.X;
+                }
+            }
+            (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, textRect, appearance, value, selected, style.Locked, 1f);
             if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex)
                 using (var pen = new Pen(Color.FromArgb(33, 115, 70), 2)) g.DrawRectangle(pen, Rectangle.Inflate(rect, -1, -1));
+        }
+
+        private static bool Empty(SheetView sheet, int row, int column)
+        {
+            var d = sheet.Data(row, column, false);
+            return d?.Value == null && d?.Formula == null && sheet.GetSpanCell(row, column) == null;
         }
 
         private static void PaintBorder(Graphics g, Rectangle r, FarPoint.Win.IBorder border)
@@ -306,7 +337,9 @@ namespace FarPoint.Win.Spread
             if (row < 0) return;
             var click = new CellClickEventArgs(ActiveSheet, row, column, e.X, e.Y, e.Button, false, false);
             CellClick?.Invoke(this, click);
-            if (!click.Cancel) MoveTo(row, column);
+            if (click.Cancel) return;
+            MoveTo(row, column);
+            if (ActiveSheet.GetStyle(row, column).CellType is ComboBoxCellType) BeginEdit(null);
         }
 
         protected override void OnDoubleClick(EventArgs e)
@@ -367,25 +400,47 @@ namespace FarPoint.Win.Spread
         {
             var sheet = ActiveSheet;
             if (sheet == null || editor != null || sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).Locked && Protected(sheet)) return;
-            var cell = sheet.Cells[sheet.ActiveRowIndex, sheet.ActiveColumnIndex];
-            editor = new TextBox
+            int row = sheet.ActiveRowIndex, column = sheet.ActiveColumnIndex;
+            var cell = sheet.Cells[row, column];
+            if (sheet.GetStyle(row, column).CellType is ComboBoxCellType combo)
             {
-                Bounds = CellBounds(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex),
+                var list = new ComboBox { DropDownStyle = combo.Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList, Bounds = CellBounds(sheet, row, column) };
+                list.Items.AddRange(combo.Items);
+                list.SelectedItem = Convert.ToString(cell.Value);
+                list.SelectionChangeCommitted += (s, e) =>
+                {
+                    CancelEdit();
+                    cell.Value = list.SelectedItem;
+                    Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
+                    combo.OnEditingStopped();
+                };
+                list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; } };
+                editor = list;
+                Controls.Add(list);
+                list.Focus();
+                list.DroppedDown = true;
+                return;
+            }
+            var box = new TextBox
+            {
+                Bounds = CellBounds(sheet, row, column),
                 Text = start ?? (cell.Formula != "" ? "=" + cell.Formula : cell.Text),
                 BorderStyle = BorderStyle.None
             };
-            editor.KeyDown += (s, e) =>
+            box.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Enter) { EndEdit(); OnKeyDown(e); e.SuppressKeyPress = true; }
                 else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
             };
-            Controls.Add(editor);
-            editor.Focus();
-            editor.SelectionStart = editor.Text.Length;
+            box.TextChanged += (s, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(sheet, box, row, column));
+            editor = box;
+            Controls.Add(box);
+            box.Focus();
+            box.SelectionStart = box.Text.Length;
         }
 
-        /// <summary>Whether locked cells refuse edits; a sheet is not protected unless the code says so.</summary>
-        internal static bool Protected(SheetView sheet) => false;
+        /// <summary>Whether locked cells refuse edits: only on a sheet the code protects.</summary>
+        internal static bool Protected(SheetView sheet) => sheet.Protect;
 
         private void CancelEdit()
         {
@@ -432,6 +487,8 @@ namespace FarPoint.Win.Spread
             base.Add(sheet);
             owner.Invalidate();
         }
+
+        public SheetView this[string name] => Find(s => s.SheetName == name);
 
         public new void AddRange(IEnumerable<SheetView> sheets)
         {

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
@@ -24,7 +25,7 @@ namespace FarPoint.Win.Spread
         public readonly StyleInfo Style = new StyleInfo();
     }
 
-    public class SheetView : ISupportInitialize
+    public partial class SheetView : ISupportInitialize
     {
         internal readonly Dictionary<(int, int), CellData> data = new Dictionary<(int, int), CellData>();
         internal readonly Dictionary<int, LineData> rowData = new Dictionary<int, LineData>();
@@ -56,6 +57,9 @@ namespace FarPoint.Win.Spread
         public GridLine HorizontalGridLine { get; set; }
         public GridLine VerticalGridLine { get; set; }
         public ReferenceStyle ReferenceStyle { get; set; }
+        public bool Protect { get; set; }
+        public bool AutoCalculation { get; set; } = true;
+        public AlternatingRows AlternatingRows { get; private set; }
         public Cells Cells => new Cells(this);
         public Rows Rows => new Rows(this);
         public Columns Columns => new Columns(this);
@@ -72,6 +76,7 @@ namespace FarPoint.Win.Spread
             RowHeader = new SheetHeader(40);
             ColumnFooter = new SheetHeader(20) { Visible = false };
             SheetCornerStyle = new StyleInfo();
+            AlternatingRows = new AlternatingRows();
             ColumnFooterSheetCornerStyle = new StyleInfo();
             HorizontalGridLine = VerticalGridLine = new GridLine(GridLineType.Flat);
             ReferenceStyle = ReferenceStyle.A1;
@@ -113,6 +118,7 @@ namespace FarPoint.Win.Spread
         internal StyleInfo GetStyle(int row, int column)
         {
             var style = DefaultStyle;
+            if (AlternatingRows.Count > 1) style = AlternatingRows[row % AlternatingRows.Count].Style.Over(style);
             if (columnData.TryGetValue(column, out var c)) style = c.Style.Over(style);
             if (rowData.TryGetValue(row, out var r)) style = r.Style.Over(style);
             var d = Data(row, column, false);
@@ -125,8 +131,39 @@ namespace FarPoint.Win.Spread
         public void SetConditionalFormatting(CellRange[] ranges, IConditionalFormattingRule[] rules)
             => conditionalFormats.Add((ranges, rules));
 
+        public void SetConditionalFormatting(int row, int column, int rowCount, int columnCount, bool stopIfTrue, params IConditionalFormattingRule[] rules)
+            => conditionalFormats.Add((new[] { new CellRange(row, column, rowCount, columnCount) }, rules));
+
+        /// <summary>Clears the values and formulas of a block; with dataOnly false, its formatting too.</summary>
+        public void ClearRange(int row, int column, int rowCount, int columnCount, bool dataOnly)
+        {
+            for (int r = row; r < row + rowCount; r++)
+                for (int c = column; c < column + columnCount; c++)
+                    if (dataOnly) { var d = Data(r, c, false); if (d != null) { d.Value = null; d.Formula = null; } }
+                    else data.Remove((r, c));
+            FpSpread?.Invalidate();
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
+    }
+
+    /// <summary>The styles that rows take in turn.</summary>
+    public class AlternatingRows
+    {
+        private readonly List<AlternatingRow> rows = new List<AlternatingRow>();
+        public int Count
+        {
+            get => rows.Count;
+            set { while (rows.Count < value) rows.Add(new AlternatingRow()); while (rows.Count > value) rows.RemoveAt(rows.Count - 1); }
+        }
+        public AlternatingRow this[int index] => rows[index];
+    }
+
+    public class AlternatingRow
+    {
+        internal readonly StyleInfo Style = new StyleInfo();
+        public Color BackColor { get => Style.BackColor; set => Style.BackColor = value; }
     }
 
     /// <summary>Column header, row header or column footer settings.</summary>

@@ -1,0 +1,82 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using FarPoint.Win.Spread;
+using GrapeCity.FinancialKPI;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class FinancialKPITests
+    {
+        private static void Pick(FinancialKPIControl sample, string month, int year)
+        {
+            var sheet = Helpers.Sheet(sample);
+            sheet.Cells["MonthCell"].Value = month;
+            sheet.Cells["YearCell"].Value = year.ToString();
+            typeof(FinancialKPIControl).GetMethod("ComboCell_EditingStopped", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(sample, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void LoadFillsTheDashboardFromTheTemplateAndTheMonthsData()
+        {
+            var sample = Helpers.Open<FinancialKPIControl>();
+            var dashboard = Helpers.Sheet(sample);
+            var workspace = Helpers.Field<FpSpread>(sample, "fpSpread").Sheets["Workspace"];
+            Assert.Equal("Revenue", dashboard.Cells[6, 1].Text);
+            Assert.Equal("Asset Turnover", dashboard.Cells[11, 1].Text);
+            Assert.Equal("Workspace!$C$3", dashboard.Cells[6, 4].Formula);
+            Assert.Equal(DateTime.Now.ToString("MMM yyyy"), dashboard.Cells[5, 4].Value);
+            Assert.Equal("KPI data for " + DateTime.Now.ToString("MMM, yyyy"), workspace.Cells[0, 0].Value);
+            Assert.Equal("Revenue", workspace.Cells[2, 1].Value);
+            Assert.Equal(500000m, workspace.Cells[2, 3].Value);
+        }
+
+        [Fact]
+        public void LiabilityKPIsMeetTheirTargetAtOrBelowItAndOnlyRevenueTrendsAreRelative()
+        {
+            var dashboard = Helpers.Sheet(Helpers.Open<FinancialKPIControl>());
+            Assert.Contains("Sheet1!$E$6 >= Sheet1!$F$6", dashboard.Cells[6, 6].Formula);
+            Assert.Equal("Days Sales Outstanding", dashboard.Cells[12, 1].Text);
+            Assert.Contains("Sheet1!$E$12 <= Sheet1!$F$12", dashboard.Cells[12, 6].Formula);
+            Assert.Equal("(Workspace!$C$3 - Workspace!$H$3) / Workspace!$H$3", dashboard.Cells[6, 8].Formula);
+            Assert.Equal("(Workspace!$C$7 - Workspace!$H$7)", dashboard.Cells[11, 8].Formula);
+        }
+
+        [Fact]
+        public void RisingTrendIsGreenExceptForLiabilityKPIs()
+        {
+            var sample = Helpers.Open<FinancialKPIControl>();
+            var dashboard = Helpers.Sheet(sample);
+            dashboard.Cells[6, 8].Value = 0.05;
+            dashboard.Cells[12, 8].Value = 3.0;
+            dashboard.Cells[11, 8].Value = -0.1;
+            Pick(sample, DateTime.Now.ToString("MMMM"), DateTime.Now.Year);
+            Assert.Equal("\u25B2", dashboard.Cells[6, 7].Value);
+            Assert.Equal(Color.FromArgb(0, 176, 80), dashboard.Cells[6, 7].ForeColor);
+            Assert.Equal("\u25B2", dashboard.Cells[12, 7].Value);
+            Assert.Equal(Color.Red, dashboard.Cells[12, 7].ForeColor);
+            Assert.Equal("\u25BC", dashboard.Cells[11, 7].Value);
+            Assert.Equal(Color.Red, dashboard.Cells[11, 7].ForeColor);
+            Assert.Equal("\u25AC", dashboard.Cells[7, 7].Value);
+        }
+
+        [Fact]
+        public void AMonthWithoutDataClearsTheDashboardAndAMonthWithDataBringsItsFormulasBack()
+        {
+            var sample = Helpers.Open<FinancialKPIControl>();
+            var dashboard = Helpers.Sheet(sample);
+            var workspace = Helpers.Field<FpSpread>(sample, "fpSpread").Sheets["Workspace"];
+            int year = DateTime.Now.Year - 2;
+            Pick(sample, "January", year);
+            Assert.Equal("No data available for Jan " + year, dashboard.Cells["DataErrorCell"].Value);
+            Assert.Equal("", dashboard.Cells[6, 4].Formula);
+            Assert.Null(workspace.Cells[2, 2].Value);
+            Pick(sample, DateTime.Now.ToString("MMMM"), DateTime.Now.Year);
+            Assert.Null(dashboard.Cells["DataErrorCell"].Value);
+            Assert.Equal("Workspace!$C$3", dashboard.Cells[6, 4].Formula);
+            Assert.NotNull(workspace.Cells[2, 2].Value);
+        }
+    }
+}
