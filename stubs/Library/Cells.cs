@@ -6,7 +6,7 @@ using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class Cells
+    public partial class Cells
     {
         private readonly SheetView sheet;
         internal Cells(SheetView sheet) { this.sheet = sheet; }
@@ -16,7 +16,7 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>One cell, or a block of cells: a setter sets each of them, a getter reads the first.</summary>
-    public class Cell
+    public partial class Cell
     {
         private readonly SheetView sheet;
         internal Cell(SheetView sheet, int row, int column, int row2, int column2)
@@ -81,7 +81,7 @@ namespace FarPoint.Win.Spread
         public int Count { get => sheet.RowCount; set => sheet.RowCount = value; }
     }
 
-    public class Columns
+    public partial class Columns
     {
         private readonly SheetView sheet;
         internal Columns(SheetView sheet) { this.sheet = sheet; }

@@ -10,7 +10,7 @@ using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class FpSpread : Control, ISupportInitialize
+    public partial class FpSpread : Control, ISupportInitialize
     {
         private const int TabHeight = 22;
         private int activeSheetIndex;
@@ -132,6 +132,7 @@ namespace FarPoint.Win.Spread
             {
                 g.SetClip(new Rectangle(0, 0, Width, gridHeight));
                 PaintSheet(g, sheet, gridHeight);
+                PaintOverlays(g, sheet);
                 g.ResetClip();
             }
             PaintTabs(g, gridHeight);
@@ -354,12 +355,13 @@ namespace FarPoint.Win.Spread
         private void MoveTo(int row, int column)
         {
             var sheet = ActiveSheet;
-            if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex) { Invalidate(); return; }
+            if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex) { CellEntered(sheet, row, column); Invalidate(); return; }
             var leave = new LeaveCellEventArgs(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, row, column);
             LeaveCell?.Invoke(this, leave);
             if (leave.Cancel) return;
             sheet.ActiveRowIndex = row;
             sheet.ActiveColumnIndex = column;
+            CellEntered(sheet, row, column);
             Invalidate();
         }
 
@@ -410,10 +412,13 @@ namespace FarPoint.Win.Spread
         private void SetCellText(SheetView sheet, int row, int column, string text)
         {
             var cell = sheet.Cells[row, column];
+            object oldValue = cell.Value;
+            string oldFormula = cell.Formula;
             if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
             else
                 cell.Text = text;
+            if (!Accept(sheet, row, column, oldValue, oldFormula)) { Invalidate(); return; }
             Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
             Invalidate();
         }

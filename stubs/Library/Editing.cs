@@ -1,0 +1,109 @@
+// Stand-in for the spreadsheet control library (not to be had here): what an edit meets before it stands (the
+// cell's validators and data validation rule), the tips that tell of it, and what is drawn over the grid
+// (selection, invalid marks, circles).
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using GrapeCity.Spreadsheet;
+
+namespace FarPoint.Win.Spread
+{
+    public class SheetViewEventArgs : EventArgs
+    {
+        public SheetViewEventArgs(SheetView view, int row, int column) { View = view; Row = row; Column = column; }
+        public SheetView View { get; }
+        public int Row { get; }
+        public int Column { get; }
+    }
+
+    public partial class SheetView
+    {
+        public event EventHandler<SheetViewEventArgs> CellChanged;
+        internal void RaiseCellChanged(int row, int column) => CellChanged?.Invoke(this, new SheetViewEventArgs(this, row, column));
+    }
+
+    public partial class FpSpread
+    {
+        private ToolTip tip;
+
+        /// <summary>
+        /// Runs an edited cell's validators (their notices act on the result), then its rule: a value a Stop rule
+        /// refuses is put back as it was. Raises CellChanged for a value that stands.
+        /// </summary>
+        private bool Accept(SheetView sheet, int row, int column, object oldValue, string oldFormula)
+        {
+            var cell = sheet.Cells[row, column];
+            if (sheet.validators.TryGetValue((row, column), out var list))
+                foreach (var validator in list)
+                {
+                    bool valid = validator.Passes(cell.Value);
+                    foreach (var action in validator.Actions) action.DoAction(this, sheet, row, column, valid);
+                }
+            var rule = sheet.Validations.At(row, column);
+            if (rule != null && !rule.Accepts(sheet, row, column, cell.Value))
+            {
+                if (rule.ShowError)
+                    ShowTip(row, column, ToolTipIcon.Error, rule.ErrorTitle == "" ? "Invalid value" : rule.ErrorTitle,
+                        rule.ErrorMessage == "" ? "The value does not meet the validation rule of this cell." : rule.ErrorMessage);
+                if (rule.ErrorStyle == DataValidationErrorStyle.Stop)
+                {
+                    if (oldFormula != "") cell.Formula = oldFormula;
+                    else cell.Value = oldValue;
+                    return false;
+                }
+            }
+            else sheet.Validations.circles.Remove((row, column));
+            sheet.RaiseCellChanged(row, column);
+            return true;
+        }
+
+        /// <summary>A cell became active: the selection starts there, and its rule's input message shows.</summary>
+        private void CellEntered(SheetView sheet, int row, int column)
+        {
+            sheet.selectionEnd = null;
+            var rule = sheet.Validations.At(row, column);
+            if (rule != null && rule.ShowInput && rule.InputMessage != "")
+                ShowTip(row, column, ToolTipIcon.Info, rule.InputTitle, rule.InputMessage);
+        }
+
+        /// <summary>Shows a tip under a cell, where the control is on a form.</summary>
+        internal void ShowTip(int row, int column, ToolTipIcon icon, string title, string text)
+        {
+            if (FindForm() == null) return;
+            if (tip == null) tip = new ToolTip();
+            tip.ToolTipIcon = icon;
+            tip.ToolTipTitle = title ?? "";
+            var r = CellBounds(ActiveSheet, row, column);
+            tip.Show(text ?? "", this, r.Left, r.Bottom + 2, 5000);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            var (row, column) = HitTest(e.Location);
+            if (e.Button != MouseButtons.Left || row < 0 || editor != null) return;
+            ActiveSheet.selectionEnd = (row, column);
+            Invalidate();
+        }
+
+        private void PaintOverlays(Graphics g, SheetView sheet)
+        {
+            Rectangle Bounds(int r, int c) => r < topRow || c < leftColumn ? Rectangle.Empty : CellBounds(sheet, r, c);
+            var selection = sheet.GetSelection(0);
+            if (selection.RowCount * selection.ColumnCount > 1)
+                using (var brush = new SolidBrush(Color.FromArgb(50, 33, 115, 70)))
+                {
+                    var a = Bounds(selection.Row, selection.Column);
+                    var b = Bounds(selection.Row + selection.RowCount - 1, selection.Column + selection.ColumnCount - 1);
+                    if (!a.IsEmpty) g.FillRectangle(brush, Rectangle.Union(a, b));
+                }
+            using (var pen = new Pen(Color.Red, 2))
+            {
+                foreach (var (r, c) in sheet.lineMarks)
+                    if (!Bounds(r, c).IsEmpty) g.DrawRectangle(pen, Rectangle.Inflate(Bounds(r, c), -2, -2));
+                foreach (var (r, c) in sheet.Validations.circles)
+                    if (!Bounds(r, c).IsEmpty) g.DrawEllipse(pen, Rectangle.Inflate(Bounds(r, c), 2, 1));
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using FarPoint.Win.Spread;
+using Spread.DataValidation;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class CellValidatorsTests
+    {
+        private static HashSet<(int, int)> Marks(SheetView sheet) => Helpers.Field<HashSet<(int, int)>>(sheet, "lineMarks");
+
+        [Fact]
+        public void IntroductionValidatorsMarkBadEntriesUntilMendedOrCleared()
+        {
+            var sample = Helpers.Open<CellValidators>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.Sheets[0];
+            DataValidationTests.Type(spread, sheet, 2, 1, "7");
+            DataValidationTests.Type(spread, sheet, 11, 1, "hey");
+            Assert.Equal("hey", sheet.Cells[11, 1].Value);
+            Assert.Equal(new[] { (2, 1), (11, 1) }, Marks(sheet));
+            DataValidationTests.Type(spread, sheet, 11, 1, "hello");
+            Assert.Equal(new[] { (2, 1) }, Marks(sheet));
+
+            sheet.ActiveRowIndex = 2; sheet.ActiveColumnIndex = 1;
+            DataValidationTests.Click(sample, "_bClearValidators_Click");
+            Assert.Empty(Marks(sheet));
+            DataValidationTests.Type(spread, sheet, 2, 1, "9");
+            Assert.Empty(Marks(sheet));
+        }
+
+        [Fact]
+        public void ASchedulingDateGivesItsWorkDayTheListOfNames()
+        {
+            var sample = Helpers.Open<CellValidators>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sched = spread.Sheets[1];
+            var rules = Helpers.Field<Dictionary<(int, int), ValidationRule>>(sched.Validations, "rules");
+            Assert.Equal(new[] { (1, 1) }, rules.Keys);
+            DataValidationTests.Type(spread, sched, 3, 5, DateTime.Now.AddDays(2).ToShortDateString());
+            Assert.Equal("=SchedNames", rules[(3, 1)].Formula1);
+            Assert.True(rules[(3, 1)].IgnoreBlank);
+        }
+    }
+}
