@@ -164,6 +164,7 @@ namespace FarPoint.Win.Spread
                     y += sheet.GetRowHeight(r);
                 }
             }
+            PaintSparklines(g, sheet);
             using (var headerBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
             using (var headerPen = new Pen(Color.Silver))
             {

@@ -56,28 +56,6 @@ namespace FarPoint.Win.Spread
         public ColumnBlock this[int first, int last] => new ColumnBlock(this, first, last);
     }
 
-    /// <summary>The header's own columns (the row header's), through their default.</summary>
-    public class HeaderColumns
-    {
-        private readonly SheetHeader header;
-        internal HeaderColumns(SheetHeader header) { this.header = header; Default = new HeaderColumn(header); }
-        public HeaderColumn Default { get; }
-    }
-
-    public class HeaderColumn
-    {
-        private readonly SheetHeader header;
-        internal HeaderColumn(SheetHeader header) { this.header = header; }
-        public float Width { get => header.Size; set => header.Size = (int)value; }
-        public bool Resizable { get; set; } = true;
-    }
-
-    public partial class SheetHeader
-    {
-        private HeaderColumns columns;
-        public HeaderColumns Columns => columns ?? (columns = new HeaderColumns(this));
-    }
-
     public partial class SheetView
     {
         public int FrozenRowCount { get; set; }
