@@ -6,46 +6,36 @@ using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class Cells
+    public partial class Cells
     {
         private readonly SheetView sheet;
         internal Cells(SheetView sheet) { this.sheet = sheet; }
         public Cell this[int row, int column] => new Cell(sheet, row, column, row, column);
         public Cell this[int row, int column, int row2, int column2] => new Cell(sheet, row, column, row2, column2);
         public Cell Get(int row, int column) => this[row, column];
-
-        /// <summary>The cell whose Tag equals the given text, or null.</summary>
-        public Cell this[string tag]
-        {
-            get
-            {
-                foreach (var pair in sheet.data)
-                    if (Equals(pair.Value.Tag, tag)) return this[pair.Key.Item1, pair.Key.Item2];
-                return null;
-            }
-        }
     }
 
     /// <summary>One cell, or a block of cells: a setter sets each of them, a getter reads the first.</summary>
-    public class Cell
+    public partial class Cell
     {
         private readonly SheetView sheet;
         internal Cell(SheetView sheet, int row, int column, int row2, int column2)
         {
-            this.sheet = sheet; row1 = row; column1 = column; Row2 = row2; Column2 = column2;
+            this.sheet = sheet; Row1 = row; Column1 = column; Row2 = row2; Column2 = column2;
         }
-        private readonly int row1, column1;
+        internal int Row1 { get; }
+        internal int Column1 { get; }
         internal int Row2 { get; }
         internal int Column2 { get; }
-        public Row Row => new Row(sheet, row1);
-        public Column Column => new Column(sheet, column1);
+        public Row Row => new Row(sheet, Row1);
+        public Column Column => new Column(sheet, Column1);
 
-        private CellData First => sheet.Data(row1, column1, false);
+        private CellData First => sheet.Data(Row1, Column1, false);
 
         private void Set(Action<CellData> set)
         {
-            for (int r = row1; r <= Row2; r++)
-                for (int c = column1; c <= Column2; c++)
+            for (int r = Row1; r <= Row2; r++)
+                for (int c = Column1; c <= Column2; c++)
                     set(sheet.Data(r, c, true));
             sheet.FpSpread?.Invalidate();
         }
@@ -67,7 +57,7 @@ namespace FarPoint.Win.Spread
         {
             get
             {
-                var type = sheet.GetStyle(row1, column1).CellType as BaseCellType;
+                var type = sheet.GetStyle(Row1, Column1).CellType as BaseCellType;
                 return type != null ? type.FormatText(Value) : Convert.ToString(Value, CultureInfo.CurrentCulture);
             }
             set => Value = double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out var number) ? (object)number : value;
@@ -82,7 +72,7 @@ namespace FarPoint.Win.Spread
         public CellVerticalAlignment VerticalAlignment { get => First?.Style.VerticalAlignment ?? 0; set => Set(d => d.Style.VerticalAlignment = value); }
         public FarPoint.Win.IBorder Border { get => First?.Style.Border; set => Set(d => d.Style.Border = value); }
         public ICellType CellType { get => First?.Style.CellType; set => Set(d => d.Style.CellType = value); }
-        public bool Locked { get => sheet.GetStyle(row1, column1).Locked; set => Set(d => d.Style.Locked = value); }
+        public bool Locked { get => sheet.GetStyle(Row1, Column1).Locked; set => Set(d => d.Style.Locked = value); }
 
         public void ResetValue() => Set(d => { d.Value = null; d.Formula = null; });
         public void ResetBackColor() => Set(d => d.Style.BackColor = Color.Empty);
@@ -108,7 +98,7 @@ namespace FarPoint.Win.Spread
         public int Count { get => sheet.RowCount; set => sheet.RowCount = value; }
     }
 
-    public class Columns
+    public partial class Columns
     {
         private readonly SheetView sheet;
         internal Columns(SheetView sheet) { this.sheet = sheet; }

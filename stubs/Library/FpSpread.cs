@@ -137,6 +137,7 @@ namespace FarPoint.Win.Spread
             {
                 g.SetClip(new Rectangle(0, 0, Width, gridHeight));
                 PaintSheet(g, sheet, gridHeight);
+                PaintOverlays(g, sheet);
                 g.ResetClip();
             }
             PaintTabs(g, gridHeight);
@@ -168,6 +169,7 @@ namespace FarPoint.Win.Spread
                     y += sheet.GetRowHeight(r);
                 }
             }
+            PaintSparklines(g, sheet);
             using (var headerBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
             using (var headerPen = new Pen(Color.Silver))
             {
@@ -387,12 +389,13 @@ namespace FarPoint.Win.Spread
         private void MoveTo(int row, int column)
         {
             var sheet = ActiveSheet;
-            if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex) { Invalidate(); return; }
+            if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex) { CellEntered(sheet, row, column); Invalidate(); return; }
             var leave = new LeaveCellEventArgs(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, row, column);
             LeaveCell?.Invoke(this, leave);
             if (leave.Cancel) return;
             sheet.ActiveRowIndex = row;
             sheet.ActiveColumnIndex = column;
+            CellEntered(sheet, row, column);
             Invalidate();
         }
 
@@ -465,10 +468,13 @@ namespace FarPoint.Win.Spread
         private void SetCellText(SheetView sheet, int row, int column, string text)
         {
             var cell = sheet.Cells[row, column];
+            object oldValue = cell.Value;
+            string oldFormula = cell.Formula;
             if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
             else
                 cell.Text = text;
+            if (!Accept(sheet, row, column, oldValue, oldFormula)) { Invalidate(); return; }
             Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
             Invalidate();
         }

@@ -96,8 +96,8 @@ namespace FarPoint.Win.Spread
             return d;
         }
 
-        public float GetRowHeight(int row) => rowData.TryGetValue(row, out var d) && d.Size >= 0 ? d.Size : 20;
-        public float GetColumnWidth(int column) => columnData.TryGetValue(column, out var d) && d.Size >= 0 ? d.Size : 64;
+        public float GetRowHeight(int row) => rowData.TryGetValue(row, out var d) && d.Size >= 0 ? d.Size : row < 0 ? 20 : GetRowHeight(-1);
+        public float GetColumnWidth(int column) => columnData.TryGetValue(column, out var d) && d.Size >= 0 ? d.Size : column < 0 ? 64 : GetColumnWidth(-1);
         public void SetRowHeight(int row, int height) => Line(rowData, row).Size = height;
         public void SetColumnWidth(int column, int width) => Line(columnData, column).Size = width;
 
@@ -134,16 +134,6 @@ namespace FarPoint.Win.Spread
         public void SetConditionalFormatting(int row, int column, int rowCount, int columnCount, bool stopIfTrue, params IConditionalFormattingRule[] rules)
             => conditionalFormats.Add((new[] { new CellRange(row, column, rowCount, columnCount) }, rules));
 
-        /// <summary>Clears the values and formulas of a block; with dataOnly false, its formatting too.</summary>
-        public void ClearRange(int row, int column, int rowCount, int columnCount, bool dataOnly)
-        {
-            for (int r = row; r < row + rowCount; r++)
-                for (int c = column; c < column + columnCount; c++)
-                    if (dataOnly) { var d = Data(r, c, false); if (d != null) { d.Value = null; d.Formula = null; } }
-                    else data.Remove((r, c));
-            FpSpread?.Invalidate();
-        }
-
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -167,14 +157,17 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>Column header, row header or column footer settings.</summary>
-    public class SheetHeader
+    public partial class SheetHeader
     {
         internal SheetHeader(int size) { Size = size; }
         internal int Size;
         public bool Visible { get; set; } = true;
         public StyleInfo DefaultStyle { get; set; } = new StyleInfo();
     }
+}
 
+namespace FarPoint.Win.Spread.Model
+{
     public class CellRange
     {
         public CellRange(int row, int column, int rowCount, int columnCount)
