@@ -2,6 +2,8 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
@@ -106,8 +108,9 @@ namespace FarPoint.Win.Spread
 
     public class Column
     {
+        private readonly SheetView sheet;
         private readonly LineData line;
-        internal Column(SheetView sheet, int index) { line = sheet.Line(sheet.columnData, index); Index = index; }
+        internal Column(SheetView sheet, int index) { this.sheet = sheet; line = sheet.Line(sheet.columnData, index); Index = index; }
         public int Index { get; }
         public float Width { get => line.Size < 0 ? 64 : line.Size; set => line.Size = (int)value; }
         public bool Visible { get => line.Visible; set => line.Visible = value; }
@@ -118,5 +121,14 @@ namespace FarPoint.Win.Spread
         public CellHorizontalAlignment HorizontalAlignment { get => line.Style.HorizontalAlignment; set => line.Style.HorizontalAlignment = value; }
         public ICellType CellType { get => line.Style.CellType; set => line.Style.CellType = value; }
         public bool Locked { get => line.Style.Locked; set => line.Style.Locked = value; }
+
+        /// <summary>The width that fits the widest text of the column's cells; the present width when none has text.</summary>
+        public float GetPreferredWidth()
+        {
+            var font = sheet.FpSpread?.Font ?? SystemFonts.DefaultFont;
+            var widths = sheet.data.Keys.Where(k => k.Item2 == Index)
+                .Select(k => TextRenderer.MeasureText(sheet.Cells[k.Item1, Index].Text ?? "", sheet.GetStyle(k.Item1, Index).Font ?? font).Width + 8);
+            return widths.DefaultIfEmpty((int)Width).Max();
+        }
     }
 }

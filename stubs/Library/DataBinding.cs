@@ -1,5 +1,8 @@
-// Stand-in for the spreadsheet control library (not to be had here): a list of objects written into a block of cells.
+// Stand-in for the spreadsheet control library (not to be had here): a list of objects or a table's rows written into a
+// block of cells.
+using System;
 using System.Collections;
+using System.Data;
 using System.Linq;
 
 namespace FarPoint.Win.Spread.Data
@@ -25,19 +28,28 @@ namespace FarPoint.Win.Spread.Data
         public object DataSource { get; set; }
         public MapperInfo MapperInfo { get; set; }
 
-        /// <summary>Writes each item's property values, in order, into one row of the block.</summary>
+        /// <summary>Writes each item's property values (a row's fields), in order, into one row of the block.</summary>
         public void FillSpreadDataByDataSource()
         {
             var sheet = Spread.Sheets.First(s => s.SheetName == SheetName);
             int row = MapperInfo.Row;
-            foreach (var item in (IEnumerable)DataSource)
+            foreach (var item in DataSource is DataTable table ? table.Rows : (IEnumerable)DataSource)
             {
                 if (row >= MapperInfo.Row + MapperInfo.RowCount) break;
-                var properties = item.GetType().GetProperties();
-                for (int i = 0; i < properties.Length && i < MapperInfo.ColumnCount; i++)
-                    sheet.Cells[row, MapperInfo.Column + i].Value = properties[i].GetValue(item);
+                var values = item is DataRow dataRow ? dataRow.ItemArray.Select(v => v is DBNull ? null : v).ToArray()
+                    : item.GetType().GetProperties().Select(p => p.GetValue(item)).ToArray();
+                for (int i = 0; i < values.Length && i < MapperInfo.ColumnCount; i++)
+                    sheet.Cells[row, MapperInfo.Column + i].Value = values[i];
                 row++;
             }
         }
+    }
+}
+
+namespace FarPoint.Win.Spread
+{
+    public partial class SheetView
+    {
+        public bool DataAutoSizeColumns { get; set; }
     }
 }

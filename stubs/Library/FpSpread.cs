@@ -205,7 +205,8 @@ namespace FarPoint.Win.Spread
                 column = span.Column;
             }
             var rect = CellBounds(sheet, row, column);
-            var style = sheet.GetStyle(row, column);
+            var table = sheet.GetTable(row, column);
+            var style = sheet.GetStyle(row, column).Over(table?.Look(row, column, Font));
             if (!style.BackColor.IsEmpty)
                 using (var brush = new SolidBrush(style.BackColor)) g.FillRectangle(brush, rect);
             if (sheet.HorizontalGridLine?.Type != GridLineType.None)
@@ -213,6 +214,7 @@ namespace FarPoint.Win.Spread
             if (sheet.VerticalGridLine?.Type != GridLineType.None)
                 g.DrawLine(gridPen, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
             PaintBorder(g, rect, style.Border);
+            table?.Paint(g, rect, row, column);
             var appearance = new Appearance
             {
                 BackColor = style.BackColor, ForeColor = style.ForeColor, Font = style.Font ?? Font,
@@ -362,6 +364,7 @@ namespace FarPoint.Win.Spread
             sheet.ActiveRowIndex = row;
             sheet.ActiveColumnIndex = column;
             Invalidate();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(sheet, new CellRange(row, column, 1, 1)));
         }
 
         private void BeginEdit(string start)

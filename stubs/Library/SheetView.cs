@@ -31,7 +31,7 @@ namespace FarPoint.Win.Spread
         internal readonly Dictionary<int, LineData> columnData = new Dictionary<int, LineData>();
         internal readonly List<CellRange> spans = new List<CellRange>();
         internal readonly List<(CellRange[] Ranges, IConditionalFormattingRule[] Rules)> conditionalFormats = new List<(CellRange[], IConditionalFormattingRule[])>();
-        internal readonly Dictionary<string, CellRange> tables = new Dictionary<string, CellRange>();
+        internal readonly Dictionary<string, TableView> tables = new Dictionary<string, TableView>();
 
         public SheetView() : this("Sheet1") { }
 
@@ -118,9 +118,6 @@ namespace FarPoint.Win.Spread
             var d = Data(row, column, false);
             return d == null ? style : d.Style.Over(style);
         }
-
-        public void AddTable(string name, int row, int column, int rowCount, int columnCount, string styleName)
-            => tables[name] = new CellRange(row, column, rowCount, columnCount);
 
         public void SetConditionalFormatting(CellRange[] ranges, IConditionalFormattingRule[] rules)
             => conditionalFormats.Add((ranges, rules));
