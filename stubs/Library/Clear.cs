@@ -1,5 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): clearing a block of cells.
 using System.Linq;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {

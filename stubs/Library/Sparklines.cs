@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Xml;
 using FarPoint.Win.Spread.Chart;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win
 {
