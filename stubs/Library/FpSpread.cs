@@ -366,7 +366,7 @@ namespace FarPoint.Win.Spread
             sheet.ActiveColumnIndex = column;
             CellEntered(sheet, row, column);
             Invalidate();
-            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(sheet, new CellRange(row, column, 1, 1)));
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(sheet, sheet.GetSelection(0)));
         }
 
         private void BeginEdit(string start)

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
