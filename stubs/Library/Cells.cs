@@ -2,6 +2,8 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
@@ -110,7 +112,7 @@ namespace FarPoint.Win.Spread
     /// <summary>One row or column, or a run of them: a setter sets each of them, a getter reads the first.</summary>
     public abstract class Line
     {
-        private readonly SheetView sheet;
+        private protected readonly SheetView sheet;
         private readonly LineData[] lines;
         internal Line(SheetView sheet, System.Collections.Generic.Dictionary<int, LineData> store, int index, int index2)
         {
@@ -150,5 +152,14 @@ namespace FarPoint.Win.Spread
     {
         internal Column(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.columnData, index, Math.Max(index, index2)) { }
         public float Width { get => Size < 0 ? 64 : Size; set => Size = (int)value; }
+
+        /// <summary>The width that fits the widest text of the column's cells; the present width when none has text.</summary>
+        public float GetPreferredWidth()
+        {
+            var font = sheet.FpSpread?.Font ?? SystemFonts.DefaultFont;
+            var widths = sheet.data.Keys.Where(k => k.Item2 == Index)
+                .Select(k => TextRenderer.MeasureText(sheet.Cells[k.Item1, Index].Text ?? "", sheet.GetStyle(k.Item1, Index).Font ?? font).Width + 8);
+            return widths.DefaultIfEmpty((int)Width).Max();
+        }
     }
 }

@@ -211,7 +211,8 @@ namespace FarPoint.Win.Spread
                 column = span.Column;
             }
             var rect = CellBounds(sheet, row, column);
-            var style = sheet.GetStyle(row, column);
+            var table = sheet.GetTable(row, column);
+            var style = sheet.GetStyle(row, column).Over(table?.Look(row, column, Font));
             if (!style.BackColor.IsEmpty)
                 using (var brush = new SolidBrush(style.BackColor)) g.FillRectangle(brush, rect);
             if (sheet.HorizontalGridLine?.Type != GridLineType.None)
@@ -219,6 +220,7 @@ namespace FarPoint.Win.Spread
             if (sheet.VerticalGridLine?.Type != GridLineType.None)
                 g.DrawLine(gridPen, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
             PaintBorder(g, rect, style.Border);
+            table?.Paint(g, rect, row, column);
             var appearance = new Appearance
             {
                 BackColor = style.BackColor, ForeColor = style.ForeColor, Font = style.Font ?? Font,
@@ -397,6 +399,7 @@ namespace FarPoint.Win.Spread
             sheet.ActiveColumnIndex = column;
             CellEntered(sheet, row, column);
             Invalidate();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(sheet, sheet.GetSelection(0)));
         }
 
         private void BeginEdit(string start)
