@@ -64,4 +64,12 @@ namespace FarPoint.Win.Spread
         public SheetTabClickEventArgs(int sheetTabIndex) { SheetTabIndex = sheetTabIndex; }
         public int SheetTabIndex { get; }
     }
+
+    public class EnterCellEventArgs : System.EventArgs
+    {
+        public EnterCellEventArgs(SheetView view, int row, int column) { View = view; Row = row; Column = column; }
+        public SheetView View { get; }
+        public int Row { get; }
+        public int Column { get; }
+    }
 }

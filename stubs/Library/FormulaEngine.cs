@@ -80,14 +80,11 @@ namespace GrapeCity.CalcEngine
 
 namespace GrapeCity.Spreadsheet
 {
-    public interface IWorkbook { }
-
-    public class Workbook : IWorkbook
+    public partial class Workbook : IWorkbook
     {
         private readonly FpSpread spread;
         internal Workbook(FpSpread spread) { this.spread = spread; FormulaEngine = new FormulaEngine(spread); }
         public FormulaEngine FormulaEngine { get; }
-        public IReferenceSource ActiveSheet => new SheetSource(spread.ActiveSheet);
     }
 }
 

@@ -170,6 +170,7 @@ namespace FarPoint.Win.Spread
                 }
             }
             PaintSparklines(g, sheet);
+            PaintSlicers(g, sheet);
             using (var headerBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
             using (var headerPen = new Pen(Color.Silver))
             {
@@ -337,6 +338,7 @@ namespace FarPoint.Win.Spread
                 if (!args.Cancel) ActiveSheetIndex = tab;
                 return;
             }
+            if (SlicerMouseDown(e)) return;
             var (row, column) = HitTest(e.Location);
             if (row < 0) return;
             var click = new CellClickEventArgs(ActiveSheet, row, column, e.X, e.Y, e.Button, false, false);

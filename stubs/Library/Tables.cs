@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): tables on a sheet. A table holds its style
 // name and display flags, and the grid draws its cells plainly by them: a header row, banded rows or columns,
-// bold first and last columns, a total row below the range, filter buttons. Built-in style names give colours
+// bold first and last columns, a total row below the range, filter buttons; bands count the rows shown. Built-in style names give colours
 // by their family (Light, Medium, Dark) and number; any other name draws no table look.
 using System;
 using System.Collections.Generic;
@@ -11,14 +11,14 @@ using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
-    public class TableView
+    public partial class TableView
     {
         private static readonly Color[] Accents =
         {
             Color.FromArgb(64, 64, 64), Color.FromArgb(68, 114, 196), Color.FromArgb(237, 125, 49), Color.FromArgb(165, 165, 165),
             Color.FromArgb(255, 192, 0), Color.FromArgb(91, 155, 213), Color.FromArgb(112, 173, 71)
         };
-        private readonly SheetView sheet;
+        internal readonly SheetView sheet;
         private string styleName;
         private Font boldFont;
         private bool headerRowVisible = true, totalRowVisible, firstColumn, lastColumn, bandedRows = true, bandedColumns, filterButtonVisible = true;
@@ -55,7 +55,8 @@ namespace FarPoint.Win.Spread
             if (!(Kind() is var (family, accent))) return null;
             bool header = headerRowVisible && row == Range.Row, total = row == Range.Row + Range.RowCount;
             int firstData = headerRowVisible ? Range.Row + 1 : Range.Row;
-            bool band = bandedRows && (row - firstData) % 2 == 0 || bandedColumns && (column - Range.Column) % 2 == 0;
+            int shown = Enumerable.Range(firstData, Math.Max(0, row - firstData)).Count(r => !sheet.rowData.TryGetValue(r, out var line) || line.Visible);
+            bool band = bandedRows && shown % 2 == 0 || bandedColumns && (column - Range.Column) % 2 == 0;
             bool bold = header || total || firstColumn && column == Range.Column || lastColumn && column == Range.Column + Range.ColumnCount - 1;
             if (bold && (boldFont == null || boldFont.Name != font.Name || boldFont.Size != font.Size)) boldFont = new Font(font, FontStyle.Bold);
             var look = new StyleInfo { Font = bold ? boldFont : null };
