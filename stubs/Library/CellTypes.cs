@@ -49,3 +49,18 @@ namespace FarPoint.Win.Spread.CellType
         internal override string Pattern => (DecimalPlaces == 0 ? "0" : "0." + new string('0', DecimalPlaces)) + "%";
     }
 }
+
+namespace FarPoint.Win.Spread.CellType
+{
+    public enum EditorValue { String, Index, ItemData }
+
+    /// <summary>A drop-down list: it holds its items and shows the value as text.</summary>
+    public class ComboBoxCellType : BaseCellType
+    {
+        public string[] Items { get; set; }
+        public string[] ItemData { get; set; }
+        public EditorValue EditorValue { get; set; }
+        public bool DropDownWhenStartEditing { get; set; }
+        public bool StopEditingAfterDropDownItemSelected { get; set; }
+    }
+}

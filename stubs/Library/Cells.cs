@@ -6,7 +6,7 @@ using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class Cells
+    public partial class Cells
     {
         private readonly SheetView sheet;
         internal Cells(SheetView sheet) { this.sheet = sheet; }
@@ -16,7 +16,7 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>One cell, or a block of cells: a setter sets each of them, a getter reads the first.</summary>
-    public class Cell
+    public partial class Cell
     {
         private readonly SheetView sheet;
         internal Cell(SheetView sheet, int row, int column, int row2, int column2)
@@ -41,13 +41,13 @@ namespace FarPoint.Win.Spread
         public object Value
         {
             get => First?.Value;
-            set => Set(d => { d.Value = value; d.Formula = null; });
+            set { Set(d => { d.Value = value; d.Formula = null; }); sheet.Changed(Row, Column, Row2, Column2); }
         }
 
         public string Formula
         {
-            get => First?.Formula ?? "";
-            set => Set(d => d.Formula = string.IsNullOrEmpty(value) ? null : value);
+            get => sheet.FpSpread?.Localize(First?.Formula) ?? First?.Formula ?? "";
+            set => sheet.PutFormula(Row, Column, Row2, Column2, value);
         }
 
         /// <summary>The value as its cell type shows it; set, a number is kept as a number.</summary>
@@ -73,7 +73,7 @@ namespace FarPoint.Win.Spread
         public bool Locked { get => sheet.GetStyle(Row, Column).Locked; set => Set(d => d.Style.Locked = value); }
     }
 
-    public class Rows
+    public partial class Rows
     {
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }
@@ -81,7 +81,7 @@ namespace FarPoint.Win.Spread
         public int Count { get => sheet.RowCount; set => sheet.RowCount = value; }
     }
 
-    public class Columns
+    public partial class Columns
     {
         private readonly SheetView sheet;
         internal Columns(SheetView sheet) { this.sheet = sheet; }

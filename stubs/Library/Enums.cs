@@ -1,7 +1,7 @@
 // Stand-in for the spreadsheet control library (not to be had here): the enumerations the code names.
 namespace FarPoint.Win.Spread
 {
-    public enum LegacyBehaviors { None, All }
+    public enum LegacyBehaviors { None, All, Default }
     public enum CellHorizontalAlignment { General, Left, Center, Right, Distributed, Justify }
     public enum CellVerticalAlignment { General, Top, Center, Bottom, Distributed, Justify }
     public enum GridLineType { None, Flat, Raised, Lowered }

@@ -10,7 +10,7 @@ using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class FpSpread : Control, ISupportInitialize
+    public partial class FpSpread : Control, ISupportInitialize
     {
         private const int TabHeight = 22;
         private int activeSheetIndex;
@@ -132,6 +132,7 @@ namespace FarPoint.Win.Spread
             {
                 g.SetClip(new Rectangle(0, 0, Width, gridHeight));
                 PaintSheet(g, sheet, gridHeight);
+                PaintArrows(g, sheet);
                 g.ResetClip();
             }
             PaintTabs(g, gridHeight);
@@ -205,8 +206,7 @@ namespace FarPoint.Win.Spread
             }
             var rect = CellBounds(sheet, row, column);
             var style = sheet.GetStyle(row, column);
-            if (!style.BackColor.IsEmpty)
-                using (var brush = new SolidBrush(style.BackColor)) g.FillRectangle(brush, rect);
+            using (var brush = new SolidBrush(style.BackColor.IsEmpty ? Color.White : style.BackColor)) g.FillRectangle(brush, rect);
             if (sheet.HorizontalGridLine?.Type != GridLineType.None)
                 g.DrawLine(gridPen, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
             if (sheet.VerticalGridLine?.Type != GridLineType.None)
@@ -218,9 +218,10 @@ namespace FarPoint.Win.Spread
                 HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment
             };
             var d = sheet.Data(row, column, false);
-            object value = d?.Value ?? (d?.Formula != null ? "=" + d.Formula : null);
+            object value = d?.Value ?? (d?.Formula != null ? "=" + Localize(d.Formula) : null);
             bool selected = Focused && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex;
-            (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, rect, appearance, value, selected, style.Locked, 1f);
+            if (!PaintVisualization(g, rect, value, sheet))
+                (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, rect, appearance, value, selected, style.Locked, 1f);
             if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex)
                 using (var pen = new Pen(Color.FromArgb(33, 115, 70), 2)) g.DrawRectangle(pen, Rectangle.Inflate(rect, -1, -1));
         }
@@ -360,6 +361,7 @@ namespace FarPoint.Win.Spread
             if (leave.Cancel) return;
             sheet.ActiveRowIndex = row;
             sheet.ActiveColumnIndex = column;
+            ScrollIntoView(row, column);
             Invalidate();
         }
 
@@ -421,7 +423,7 @@ namespace FarPoint.Win.Spread
         #endregion
     }
 
-    public class SheetViewCollection : List<SheetView>
+    public partial class SheetViewCollection : List<SheetView>
     {
         private readonly FpSpread owner;
         internal SheetViewCollection(FpSpread owner) { this.owner = owner; }

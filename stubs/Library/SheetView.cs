@@ -24,7 +24,7 @@ namespace FarPoint.Win.Spread
         public readonly StyleInfo Style = new StyleInfo();
     }
 
-    public class SheetView : ISupportInitialize
+    public partial class SheetView : ISupportInitialize
     {
         internal readonly Dictionary<(int, int), CellData> data = new Dictionary<(int, int), CellData>();
         internal readonly Dictionary<int, LineData> rowData = new Dictionary<int, LineData>();
@@ -91,8 +91,8 @@ namespace FarPoint.Win.Spread
             return d;
         }
 
-        public float GetRowHeight(int row) => rowData.TryGetValue(row, out var d) && d.Size >= 0 ? d.Size : 20;
-        public float GetColumnWidth(int column) => columnData.TryGetValue(column, out var d) && d.Size >= 0 ? d.Size : 64;
+        public float GetRowHeight(int row) => rowData.TryGetValue(row, out var d) && d.Size >= 0 ? d.Size : rowData.TryGetValue(-1, out d) && d.Size >= 0 ? d.Size : 20;
+        public float GetColumnWidth(int column) => columnData.TryGetValue(column, out var d) && d.Size >= 0 ? d.Size : columnData.TryGetValue(-1, out d) && d.Size >= 0 ? d.Size : 64;
         public void SetRowHeight(int row, int height) => Line(rowData, row).Size = height;
         public void SetColumnWidth(int column, int width) => Line(columnData, column).Size = width;
 
@@ -130,7 +130,7 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>Column header, row header or column footer settings.</summary>
-    public class SheetHeader
+    public partial class SheetHeader
     {
         internal SheetHeader(int size) { Size = size; }
         internal int Size;

@@ -5,7 +5,7 @@ using FarPoint.Win.Spread.CellType;
 namespace FarPoint.Win.Spread
 {
     /// <summary>A style: every member left unset falls back to the row, column and sheet default.</summary>
-    public class StyleInfo
+    public partial class StyleInfo
     {
         internal bool? locked;
         public Color BackColor { get; set; }

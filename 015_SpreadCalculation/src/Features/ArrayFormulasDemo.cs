@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.UpgradeWizard;
 using FarPoint.Win.Spread.Model;
 using Spread.Common.DataStore;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.UpgradeWizard;
 using Spread.Common.DataStore;
 
 namespace Spread.Calculation.Features

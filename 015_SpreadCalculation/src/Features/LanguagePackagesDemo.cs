@@ -275,7 +275,7 @@ namespace Spread.Calculation.Features
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.ChisqDistRt, "LOI.KHIDEUX.DROITE");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.ChisqInv, "LOI.KHIDEUX.INVERSE");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.ChisqInvRt, "LOI.KHIDEUX.INVERSE.DROITE");
-            lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.ChisqTest, "TEST.KHIDEUX");
+            lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.ChiTest, "TEST.KHIDEUX");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Choose, "CHOISIR");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Clean, "EPURAGE");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Column, "COLONNE");
@@ -386,8 +386,8 @@ namespace Spread.Calculation.Features
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imconjugate, "COMPLEXE.CONJUGUE");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imcos, "COMPLEXE.COS");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imcosh, "COMPLEXE.COSH");
-            lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imcot, "COMPLEXE.CSC");
-            lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imcoth, "COMPLEXE.CSCH");
+            lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imcsc, "COMPLEXE.CSC");
+            lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imcsch, "COMPLEXE.CSCH");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imdiv, "COMPLEXE.DIV");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imexp, "COMPLEXE.EXP");
             lp.CreateFunctionAlias(GrapeCity.CalcEngine.BuiltinFunction.Imln, "COMPLEXE.LN");

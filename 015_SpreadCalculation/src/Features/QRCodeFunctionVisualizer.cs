@@ -31,7 +31,7 @@ namespace Spread.Calculation.Features
                     {
                         using (var qrCode = new QRCode(qrCodeData))
                         {
-                            using (var bitmap = qrCode.GetGraphic(20, Color.Black, Color.White, null, rect.Width, 6, true))
+                            using (var bitmap = qrCode.GetGraphic(20, System.Drawing.Color.Black, System.Drawing.Color.White, null, rect.Width, 6, true))
                             {
                                 // The bitmap is stretched to fill the whole cell, so a non-square
                                 // cell distorts the code.

@@ -1,0 +1,103 @@
+// Stand-in for the spreadsheet control library (not to be had here): opening Excel files hands on to MiniExcel for
+// the sheet names and cell values; the formulas are the <f> of each cell in the sheets' XML. Text files are read as
+// delimited text. Nothing else of a file (styles, spans, tables) is loaded.
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+using MiniExcelLibs;
+
+namespace FarPoint.Win.Spread
+{
+    public enum TextFileFlags { None }
+    public enum IncludeHeaders { None, ColumnHeadersCustomOnly, BothCustomOnly }
+
+    public partial class FpSpread
+    {
+        public void Open(string fileName)
+        {
+            using (var stream = File.OpenRead(fileName)) OpenExcel(stream);
+        }
+
+        /// <summary>Replaces the sheets with those of the workbook: names, values and formulas.</summary>
+        public void OpenExcel(Stream stream)
+        {
+            var bytes = new MemoryStream();
+            stream.CopyTo(bytes);
+            var data = bytes.ToArray();
+            var formulas = SheetFormulas(new MemoryStream(data));
+            Sheets.Clear();
+            foreach (var name in MiniExcel.GetSheetNames(new MemoryStream(data)))
+            {
+                var sheet = new SheetView(name);
+                int row = 0;
+                foreach (IDictionary<string, object> cells in MiniExcel.Query(new MemoryStream(data), false, name))
+                {
+                    foreach (var cell in cells.Where(c => c.Value != null))
+                        sheet.Cells[row, Formulas.Resolve(sheet, cell.Key + "1").Column].Value = cell.Value;
+                    row++;
+                }
+                Sheets.Add(sheet);
+                if (formulas.TryGetValue(name, out var list))
+                    foreach (var (address, formula) in list)
+                    {
+                        var at = Formulas.Resolve(sheet, address);
+                        var cached = sheet.Data(at.Row, at.Column, false)?.Value;
+                        sheet.Cells[at.Row, at.Column].Formula = formula;
+                        sheet.Data(at.Row, at.Column, true).Value = cached;
+                    }
+                sheet.RowCount = System.Math.Max(sheet.RowCount, row);
+            }
+            activeSheetIndex = 0;
+            Invalidate();
+        }
+
+        /// <summary>The formulas of each sheet, by sheet name: the cell address and the text of its &lt;f&gt;.</summary>
+        private static Dictionary<string, List<(string, string)>> SheetFormulas(Stream stream)
+        {
+            XNamespace main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+            XNamespace rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            var result = new Dictionary<string, List<(string, string)>>();
+            using (var zip = new ZipArchive(stream, ZipArchiveMode.Read))
+            {
+                XDocument Part(string path) { using (var s = zip.GetEntry(path).Open()) return XDocument.Load(s); }
+                var targets = Part("xl/_rels/workbook.xml.rels").Root.Elements()
+                    .ToDictionary(e => (string)e.Attribute("Id"), e => ((string)e.Attribute("Target")).TrimStart('/').Replace("xl/", ""));
+                foreach (var sheet in Part("xl/workbook.xml").Descendants(main + "sheet"))
+                    result[(string)sheet.Attribute("name")] = Part("xl/" + targets[(string)sheet.Attribute(rel + "id")])
+                        .Descendants(main + "c").Where(c => c.Element(main + "f") != null)
+                        .Select(c => ((string)c.Attribute("r"), c.Element(main + "f").Value)).ToList();
+            }
+            return result;
+        }
+    }
+
+    public partial class SheetView
+    {
+        /// <summary>Reads delimited text into the sheet from its first cell: one row per row delimiter, one cell per field.</summary>
+        public void LoadTextFile(Stream stream, TextFileFlags flags, IncludeHeaders headers, string rowDelimiter, string columnDelimiter, string textQualifier)
+        {
+            var text = new StreamReader(stream, Encoding.ASCII).ReadToEnd();
+            var rows = text.Split(new[] { rowDelimiter }, System.StringSplitOptions.None);
+            for (int r = 0; r < rows.Length; r++)
+            {
+                if (rows[r].Trim() == "") continue;
+                if (r >= RowCount) RowCount = r + 1;
+                var fields = new List<string>();
+                var field = new StringBuilder();
+                bool quoted = false;
+                foreach (char ch in rows[r].TrimStart('\n'))
+                {
+                    if (ch.ToString() == textQualifier) quoted = !quoted;
+                    else if (!quoted && ch.ToString() == columnDelimiter) { fields.Add(field.ToString()); field.Clear(); }
+                    else field.Append(ch);
+                }
+                fields.Add(field.ToString());
+                if (fields.Count > ColumnCount) ColumnCount = fields.Count;
+                for (int c = 0; c < fields.Count; c++) Cells[r, c].Text = fields[c];
+            }
+        }
+    }
+}

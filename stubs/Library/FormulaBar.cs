@@ -1,0 +1,81 @@
+// Stand-in for the spreadsheet control library (not to be had here): the name box and the formula box that follow
+// the active cell of the control they are attached to.
+using System;
+using System.Windows.Forms;
+
+namespace FarPoint.Win.Spread
+{
+    /// <summary>Shows the address of the active cell; Enter on a typed address makes that cell active.</summary>
+    public class NameBox : TextBox
+    {
+        private FpSpread spread;
+
+        public void Attach(FpSpread spread)
+        {
+            Detach();
+            this.spread = spread;
+            spread.Invalidated += Follow;
+            Follow(null, null);
+        }
+
+        public void Detach()
+        {
+            if (spread != null) spread.Invalidated -= Follow;
+            spread = null;
+        }
+
+        private void Follow(object sender, EventArgs e)
+        {
+            var sheet = spread?.ActiveSheet;
+            if (sheet != null && !Focused) Text = FpSpread.ColumnName(sheet.ActiveColumnIndex) + (sheet.ActiveRowIndex + 1);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            var sheet = spread?.ActiveSheet;
+            var cell = sheet == null || e.KeyCode != Keys.Enter ? null : Formulas.Resolve(sheet, Text.Trim());
+            if (cell == null) return;
+            sheet.SetActiveCell(cell.Row, cell.Column);
+            spread.ScrollIntoView(cell.Row, cell.Column);
+            spread.Focus();
+        }
+    }
+
+    /// <summary>Shows the formula (or the text) of the active cell; Enter puts what is typed into that cell.</summary>
+    public class FormulaTextBox : TextBox
+    {
+        private FpSpread spread;
+
+        public void Attach(FpSpread spread)
+        {
+            Detach();
+            this.spread = spread;
+            spread.Invalidated += Follow;
+            Follow(null, null);
+        }
+
+        public void Detach()
+        {
+            if (spread != null) spread.Invalidated -= Follow;
+            spread = null;
+        }
+
+        private void Follow(object sender, EventArgs e)
+        {
+            var cell = spread?.ActiveSheet?.ActiveCell;
+            if (cell != null && !Focused) Text = cell.FormulaArray != "" ? "{=" + cell.FormulaArray + "}" : cell.Formula != "" ? "=" + cell.Formula : cell.Text;
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            var cell = spread?.ActiveSheet?.ActiveCell;
+            if (cell == null || ReadOnly || e.KeyCode != Keys.Enter) return;
+            if (Text.StartsWith("=") && Text.Length > 1) cell.Formula = Text.Substring(1);
+            else cell.Text = Text;
+            e.SuppressKeyPress = true;
+            spread.Focus();
+        }
+    }
+}

@@ -1,0 +1,504 @@
+// Stand-in for the spreadsheet control library (not to be had here): the workbook API (IWorkbook, IWorksheet,
+// IRange, styles) over the control's own sheets. It holds what is set and gives it back.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using FarPoint.Win.Spread;
+using GrapeCity.CalcEngine;
+
+namespace GrapeCity.Core
+{
+    public enum KnownColor { Black, Yellow }
+}
+
+namespace GrapeCity.Spreadsheet
+{
+    public enum BuiltInStyle { Title, Heading3, Headings, Calculation, Accent3_20, Accent6_20, Accent6_40, Accent6_60 }
+    public enum VerticalAlignment { General, Top, Center, Bottom }
+    public enum ReferenceStyle { A1, R1C1 }
+    [Flags]
+    public enum CalcFeatures { None = 0, LetFunction = 1 }
+
+    public struct Color
+    {
+        internal System.Drawing.Color Value;
+        public static Color FromArgb(int red, int green, int blue) => new Color { Value = System.Drawing.Color.FromArgb(red, green, blue) };
+        public static Color FromKnownColor(GrapeCity.Core.KnownColor color, double tint) => Of(System.Drawing.Color.FromName(color.ToString()));
+        internal static Color Of(System.Drawing.Color color) => new Color { Value = System.Drawing.Color.FromArgb(color.ToArgb()) };
+    }
+
+    public class Fill
+    {
+        public Fill(Color color) { Color = color; }
+        public Color Color { get; }
+    }
+
+    public struct CellReference
+    {
+        public CellReference(int row, int column) { Row = row; Column = column; }
+        public int Row { get; }
+        public int Column { get; }
+    }
+
+    public interface IWorkbook
+    {
+        string Name { get; set; }
+        IWorksheet ActiveSheet { get; }
+        IWorksheets Worksheets { get; }
+        IWorkbookSet WorkbookSet { get; }
+        IStyles Styles { get; }
+    }
+
+    public interface IWorkbookSet
+    {
+        CalculationEngine CalculationEngine { get; }
+        Localization.LanguagePackage LanguagePackage { get; set; }
+    }
+
+    public interface IWorksheets
+    {
+        IWorksheet this[int index] { get; }
+        IWorksheet Add(string name);
+    }
+
+    public interface IWorksheet
+    {
+        IWorkbook Workbook { get; }
+        string Name { get; set; }
+        int RowCount { get; set; }
+        int ColumnCount { get; }
+        IRange Cells { get; }
+        IRange Rows { get; }
+        IRange Columns { get; }
+        INames Names { get; }
+        IHeaderArea ColumnHeader { get; }
+        IHeaderArea RowHeader { get; }
+        IHeaderArea ColumnFooter { get; }
+        void SetValue(int row, int column, object value);
+        void Unprotect(string password);
+    }
+
+    public interface IHeaderArea
+    {
+        IRange Cells { get; }
+    }
+
+    public interface INames
+    {
+        void Add(string name, string refersTo);
+    }
+
+    public interface IRange
+    {
+        IRange this[int index] { get; }
+        IRange this[int row, int column] { get; }
+        IRange this[int row, int column, int row2, int column2] { get; }
+        IRange this[string address] { get; }
+        object Value { get; set; }
+        string Text { get; set; }
+        string Formula { get; set; }
+        string Formula2 { get; set; }
+        string FormulaArray { get; set; }
+        bool? HasFormula { get; }
+        bool HasArray { get; }
+        IStyle Style { get; set; }
+        IStyle DisplayFormat { get; }
+        string NumberFormat { get; set; }
+        IFont Font { get; }
+        double ColumnWidth { get; set; }
+        double RowHeight { get; set; }
+        IAreas Areas { get; }
+        IRange DirectDependents { get; }
+        IRange DirectPrecedents { get; }
+        IRange Dependents { get; }
+        IRange Precedents { get; }
+        void ApplyStyle(BuiltInStyle style);
+        void AutoFit(bool includeMergedCells, bool includeColumnHeader);
+        void Activate();
+        void CreateTable(bool hasHeaders, string name, string styleName = null);
+        void AutoFilter(bool visibleDropDown);
+        void AutoFilter(int field, Fill fill);
+        string Address(bool rowAbsolute, bool columnAbsolute, ReferenceStyle referenceStyle, bool external, IRange relativeTo);
+    }
+
+    public interface IAreas
+    {
+        int Count { get; }
+        IRange this[int index] { get; }
+    }
+
+    public interface IStyle
+    {
+        string Name { get; }
+        bool IncludeFont { get; set; }
+        bool IncludePatterns { get; set; }
+        IFont Font { get; }
+        IInterior Interior { get; }
+        VerticalAlignment VerticalAlignment { get; set; }
+        bool WrapText { get; set; }
+        string NumberFormat { get; set; }
+    }
+
+    public interface IStyles
+    {
+        IStyle this[string name] { get; }
+        IStyle this[BuiltInStyle style] { get; }
+        IStyle Add(string name, string basedOn);
+    }
+
+    public interface IFont
+    {
+        string Name { get; set; }
+        double Size { get; set; }
+        bool Bold { get; set; }
+        Color Color { get; set; }
+    }
+
+    public interface IInterior
+    {
+        Color Color { get; set; }
+    }
+
+    /// <summary>The calculation engine of a workbook set: its settings, and evaluation of a formula text.</summary>
+    public class CalculationEngine
+    {
+        public CalcFeatures CalcFeatures { get; set; }
+        public bool Iterative { get; set; }
+        public int MaximumIterations { get; set; }
+        public bool CalculationOnDemand { get; set; }
+        public IEvaluationContext EvaluationContext { get; } = new EvaluationContext();
+
+        /// <summary>The value of a formula in the context of a cell; a formula the stand-in does not compute gives an empty value.</summary>
+        public IValue Evaluate(string formula, IWorksheet worksheet, CellReference cell)
+        {
+            Formulas.TryEvaluate(((Worksheet)worksheet).Sheet, cell.Row, cell.Column, formula, out var result);
+            if (!(result is object[,] cells)) return new Value(result);
+            var array = new Value[cells.GetLength(0), cells.GetLength(1)];
+            for (int r = 0; r < array.GetLength(0); r++)
+                for (int c = 0; c < array.GetLength(1); c++)
+                    array[r, c] = new Value(cells[r, c]);
+            return new Value(array);
+        }
+    }
+
+    internal class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles
+    {
+        private readonly FpSpread spread;
+        private readonly Dictionary<string, Style> styles = new Dictionary<string, Style>();
+        internal Workbook(FpSpread spread) { this.spread = spread; }
+
+        public string Name { get; set; }
+        public IWorksheet ActiveSheet => Worksheet.Of(spread.ActiveSheet);
+        public IWorksheets Worksheets => this;
+        public IWorkbookSet WorkbookSet => this;
+        public IStyles Styles => this;
+        public CalculationEngine CalculationEngine { get; } = new CalculationEngine();
+        public Localization.LanguagePackage LanguagePackage { get; set; } = new Localization.LanguagePackage("English", "English");
+
+        public IWorksheet this[int index] => Worksheet.Of(spread.Sheets[index]);
+        public IWorksheet Add(string name)
+        {
+            var sheet = new SheetView(name);
+            spread.Sheets.Add(sheet);
+            return Worksheet.Of(sheet);
+        }
+
+        public IStyle this[string name] => styles.TryGetValue(name, out var s) ? s : null;
+        public IStyle this[BuiltInStyle style] => this[style.ToString()] ?? (styles[style.ToString()] = new Style(style.ToString()));
+        public IStyle Add(string name, string basedOn) => styles[name] = new Style(name);
+    }
+
+    internal class Worksheet : IWorksheet, INames
+    {
+        internal readonly SheetView Sheet;
+        private Worksheet(SheetView sheet) { Sheet = sheet; }
+        internal static Worksheet Of(SheetView sheet) => sheet == null ? null : sheet.worksheet ?? (sheet.worksheet = new Worksheet(sheet));
+
+        public IWorkbook Workbook => Sheet.FpSpread.AsWorkbook();
+        public string Name { get => Sheet.SheetName; set => Sheet.SheetName = value; }
+        public int RowCount { get => Sheet.RowCount; set => Sheet.RowCount = value; }
+        public int ColumnCount => Sheet.ColumnCount;
+        public IRange Cells => new Range(Sheet, 0, 0, Sheet.RowCount - 1, Sheet.ColumnCount - 1);
+        public IRange Rows => new Range(Sheet, 0, 0, Sheet.RowCount - 1, Sheet.ColumnCount - 1) { lines = 'R' };
+        public IRange Columns => new Range(Sheet, 0, 0, Sheet.RowCount - 1, Sheet.ColumnCount - 1) { lines = 'C' };
+        public INames Names => this;
+        public IHeaderArea ColumnHeader => new HeaderArea(Sheet.ColumnHeader.store);
+        public IHeaderArea RowHeader => new HeaderArea(Sheet.RowHeader.store);
+        public IHeaderArea ColumnFooter => new HeaderArea(Sheet.ColumnFooter.store);
+
+        public void Add(string name, string refersTo) => Sheet.names[name] = refersTo;
+        public void Unprotect(string password) => Sheet.Protect = false;
+
+        public void SetValue(int row, int column, object value)
+        {
+            if (value is Array array && array.Rank == 2)
+            {
+                for (int r = 0; r < array.GetLength(0); r++)
+                    for (int c = 0; c < array.GetLength(1); c++)
+                        Sheet.Cells[row + r, column + c].Value = array.GetValue(r, c);
+            }
+            else Sheet.Cells[row, column].Value = value;
+        }
+    }
+
+    internal class HeaderArea : IHeaderArea
+    {
+        private readonly SheetView store;
+        internal HeaderArea(SheetView store) { this.store = store; }
+        public IRange Cells => new Range(store, 0, 0, store.RowCount - 1, store.ColumnCount - 1);
+    }
+
+    /// <summary>A block of cells of a sheet; the references found by tracing come as a range of several areas.</summary>
+    internal class Range : IRange, IAreas
+    {
+        private readonly SheetView sheet;
+        private readonly int row, column, row2, column2;
+        internal char lines;
+        private List<Range> areas;
+
+        internal Range(SheetView sheet, int row, int column, int row2, int column2)
+        {
+            this.sheet = sheet; this.row = row; this.column = column; this.row2 = row2; this.column2 = column2;
+        }
+
+        private Cell Cell => sheet.Cells[row, column, row2, column2];
+        private bool WholeSheet => row == 0 && column == 0 && row2 >= sheet.RowCount - 1 && column2 >= sheet.ColumnCount - 1;
+
+        public IRange this[int index] => lines == 'C' ? new Range(sheet, 0, index, sheet.RowCount - 1, index) : new Range(sheet, index, 0, index, sheet.ColumnCount - 1);
+        public IRange this[int r, int c] => new Range(sheet, row + r, column + c, row + r, column + c);
+        public IRange this[int r, int c, int r2, int c2] => new Range(sheet, row + r, column + c, row + r2, column + c2);
+        public IRange this[string address]
+        {
+            get
+            {
+                var whole = System.Text.RegularExpressions.Regex.Match(address, @"^([A-Za-z]+):([A-Za-z]+)$");
+                if (whole.Success) address = whole.Groups[1].Value + "1:" + whole.Groups[2].Value + sheet.RowCount;
+                var r = Formulas.Resolve(sheet, address);
+                return new Range(r.Sheet, r.Row, r.Column, r.Row2, r.Column2);
+            }
+        }
+
+        public object Value { get => Cell.Value; set => Cell.Value = value; }
+        public string Text { get => Cell.Text; set => Cell.Text = value; }
+        public string Formula { get => Cell.Formula; set => Cell.Formula = value; }
+        public string Formula2 { get => Cell.Formula; set => Cell.Formula = value; }
+        public string FormulaArray { get => Cell.FormulaArray; set => Cell.FormulaArray = value; }
+        public bool HasArray => sheet.ArrayFormula(row, column) != null;
+
+        public bool? HasFormula
+        {
+            get
+            {
+                var cells = Cells().Select(p => sheet.Data(p.Item1, p.Item2, false)?.Formula != null).Distinct().ToList();
+                return cells.Count == 1 ? cells[0] : (bool?)null;
+            }
+        }
+
+        private IEnumerable<(int, int)> Cells()
+        {
+            for (int r = row; r <= row2; r++)
+                for (int c = column; c <= column2; c++)
+                    yield return (r, c);
+        }
+
+        public IStyle Style { get => new Style(null, this); set => ((Style)value).ApplyTo(this); }
+        public IStyle DisplayFormat => new Style(null, this);
+        public string NumberFormat
+        {
+            get => sheet.numberFormats.TryGetValue((row, column), out var f) ? f : "General";
+            set { foreach (var p in Cells()) sheet.numberFormats[p] = value; }
+        }
+        public IFont Font => new Font(this);
+
+        internal void SetStyle(Action<StyleInfo> set)
+        {
+            if (WholeSheet) set(sheet.DefaultStyle);
+            else foreach (var (r, c) in Cells()) set(sheet.Data(r, c, true).Style);
+            sheet.FpSpread?.Invalidate();
+        }
+        internal StyleInfo FirstStyle => sheet.GetStyle(row, column);
+
+        public double ColumnWidth { get => sheet.GetColumnWidth(column); set { for (int c = column; c <= column2; c++) sheet.SetColumnWidth(c, (int)value); } }
+        public double RowHeight { get => sheet.GetRowHeight(row); set { for (int r = row; r <= row2; r++) sheet.SetRowHeight(r, (int)value); } }
+
+        public void AutoFit(bool includeMergedCells, bool includeColumnHeader)
+        {
+            if (lines == 'R' || (column == 0 && column2 >= sheet.ColumnCount - 1))
+                for (int r = row; r <= row2; r++) sheet.SetRowHeight(r, Math.Max(20, sheet.GetPreferredRowHeight(r)));
+            else
+                for (int c = column; c <= column2; c++) sheet.SetColumnWidth(c, (int)sheet.GetPreferredColumnWidth(c));
+        }
+
+        public void ApplyStyle(BuiltInStyle style) { }
+        public void Activate()
+        {
+            sheet.ActiveRowIndex = row;
+            sheet.ActiveColumnIndex = column;
+            sheet.FpSpread?.Invalidate();
+        }
+        public void CreateTable(bool hasHeaders, string name, string styleName = null)
+            => sheet.AddTable(name, row, column, row2 - row + 1, column2 - column + 1, styleName);
+
+        public void AutoFilter(bool visibleDropDown) => sheet.filters[(row, column)] = null;
+
+        /// <summary>Keeps the rows below the header whose cell in the field column has that fill; hides the others.</summary>
+        public void AutoFilter(int field, Fill fill)
+        {
+            for (int r = row + 1; r <= row2; r++)
+                sheet.Rows[r].Visible = sheet.GetStyle(r, column + field).BackColor.ToArgb() == fill.Color.Value.ToArgb();
+            sheet.FpSpread?.Invalidate();
+        }
+
+        public string Address(bool rowAbsolute, bool columnAbsolute, ReferenceStyle referenceStyle, bool external, IRange relativeTo)
+        {
+            string One(int r, int c) => (columnAbsolute ? "$" : "") + FpSpread.ColumnName(c) + (rowAbsolute ? "$" : "") + (r + 1);
+            var text = row == row2 && column == column2 ? One(row, column) : One(row, column) + ":" + One(row2, column2);
+            return external || (relativeTo is Range other && other.sheet != sheet) ? sheet.SheetName + "!" + text : text;
+        }
+
+        public IAreas Areas => this;
+        public int Count => areas?.Count ?? 1;
+        IRange IAreas.this[int index] => areas == null ? this : areas[index];
+
+        public IRange DirectDependents => Traced(sheet.Dependents(row, column));
+        public IRange DirectPrecedents => Traced(sheet.Precedents(row, column));
+        public IRange Dependents => Traced(Closure(x => x.Sheet.Dependents(x.Row, x.Column)));
+        public IRange Precedents => Traced(Closure(x => x.Sheet.Precedents(x.Row, x.Column)));
+
+        /// <summary>Every reference reached by following one step after another from this cell.</summary>
+        private List<Reference> Closure(Func<Reference, List<Reference>> step)
+        {
+            var found = new List<Reference>();
+            var queue = new Queue<Reference>(new[] { new Reference { Sheet = sheet, Row = row, Column = column, Row2 = row, Column2 = column } });
+            var seen = new HashSet<(SheetView, int, int)>();
+            while (queue.Count > 0)
+            {
+                var area = queue.Dequeue();
+                for (int r = area.Row; r <= area.Row2; r++)
+                    for (int c = area.Column; c <= area.Column2; c++)
+                    {
+                        if (!seen.Add((area.Sheet, r, c))) continue;
+                        foreach (var next in step(new Reference { Sheet = area.Sheet, Row = r, Column = c, Row2 = r, Column2 = c }))
+                        {
+                            if (!found.Any(f => f.Sheet == next.Sheet && f.Row == next.Row && f.Column == next.Column && f.Row2 == next.Row2 && f.Column2 == next.Column2))
+                                found.Add(next);
+                            queue.Enqueue(next);
+                        }
+                    }
+            }
+            return found;
+        }
+
+        private Range Traced(List<Reference> references)
+        {
+            var list = references.Select(x => new Range(x.Sheet, x.Row, x.Column, x.Row2, x.Column2)).ToList();
+            return new Range(sheet, row, column, row, column) { areas = list };
+        }
+    }
+
+    internal class Style : IStyle, IFont, IInterior
+    {
+        private readonly Range target;
+        private string fontName;
+        private double? size;
+        private bool? bold;
+        private Color? fontColor, interior;
+        private VerticalAlignment? alignment;
+        private string numberFormat;
+
+        internal Style(string name, Range target = null) { Name = name; this.target = target; }
+
+        public string Name { get; }
+        public bool IncludeFont { get; set; } = true;
+        public bool IncludePatterns { get; set; } = true;
+        public IFont Font => target != null ? new Font(target) : (IFont)this;
+        public IInterior Interior => this;
+        public bool WrapText { get; set; }
+
+        string IFont.Name { get => fontName; set => fontName = value; }
+        double IFont.Size { get => size ?? 11; set => size = value; }
+        bool IFont.Bold { get => bold ?? false; set => bold = value; }
+        Color IFont.Color { get => fontColor ?? default(Color); set => fontColor = value; }
+
+        Color IInterior.Color
+        {
+            get => target != null ? Color.Of(target.FirstStyle.BackColor) : interior ?? default(Color);
+            set { interior = value; target?.SetStyle(s => s.BackColor = value.Value); }
+        }
+
+        public VerticalAlignment VerticalAlignment
+        {
+            get => alignment ?? VerticalAlignment.General;
+            set { alignment = value; target?.SetStyle(s => s.VerticalAlignment = (CellVerticalAlignment)value); }
+        }
+
+        public string NumberFormat
+        {
+            get => target?.NumberFormat ?? numberFormat;
+            set { numberFormat = value; if (target != null) target.NumberFormat = value; }
+        }
+
+        /// <summary>Gives the cells of a range what this named style sets.</summary>
+        internal void ApplyTo(Range range)
+        {
+            if (fontName != null || size != null || bold != null || fontColor != null)
+            {
+                var font = range.Font;
+                if (fontName != null) font.Name = fontName;
+                if (size != null) font.Size = size.Value;
+                if (bold != null) font.Bold = bold.Value;
+                if (fontColor != null) font.Color = fontColor.Value;
+            }
+            if (interior != null) range.SetStyle(s => s.BackColor = interior.Value.Value);
+            if (alignment != null) range.SetStyle(s => s.VerticalAlignment = (CellVerticalAlignment)alignment.Value);
+        }
+    }
+
+    /// <summary>The font of a range's cells: each setter gives every cell (or the sheet, for all of it) a new font.</summary>
+    internal class Font : IFont
+    {
+        private static readonly Dictionary<(string, float, FontStyle), System.Drawing.Font> fonts = new Dictionary<(string, float, FontStyle), System.Drawing.Font>();
+        private readonly Range range;
+        internal Font(Range range) { this.range = range; }
+
+        private System.Drawing.Font Current => range.FirstStyle.Font ?? SystemFonts.DefaultFont;
+
+        private void Set(string name, float? size, bool? bold)
+            => range.SetStyle(s =>
+            {
+                var f = s.Font ?? Current;
+                var key = (name ?? f.Name, size ?? f.Size, bold == null ? f.Style : bold.Value ? FontStyle.Bold : FontStyle.Regular);
+                if (!fonts.TryGetValue(key, out var font)) fonts[key] = font = new System.Drawing.Font(key.Item1, key.Item2, key.Item3);
+                s.Font = font;
+            });
+
+        public string Name { get => Current.Name; set => Set(value, null, null); }
+        public double Size { get => Current.Size; set => Set(null, (float)value, null); }
+        public bool Bold { get => Current.Bold; set => Set(null, null, value); }
+        public Color Color
+        {
+            get => Color.Of(range.FirstStyle.ForeColor);
+            set => range.SetStyle(s => s.ForeColor = value.Value);
+        }
+    }
+}
+
+namespace FarPoint.Win.Spread
+{
+    public partial class FpSpread
+    {
+        private GrapeCity.Spreadsheet.Workbook workbook;
+
+        /// <summary>The control's sheets seen through the workbook API.</summary>
+        public GrapeCity.Spreadsheet.IWorkbook AsWorkbook() => workbook ?? (workbook = new GrapeCity.Spreadsheet.Workbook(this));
+    }
+
+    public partial class SheetView
+    {
+        internal GrapeCity.Spreadsheet.Worksheet worksheet;
+        internal readonly Dictionary<(int, int), string> numberFormats = new Dictionary<(int, int), string>();
+        internal readonly Dictionary<string, string> names = new Dictionary<string, string>();
+        internal readonly Dictionary<(int, int), object> filters = new Dictionary<(int, int), object>();
+    }
+}
