@@ -1,0 +1,74 @@
+// Stand-in for the spreadsheet control library (not to be had here): Excel files open and save through MiniExcel,
+// for the sheet names and cell values only (a formula cell keeps the value the file holds for it). A file that is
+// not a workbook opens nothing and answers false.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using FarPoint.Excel;
+using MiniExcelLibs;
+
+namespace FarPoint.Excel
+{
+    [Flags] public enum ExcelOpenFlags { NoFlagsSet = 0, UseOpenXmlReader = 1 }
+    [Flags] public enum ExcelSaveFlags { NoFlagsSet = 0, NoFlushEngine = 1 }
+}
+
+namespace FarPoint.Win.Spread
+{
+    public partial class FpSpread
+    {
+        public bool OpenExcel(string fileName) => OpenExcel(fileName, ExcelOpenFlags.NoFlagsSet);
+
+        public bool OpenExcel(string fileName, ExcelOpenFlags flags)
+        {
+            using (var stream = File.OpenRead(fileName)) return OpenExcel(stream);
+        }
+
+        /// <summary>Puts the workbook's sheets in place of this control's sheets.</summary>
+        public bool OpenExcel(Stream stream)
+        {
+            var bytes = new MemoryStream();
+            stream.CopyTo(bytes);
+            List<string> names;
+            try { names = MiniExcel.GetSheetNames(new MemoryStream(bytes.ToArray())); }
+            catch (InvalidDataException) { return false; }
+            Sheets.Clear();
+            foreach (var name in names)
+            {
+                var sheet = new SheetView(name);
+                int row = 0;
+                foreach (IDictionary<string, object> cells in MiniExcel.Query(new MemoryStream(bytes.ToArray()), false, name, ExcelType.XLSX))
+                {
+                    foreach (var cell in cells.Where(c => c.Value != null))
+                    {
+                        int column = SheetView.ColumnIndex(cell.Key);
+                        sheet.Cells[row, column].Value = cell.Value;
+                        sheet.ColumnCount = Math.Max(sheet.ColumnCount, column + 1);
+                    }
+                    row++;
+                }
+                sheet.RowCount = Math.Max(sheet.RowCount, row);
+                Sheets.Add(sheet);
+            }
+            activeSheetIndex = -1;
+            ActiveSheetIndex = 0;
+            return true;
+        }
+
+        /// <summary>Writes every sheet's values as an .xlsx workbook, whatever the file's extension.</summary>
+        public bool SaveExcel(string fileName, ExcelSaveFlags flags)
+        {
+            var workbook = new Dictionary<string, object>();
+            foreach (var sheet in Sheets)
+            {
+                int rows = sheet.data.Keys.Select(k => k.Item1 + 1).DefaultIfEmpty(0).Max();
+                int columns = sheet.data.Keys.Select(k => k.Item2 + 1).DefaultIfEmpty(1).Max();
+                workbook[sheet.SheetName] = Enumerable.Range(0, rows).Select(r => (IDictionary<string, object>)Enumerable.Range(0, columns)
+                    .ToDictionary(c => FpSpread.ColumnName(c), c => sheet.Cells[r, c].Value)).ToList();
+            }
+            MiniExcel.SaveAs(fileName, workbook, false, excelType: ExcelType.XLSX, overwriteFile: true);
+            return true;
+        }
+    }
+}
