@@ -19,5 +19,8 @@ namespace FarPoint.Win.Spread
             }
             FpSpread?.Invalidate();
         }
+
+        public void ClearRange(int row, int column, int rowCount, int columnCount, bool dataOnly)
+            => ClearRange(row, column, rowCount, columnCount, dataOnly, ClipboardCopyOptions.All);
     }
 }

@@ -182,7 +182,7 @@ namespace FarPoint.Win.Spread
 
     public partial class Cell
     {
-        public CellValidation Validation => new CellValidation(sheet, Row, Column, Row2, Column2);
+        public CellValidation Validation => new CellValidation(sheet, Row1, Column1, Row2, Column2);
     }
 
     public partial class SheetView

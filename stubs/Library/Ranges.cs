@@ -1,4 +1,4 @@
-// Stand-in for the spreadsheet control library (not to be had here): cells named in A1 style, blocks of columns,
+// Stand-in for the spreadsheet control library (not to be had here): cells found by tag or named in A1 style,
 // spans set through a cell, frozen rows (held), and tab- and line-separated text put into a block of cells.
 using System;
 using System.Text.RegularExpressions;
@@ -9,12 +9,15 @@ namespace FarPoint.Win.Spread
     {
         private static readonly Regex A1 = new Regex(@"^\$?([A-Z]+)\$?(\d+)(?::\$?([A-Z]+)\$?(\d+))?$", RegexOptions.IgnoreCase);
 
-        /// <summary>A cell or block named in A1 style, e.g. "E4" or "E4:F4".</summary>
+        /// <summary>The cell whose Tag equals the text; else a cell or block named in A1 style, e.g. "E4" or "E4:F4"; else null.</summary>
         public Cell this[string reference]
         {
             get
             {
+                foreach (var pair in sheet.data)
+                    if (Equals(pair.Value.Tag, reference)) return this[pair.Key.Item1, pair.Key.Item2];
                 var m = A1.Match(reference);
+                if (!m.Success) return null;
                 int row = int.Parse(m.Groups[2].Value) - 1, column = SheetView.ColumnIndex(m.Groups[1].Value);
                 return m.Groups[3].Success
                     ? this[row, column, int.Parse(m.Groups[4].Value) - 1, SheetView.ColumnIndex(m.Groups[3].Value)]
@@ -27,33 +30,15 @@ namespace FarPoint.Win.Spread
     {
         public int ColumnSpan
         {
-            get => sheet.GetSpanCell(Row, Column)?.ColumnCount ?? 1;
-            set => sheet.AddSpanCell(Row, Column, RowSpan, value);
+            get => sheet.GetSpanCell(Row1, Column1)?.ColumnCount ?? 1;
+            set => sheet.AddSpanCell(Row1, Column1, RowSpan, value);
         }
 
         public int RowSpan
         {
-            get => sheet.GetSpanCell(Row, Column)?.RowCount ?? 1;
-            set => sheet.AddSpanCell(Row, Column, value, ColumnSpan);
+            get => sheet.GetSpanCell(Row1, Column1)?.RowCount ?? 1;
+            set => sheet.AddSpanCell(Row1, Column1, value, ColumnSpan);
         }
-    }
-
-    /// <summary>A block of columns: a setter sets each of them.</summary>
-    public class ColumnBlock
-    {
-        private readonly Columns columns;
-        private readonly int first, last;
-        internal ColumnBlock(Columns columns, int first, int last) { this.columns = columns; this.first = first; this.last = last; }
-        public float Width
-        {
-            get => columns[first].Width;
-            set { for (int c = first; c <= last; c++) columns[c].Width = value; }
-        }
-    }
-
-    public partial class Columns
-    {
-        public ColumnBlock this[int first, int last] => new ColumnBlock(this, first, last);
     }
 
     public partial class SheetView

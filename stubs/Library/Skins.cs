@@ -1,4 +1,4 @@
-// Stand-in for the spreadsheet control library (not to be had here): the skin and status bar settings, held as set.
+// Stand-in for the spreadsheet control library (not to be had here): the skin setting, held as set.
 namespace FarPoint.Win.Spread
 {
     public enum DefaultSpreadSkins { Office2016White }
@@ -6,6 +6,5 @@ namespace FarPoint.Win.Spread
     public partial class FpSpread
     {
         public DefaultSpreadSkins DefaultSkin { get; set; }
-        public bool StatusBarVisible { get; set; }
     }
 }
