@@ -1,0 +1,51 @@
+using System;
+using System.Reflection;
+using FarPoint.Win.Spread;
+using GrapeCity.CostOfGoodsSold;
+using Spread.Common.DataStore.DataSourceEntities;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class CostOfGoodsSoldTests
+    {
+        private static void ChangeFiscalDate(CostOfGoodsControl sample, SheetView sheet, string date)
+        {
+            sheet.Cells["FiscalDate"].Text = date;
+            typeof(CostOfGoodsControl).GetMethod("FpSpread_Change", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(sample, new object[] { null, new ChangeEventArgs(sheet, 1, 17) });
+        }
+
+        [Fact]
+        public void LoadFillsEachMonthOfTheTemplateFromItsDate()
+        {
+            var sheet = Helpers.Sheet(Helpers.Open<CostOfGoodsControl>());
+            var january = new COGSDataSource().GetCOGSStats(new DateTime(2025, 1, 1), 7, 7);
+            Assert.Equal("COGS", sheet.SheetName);
+            Assert.Equal(string.Format("{0:d}", new DateTime(DateTime.Now.Year - 1, 12, 31)), sheet.Cells["FiscalDate"].Text);
+            Assert.Equal("Category 1", sheet.Cells[5, 1].Value);
+            Assert.Equal(january.CategoryRevenues[0], sheet.Cells[5, 3].Value);
+            Assert.Equal(january.CategoryCosts[6], sheet.Cells[21, 3].Value);
+            Assert.Equal("Taxes (real estate, etc.)", sheet.Cells[39, 1].Value);
+            Assert.Equal(january.Expenses.Taxes, sheet.Cells[39, 3].Value);
+            Assert.Equal(january.Expenses.Others[2], sheet.Cells[44, 3].Value);
+            Assert.Equal(january.Expenses.Miscellaneous, sheet.Cells[45, 3].Value);
+        }
+
+        [Fact]
+        public void APastFiscalDateRefillsTheMonthsUpToTheFirstOneAfterToday()
+        {
+            var sample = Helpers.Open<CostOfGoodsControl>();
+            var sheet = Helpers.Sheet(sample);
+            sheet.Cells[3, 13].Value = "Jun 2999";
+            sheet.Cells[5, 3].Value = 1;
+            sheet.AutoCalculation = false;
+            ChangeFiscalDate(sample, sheet, "6/30/2025");
+            Assert.Equal(new COGSDataSource().GetCOGSStats(new DateTime(2025, 1, 1), 7, 7).CategoryRevenues[0], sheet.Cells[5, 3].Value);
+            Assert.NotNull(sheet.Cells[5, 11].Value);
+            Assert.Null(sheet.Cells[5, 13].Value);
+            Assert.Null(sheet.Cells[5, 15].Value);
+            Assert.True(sheet.AutoCalculation);
+        }
+    }
+}
