@@ -1,13 +1,11 @@
-// Stand-in for the spreadsheet control library (not to be had here): opening Excel files hands on to MiniExcel for
-// the sheet names and cell values; the formulas are the <f> of each cell in the sheets' XML. Text files are read as
-// delimited text. Nothing else of a file (styles, spans, tables) is loaded.
+// Stand-in for the spreadsheet control library (not to be had here): the formulas of an Excel file, which MiniExcel
+// does not give, are the <f> of each cell in the sheets' XML; text files are read as delimited text.
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
-using MiniExcelLibs;
 
 namespace FarPoint.Win.Spread
 {
@@ -21,41 +19,8 @@ namespace FarPoint.Win.Spread
             using (var stream = File.OpenRead(fileName)) OpenExcel(stream);
         }
 
-        /// <summary>Replaces the sheets with those of the workbook: names, values and formulas.</summary>
-        public void OpenExcel(Stream stream)
-        {
-            var bytes = new MemoryStream();
-            stream.CopyTo(bytes);
-            var data = bytes.ToArray();
-            var formulas = SheetFormulas(new MemoryStream(data));
-            Sheets.Clear();
-            foreach (var name in MiniExcel.GetSheetNames(new MemoryStream(data)))
-            {
-                var sheet = new SheetView(name);
-                int row = 0;
-                foreach (IDictionary<string, object> cells in MiniExcel.Query(new MemoryStream(data), false, name))
-                {
-                    foreach (var cell in cells.Where(c => c.Value != null))
-                        sheet.Cells[row, Formulas.Resolve(sheet, cell.Key + "1").Column].Value = cell.Value;
-                    row++;
-                }
-                Sheets.Add(sheet);
-                if (formulas.TryGetValue(name, out var list))
-                    foreach (var (address, formula) in list)
-                    {
-                        var at = Formulas.Resolve(sheet, address);
-                        var cached = sheet.Data(at.Row, at.Column, false)?.Value;
-                        sheet.Cells[at.Row, at.Column].Formula = formula;
-                        sheet.Data(at.Row, at.Column, true).Value = cached;
-                    }
-                sheet.RowCount = System.Math.Max(sheet.RowCount, row);
-            }
-            activeSheetIndex = 0;
-            Invalidate();
-        }
-
         /// <summary>The formulas of each sheet, by sheet name: the cell address and the text of its &lt;f&gt;.</summary>
-        private static Dictionary<string, List<(string, string)>> SheetFormulas(Stream stream)
+        internal static Dictionary<string, List<(string, string)>> SheetFormulas(Stream stream)
         {
             XNamespace main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
             XNamespace rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";

@@ -19,6 +19,9 @@ namespace GrapeCity.CalcEngine
 
     public interface IValue
     {
+        ValueType ValueType { get; }
+        IReferenceSource GetReferenceSource(object context);
+        RangeReference GetReference(object context, int index);
         IReadonlyPrimitiveValue GetPrimitiveValue(IEvaluationContext context);
         IValuesArray CreateValuesArray(int rowCount, int columnCount);
         IValuesArray GetValuesArray();
@@ -46,6 +49,9 @@ namespace GrapeCity.CalcEngine
 
         internal Value[,] Array => Content as Value[,];
 
+        public virtual ValueType ValueType => ValueType.Empty;
+        public virtual IReferenceSource GetReferenceSource(object context) => null;
+        public virtual RangeReference GetReference(object context, int index) => null;
         public IReadonlyPrimitiveValue GetPrimitiveValue(IEvaluationContext context) => this;
         public double GetNumber(IEvaluationContext context)
         {

@@ -7,24 +7,13 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
     public enum NonEmptyItemFlag { Data, Style, Tag }
 
-    public class SpreadSkin { }
-
-    public static class DefaultSpreadSkins
-    {
-        public static readonly SpreadSkin Office2016Colorful = new SpreadSkin();
-    }
-
     public class TriangleNoteIndicatorRenderer { }
-
-    public class TableView
-    {
-        public bool TotalRowVisible { get; set; }
-    }
 
     public class TitleInfo
     {
@@ -53,9 +42,6 @@ namespace FarPoint.Win.Spread
             Sheets.Add(new SheetView((string)designerState));
         }
 
-        public bool AllowCellOverflow { get; set; }
-        public bool StatusBarVisible { get; set; }
-        public SpreadSkin DefaultSkin { get; set; }
         public TriangleNoteIndicatorRenderer CellNoteIndicatorRenderer { get; set; }
         public SpreadFeatures Features { get; } = new SpreadFeatures();
 
@@ -79,11 +65,6 @@ namespace FarPoint.Win.Spread
         public void SetViewportLeftColumn(int columnViewportIndex, int column) { }
     }
 
-    public partial class SheetViewCollection
-    {
-        public SheetView this[string name] => Find(s => s.SheetName == name);
-    }
-
     public partial class StyleInfo
     {
         public Size NoteIndicatorSize { get; set; }
@@ -98,7 +79,6 @@ namespace FarPoint.Win.Spread
 
         public Cells Cells => store.Cells;
         public Rows Rows => store.Rows;
-        public Columns Columns => store.Columns;
     }
 
     public partial class Rows
@@ -124,27 +104,8 @@ namespace FarPoint.Win.Spread
     {
         public string FormulaArray
         {
-            get => sheet.ArrayFormula(Row, Column) ?? "";
-            set => sheet.PutArrayFormula(Row, Column, Row2, Column2, value);
-        }
-
-        public int ColumnSpan
-        {
-            get => sheet.GetSpanCell(Row, Column)?.ColumnCount ?? 1;
-            set => sheet.AddSpanCell(Row, Column, sheet.GetSpanCell(Row, Column)?.RowCount ?? 1, value);
-        }
-    }
-
-    public partial class Cells
-    {
-        /// <summary>A block by its A1 address, such as "C2:C9".</summary>
-        public Cell this[string address]
-        {
-            get
-            {
-                var r = Formulas.Resolve(sheet, address);
-                return new Cell(sheet, r.Row, r.Column, r.Row2, r.Column2);
-            }
+            get => sheet.ArrayFormula(Row1, Column1) ?? "";
+            set => sheet.PutArrayFormula(Row1, Column1, Row2, Column2, value);
         }
     }
 
@@ -153,9 +114,6 @@ namespace FarPoint.Win.Spread
         private object dataSource;
         private readonly Dictionary<int, bool> hiddenColumns = new Dictionary<int, bool>();
 
-        public bool DataAutoSizeColumns { get; set; }
-        public bool Protect { get; set; }
-        public int FrozenRowCount { get; set; }
         public int StartingRowNumber { get; set; } = 1;
         public bool ColumnFooterVisible { get => ColumnFooter.Visible; set => ColumnFooter.Visible = value; }
         public int ColumnHeaderRowCount { get => ColumnHeader.store.RowCount; set => ColumnHeader.store.RowCount = value; }
@@ -199,26 +157,7 @@ namespace FarPoint.Win.Spread
             }
         }
 
-        /// <summary>Puts tab-separated text into a block: tabs part the columns, newlines the rows.</summary>
-        public void SetClip(int row, int column, int rowCount, int columnCount, string text)
-        {
-            var lines = text.Split('\n');
-            for (int r = 0; r < rowCount && r < lines.Length; r++)
-            {
-                var fields = lines[r].TrimEnd('\r').Split('\t');
-                for (int c = 0; c < columnCount && c < fields.Length; c++)
-                    Cells[row + r, column + c].Text = fields[c];
-            }
-        }
-
         public void SetFormula(int row, int column, string formula) => Cells[row, column].Formula = formula;
-
-        public void SetActiveCell(int row, int column)
-        {
-            ActiveRowIndex = row;
-            ActiveColumnIndex = column;
-            FpSpread?.Invalidate();
-        }
 
         public void SetColumnVisible(int column, bool visible) => Columns[column].Visible = visible;
 
@@ -253,10 +192,7 @@ namespace FarPoint.Win.Spread
         }
 
         public TableView AddTable(string name, int row, int column, int rowCount, int columnCount)
-        {
-            AddTable(name, row, column, rowCount, columnCount, null);
-            return new TableView();
-        }
+            => AddTable(name, row, column, rowCount, columnCount, null);
 
         public TableView AddTable(int row, int column, int rowCount, int columnCount)
             => AddTable("Table" + (tables.Count + 1), row, column, rowCount, columnCount);

@@ -62,7 +62,7 @@ namespace GrapeCity.Spreadsheet
         IWorksheet Add(string name);
     }
 
-    public interface IWorksheet
+    public interface IWorksheet : IReferenceSource
     {
         IWorkbook Workbook { get; }
         string Name { get; set; }
@@ -182,12 +182,14 @@ namespace GrapeCity.Spreadsheet
         }
     }
 
-    internal class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles
+    /// <summary>The control's workbook; it is also its own workbook set, worksheet list and style list.</summary>
+    public class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles
     {
         private readonly FpSpread spread;
         private readonly Dictionary<string, Style> styles = new Dictionary<string, Style>();
-        internal Workbook(FpSpread spread) { this.spread = spread; }
+        internal Workbook(FpSpread spread) { this.spread = spread; FormulaEngine = new FormulaEngine(spread); }
 
+        public FormulaEngine FormulaEngine { get; }
         public string Name { get; set; }
         public IWorksheet ActiveSheet => Worksheet.Of(spread.ActiveSheet);
         public IWorksheets Worksheets => this;
