@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): what an edit meets before it stands (the
 // cell's validators and data validation rule), the tips that tell of it, and what is drawn over the grid
-// (selection, invalid marks, circles).
+// (selection, invalid marks, circles, floating controls).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -104,6 +104,7 @@ namespace FarPoint.Win.Spread
                 foreach (var (r, c) in sheet.Validations.circles)
                     if (!Bounds(r, c).IsEmpty) g.DrawEllipse(pen, Rectangle.Inflate(Bounds(r, c), 2, 1));
             }
+            PaintFloatingObjects(g, sheet);
         }
     }
 }
