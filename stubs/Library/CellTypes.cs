@@ -67,6 +67,9 @@ namespace FarPoint.Win.Spread.CellType
     public class ComboBoxCellType : BaseCellType
     {
         public string[] Items { get; set; } = new string[0];
+        public string[] ItemData { get; set; }
+        public EditorValue EditorValue { get; set; }
+        public bool DropDownWhenStartEditing { get; set; }
         public bool Editable { get; set; }
         public FarPoint.Win.DropDownOptions DropDownOptions { get; set; }
         public int ListWidth { get; set; }
@@ -81,4 +84,9 @@ namespace FarPoint.Win.Spread.CellType
             System.Windows.Forms.ControlPaint.DrawComboButton(g, r.Right - button - 1, r.Y + 1, button, Math.Max(1, r.Height - 3), System.Windows.Forms.ButtonState.Flat);
         }
     }
+}
+
+namespace FarPoint.Win.Spread.CellType
+{
+    public enum EditorValue { String, Index, ItemData }
 }

@@ -45,13 +45,13 @@ namespace FarPoint.Win.Spread
         public object Value
         {
             get => First?.Value;
-            set => Set(d => { d.Value = value; d.Formula = null; });
+            set { Set(d => { d.Value = value; d.Formula = null; }); sheet.Changed(Row1, Column1, Row2, Column2); }
         }
 
         public string Formula
         {
-            get => First?.Formula ?? "";
-            set => Set(d => d.Formula = string.IsNullOrEmpty(value) ? null : value);
+            get => sheet.FpSpread?.Localize(First?.Formula) ?? First?.Formula ?? "";
+            set => sheet.PutFormula(Row1, Column1, Row2, Column2, value);
         }
 
         /// <summary>The value as its cell type shows it; set, a number is kept as a number.</summary>
@@ -81,7 +81,7 @@ namespace FarPoint.Win.Spread
         public void ResetCellType() => Set(d => d.Style.CellType = null);
     }
 
-    public class Rows
+    public partial class Rows
     {
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }

@@ -35,22 +35,4 @@ namespace FarPoint.Win.Spread
             FpSpread?.Invalidate();
         }
     }
-
-    public partial class FpSpread
-    {
-        /// <summary>Puts the sheets of an Excel file in place of this control's sheets.</summary>
-        public bool OpenExcel(string fileName)
-        {
-            Sheets.Clear();
-            foreach (var name in MiniExcel.GetSheetNames(fileName))
-            {
-                var sheet = new SheetView(name);
-                sheet.Load(fileName, name);
-                Sheets.Add(sheet);
-            }
-            ActiveSheetIndex = 0;
-            Invalidate();
-            return true;
-        }
-    }
 }

@@ -31,23 +31,16 @@ namespace GrapeCity.CalcEngine
         internal SheetView Context { get; }
     }
 
-    public interface IValue
-    {
-        ValueType ValueType { get; }
-        IReferenceSource GetReferenceSource(object context);
-        RangeReference GetReference(object context, int index);
-    }
-
     /// <summary>The value of an expression: a reference where it names cells, else empty.</summary>
-    internal class ReferenceValue : IValue, IReferenceSource
+    internal class ReferenceValue : Value, IReferenceSource
     {
         private readonly SheetView sheet;
         private readonly CellRange range;
-        internal ReferenceValue(SheetView sheet, CellRange range) { this.sheet = sheet; this.range = range; }
-        public ValueType ValueType => range == null ? ValueType.Empty : ValueType.Reference;
+        internal ReferenceValue(SheetView sheet, CellRange range) : base(null) { this.sheet = sheet; this.range = range; }
+        public override ValueType ValueType => range == null ? ValueType.Empty : ValueType.Reference;
         public string Name => sheet?.SheetName;
-        public IReferenceSource GetReferenceSource(object context) => range == null ? null : this;
-        public RangeReference GetReference(object context, int index)
+        public override IReferenceSource GetReferenceSource(object context) => range == null ? null : this;
+        public override RangeReference GetReference(object context, int index)
             => range == null ? null : new RangeReference(range.Row, range.Column, range.Row + range.RowCount - 1, range.Column + range.ColumnCount - 1);
     }
 
@@ -56,7 +49,7 @@ namespace GrapeCity.CalcEngine
         private SheetView context;
         internal FormulaEngine(FpSpread spread) { }
 
-        public void EnterContext(IReferenceSource source, int row, int column) => context = (source as SheetSource)?.Sheet;
+        public void EnterContext(IReferenceSource source, int row, int column) => context = (source as Worksheet)?.Sheet;
         public void ExitContext() => context = null;
 
         public bool Parse(string formula, out Expression expression, bool r1c1 = false)
@@ -67,24 +60,6 @@ namespace GrapeCity.CalcEngine
 
         public static string UnparseA1Reference(RangeReference reference)
             => RangeText.A1(new CellRange(reference.Row, reference.Column, reference.Row2 - reference.Row + 1, reference.Column2 - reference.Column + 1));
-    }
-
-    /// <summary>A sheet as the engine names it.</summary>
-    internal class SheetSource : IReferenceSource
-    {
-        internal SheetSource(SheetView sheet) { Sheet = sheet; }
-        internal SheetView Sheet { get; }
-        public string Name => Sheet?.SheetName;
-    }
-}
-
-namespace GrapeCity.Spreadsheet
-{
-    public partial class Workbook : IWorkbook
-    {
-        private readonly FpSpread spread;
-        internal Workbook(FpSpread spread) { this.spread = spread; FormulaEngine = new FormulaEngine(spread); }
-        public FormulaEngine FormulaEngine { get; }
     }
 }
 
@@ -123,11 +98,5 @@ namespace FarPoint.Win.Spread
             var (sheet, range) = RangeText.Resolve(expression?.Text, expression?.Context ?? this, row, column);
             value = new ReferenceValue(sheet, range);
         }
-    }
-
-    public partial class FpSpread
-    {
-        private Workbook workbook;
-        public IWorkbook AsWorkbook() => workbook ?? (workbook = new Workbook(this));
     }
 }

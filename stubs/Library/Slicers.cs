@@ -14,6 +14,40 @@ using GrapeCity.Spreadsheet.Slicers;
 
 namespace GrapeCity.Spreadsheet
 {
+    public enum ShapeChangeType { Select }
+
+    public class ShapeEventArgs : EventArgs
+    {
+        internal ShapeEventArgs(ShapeChangeType type, IShape shape, IShape[] shapes) { Type = type; Shape = shape; Shapes = shapes; }
+        public ShapeChangeType Type { get; }
+        /// <summary>The shape clicked, or null when the click fell on the cells.</summary>
+        public IShape Shape { get; }
+        /// <summary>The shapes whose selection changed.</summary>
+        public IShape[] Shapes { get; }
+    }
+
+    /// <summary>Tells of what the user does to shapes.</summary>
+    public class UIManager
+    {
+        public event EventHandler<ShapeEventArgs> ShapeChanged;
+        internal void RaiseShapeChanged(ShapeEventArgs e) => ShapeChanged?.Invoke(this, e);
+    }
+
+    public partial class Workbook
+    {
+        internal readonly List<SlicerCache> slicerCaches = new List<SlicerCache>();
+        private readonly Dictionary<BuiltInSlicerStyles, ITableStyle> slicerStyles = new Dictionary<BuiltInSlicerStyles, ITableStyle>();
+
+        public UIManager UIManager { get; } = new UIManager();
+        public ISlicerCaches SlicerCaches => new SlicerCaches(this);
+        public ITableStyles TableStyles => new TableStyles(slicerStyles);
+    }
+
+    internal partial class Worksheet
+    {
+        public ISlicers Slicers => new SlicerList(Sheet.slicers, null);
+    }
+
     public enum BuiltInSlicerStyles
     {
         SlicerStyleLight1, SlicerStyleLight2, SlicerStyleLight3, SlicerStyleLight4, SlicerStyleLight5, SlicerStyleLight6,
@@ -62,6 +96,8 @@ namespace GrapeCity.Spreadsheet.Drawing
 
 namespace GrapeCity.Spreadsheet.Slicers
 {
+    using Color = System.Drawing.Color;
+
     public interface ISlicerCaches
     {
         ISlicerCache Add(ITable source, int field, string name, bool option);

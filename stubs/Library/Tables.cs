@@ -144,4 +144,22 @@ namespace FarPoint.Win.Spread
             ActiveColumnIndex = column;
         }
     }
+
+    public partial class TableView : GrapeCity.Spreadsheet.ITable
+    {
+        GrapeCity.Spreadsheet.IRange GrapeCity.Spreadsheet.ITable.Range
+            => new GrapeCity.Spreadsheet.Range(sheet, Range.Row, Range.Column, Range.Row + Range.RowCount - 1, Range.Column + Range.ColumnCount - 1);
+    }
+}
+
+namespace GrapeCity.Spreadsheet
+{
+    internal partial class Worksheet : ITables
+    {
+        public ITables Tables => this;
+        public IRange Range(string address) => Cells[address];
+        public void Activate() => Sheet.FpSpread.ActiveSheet = Sheet;
+        int ITables.Count => Sheet.tables.Count;
+        ITable ITables.this[int index] => Sheet.tables.Values.ElementAt(index);
+    }
 }
