@@ -21,15 +21,32 @@ namespace FarPoint.Win
         public bool Bottom { get; set; }
     }
 
+    public enum ComplexBorderSideStyle
+    {
+        None, NormalThin, NormalMedium, NormalThick, Hair, Dotted, Dashed, DashDot, DashDotDot, Double, DoubleLine,
+        MediumDashDotDot, SlantedDashDot
+    }
+
     public class ComplexBorderSide
     {
+        /// <summary>A side that draws nothing.</summary>
+        public static readonly ComplexBorderSide Empty = new ComplexBorderSide(ComplexBorderSideStyle.None, Color.Empty);
+
         public ComplexBorderSide(Color color, int width) { Color = color; Width = width; }
+        public ComplexBorderSide(Color color) : this(ComplexBorderSideStyle.NormalThin, color) { }
+        public ComplexBorderSide(ComplexBorderSideStyle style, Color color)
+            : this(color, style == ComplexBorderSideStyle.None ? 0 : style == ComplexBorderSideStyle.NormalMedium ? 2 : style == ComplexBorderSideStyle.NormalThick ? 3 : 1)
+        {
+            Style = style;
+        }
+        public ComplexBorderSideStyle Style { get; set; } = ComplexBorderSideStyle.NormalThin;
         public Color Color { get; set; }
         public int Width { get; set; }
     }
 
     public class ComplexBorder : IBorder
     {
+        public ComplexBorder(ComplexBorderSide side) : this(side, side, side, side) { }
         public ComplexBorder(ComplexBorderSide left, ComplexBorderSide top, ComplexBorderSide right, ComplexBorderSide bottom)
         {
             Left = left; Top = top; Right = right; Bottom = bottom;

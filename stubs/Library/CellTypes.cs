@@ -55,6 +55,19 @@ namespace FarPoint.Win.Spread.CellType
         internal override string Pattern => (DecimalPlaces == 0 ? "0" : "0." + new string('0', DecimalPlaces)) + "%";
     }
 
+    public class TextCellType : BaseCellType
+    {
+        public bool WordWrap { get; set; }
+
+        public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
+        {
+            if (!WordWrap) { base.PaintCell(g, r, appearance, value, isSelected, isLocked, zoomFactor); return; }
+            var format = new StringFormat { Alignment = appearance.HorizontalAlignment == CellHorizontalAlignment.Center ? StringAlignment.Center : StringAlignment.Near, LineAlignment = StringAlignment.Center };
+            using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
+                g.DrawString(FormatText(value), appearance.Font ?? SystemFonts.DefaultFont, brush, Rectangle.Inflate(r, -2, -1), format);
+        }
+    }
+
     /// <summary>Holds its mask; shows the value as plain text.</summary>
     public class MaskCellType : BaseCellType
     {

@@ -25,7 +25,39 @@ namespace FarPoint.Win.Spread
         {
             IsGreaterThanOrEqualTo = isGreaterThanOrEqualTo;
         }
+        public ConditionalFormattingIconValue(object value, ConditionalFormattingValueType type, bool isGreaterThanOrEqualTo, ConditionalFormattingIconSetIndex icon)
+            : this(value, type, isGreaterThanOrEqualTo)
+        {
+            Icon = icon;
+        }
         public bool IsGreaterThanOrEqualTo { get; }
+        public ConditionalFormattingIconSetIndex Icon { get; }
+    }
+
+    /// <summary>An icon: its place in an icon set.</summary>
+    public class ConditionalFormattingIconSetIndex
+    {
+        public ConditionalFormattingIconSetIndex(ConditionalFormattingIconSetStyle style, int index) { Style = style; Index = index; }
+        public ConditionalFormattingIconSetStyle Style { get; }
+        public int Index { get; }
+    }
+
+    /// <summary>The thresholds of an icon set; setting one past the end extends the list.</summary>
+    public class ConditionalFormattingIconValueList : List<ConditionalFormattingIconValue>
+    {
+        public new ConditionalFormattingIconValue this[int index]
+        {
+            get => base[index];
+            set { while (Count <= index) Add(null); base[index] = value; }
+        }
+    }
+
+    public class FormulaConditionalFormattingRule : IConditionalFormattingRule
+    {
+        public FormulaConditionalFormattingRule(string formula) { Formula = formula; }
+        public string Formula { get; }
+        public Color BackColor { get; set; }
+        public FarPoint.Win.IBorder Border { get; set; }
     }
 
     public class UnaryComparisonConditionalFormattingRule : IConditionalFormattingRule
@@ -46,7 +78,7 @@ namespace FarPoint.Win.Spread
         public ConditionalFormattingIconSetStyle IconSetStyle { get; }
         public bool ShowConditionalFormatOnly { get; set; }
         public bool Reversed { get; private set; }
-        public List<ConditionalFormattingIconValue> IconRuleSet { get; } = new List<ConditionalFormattingIconValue>();
+        public ConditionalFormattingIconValueList IconRuleSet { get; } = new ConditionalFormattingIconValueList();
         public void Reverse() => Reversed = !Reversed;
     }
 

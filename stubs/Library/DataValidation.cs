@@ -147,6 +147,9 @@ namespace FarPoint.Win.Spread
         internal IEnumerable<ValidationRule> In(int row, int column, int row2, int column2)
             => rules.Where(p => p.Key.Item1 >= row && p.Key.Item1 <= row2 && p.Key.Item2 >= column && p.Key.Item2 <= column2).Select(p => p.Value).Distinct().ToList();
 
+        public ValidationRule Add(GrapeCity.CalcEngine.RangeReference range, DataValidationType type, DataValidationErrorStyle errorStyle, DataValidationOperator op, string formula1, string formula2)
+            => Add(range.Row, range.Column, range.Row2, range.Column2, type, errorStyle, op, formula1, formula2);
+
         public ValidationRule Add(int row, int column, int row2, int column2, DataValidationType type, DataValidationErrorStyle errorStyle, DataValidationOperator op, string formula1, string formula2)
         {
             var rule = new ValidationRule(row, column, type, errorStyle, op, formula1, formula2);

@@ -9,6 +9,8 @@ namespace FarPoint.Win.Spread
 
         public void AddCustomName(string name, string formula) => customNames[name] = formula;
 
+        public void AddCustomName(string name, string formula, int baseRow, int baseColumn) => AddCustomName(name, formula);
+
         public void AddCustomName(string name, string formula, int baseRow, int baseColumn, bool isArray, string comment)
             => AddCustomName(name, formula);
 

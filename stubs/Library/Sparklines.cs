@@ -100,6 +100,9 @@ namespace FarPoint.Win.Spread
     {
         public bool ShowNegative { get; set; }
         public bool DisplayHidden { get; set; }
+        public bool ShowMarkers { get; set; }
+        public Color MarkersColor { get; set; }
+        public Color SeriesColor { get; set; }
     }
 
     /// <summary>A sparkline over the cells its formula names (A1 or R1C1, relative to its own cell).</summary>
@@ -144,6 +147,15 @@ namespace FarPoint.Win.Spread
         {
             var group = new ExcelSparklineGroup { Setting = setting };
             group.Add(new ExcelSparkline { Row = location.Row, Column = location.Column, Formula = "'" + data.SheetName + "'!" + RangeText.A1(data) });
+            SparklineContainer.Add(group);
+        }
+
+        /// <summary>Adds one group of library sparklines: in the cell of each location, over the data range of the same place.</summary>
+        public void AddSparkline(SheetCellRange[] data, CellRange[] locations, SparklineType type, ExcelSparklineSetting setting)
+        {
+            var group = new ExcelSparklineGroup { Setting = setting };
+            for (int i = 0; i < locations.Length; i++)
+                group.Add(new ExcelSparkline { Row = locations[i].Row, Column = locations[i].Column, Formula = "'" + data[i].SheetName + "'!" + RangeText.A1(data[i]) });
             SparklineContainer.Add(group);
         }
 
@@ -268,8 +280,13 @@ namespace FarPoint.Win.Spread.Chart
         {
             SheetView = sheetView;
         }
+        public SheetCellRange(string sheetName, int row, int column, int rowCount, int columnCount) : base(row, column, rowCount, columnCount)
+        {
+            this.sheetName = sheetName;
+        }
+        private readonly string sheetName;
         public SheetView SheetView { get; }
-        public string SheetName => SheetView?.SheetName;
+        public string SheetName => SheetView?.SheetName ?? sheetName;
     }
 
     /// <summary>The values of a block of cells, read row by row when asked.</summary>

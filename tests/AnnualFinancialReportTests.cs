@@ -1,0 +1,32 @@
+using FarPoint.Win.Spread;
+using GrapeCity.AnnualFinancialReport;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class AnnualFinancialReportTests
+    {
+        [Fact]
+        public void TheFourSheetsAreBuiltInCode()
+        {
+            var sample = Helpers.Open<AnnualFinancialReport>();
+            var sheets = Helpers.Field<FpSpread>(sample, "fpSpread").Sheets;
+            Assert.Equal(new[] { "Financial Report", "Financial Data Input", "Key Metric Settings", "Calculations" }, sheets.ConvertAll(s => s.SheetName));
+            var report = sheets[0];
+            var input = sheets[1];
+            Assert.Equal(2016, input.Cells[4, 8].Value);
+            Assert.Equal("REVENUES", input.Cells[5, 1].Value);
+            Assert.Equal(180583.88, input.Cells[5, 8].Value);
+            Assert.False(input.Cells[5, 2].Locked);
+            Assert.Equal("REVENUES", sheets[2].Cells[4, 2].Value);
+            Assert.Equal("MATCH(C3,lstYears,0)+1", sheets[3].Cells[2, 3].Formula);
+            Assert.Equal(2016, report.Cells[1, 10].Value);
+            Assert.False(report.Cells[1, 10].Locked);
+            Assert.True(report.Cells[2, 1].Locked);
+            Assert.Equal("IFERROR(Calculations!G8,\"\")", report.Cells[7, 1].Formula);
+            Assert.Equal("IF($B16=\"\",\"\",Calculations!G15)", report.Cells[15, 3].Formula);
+            Assert.Equal(3, report.GetSpanCell(6, 9).ColumnCount);
+            Assert.Equal(2, report.SparklineContainer.Count);
+        }
+    }
+}
