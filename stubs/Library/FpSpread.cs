@@ -138,6 +138,7 @@ namespace FarPoint.Win.Spread
                 g.SetClip(new Rectangle(0, 0, Width, gridHeight));
                 PaintSheet(g, sheet, gridHeight);
                 PaintOverlays(g, sheet);
+                PaintArrows(g, sheet);
                 g.ResetClip();
             }
             PaintTabs(g, gridHeight);
@@ -213,8 +214,7 @@ namespace FarPoint.Win.Spread
             var rect = CellBounds(sheet, row, column);
             var table = sheet.GetTable(row, column);
             var style = sheet.GetStyle(row, column).Over(table?.Look(row, column, Font));
-            if (!style.BackColor.IsEmpty)
-                using (var brush = new SolidBrush(style.BackColor)) g.FillRectangle(brush, rect);
+            using (var brush = new SolidBrush(style.BackColor.IsEmpty ? Color.White : style.BackColor)) g.FillRectangle(brush, rect);
             if (sheet.HorizontalGridLine?.Type != GridLineType.None)
                 g.DrawLine(gridPen, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
             if (sheet.VerticalGridLine?.Type != GridLineType.None)
@@ -227,7 +227,7 @@ namespace FarPoint.Win.Spread
                 HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment
             };
             var d = sheet.Data(row, column, false);
-            object value = d?.Value ?? (d?.Formula != null ? "=" + d.Formula : null);
+            object value = d?.Value ?? (d?.Formula != null ? "=" + Localize(d.Formula) : null);
             bool selected = Focused && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex;
             var textRect = rect;
             if (AllowCellOverflow && span == null && value is string text && (style.CellType == null || style.CellType is GeneralCellType)
@@ -249,7 +249,8 @@ namespace FarPoint.Win.Spread
                     textRect.Width = next.Right - textRect.X;
                 }
             }
-            (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, textRect, appearance, value, selected, style.Locked, 1f);
+            if (!PaintVisualization(g, rect, value, sheet))
+                (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, textRect, appearance, value, selected, style.Locked, 1f);
             if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex)
                 using (var pen = new Pen(Color.FromArgb(33, 115, 70), 2)) g.DrawRectangle(pen, Rectangle.Inflate(rect, -1, -1));
         }
@@ -379,6 +380,7 @@ namespace FarPoint.Win.Spread
                 default: return;
             }
             MoveTo(Math.Max(0, Math.Min(sheet.RowCount - 1, row)), Math.Max(0, Math.Min(sheet.ColumnCount - 1, column)));
+            ScrollIntoView(sheet.ActiveRowIndex, sheet.ActiveColumnIndex);
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
@@ -485,7 +487,7 @@ namespace FarPoint.Win.Spread
         #endregion
     }
 
-    public class SheetViewCollection : List<SheetView>
+    public partial class SheetViewCollection : List<SheetView>
     {
         private readonly FpSpread owner;
         internal SheetViewCollection(FpSpread owner) { this.owner = owner; }
