@@ -244,7 +244,7 @@ namespace Spread.ExcelIO
             this.openComboBox.Name = "openComboBox";
             this.openComboBox.Size = new System.Drawing.Size(239, 21);
             this.openComboBox.TabIndex = 22;
-            this.openComboBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OpenComboBox_MouseClick);
+            this.openComboBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OpenComboBox_MouseClick);
             // 
             // openListBox
             // 
@@ -286,7 +286,7 @@ namespace Spread.ExcelIO
             this.saveComboBox.Name = "saveComboBox";
             this.saveComboBox.Size = new System.Drawing.Size(239, 21);
             this.saveComboBox.TabIndex = 24;
-            this.saveComboBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.SaveComboBox_MouseClick);
+            this.saveComboBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SaveComboBox_MouseClick);
             // 
             // saveListBox
             // 
