@@ -5,6 +5,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GrapeCity.Spreadsheet;
+using Color = System.Drawing.Color;
 
 namespace FarPoint.Win.Spread
 {

@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): Excel files open and save through MiniExcel,
-// for the sheet names and cell values only (a formula cell keeps the value the file holds for it). A file that is
-// not a workbook opens nothing and answers false.
+// for the sheet names and cell values (a formula cell keeps the value the file holds for it); opening also reads the
+// cells' formulas (ExcelIO.cs). A file that is not a workbook opens nothing and answers false.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +33,7 @@ namespace FarPoint.Win.Spread
             List<string> names;
             try { names = MiniExcel.GetSheetNames(new MemoryStream(bytes.ToArray())); }
             catch (InvalidDataException) { return false; }
+            var formulas = SheetFormulas(new MemoryStream(bytes.ToArray()));
             Sheets.Clear();
             foreach (var name in names)
             {
@@ -50,6 +51,13 @@ namespace FarPoint.Win.Spread
                 }
                 sheet.RowCount = Math.Max(sheet.RowCount, row);
                 Sheets.Add(sheet);
+                foreach (var (address, formula) in formulas.TryGetValue(name, out var list) ? list : new List<(string, string)>())
+                {
+                    var cell = sheet.Cells[address];
+                    var held = cell.Value;
+                    cell.Formula = formula;
+                    sheet.Data(cell.Row1, cell.Column1, true).Value = held;
+                }
             }
             activeSheetIndex = -1;
             ActiveSheetIndex = 0;
