@@ -2,6 +2,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 
+// Windows Forms and its drawing under Mono are not safe across threads: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Spread.Tests
 {
     /// <summary>Opens a sample as the explorer does and reaches its controls by field name.</summary>
