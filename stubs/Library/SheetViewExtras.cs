@@ -27,13 +27,6 @@ namespace FarPoint.Win.Spread
         public bool ExcelCompatibleKeyboardShortcuts { get; set; }
     }
 
-    public class FormulaConditionalFormattingRule : IConditionalFormattingRule
-    {
-        public FormulaConditionalFormattingRule(string formula) { Formula = formula; }
-        public string Formula { get; }
-        public Color BackColor { get; set; }
-    }
-
     public partial class FpSpread
     {
         /// <summary>A control made by the designer from its saved state: here the name of its one sheet.</summary>
