@@ -20,7 +20,7 @@ namespace FarPoint.Win.Spread.CellType
 
     public class GeneralCellType : BaseCellType { }
 
-    public enum EditorFocusCursorPosition { FirstInputPosition, LastInputPosition, SelectAll, Start, End, MouseCursor }
+    public enum EditorFocusCursorPosition { End }
 
     public class NumberCellType : BaseCellType
     {
@@ -55,6 +55,19 @@ namespace FarPoint.Win.Spread.CellType
         internal override string Pattern => (DecimalPlaces == 0 ? "0" : "0." + new string('0', DecimalPlaces)) + "%";
     }
 
+    public class TextCellType : BaseCellType
+    {
+        public bool WordWrap { get; set; }
+
+        public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
+        {
+            if (!WordWrap) { base.PaintCell(g, r, appearance, value, isSelected, isLocked, zoomFactor); return; }
+            var format = new StringFormat { Alignment = appearance.HorizontalAlignment == CellHorizontalAlignment.Center ? StringAlignment.Center : StringAlignment.Near, LineAlignment = StringAlignment.Center };
+            using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
+                g.DrawString(FormatText(value), appearance.Font ?? SystemFonts.DefaultFont, brush, Rectangle.Inflate(r, -2, -1), format);
+        }
+    }
+
     /// <summary>Holds its mask; shows the value as plain text.</summary>
     public class MaskCellType : BaseCellType
     {
@@ -67,8 +80,12 @@ namespace FarPoint.Win.Spread.CellType
     public class ComboBoxCellType : BaseCellType
     {
         public string[] Items { get; set; } = new string[0];
+        public string[] ItemData { get; set; }
+        public EditorValue EditorValue { get; set; }
+        public bool DropDownWhenStartEditing { get; set; }
         public bool Editable { get; set; }
         public int MaxDrop { get; set; } = 8;
+        public FarPoint.Win.DropDownOptions DropDownOptions { get; set; }
         public int ListWidth { get; set; }
         public bool StopEditingAfterDropDownItemSelected { get; set; }
         public event EventHandler EditingStopped;
@@ -81,4 +98,9 @@ namespace FarPoint.Win.Spread.CellType
             System.Windows.Forms.ControlPaint.DrawComboButton(g, r.Right - button - 1, r.Y + 1, button, Math.Max(1, r.Height - 3), System.Windows.Forms.ButtonState.Flat);
         }
     }
+}
+
+namespace FarPoint.Win.Spread.CellType
+{
+    public enum EditorValue { String, Index, ItemData }
 }

@@ -2,28 +2,19 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class Cells
+    public partial class Cells
     {
         private readonly SheetView sheet;
         internal Cells(SheetView sheet) { this.sheet = sheet; }
         public Cell this[int row, int column] => new Cell(sheet, row, column, row, column);
         public Cell this[int row, int column, int row2, int column2] => new Cell(sheet, row, column, row2, column2);
         public Cell Get(int row, int column) => this[row, column];
-
-        /// <summary>The cell whose Tag equals the given text, or null.</summary>
-        public Cell this[string tag]
-        {
-            get
-            {
-                foreach (var pair in sheet.data)
-                    if (Equals(pair.Value.Tag, tag)) return this[pair.Key.Item1, pair.Key.Item2];
-                return null;
-            }
-        }
     }
 
     /// <summary>One cell, or a block of cells: a setter sets each of them, a getter reads the first.</summary>
@@ -32,20 +23,21 @@ namespace FarPoint.Win.Spread
         private readonly SheetView sheet;
         internal Cell(SheetView sheet, int row, int column, int row2, int column2)
         {
-            this.sheet = sheet; row1 = row; column1 = column; Row2 = row2; Column2 = column2;
+            this.sheet = sheet; Row1 = row; Column1 = column; Row2 = row2; Column2 = column2;
         }
-        private readonly int row1, column1;
+        internal int Row1 { get; }
+        internal int Column1 { get; }
         internal int Row2 { get; }
         internal int Column2 { get; }
-        public Row Row => new Row(sheet, row1);
-        public Column Column => new Column(sheet, column1);
+        public Row Row => new Row(sheet, Row1);
+        public Column Column => new Column(sheet, Column1);
 
-        private CellData First => sheet.Data(row1, column1, false);
+        private CellData First => sheet.Data(Row1, Column1, false);
 
         private void Set(Action<CellData> set)
         {
-            for (int r = row1; r <= Row2; r++)
-                for (int c = column1; c <= Column2; c++)
+            for (int r = Row1; r <= Row2; r++)
+                for (int c = Column1; c <= Column2; c++)
                     set(sheet.Data(r, c, true));
             sheet.FpSpread?.Invalidate();
         }
@@ -56,16 +48,17 @@ namespace FarPoint.Win.Spread
             set
             {
                 Set(d => { d.Value = value; d.Formula = null; });
-                for (int r = row1; r <= Row2; r++)
-                    for (int c = column1; c <= Column2; c++)
+                for (int r = Row1; r <= Row2; r++)
+                    for (int c = Column1; c <= Column2; c++)
                         sheet.WriteBack(r, c, value);
+                sheet.Changed(Row1, Column1, Row2, Column2);
             }
         }
 
         public string Formula
         {
-            get => First?.Formula ?? "";
-            set => Set(d => d.Formula = string.IsNullOrEmpty(value) ? null : value);
+            get => sheet.FpSpread?.Localize(First?.Formula) ?? First?.Formula ?? "";
+            set => sheet.PutFormula(Row1, Column1, Row2, Column2, value);
         }
 
         /// <summary>The value as its cell type shows it; set, a number is kept as a number.</summary>
@@ -73,7 +66,7 @@ namespace FarPoint.Win.Spread
         {
             get
             {
-                var type = sheet.GetStyle(row1, column1).CellType as BaseCellType;
+                var type = sheet.GetStyle(Row1, Column1).CellType as BaseCellType;
                 return type != null ? type.FormatText(Value) : Convert.ToString(Value, CultureInfo.CurrentCulture);
             }
             set => Value = double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out var number) ? (object)number : value;
@@ -88,14 +81,14 @@ namespace FarPoint.Win.Spread
         public CellVerticalAlignment VerticalAlignment { get => First?.Style.VerticalAlignment ?? 0; set => Set(d => d.Style.VerticalAlignment = value); }
         public FarPoint.Win.IBorder Border { get => First?.Style.Border; set => Set(d => d.Style.Border = value); }
         public ICellType CellType { get => First?.Style.CellType; set => Set(d => d.Style.CellType = value); }
-        public bool Locked { get => sheet.GetStyle(row1, column1).Locked; set => Set(d => d.Style.Locked = value); }
+        public bool Locked { get => sheet.GetStyle(Row1, Column1).Locked; set => Set(d => d.Style.Locked = value); }
 
         public void ResetValue() => Set(d => { d.Value = null; d.Formula = null; });
         public void ResetBackColor() => Set(d => d.Style.BackColor = Color.Empty);
         public void ResetCellType() => Set(d => d.Style.CellType = null);
     }
 
-    public class Rows
+    public partial class Rows
     {
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }
@@ -116,7 +109,7 @@ namespace FarPoint.Win.Spread
         public void Remove(int row, int count) => sheet.MoveRows(row, -count);
     }
 
-    public class Columns
+    public partial class Columns
     {
         private readonly SheetView sheet;
         internal Columns(SheetView sheet) { this.sheet = sheet; }
@@ -128,7 +121,7 @@ namespace FarPoint.Win.Spread
     /// <summary>One row or column, or a run of them: a setter sets each of them, a getter reads the first.</summary>
     public abstract class Line
     {
-        private readonly SheetView sheet;
+        private protected readonly SheetView sheet;
         private readonly LineData[] lines;
         internal Line(SheetView sheet, System.Collections.Generic.Dictionary<int, LineData> store, int index, int index2)
         {
@@ -168,7 +161,17 @@ namespace FarPoint.Win.Spread
     {
         internal Column(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.columnData, index, Math.Max(index, index2)) { }
         public float Width { get => Size < 0 ? 64 : Size; set => Size = (int)value; }
+
         /// <summary>The header text: the column's letters unless set.</summary>
         public new string Label { get => base.Label ?? FpSpread.ColumnName(Index); set => base.Label = value; }
+
+        /// <summary>The width that fits the widest text of the column's cells; the present width when none has text.</summary>
+        public float GetPreferredWidth()
+        {
+            var font = sheet.FpSpread?.Font ?? SystemFonts.DefaultFont;
+            var widths = sheet.data.Keys.Where(k => k.Item2 == Index)
+                .Select(k => TextRenderer.MeasureText(sheet.Cells[k.Item1, Index].Text ?? "", sheet.GetStyle(k.Item1, Index).Font ?? font).Width + 8);
+            return widths.DefaultIfEmpty((int)Width).Max();
+        }
     }
 }

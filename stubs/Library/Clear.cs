@@ -1,5 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): clearing a block of cells.
 using System.Linq;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
@@ -18,5 +19,8 @@ namespace FarPoint.Win.Spread
             }
             FpSpread?.Invalidate();
         }
+
+        public void ClearRange(int row, int column, int rowCount, int columnCount, bool dataOnly)
+            => ClearRange(row, column, rowCount, columnCount, dataOnly, ClipboardCopyOptions.All);
     }
 }

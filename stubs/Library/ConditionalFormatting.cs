@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
@@ -25,7 +26,53 @@ namespace FarPoint.Win.Spread
         {
             IsGreaterThanOrEqualTo = isGreaterThanOrEqualTo;
         }
+        public ConditionalFormattingIconValue(object value, ConditionalFormattingValueType type, bool isGreaterThanOrEqualTo, ConditionalFormattingIconSetIndex icon)
+            : this(value, type, isGreaterThanOrEqualTo)
+        {
+            Icon = icon;
+        }
         public bool IsGreaterThanOrEqualTo { get; }
+        public ConditionalFormattingIconSetIndex Icon { get; }
+    }
+
+    /// <summary>An icon: its place in an icon set.</summary>
+    public class ConditionalFormattingIconSetIndex
+    {
+        public ConditionalFormattingIconSetIndex(ConditionalFormattingIconSetStyle style, int index) { Style = style; Index = index; }
+        public ConditionalFormattingIconSetStyle Style { get; }
+        public int Index { get; }
+    }
+
+    /// <summary>The thresholds of an icon set; setting one past the end extends the list.</summary>
+    public class ConditionalFormattingIconValueList : List<ConditionalFormattingIconValue>
+    {
+        public new ConditionalFormattingIconValue this[int index]
+        {
+            get => base[index];
+            set { while (Count <= index) Add(null); base[index] = value; }
+        }
+    }
+
+    public class FormulaConditionalFormattingRule : IConditionalFormattingRule
+    {
+        public FormulaConditionalFormattingRule(string formula) { Formula = formula; }
+        public string Formula { get; }
+        public Color BackColor { get; set; }
+        public FarPoint.Win.IBorder Border { get; set; }
+    }
+
+    public class UnaryComparisonConditionalFormattingRule : IConditionalFormattingRule
+    {
+        public UnaryComparisonConditionalFormattingRule(UnaryComparisonOperator op, object value, bool isFormula)
+        {
+            Operator = op; Value = value; IsFormula = isFormula;
+        }
+        public UnaryComparisonOperator Operator { get; set; }
+        public object Value { get; set; }
+        public bool IsFormula { get; }
+        public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
+        public SpreadFontStyle FontStyle { get; set; }
     }
 
     public class IconSetConditionalFormattingRule : IConditionalFormattingRule
@@ -34,7 +81,7 @@ namespace FarPoint.Win.Spread
         public ConditionalFormattingIconSetStyle IconSetStyle { get; }
         public bool ShowConditionalFormatOnly { get; set; }
         public bool Reversed { get; private set; }
-        public List<ConditionalFormattingIconValue> IconRuleSet { get; } = new List<ConditionalFormattingIconValue>();
+        public ConditionalFormattingIconValueList IconRuleSet { get; } = new ConditionalFormattingIconValueList();
         public void Reverse() => Reversed = !Reversed;
     }
 
@@ -54,26 +101,12 @@ namespace FarPoint.Win.Spread
         public DataBarAxisPosition AxisPosition { get; set; }
     }
 
-    public enum UnaryComparisonOperator { EqualTo, NotEqualTo, GreaterThan, GreaterThanOrEqualTo, LessThan, LessThanOrEqualTo }
     public enum RegularBoldItalicFontStyle { Regular, Bold, Italic, BoldItalic }
 
     public class SpreadFontStyle
     {
         public SpreadFontStyle(RegularBoldItalicFontStyle style) { Style = style; }
         public RegularBoldItalicFontStyle Style { get; }
-    }
-
-    public class UnaryComparisonConditionalFormattingRule : IConditionalFormattingRule
-    {
-        public UnaryComparisonConditionalFormattingRule(UnaryComparisonOperator op, object value, bool isFormula)
-        {
-            Operator = op; Value = value; IsFormula = isFormula;
-        }
-        public UnaryComparisonOperator Operator { get; set; }
-        public object Value { get; set; }
-        public bool IsFormula { get; }
-        public Color BackColor { get; set; }
-        public SpreadFontStyle FontStyle { get; set; }
     }
 
     /// <summary>Rules over a range of cells.</summary>

@@ -30,8 +30,9 @@ namespace FarPoint.Win.Spread.Data
         public MapperInfo MapperInfo { get; set; }
 
         /// <summary>
-        /// Puts every item of the source in a row from MapperInfo's cell on, its first ColumnCount fields in
-        /// columns; the sheet then writes edits of those cells back to the item.
+        /// Puts every item of the source (a DataTable's rows) in a row from MapperInfo's cell on, its first
+        /// ColumnCount fields in columns; the sheet then writes edits of those cells back to the item.
+        /// RowCount does not cut the rows short: 007 gives one less than its table has.
         /// </summary>
         public void FillSpreadDataByDataSource()
         {
@@ -92,6 +93,7 @@ namespace FarPoint.Win.Spread
 {
     public partial class SheetView
     {
+        public bool DataAutoSizeColumns { get; set; }
         internal readonly Dictionary<(int, int), Data.BoundField> bound = new Dictionary<(int, int), Data.BoundField>();
 
         /// <summary>Writes a bound cell's new value back to its data source.</summary>

@@ -12,6 +12,7 @@ namespace FarPoint.Win.Spread
         private readonly SheetHeader header;
         internal HeaderColumn(SheetHeader header) { this.header = header; }
         public float Width { get => header.Size; set => header.Size = (int)value; }
+        public bool Resizable { get; set; } = true;
     }
 
     public partial class SheetHeader

@@ -1,8 +1,8 @@
-// Stand-in for the spreadsheet control library (not to be had here): rows added and removed, frozen and
-// alternating rows, cell padding and scroll bar settings, held as set.
-using System;
+// Stand-in for the spreadsheet control library (not to be had here): rows added and removed, trailing frozen
+// rows, cell padding and scroll bar settings, held as set.
 using System.Collections.Generic;
 using System.Drawing;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
@@ -16,30 +16,9 @@ namespace FarPoint.Win.Spread
         public int Bottom { get; set; }
     }
 
-    public class AlternatingRow
-    {
-        internal readonly StyleInfo Style = new StyleInfo();
-        public Color BackColor { get => Style.BackColor; set => Style.BackColor = value; }
-        public Color ForeColor { get => Style.ForeColor; set => Style.ForeColor = value; }
-    }
-
-    /// <summary>Styles that take turns row by row, under each row's own style.</summary>
-    public class AlternatingRows
-    {
-        private readonly List<AlternatingRow> rows = new List<AlternatingRow>();
-        public int Count
-        {
-            get => rows.Count;
-            set { while (rows.Count < value) rows.Add(new AlternatingRow()); if (rows.Count > value) rows.RemoveRange(value, rows.Count - value); }
-        }
-        public AlternatingRow this[int index] => rows[index];
-    }
-
     public partial class SheetView
     {
-        public int FrozenRowCount { get; set; }
         public int FrozenTrailingRowCount { get; set; }
-        public AlternatingRows AlternatingRows { get; } = new AlternatingRows();
 
         /// <summary>Inserts (count &gt; 0) or removes (count &lt; 0) rows at <paramref name="row"/>; what lies below moves with them.</summary>
         internal void MoveRows(int row, int count)
@@ -69,22 +48,11 @@ namespace FarPoint.Win.Spread
 
     public partial class Cell
     {
-        public Inset CellPadding => sheet.Data(row1, column1, true).Padding;
+        public Inset CellPadding => sheet.Data(Row1, Column1, true).Padding;
     }
 
     public partial class FpSpread
     {
-        /// <summary>Scrolls so that the cell lies in view (keys move past the edge of the grid).</summary>
-        private void ScrollIntoView(SheetView sheet, int row, int column)
-        {
-            topRow = Math.Min(topRow, row);
-            leftColumn = Math.Min(leftColumn, column);
-            while (topRow < row && CellBounds(sheet, row, column).Bottom > Height - TabHeight) topRow++;
-            while (leftColumn < column && CellBounds(sheet, row, column).Right > Width) leftColumn++;
-        }
-
-        public bool AllowCellOverflow { get; set; }
-        public bool AllowEditOverflow { get; set; }
         public ScrollBarPolicy HorizontalScrollBarPolicy { get; set; }
         public ScrollBarPolicy VerticalScrollBarPolicy { get; set; }
     }
