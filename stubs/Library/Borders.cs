@@ -5,6 +5,13 @@ namespace FarPoint.Win
 {
     public interface IBorder { }
 
+    /// <summary>What a border editor hands on when its changes are applied.</summary>
+    public class ApplyBorderEventArgs : System.EventArgs
+    {
+        public ApplyBorderEventArgs(IBorder border) { Border = border; }
+        public IBorder Border { get; }
+    }
+
     public class LineBorder : IBorder
     {
         public LineBorder(Color color) : this(color, 1) { }
@@ -21,19 +28,45 @@ namespace FarPoint.Win
         public bool Bottom { get; set; }
     }
 
+    public enum ComplexBorderSideStyle { None, Dotted, Dashed, DashDot, DashDotDot, Double, DoubleLine, Hair, MediumDashDotDot, SlantedDashDot }
+
     public class ComplexBorderSide
     {
+        public static readonly ComplexBorderSide Empty = new ComplexBorderSide(ComplexBorderSideStyle.None, Color.Empty);
         public ComplexBorderSide(Color color, int width) { Color = color; Width = width; }
+        public ComplexBorderSide(ComplexBorderSideStyle style, Color color)
+        {
+            Style = style; Color = color;
+            Width = style == ComplexBorderSideStyle.None ? 0 : style == ComplexBorderSideStyle.Double || style == ComplexBorderSideStyle.DoubleLine ? 3 : 1;
+        }
         public Color Color { get; set; }
         public int Width { get; set; }
+        public ComplexBorderSideStyle Style { get; set; }
+
+        /// <summary>The pen dash that draws a side of this style.</summary>
+        internal static System.Drawing.Drawing2D.DashStyle Dash(ComplexBorderSideStyle style)
+            => style == ComplexBorderSideStyle.Dotted || style == ComplexBorderSideStyle.Hair ? System.Drawing.Drawing2D.DashStyle.Dot
+                : style == ComplexBorderSideStyle.Dashed ? System.Drawing.Drawing2D.DashStyle.Dash
+                : style == ComplexBorderSideStyle.DashDot || style == ComplexBorderSideStyle.SlantedDashDot ? System.Drawing.Drawing2D.DashStyle.DashDot
+                : style == ComplexBorderSideStyle.DashDotDot || style == ComplexBorderSideStyle.MediumDashDotDot ? System.Drawing.Drawing2D.DashStyle.DashDotDot
+                : System.Drawing.Drawing2D.DashStyle.Solid;
     }
 
     public class ComplexBorder : IBorder
     {
+        public ComplexBorder(ComplexBorderSide side) : this(side, side, side, side) { }
         public ComplexBorder(ComplexBorderSide left, ComplexBorderSide top, ComplexBorderSide right, ComplexBorderSide bottom)
         {
             Left = left; Top = top; Right = right; Bottom = bottom;
         }
+        public ComplexBorder(ComplexBorderSide left, ComplexBorderSide top, ComplexBorderSide right, ComplexBorderSide bottom,
+            ComplexBorderSide diagonal, bool diagonalUp, bool diagonalDown) : this(left, top, right, bottom)
+        {
+            Diagonal = diagonal; DiagonalUp = diagonalUp; DiagonalDown = diagonalDown;
+        }
+        public ComplexBorderSide Diagonal { get; set; }
+        public bool DiagonalUp { get; set; }
+        public bool DiagonalDown { get; set; }
         public ComplexBorderSide Left { get; set; }
         public ComplexBorderSide Top { get; set; }
         public ComplexBorderSide Right { get; set; }

@@ -16,7 +16,7 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>One cell, or a block of cells: a setter sets each of them, a getter reads the first.</summary>
-    public class Cell
+    public partial class Cell
     {
         private readonly SheetView sheet;
         internal Cell(SheetView sheet, int row, int column, int row2, int column2)
@@ -73,50 +73,96 @@ namespace FarPoint.Win.Spread
         public bool Locked { get => sheet.GetStyle(Row, Column).Locked; set => Set(d => d.Style.Locked = value); }
     }
 
-    public class Rows
+    public class Rows : System.Collections.IEnumerable
     {
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }
-        public Row this[int index] => new Row(sheet, index);
+        public Row this[int index] => new Row(sheet, index, index);
+        public Row this[int index, int index2] => new Row(sheet, index, index2);
+        public Row Get(int index) => this[index];
+        public Row Get(int index, int index2) => this[index, index2];
+        /// <summary>The settings of rows that have none of their own.</summary>
+        public Row Default => new Row(sheet, -1, -1);
         public int Count { get => sheet.RowCount; set => sheet.RowCount = value; }
+        public void Add(int index, int count) => sheet.Shift(true, index, count);
+        public void Remove(int index, int count) => sheet.Shift(true, index + count, -count);
+        public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 
-    public class Columns
+    public class Columns : System.Collections.IEnumerable
     {
         private readonly SheetView sheet;
         internal Columns(SheetView sheet) { this.sheet = sheet; }
-        public Column this[int index] => new Column(sheet, index);
+        public Column this[int index] => new Column(sheet, index, index);
+        public Column this[int index, int index2] => new Column(sheet, index, index2);
+        public Column Get(int index) => this[index];
+        public Column Get(int index, int index2) => this[index, index2];
+        /// <summary>The settings of columns that have none of their own.</summary>
+        public Column Default => new Column(sheet, -1, -1);
         public int Count { get => sheet.ColumnCount; set => sheet.ColumnCount = value; }
+        public void Add(int index, int count) => sheet.Shift(false, index, count);
+        public void Remove(int index, int count) => sheet.Shift(false, index + count, -count);
+        public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 
+    /// <summary>One row, or a block of rows: a setter sets each of them, a getter reads the first.</summary>
     public class Row
     {
-        private readonly LineData line;
-        internal Row(SheetView sheet, int index) { line = sheet.Line(sheet.rowData, index); Index = index; }
+        private readonly SheetView sheet;
+        private readonly int last;
+        internal Row(SheetView sheet, int index, int last) { this.sheet = sheet; Index = index; this.last = last; }
+        private LineData Line => sheet.Line(sheet.rowData, Index);
+        private void Set(Action<LineData> set)
+        {
+            for (int i = Index; i <= last; i++) set(sheet.Line(sheet.rowData, i));
+            sheet.FpSpread?.Invalidate();
+        }
         public int Index { get; }
-        public float Height { get => line.Size < 0 ? 20 : line.Size; set => line.Size = (int)value; }
-        public bool Visible { get => line.Visible; set => line.Visible = value; }
-        public string Label { get => line.Label; set => line.Label = value; }
-        public Color BackColor { get => line.Style.BackColor; set => line.Style.BackColor = value; }
-        public Color ForeColor { get => line.Style.ForeColor; set => line.Style.ForeColor = value; }
-        public Font Font { get => line.Style.Font; set => line.Style.Font = value; }
-        public ICellType CellType { get => line.Style.CellType; set => line.Style.CellType = value; }
-        public bool Locked { get => line.Style.Locked; set => line.Style.Locked = value; }
+        public float Height { get => Line.Size < 0 ? sheet.GetRowHeight(-1) : Line.Size; set => Set(l => l.Size = (int)value); }
+        public bool Visible { get => Line.Visible; set => Set(l => l.Visible = value); }
+        public string Label { get => Line.Label; set => Set(l => l.Label = value); }
+        public object Tag { get => Line.Tag; set => Set(l => l.Tag = value); }
+        public bool Resizable { get => Line.Resizable; set => Set(l => l.Resizable = value); }
+        public Color BackColor { get => Line.Style.BackColor; set => Set(l => l.Style.BackColor = value); }
+        public Color ForeColor { get => Line.Style.ForeColor; set => Set(l => l.Style.ForeColor = value); }
+        public Font Font { get => Line.Style.Font; set => Set(l => l.Style.Font = value); }
+        public ICellType CellType { get => Line.Style.CellType; set => Set(l => l.Style.CellType = value); }
+        public bool Locked { get => Line.Style.Locked; set => Set(l => l.Style.Locked = value); }
+
+        /// <summary>The height the row's largest font asks for.</summary>
+        public float GetPreferredHeight()
+        {
+            float height = 0;
+            for (int c = 0; c < sheet.ColumnCount; c++)
+                height = Math.Max(height, (sheet.GetStyle(Index, c).Font ?? SystemFonts.DefaultFont).GetHeight() + 6);
+            return height;
+        }
     }
 
+    /// <summary>One column, or a block of columns: a setter sets each of them, a getter reads the first.</summary>
     public class Column
     {
-        private readonly LineData line;
-        internal Column(SheetView sheet, int index) { line = sheet.Line(sheet.columnData, index); Index = index; }
+        private readonly SheetView sheet;
+        private readonly int last;
+        internal Column(SheetView sheet, int index, int last) { this.sheet = sheet; Index = index; this.last = last; }
+        private LineData Line => sheet.Line(sheet.columnData, Index);
+        private void Set(Action<LineData> set)
+        {
+            for (int i = Index; i <= last; i++) set(sheet.Line(sheet.columnData, i));
+            sheet.FpSpread?.Invalidate();
+        }
         public int Index { get; }
-        public float Width { get => line.Size < 0 ? 64 : line.Size; set => line.Size = (int)value; }
-        public bool Visible { get => line.Visible; set => line.Visible = value; }
-        public string Label { get => line.Label; set => line.Label = value; }
-        public Color BackColor { get => line.Style.BackColor; set => line.Style.BackColor = value; }
-        public Color ForeColor { get => line.Style.ForeColor; set => line.Style.ForeColor = value; }
-        public Font Font { get => line.Style.Font; set => line.Style.Font = value; }
-        public CellHorizontalAlignment HorizontalAlignment { get => line.Style.HorizontalAlignment; set => line.Style.HorizontalAlignment = value; }
-        public ICellType CellType { get => line.Style.CellType; set => line.Style.CellType = value; }
-        public bool Locked { get => line.Style.Locked; set => line.Style.Locked = value; }
+        public float Width { get => Line.Size < 0 ? sheet.GetColumnWidth(-1) : Line.Size; set => Set(l => l.Size = (int)value); }
+        public bool Visible { get => Line.Visible; set => Set(l => l.Visible = value); }
+        public string Label { get => Line.Label; set => Set(l => l.Label = value); }
+        public object Tag { get => Line.Tag; set => Set(l => l.Tag = value); }
+        public bool Resizable { get => Line.Resizable; set => Set(l => l.Resizable = value); }
+        public bool AllowAutoFilter { get => Line.AllowAutoFilter; set => Set(l => l.AllowAutoFilter = value); }
+        public Color BackColor { get => Line.Style.BackColor; set => Set(l => l.Style.BackColor = value); }
+        public Color ForeColor { get => Line.Style.ForeColor; set => Set(l => l.Style.ForeColor = value); }
+        public Font Font { get => Line.Style.Font; set => Set(l => l.Style.Font = value); }
+        public CellHorizontalAlignment HorizontalAlignment { get => Line.Style.HorizontalAlignment; set => Set(l => l.Style.HorizontalAlignment = value); }
+        public ICellType CellType { get => Line.Style.CellType; set => Set(l => l.Style.CellType = value); }
+        public bool Locked { get => Line.Style.Locked; set => Set(l => l.Style.Locked = value); }
     }
 }

@@ -7,15 +7,18 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
-    public class FpSpread : Control, ISupportInitialize
+    public partial class FpSpread : Control, ISupportInitialize
     {
         private const int TabHeight = 22;
         private int activeSheetIndex;
         private int topRow, leftColumn;
         private TextBox editor;
+        private (int Row, int Column)? anchor;
+        private (bool Columns, int Index)? pressedHeader;
 
         public FpSpread() : this(LegacyBehaviors.None) { }
 
@@ -76,7 +79,52 @@ namespace FarPoint.Win.Spread
             var v = appearance.VerticalAlignment;
             format.LineAlignment = v == CellVerticalAlignment.Top ? StringAlignment.Near : v == CellVerticalAlignment.Center ? StringAlignment.Center : StringAlignment.Far;
             using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
-                g.DrawString(text, appearance.Font ?? SystemFonts.DefaultFont, brush, Rectangle.Inflate(r, -2, -1), format);
+                g.DrawString(text, appearance.Font ?? SystemFonts.DefaultFont, brush, new Rectangle(r.X + 2 + appearance.TextIndent, r.Y + 1, r.Width - 4 - appearance.TextIndent, r.Height - 2), format);
+        }
+
+        /// <summary>Where each shown row (or column) starts: the frozen ones first, then those from the scroll
+        /// position on, then the trailing frozen ones.</summary>
+        private List<(int Index, float Pos)> Lines(SheetView sheet, bool rows)
+        {
+            int count = rows ? sheet.RowCount : sheet.ColumnCount;
+            int frozen = Math.Min(count, rows ? sheet.FrozenRowCount : sheet.FrozenColumnCount);
+            int trailing = Math.Max(0, Math.Min(count - frozen, rows ? sheet.FrozenTrailingRowCount : sheet.FrozenTrailingColumnCount));
+            float pos = rows ? HeaderHeight(sheet) : HeaderWidth(sheet);
+            float end = rows ? Height - (Sheets.Count > 0 ? TabHeight : 0) : Width, tail = 0;
+            var list = new List<(int, float)>();
+            void Add(int i) { if (Size(sheet, rows, i) > 0) list.Add((i, pos)); pos += Size(sheet, rows, i); }
+            for (int i = 0; i < frozen; i++) Add(i);
+            for (int i = count - trailing; i < count; i++) tail += Size(sheet, rows, i);
+            for (int i = Math.Max(frozen, rows ? topRow : leftColumn); i < count - trailing && pos < end - tail; i++) Add(i);
+            for (int i = count - trailing; i < count; i++) Add(i);
+            return list;
+        }
+
+        private static float Size(SheetView s, bool rows, int i)
+            => rows ? (RowVisible(s, i) ? s.GetRowHeight(i) : 0) : (ColumnVisible(s, i) ? s.GetColumnWidth(i) : 0);
+        private static int HeaderHeight(SheetView s) => s.ColumnHeader.Visible ? s.ColumnHeader.Size * s.ColumnHeader.RowCount : 0;
+        private static int HeaderWidth(SheetView s) => s.RowHeader.Visible ? s.RowHeader.Size : 0;
+
+        /// <summary>Where a line starts; one scrolled out of view lies before the next shown one.</summary>
+        private static float PosOf(SheetView sheet, bool rows, List<(int Index, float Pos)> lines, int index)
+        {
+            foreach (var l in lines)
+                if (l.Index == index) return l.Pos;
+                else if (l.Index > index)
+                {
+                    float pos = l.Pos;
+                    for (int i = index; i < l.Index; i++) pos -= Size(sheet, rows, i);
+                    return pos;
+                }
+            return 100000;
+        }
+
+        /// <summary>The line under a coordinate, or -1.</summary>
+        private static int Find(SheetView sheet, bool rows, List<(int Index, float Pos)> lines, int p)
+        {
+            foreach (var l in lines)
+                if (p >= l.Pos && p < l.Pos + Size(sheet, rows, l.Index)) return l.Index;
+            return -1;
         }
 
         /// <summary>The cell at a point of the grid, or (-1, -1); spans answer with their anchor.</summary>
@@ -84,21 +132,7 @@ namespace FarPoint.Win.Spread
         {
             var sheet = ActiveSheet;
             if (sheet == null) return (-1, -1);
-            int row = -1, column = -1;
-            float y = sheet.ColumnHeader.Visible ? sheet.ColumnHeader.Size : 0;
-            for (int r = topRow; r < sheet.RowCount && y <= p.Y; r++)
-            {
-                if (!RowVisible(sheet, r)) continue;
-                if (p.Y < y + sheet.GetRowHeight(r)) row = r;
-                y += sheet.GetRowHeight(r);
-            }
-            float x = sheet.RowHeader.Visible ? sheet.RowHeader.Size : 0;
-            for (int c = leftColumn; c < sheet.ColumnCount && x <= p.X; c++)
-            {
-                if (!ColumnVisible(sheet, c)) continue;
-                if (p.X < x + sheet.GetColumnWidth(c)) column = c;
-                x += sheet.GetColumnWidth(c);
-            }
+            int row = Find(sheet, true, Lines(sheet, true), p.Y), column = Find(sheet, false, Lines(sheet, false), p.X);
             if (row < 0 || column < 0) return (-1, -1);
             var span = sheet.GetSpanCell(row, column);
             return span == null ? (row, column) : (span.Row, span.Column);
@@ -112,13 +146,10 @@ namespace FarPoint.Win.Spread
         {
             var span = sheet.GetSpanCell(row, column);
             int rows = span?.RowCount ?? 1, columns = span?.ColumnCount ?? 1;
-            float y = sheet.ColumnHeader.Visible ? sheet.ColumnHeader.Size : 0;
-            for (int r = topRow; r < row; r++) if (RowVisible(sheet, r)) y += sheet.GetRowHeight(r);
-            float x = sheet.RowHeader.Visible ? sheet.RowHeader.Size : 0;
-            for (int c = leftColumn; c < column; c++) if (ColumnVisible(sheet, c)) x += sheet.GetColumnWidth(c);
+            float y = PosOf(sheet, true, Lines(sheet, true), row), x = PosOf(sheet, false, Lines(sheet, false), column);
             float h = 0, w = 0;
-            for (int r = row; r < row + rows; r++) if (RowVisible(sheet, r)) h += sheet.GetRowHeight(r);
-            for (int c = column; c < column + columns; c++) if (ColumnVisible(sheet, c)) w += sheet.GetColumnWidth(c);
+            for (int r = row; r < row + rows; r++) h += Size(sheet, true, r);
+            for (int c = column; c < column + columns; c++) w += Size(sheet, false, c);
             return new Rectangle((int)x, (int)y, (int)w, (int)h);
         }
 
@@ -139,57 +170,60 @@ namespace FarPoint.Win.Spread
 
         private void PaintSheet(Graphics g, SheetView sheet, int gridHeight)
         {
-            int headerHeight = sheet.ColumnHeader.Visible ? sheet.ColumnHeader.Size : 0;
-            int headerWidth = sheet.RowHeader.Visible ? sheet.RowHeader.Size : 0;
-            var lastRow = topRow;
-            var lastColumn = leftColumn;
+            int headerHeight = HeaderHeight(sheet), headerWidth = HeaderWidth(sheet);
+            var rows = Lines(sheet, true);
+            var columns = Lines(sheet, false);
             var covered = new HashSet<(int, int)>();
             using (var gridPen = new Pen(sheet.HorizontalGridLine?.Color ?? Color.LightGray))
-            {
-                float y = headerHeight;
-                for (int r = topRow; r < sheet.RowCount && y < gridHeight; r++)
-                {
-                    if (!RowVisible(sheet, r)) continue;
-                    float x = headerWidth;
-                    for (int c = leftColumn; c < sheet.ColumnCount && x < Width; c++)
-                    {
-                        if (!ColumnVisible(sheet, c)) continue;
-                        lastColumn = Math.Max(lastColumn, c);
-                        if (!covered.Contains((r, c)))
-                            PaintCell(g, sheet, r, c, covered, gridPen);
-                        x += sheet.GetColumnWidth(c);
-                    }
-                    lastRow = r;
-                    y += sheet.GetRowHeight(r);
-                }
-            }
+                foreach (var r in rows)
+                    foreach (var c in columns)
+                        if (!covered.Contains((r.Index, c.Index)))
+                            PaintCell(g, sheet, r.Index, c.Index, covered, gridPen);
+            using (var brush = new SolidBrush(Color.FromArgb(40, 0, 90, 200)))
+                foreach (var s in sheet.selections)
+                    foreach (var r in rows)
+                        foreach (var c in columns)
+                            if ((s.Row < 0 || r.Index >= s.Row && r.Index < s.Row + s.RowCount) && (s.Column < 0 || c.Index >= s.Column && c.Index < s.Column + s.ColumnCount))
+                                g.FillRectangle(brush, c.Pos, r.Pos, Size(sheet, false, c.Index), Size(sheet, true, r.Index));
             using (var headerBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
             using (var headerPen = new Pen(Color.Silver))
             {
                 var header = new Appearance { HorizontalAlignment = CellHorizontalAlignment.Center, VerticalAlignment = CellVerticalAlignment.Center, Font = Font };
+                int size = sheet.ColumnHeader.Size, headerRows = sheet.ColumnHeader.RowCount;
+                var cells = sheet.ColumnHeader.store;
                 if (headerHeight > 0)
-                    for (int c = leftColumn; c <= lastColumn; c++)
-                    {
-                        if (!ColumnVisible(sheet, c)) continue;
-                        var b = CellBounds(sheet, 0, c);
-                        var rect = new Rectangle(b.X, 0, (int)sheet.GetColumnWidth(c), headerHeight);
-                        g.FillRectangle(headerBrush, rect);
-                        g.DrawRectangle(headerPen, rect);
-                        DrawText(g, rect, header, sheet.columnData.TryGetValue(c, out var d) && d.Label != null ? d.Label : ColumnName(c), false);
-                    }
+                    for (int hr = 0; hr < headerRows; hr++)
+                        foreach (var c in columns)
+                        {
+                            var span = cells?.GetSpanCell(hr, c.Index);
+                            if (span != null && (span.Row != hr || span.Column != c.Index)) continue;
+                            float w = 0;
+                            for (int i = c.Index; i < c.Index + (span?.ColumnCount ?? 1); i++) w += Size(sheet, false, i);
+                            var rect = new Rectangle((int)c.Pos, hr * size, (int)w, size * (span?.RowCount ?? 1));
+                            g.FillRectangle(headerBrush, rect);
+                            g.DrawRectangle(headerPen, rect);
+                            var text = cells?.Data(hr, c.Index, false)?.Value?.ToString()
+                                ?? (hr < headerRows - 1 ? "" : sheet.columnData.TryGetValue(c.Index, out var d) && d.Label != null ? d.Label : ColumnName(c.Index));
+                            DrawText(g, rect, header, text, false);
+                        }
                 if (headerWidth > 0)
-                    for (int r = topRow; r <= lastRow; r++)
+                    foreach (var r in rows)
                     {
-                        if (!RowVisible(sheet, r)) continue;
-                        var b = CellBounds(sheet, r, 0);
-                        var rect = new Rectangle(0, b.Y, headerWidth, (int)sheet.GetRowHeight(r));
+                        var rect = new Rectangle(0, (int)r.Pos, headerWidth, (int)sheet.GetRowHeight(r.Index));
                         g.FillRectangle(headerBrush, rect);
                         g.DrawRectangle(headerPen, rect);
-                        DrawText(g, rect, header, sheet.rowData.TryGetValue(r, out var d) && d.Label != null ? d.Label : (r + 1).ToString(), false);
+                        DrawText(g, rect, header, sheet.rowData.TryGetValue(r.Index, out var d) && d.Label != null ? d.Label : (r.Index + 1).ToString(), false);
                     }
                 if (headerWidth > 0 && headerHeight > 0)
                     g.FillRectangle(headerBrush, 0, 0, headerWidth, headerHeight);
             }
+            // Frozen rows and columns end at a dark line.
+            foreach (var (count, rowLines, lines) in new[] { (sheet.FrozenRowCount, true, rows), (sheet.FrozenColumnCount, false, columns) })
+                if (count > 0)
+                {
+                    float at = PosOf(sheet, rowLines, lines, count);
+                    if (rowLines) g.DrawLine(Pens.DimGray, 0, at, Width, at); else g.DrawLine(Pens.DimGray, at, 0, at, gridHeight);
+                }
         }
 
         private void PaintCell(Graphics g, SheetView sheet, int row, int column, HashSet<(int, int)> covered, Pen gridPen)
@@ -207,29 +241,37 @@ namespace FarPoint.Win.Spread
             var style = sheet.GetStyle(row, column);
             if (!style.BackColor.IsEmpty)
                 using (var brush = new SolidBrush(style.BackColor)) g.FillRectangle(brush, rect);
-            if (sheet.HorizontalGridLine?.Type != GridLineType.None)
+            var d = sheet.Data(row, column, false);
+            object value = d?.Value ?? (d?.Formula != null ? "=" + d.Formula : null);
+            // Merging: a cell that shows the same value as the one before it (above, or to the left) draws no text,
+            // and no grid line parts it from the next one that does.
+            bool Same(int r, int c) => value != null && Equals(value, sheet.Data(r, c, false)?.Value);
+            bool mergeColumn = SheetView.Merge(sheet.columnMerge, column) != Model.MergePolicy.None;
+            bool mergeRow = SheetView.Merge(sheet.rowMerge, row) != Model.MergePolicy.None;
+            if (sheet.HorizontalGridLine?.Type != GridLineType.None && !(mergeColumn && Same(row + 1, column)))
                 g.DrawLine(gridPen, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
-            if (sheet.VerticalGridLine?.Type != GridLineType.None)
+            if (sheet.VerticalGridLine?.Type != GridLineType.None && !(mergeRow && Same(row, column + 1)))
                 g.DrawLine(gridPen, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
-            PaintBorder(g, rect, style.Border);
+            PaintBorder(g, rect, style.Border, sheet.EnableDiagonalLine);
+            if (mergeColumn && row > 0 && Same(row - 1, column) || mergeRow && column > 0 && Same(row, column - 1))
+                value = null;
             var appearance = new Appearance
             {
                 BackColor = style.BackColor, ForeColor = style.ForeColor, Font = style.Font ?? Font,
-                HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment
+                HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment, TextIndent = d?.TextIndent ?? 0
             };
-            var d = sheet.Data(row, column, false);
-            object value = d?.Value ?? (d?.Formula != null ? "=" + d.Formula : null);
             bool selected = Focused && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex;
             (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, rect, appearance, value, selected, style.Locked, 1f);
             if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex)
                 using (var pen = new Pen(Color.FromArgb(33, 115, 70), 2)) g.DrawRectangle(pen, Rectangle.Inflate(rect, -1, -1));
         }
 
-        private static void PaintBorder(Graphics g, Rectangle r, FarPoint.Win.IBorder border)
+        private static void PaintBorder(Graphics g, Rectangle r, FarPoint.Win.IBorder border, bool diagonals)
         {
-            void Side(Color color, int width, int x1, int y1, int x2, int y2)
+            void Side(Color color, int width, int x1, int y1, int x2, int y2, FarPoint.Win.ComplexBorderSideStyle style = FarPoint.Win.ComplexBorderSideStyle.None)
             {
-                using (var pen = new Pen(color, Math.Max(1, width))) g.DrawLine(pen, x1, y1, x2, y2);
+                using (var pen = new Pen(color, Math.Max(1, width)) { DashStyle = FarPoint.Win.ComplexBorderSide.Dash(style) })
+                    g.DrawLine(pen, x1, y1, x2, y2);
             }
             if (border is FarPoint.Win.LineBorder line)
             {
@@ -240,10 +282,13 @@ namespace FarPoint.Win.Spread
             }
             else if (border is FarPoint.Win.ComplexBorder complex)
             {
-                if (complex.Left != null) Side(complex.Left.Color, complex.Left.Width, r.Left, r.Top, r.Left, r.Bottom - 1);
-                if (complex.Top != null) Side(complex.Top.Color, complex.Top.Width, r.Left, r.Top, r.Right - 1, r.Top);
-                if (complex.Right != null) Side(complex.Right.Color, complex.Right.Width, r.Right - 1, r.Top, r.Right - 1, r.Bottom - 1);
-                if (complex.Bottom != null) Side(complex.Bottom.Color, complex.Bottom.Width, r.Left, r.Bottom - 1, r.Right - 1, r.Bottom - 1);
+                var (left, top, right, bottom, diagonal) = (complex.Left, complex.Top, complex.Right, complex.Bottom, complex.Diagonal);
+                if (left != null) Side(left.Color, left.Width, r.Left, r.Top, r.Left, r.Bottom - 1, left.Style);
+                if (top != null) Side(top.Color, top.Width, r.Left, r.Top, r.Right - 1, r.Top, top.Style);
+                if (right != null) Side(right.Color, right.Width, r.Right - 1, r.Top, r.Right - 1, r.Bottom - 1, right.Style);
+                if (bottom != null) Side(bottom.Color, bottom.Width, r.Left, r.Bottom - 1, r.Right - 1, r.Bottom - 1, bottom.Style);
+                if (diagonals && diagonal != null && complex.DiagonalUp) Side(diagonal.Color, diagonal.Width, r.Left, r.Bottom - 1, r.Right - 1, r.Top, diagonal.Style);
+                if (diagonals && diagonal != null && complex.DiagonalDown) Side(diagonal.Color, diagonal.Width, r.Left, r.Top, r.Right - 1, r.Bottom - 1, diagonal.Style);
             }
         }
 
@@ -302,11 +347,87 @@ namespace FarPoint.Win.Spread
                 if (!args.Cancel) ActiveSheetIndex = tab;
                 return;
             }
+            var sheet = ActiveSheet;
+            if (sheet == null) return;
+            int r = Find(sheet, true, Lines(sheet, true), e.Y), c = Find(sheet, false, Lines(sheet, false), e.X);
+            bool columnHeader = e.Y < HeaderHeight(sheet) && c >= 0, rowHeader = e.X < HeaderWidth(sheet) && r >= 0;
+            if (columnHeader || rowHeader)
+            {
+                var args = new CellClickEventArgs(sheet, columnHeader ? 0 : r, rowHeader ? 0 : c, e.X, e.Y, e.Button, columnHeader, rowHeader);
+                CellClick?.Invoke(this, args);
+                if (args.Cancel || e.Button != MouseButtons.Left) return;
+                sheet.ClearSelection();
+                sheet.AddSelection(columnHeader ? -1 : r, rowHeader ? -1 : c, columnHeader ? -1 : 1, rowHeader ? -1 : 1);
+                pressedHeader = (columnHeader, columnHeader ? c : r);
+                Invalidate();
+                return;
+            }
             var (row, column) = HitTest(e.Location);
             if (row < 0) return;
-            var click = new CellClickEventArgs(ActiveSheet, row, column, e.X, e.Y, e.Button, false, false);
+            var click = new CellClickEventArgs(sheet, row, column, e.X, e.Y, e.Button, false, false);
             CellClick?.Invoke(this, click);
-            if (!click.Cancel) MoveTo(row, column);
+            if (click.Cancel) return;
+            MoveTo(row, column);
+            if (e.Button != MouseButtons.Left) return;
+            anchor = (row, column);
+            sheet.ClearSelection();
+            sheet.AddSelection(row, column, 1, 1);
+            ClickButton(sheet, row, column, e.Location);
+        }
+
+        /// <summary>Dragging with the left button held widens the selection from where it was pressed.</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            var sheet = ActiveSheet;
+            if (anchor == null || sheet == null || e.Button != MouseButtons.Left) return;
+            var (row, column) = HitTest(e.Location);
+            if (row < 0) return;
+            var (r, c) = anchor.Value;
+            sheet.ClearSelection();
+            sheet.AddSelection(Math.Min(r, row), Math.Min(c, column), Math.Abs(r - row) + 1, Math.Abs(c - column) + 1);
+            Invalidate();
+        }
+
+        /// <summary>Letting go over another header moves the pressed row or column there, where moving is allowed.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            anchor = null;
+            var sheet = ActiveSheet;
+            if (pressedHeader != null && sheet != null)
+            {
+                var (columns, from) = pressedHeader.Value;
+                pressedHeader = null;
+                int to = Find(sheet, !columns, Lines(sheet, !columns), columns ? e.X : e.Y);
+                if (to >= 0 && to != from && (columns ? AllowColumnMove : AllowRowMove))
+                {
+                    sheet.MoveLine(!columns, from, to);
+                    sheet.ClearSelection();
+                    sheet.AddSelection(columns ? -1 : to, columns ? to : -1, columns ? -1 : 1, columns ? 1 : -1);
+                }
+            }
+            base.OnMouseUp(e);
+        }
+
+        /// <summary>A click on a check box or an option sets the cell's value and raises ButtonClicked.</summary>
+        private void ClickButton(SheetView sheet, int row, int column, Point p)
+        {
+            var style = sheet.GetStyle(row, column);
+            if (style.Locked && Protected(sheet)) return;
+            var cell = sheet.Cells[row, column];
+            if (style.CellType is CheckBoxCellType)
+                cell.Value = !(cell.Value is bool on && on);
+            else if (style.CellType is MultiOptionCellType options)
+            {
+                var rect = CellBounds(sheet, row, column);
+                int chosen = -1;
+                for (int i = 0; i < options.Items.Length; i++)
+                    if (options.ItemBounds(rect, i).Contains(p)) chosen = i;
+                if (chosen < 0) return;
+                cell.Value = chosen;
+            }
+            else return;
+            ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(sheet, null, row, column));
         }
 
         protected override void OnDoubleClick(EventArgs e)
@@ -354,7 +475,7 @@ namespace FarPoint.Win.Spread
         private void MoveTo(int row, int column)
         {
             var sheet = ActiveSheet;
-            if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex) { Invalidate(); return; }
+            if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex || !sheet.GetStyle(row, column).CanFocus) { Invalidate(); return; }
             var leave = new LeaveCellEventArgs(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, row, column);
             LeaveCell?.Invoke(this, leave);
             if (leave.Cancel) return;
@@ -384,8 +505,8 @@ namespace FarPoint.Win.Spread
             editor.SelectionStart = editor.Text.Length;
         }
 
-        /// <summary>Whether locked cells refuse edits; a sheet is not protected unless the code says so.</summary>
-        internal static bool Protected(SheetView sheet) => false;
+        /// <summary>Whether locked cells refuse edits: the sheet's Protect setting.</summary>
+        internal static bool Protected(SheetView sheet) => sheet.Protect;
 
         private void CancelEdit()
         {
@@ -436,6 +557,14 @@ namespace FarPoint.Win.Spread
         public new void AddRange(IEnumerable<SheetView> sheets)
         {
             foreach (var s in sheets) Add(s);
+        }
+
+        public void Move(int from, int to)
+        {
+            var sheet = this[from];
+            RemoveAt(from);
+            Insert(to, sheet);
+            owner.Invalidate();
         }
 
         public int Count { get => base.Count; set { while (base.Count < value) Add(new SheetView("Sheet" + (base.Count + 1))); while (base.Count > value) RemoveAt(base.Count - 1); } }

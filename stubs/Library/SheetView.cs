@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
@@ -12,7 +13,11 @@ namespace FarPoint.Win.Spread
         public string Formula;
         public string Note;
         public object Tag;
-        public readonly StyleInfo Style = new StyleInfo();
+        public StyleInfo Style = new StyleInfo();
+        public object NamedStyle;
+        public NoteStyle NoteStyle;
+        public int TextIndent;
+        public readonly CellPadding Padding = new CellPadding();
     }
 
     internal class LineData
@@ -21,10 +26,12 @@ namespace FarPoint.Win.Spread
         public bool Visible = true;
         public string Label;
         public object Tag;
+        public bool Resizable = true;
+        public bool AllowAutoFilter;
         public readonly StyleInfo Style = new StyleInfo();
     }
 
-    public class SheetView : ISupportInitialize
+    public partial class SheetView : ISupportInitialize
     {
         internal readonly Dictionary<(int, int), CellData> data = new Dictionary<(int, int), CellData>();
         internal readonly Dictionary<int, LineData> rowData = new Dictionary<int, LineData>();
@@ -64,6 +71,7 @@ namespace FarPoint.Win.Spread
         public void Reset()
         {
             data.Clear(); rowData.Clear(); columnData.Clear(); spans.Clear(); conditionalFormats.Clear(); tables.Clear();
+            ResetFeatures();
             RowCount = 500;
             ColumnCount = 26;
             ActiveRowIndex = ActiveColumnIndex = 0;
@@ -91,8 +99,10 @@ namespace FarPoint.Win.Spread
             return d;
         }
 
-        public float GetRowHeight(int row) => rowData.TryGetValue(row, out var d) && d.Size >= 0 ? d.Size : 20;
-        public float GetColumnWidth(int column) => columnData.TryGetValue(column, out var d) && d.Size >= 0 ? d.Size : 64;
+        /// <summary>A row's height; row -1 holds the default.</summary>
+        public float GetRowHeight(int row) => rowData.TryGetValue(row, out var d) && d.Size >= 0 ? d.Size : row >= 0 ? GetRowHeight(-1) : 20;
+        /// <summary>A column's width; column -1 holds the default.</summary>
+        public float GetColumnWidth(int column) => columnData.TryGetValue(column, out var d) && d.Size >= 0 ? d.Size : column >= 0 ? GetColumnWidth(-1) : 64;
         public void SetRowHeight(int row, int height) => Line(rowData, row).Size = height;
         public void SetColumnWidth(int column, int width) => Line(columnData, column).Size = width;
 
@@ -113,6 +123,7 @@ namespace FarPoint.Win.Spread
         internal StyleInfo GetStyle(int row, int column)
         {
             var style = DefaultStyle;
+            if (alternating.Count > 0 && alternating.TryGetValue(row % (alternating.Keys.Max() + 1), out var a)) style = a.Over(style);
             if (columnData.TryGetValue(column, out var c)) style = c.Style.Over(style);
             if (rowData.TryGetValue(row, out var r)) style = r.Style.Over(style);
             var d = Data(row, column, false);
@@ -130,14 +141,23 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>Column header, row header or column footer settings.</summary>
-    public class SheetHeader
+    public partial class SheetHeader
     {
         internal SheetHeader(int size) { Size = size; }
         internal int Size;
+        internal SheetView store;
+        public int RowCount { get; set; } = 1;
+        /// <summary>The header's own cells (text and spans), kept in a sheet of their own.</summary>
+        private SheetView Store => store ?? (store = new SheetView());
+        public Cells Cells => Store.Cells;
+        public void SetClip(int row, int column, int rowCount, int columnCount, string text) => Store.SetClip(row, column, rowCount, columnCount, text);
         public bool Visible { get; set; } = true;
         public StyleInfo DefaultStyle { get; set; } = new StyleInfo();
     }
+}
 
+namespace FarPoint.Win.Spread.Model
+{
     public class CellRange
     {
         public CellRange(int row, int column, int rowCount, int columnCount)

@@ -8,6 +8,7 @@ namespace FarPoint.Win.Spread
     public class StyleInfo
     {
         internal bool? locked;
+        internal bool? canFocus;
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
         public Font Font { get; set; }
@@ -16,6 +17,7 @@ namespace FarPoint.Win.Spread
         public FarPoint.Win.IBorder Border { get; set; }
         public ICellType CellType { get; set; }
         public bool Locked { get => locked ?? false; set => locked = value; }
+        public bool CanFocus { get => canFocus ?? true; set => canFocus = value; }
 
         /// <summary>This style's set members, the rest taken from <paramref name="fallback"/>.</summary>
         internal StyleInfo Over(StyleInfo fallback)
@@ -30,7 +32,8 @@ namespace FarPoint.Win.Spread
                 VerticalAlignment = VerticalAlignment == CellVerticalAlignment.General ? fallback.VerticalAlignment : VerticalAlignment,
                 Border = Border ?? fallback.Border,
                 CellType = CellType ?? fallback.CellType,
-                locked = locked ?? fallback.locked
+                locked = locked ?? fallback.locked,
+                canFocus = canFocus ?? fallback.canFocus
             };
         }
     }
@@ -43,5 +46,6 @@ namespace FarPoint.Win.Spread
         public Font Font { get; set; }
         public CellHorizontalAlignment HorizontalAlignment { get; set; }
         public CellVerticalAlignment VerticalAlignment { get; set; }
+        internal int TextIndent { get; set; }
     }
 }

@@ -1,0 +1,307 @@
+// Stand-in for the spreadsheet control library (not to be had here): selections, spans, merging, frozen rows and
+// columns, protection, operation modes, clipboard text, fill and row/column insertion, held as set.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using FarPoint.Win.Spread.CellType;
+using FarPoint.Win.Spread.Model;
+
+namespace FarPoint.Win.Spread
+{
+    public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect }
+    [Flags] public enum SelectionBlockOptions { None = 0, Cells = 1, Rows = 2, Columns = 4, Sheet = 8 }
+    public enum FillDirection { Left, Right, Up, Down }
+    public enum DragFillMode { Copy, Series }
+    public enum NoteStyle { Hidden, PopupNote, StickyNote }
+    public enum ScrollBarTrackPolicy { Off, Vertical, Horizontal, Both }
+
+    public partial class SheetView
+    {
+        internal readonly List<CellRange> selections = new List<CellRange>();
+        internal readonly Dictionary<int, MergePolicy> rowMerge = new Dictionary<int, MergePolicy>();
+        internal readonly Dictionary<int, MergePolicy> columnMerge = new Dictionary<int, MergePolicy>();
+        internal readonly Dictionary<int, StyleInfo> alternating = new Dictionary<int, StyleInfo>();
+
+        private void ResetFeatures()
+        {
+            selections.Clear(); rowMerge.Clear(); columnMerge.Clear(); alternating.Clear();
+            FrozenRowCount = FrozenColumnCount = FrozenTrailingRowCount = FrozenTrailingColumnCount = 0;
+            Protect = false;
+            OperationMode = OperationMode.Normal;
+            SelectionPolicy = SelectionPolicy.MultiRange;
+            SelectionUnit = SelectionUnit.Cell;
+            Visible = true;
+        }
+
+        public bool Protect { get; set; }
+        public bool Visible { get; set; }
+        public bool EnableDiagonalLine { get; set; }
+        public bool AllowNoteEdit { get; set; }
+        public OperationMode OperationMode { get; set; }
+        public SelectionPolicy SelectionPolicy { get; set; }
+        public SelectionUnit SelectionUnit { get; set; }
+        public int FrozenRowCount { get; set; }
+        public int FrozenColumnCount { get; set; }
+        public int FrozenTrailingRowCount { get; set; }
+        public int FrozenTrailingColumnCount { get; set; }
+        public Color GrayAreaBackColor { get; set; }
+        public SaveAutoSortColumns AutoSortColumns { get; set; }
+        public RowFilter RowFilter { get; } = new RowFilter();
+        public AlternatingRows AlternatingRows => new AlternatingRows(this);
+
+        public CellRange[] GetSelections() => selections.ToArray();
+        public CellRange GetSelection(int index) => index < selections.Count ? selections[index] : null;
+        public void AddSelection(int row, int column, int rowCount, int columnCount) => selections.Add(new CellRange(row, column, rowCount, columnCount));
+        public void RemoveSelection(int row, int column, int rowCount, int columnCount)
+            => selections.RemoveAll(s => s.Row == row && s.Column == column && s.RowCount == rowCount && s.ColumnCount == columnCount);
+        public void ClearSelection() => selections.Clear();
+
+        public void SetActiveCell(int row, int column)
+        {
+            ActiveRowIndex = row;
+            ActiveColumnIndex = column;
+            FpSpread?.Invalidate();
+        }
+
+        public void RemoveSpanCell(int row, int column) => spans.RemoveAll(s => s.Row == row && s.Column == column);
+
+        public void SetRowMerge(int row, MergePolicy policy) => rowMerge[row] = policy;
+        public void SetColumnMerge(int column, MergePolicy policy) => columnMerge[column] = policy;
+        /// <summary>A line's merge policy; index -1 holds the one for every line.</summary>
+        internal static MergePolicy Merge(Dictionary<int, MergePolicy> policies, int index)
+            => policies.TryGetValue(index, out var p) || policies.TryGetValue(-1, out p) ? p : MergePolicy.None;
+
+        public void SetStyleInfo(int row, int column, StyleInfo style) => Data(row, column, true).Style = style.Over(new StyleInfo());
+
+        public void SetArray(int row, int column, object[,] values)
+        {
+            for (int r = 0; r <= values.GetUpperBound(0); r++)
+                for (int c = 0; c <= values.GetUpperBound(1); c++)
+                    Cells[row + r, column + c].Value = values[r, c];
+        }
+
+        /// <summary>Puts tab- and newline-separated text into the cells from (row, column), within the given block.</summary>
+        public void SetClip(int row, int column, int rowCount, int columnCount, string text)
+        {
+            var lines = text.Split('\n');
+            for (int r = 0; r < rowCount && r < lines.Length; r++)
+            {
+                var fields = lines[r].TrimEnd('\r').Split('\t');
+                for (int c = 0; c < columnCount && c < fields.Length; c++)
+                    Cells[row + r, column + c].Text = fields[c];
+            }
+        }
+
+        /// <summary>The block's cell texts, tab-separated, one line per row.</summary>
+        public string GetClip(int row, int column, int rowCount, int columnCount)
+            => string.Concat(Enumerable.Range(row, rowCount).Select(r =>
+                string.Join("\t", Enumerable.Range(column, columnCount).Select(c => Cells[r, c].Text)) + "\r\n"));
+
+        /// <summary>Copies the block count times next to itself in the given direction; a series fills as a copy.</summary>
+        public void FillRange(int row, int column, int rowCount, int columnCount, int count, FillDirection direction,
+            bool onlyData, bool onlyValues, bool fillSeries, CustomFillSeriesList list)
+        {
+            if (count < 0) throw new ArgumentOutOfRangeException(nameof(count));
+            int dr = direction == FillDirection.Down ? rowCount : direction == FillDirection.Up ? -rowCount : 0;
+            int dc = direction == FillDirection.Right ? columnCount : direction == FillDirection.Left ? -columnCount : 0;
+            for (int k = 1; k <= count; k++)
+                for (int r = row; r < row + rowCount; r++)
+                    for (int c = column; c < column + columnCount; c++)
+                    {
+                        var from = Data(r, c, false);
+                        if (r + k * dr < 0 || c + k * dc < 0 || from == null) continue;
+                        var to = Data(r + k * dr, c + k * dc, true);
+                        to.Value = from.Value;
+                        to.Formula = onlyValues ? null : from.Formula;
+                        if (!onlyData) to.Style = from.Style.Over(new StyleInfo());
+                    }
+            FpSpread?.Invalidate();
+        }
+
+        /// <summary>Puts a line border round the outside of a block.</summary>
+        public void SetOutlineBorder(CellRange range, LineBorder border)
+        {
+            for (int r = range.Row; r < range.Row + range.RowCount; r++)
+                for (int c = range.Column; c < range.Column + range.ColumnCount; c++)
+                    Cells[r, c].Border = new LineBorder(border.Color, border.Thickness, c == range.Column, r == range.Row,
+                        c == range.Column + range.ColumnCount - 1, r == range.Row + range.RowCount - 1);
+        }
+
+        /// <summary>Inserts (delta &gt; 0) or removes (delta &lt; 0) rows or columns at an index, moving what follows.</summary>
+        internal void Shift(bool rows, int at, int delta)
+        {
+            int Move(int i) => i >= at ? i + delta : i;
+            bool Gone(int i) => delta < 0 && i >= at + delta && i < at;
+            var cells = data.ToList();
+            data.Clear();
+            foreach (var kv in cells)
+            {
+                int i = rows ? kv.Key.Item1 : kv.Key.Item2;
+                if (!Gone(i)) data[rows ? (Move(i), kv.Key.Item2) : (kv.Key.Item1, Move(i))] = kv.Value;
+            }
+            var lines = rows ? rowData : columnData;
+            foreach (var kv in lines.Where(l => l.Key >= 0).ToList())
+            {
+                lines.Remove(kv.Key);
+                if (!Gone(kv.Key)) lines[Move(kv.Key)] = kv.Value;
+            }
+            if (rows) RowCount += delta; else ColumnCount += delta;
+            FpSpread?.Invalidate();
+        }
+
+        /// <summary>Moves one row or column, with its cells and settings, to another index.</summary>
+        internal void MoveLine(bool rows, int from, int to)
+        {
+            var lines = rows ? rowData : columnData;
+            var cells = data.Where(kv => (rows ? kv.Key.Item1 : kv.Key.Item2) == from).ToList();
+            lines.TryGetValue(from, out var line);
+            Shift(rows, from + 1, -1);
+            Shift(rows, to, 1);
+            lines.Remove(to);
+            if (line != null) lines[to] = line;
+            foreach (var kv in cells) data[rows ? (to, kv.Key.Item2) : (kv.Key.Item1, to)] = kv.Value;
+        }
+
+        public class SaveAutoSortColumns
+        {
+            public SaveAutoSortColumns(BitArray columns, BitArray ascending) { Columns = columns; Ascending = ascending; }
+            internal BitArray Columns { get; }
+            internal BitArray Ascending { get; }
+        }
+    }
+
+    public class RowFilter
+    {
+        public bool ShowFilterIndicator { get; set; }
+    }
+
+    /// <summary>Styles that rows take in turn: row r takes the one at r modulo their count.</summary>
+    public class AlternatingRows
+    {
+        private readonly SheetView sheet;
+        internal AlternatingRows(SheetView sheet) { this.sheet = sheet; }
+        public AlternatingRow this[int index]
+        {
+            get
+            {
+                if (!sheet.alternating.TryGetValue(index, out var style))
+                    sheet.alternating[index] = style = new StyleInfo();
+                return new AlternatingRow(style);
+            }
+        }
+    }
+
+    public class AlternatingRow
+    {
+        private readonly StyleInfo style;
+        internal AlternatingRow(StyleInfo style) { this.style = style; }
+        public Color BackColor { get => style.BackColor; set => style.BackColor = value; }
+    }
+
+    public class CustomFillSeriesList
+    {
+        internal readonly List<string[]> lists = new List<string[]>();
+        public void AddList(string[] list) => lists.Add(list);
+    }
+
+    public class CellPadding
+    {
+        public int All { get; set; }
+    }
+
+    public partial class Cell
+    {
+        private CellRange Span => sheet.GetSpanCell(Row, Column);
+
+        public int RowSpan
+        {
+            get => Span?.RowCount ?? 1;
+            set => sheet.AddSpanCell(Row, Column, value, ColumnSpan);
+        }
+
+        public int ColumnSpan
+        {
+            get => Span?.ColumnCount ?? 1;
+            set => sheet.AddSpanCell(Row, Column, RowSpan, value);
+        }
+
+        public bool CanFocus { get => sheet.GetStyle(Row, Column).CanFocus; set => Set(d => d.Style.CanFocus = value); }
+        public NoteStyle NoteStyle { get => First?.NoteStyle ?? NoteStyle.Hidden; set => Set(d => d.NoteStyle = value); }
+        public int TextIndent { get => First?.TextIndent ?? 0; set => Set(d => d.TextIndent = value); }
+        public CellPadding CellPadding => sheet.Data(Row, Column, true).Padding;
+        public void ResetBorder() => Set(d => d.Style.Border = null);
+        public void ResetCellType() => Set(d => d.Style.CellType = null);
+    }
+
+    public partial class FpSpread
+    {
+        private string password;
+
+        public bool AllowCellOverflow { get; set; }
+        public bool AllowEditOverflow { get; set; }
+        public bool AllowDragFill { get; set; }
+        public bool EnableDragFillMenu { get; set; }
+        public bool DragFillDataOnly { get; set; }
+        public DragFillMode RangeDragFillMode { get; set; }
+        public CustomFillSeriesList CustomFillSeriesList { get; } = new CustomFillSeriesList();
+        public ScrollBarTrackPolicy ScrollBarTrackPolicy { get; set; }
+        public SelectionBlockOptions SelectionBlockOptions { get; set; } = SelectionBlockOptions.Cells | SelectionBlockOptions.Rows | SelectionBlockOptions.Columns | SelectionBlockOptions.Sheet;
+        public bool AllowRowMove { get; set; }
+        public bool AllowRowMoveMultiple { get; set; }
+        public bool AllowColumnMove { get; set; }
+        public bool AllowColumnMoveMultiple { get; set; }
+        public bool ShowDragBandOnMoving { get; set; }
+        public bool StatusBarVisible { get; set; }
+
+        public event EditorNotifyEventHandler ButtonClicked;
+
+        public SheetView GetSheet(int index) => Sheets[index];
+
+        /// <summary>Protects every sheet, or unprotects them when the password is the one they were protected with.</summary>
+        public bool SetProtect(bool protect, string password)
+        {
+            if (!protect && (this.password ?? "") != (password ?? "")) return false;
+            this.password = protect ? password : null;
+            foreach (var sheet in Sheets) sheet.Protect = protect;
+            return true;
+        }
+
+        /// <summary>The cell under a point of the grid as a one-cell range, or a range with counts -1.</summary>
+        public CellRange GetCellFromPixel(int rowViewportIndex, int columnViewportIndex, int x, int y)
+        {
+            var (row, column) = HitTest(new Point(x, y));
+            return row < 0 ? new CellRange(-1, -1, -1, -1) : new CellRange(row, column, 1, 1);
+        }
+
+        /// <summary>Empties every sheet and turns dropping off.</summary>
+        public void Reset()
+        {
+            foreach (var sheet in Sheets) sheet.Reset();
+            AllowDrop = false;
+            Invalidate();
+        }
+    }
+
+    public delegate void EditorNotifyEventHandler(object sender, EditorNotifyEventArgs e);
+
+    public class EditorNotifyEventArgs : EventArgs
+    {
+        public EditorNotifyEventArgs(SheetView view, System.Windows.Forms.Control editingControl, int row, int column)
+        {
+            View = view; EditingControl = editingControl; Row = row; Column = column;
+        }
+        public SheetView View { get; }
+        public System.Windows.Forms.Control EditingControl { get; }
+        public int Row { get; }
+        public int Column { get; }
+    }
+}
+
+namespace FarPoint.Win.Spread.Model
+{
+    public enum SelectionPolicy { Single, Range, MultiRange }
+    public enum SelectionUnit { Cell, Row, Column }
+    public enum MergePolicy { None, Always, Restricted }
+}

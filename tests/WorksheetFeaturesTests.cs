@@ -1,0 +1,181 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win;
+using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.Model;
+using Spread.Worksheet.Features;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class WorksheetFeaturesTests
+    {
+        /// <summary>Runs one of a sample's own handlers, as its control would.</summary>
+        private static void Raise(object sample, string handler, EventArgs e = null)
+            => sample.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new object[] { sample, e ?? EventArgs.Empty });
+
+        [Fact]
+        public void BordersSetButtonPutsTheChosenBorderOnTheSelection()
+        {
+            var sample = Helpers.Open<BordersDemo>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            sheet.AddSelection(40, 2, 2, 2);
+            Helpers.Field<ComboBox>(sample, "borderStyleComboBox").SelectedItem = ComplexBorderSideStyle.Dotted;
+            Helpers.Field<ComboBox>(sample, "borderColorComboBox").SelectedItem = "Red";
+            Raise(sample, "SetButton_Click");
+            var border = (ComplexBorder)sheet.Cells[41, 3].Border;
+            Assert.Equal(ComplexBorderSideStyle.Dotted, border.Top.Style);
+            Assert.Equal(System.Drawing.Color.Red, border.Left.Color);
+            Assert.Null(sheet.Cells[42, 3].Border);
+        }
+
+        [Fact]
+        public void BordersClearBorderOnAWholeColumnClearsEveryRowOfIt()
+        {
+            var sample = Helpers.Open<BordersDemo>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            Assert.NotNull(sheet.Cells[1, 1].Border);
+            sheet.AddSelection(-1, 1, -1, 1);
+            Raise(sample, "ClearBorderButton_Click");
+            Assert.Null(sheet.Cells[1, 1].Border);
+            Assert.Null(sheet.Cells[11, 1].Border);
+            Assert.NotNull(sheet.Cells[1, 2].Border);
+        }
+
+        [Fact]
+        public void CellStylesGalleryClickAppliesThatStyleToTheSelection()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var target = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            target.ActiveSheet.AddSelection(2, 2, 2, 1);
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 1, 1, 0, 0, MouseButtons.Left, false, false));
+            Assert.Equal("Bad", target.AsWorkbook().ActiveSheet.Cells[3, 2].Style.Name);
+            Assert.Equal("Normal", target.AsWorkbook().ActiveSheet.Cells[4, 2].Style.Name);
+            Assert.Equal("Applied style \"Bad\"", sample.Text);
+        }
+
+        [Fact]
+        public void CellStylesSkipsHeaderAndFillerCellsAndFollowsTheStyleOfTheCellEntered()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var target = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            var gallery = Helpers.Field<FpSpread>(sample, "fpSpread2").ActiveSheet;
+            target.ActiveSheet.AddSelection(0, 0, 1, 1);
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 1, 4, 0, 0, MouseButtons.Left, false, false));
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 7, 0, 0, 0, MouseButtons.Left, false, false));
+            Assert.Equal("Normal", target.AsWorkbook().ActiveSheet.Cells[0, 0].Style.Name);
+
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 9, 2, 0, 0, MouseButtons.Left, false, false));
+            Raise(sample, "fpSpread1_LeaveCell", new LeaveCellEventArgs(target.ActiveSheet, 5, 5, 0, 0));
+            Assert.Equal((9, 2), (gallery.ActiveRowIndex, gallery.ActiveColumnIndex));
+        }
+
+        [Fact]
+        public void CellStylesNewStyleFillsTheFirstFreeCustomCell()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var gallery = Helpers.Field<FpSpread>(sample, "fpSpread2");
+            var dialog = new NewStyle();
+            Helpers.Field<TextBox>(dialog, "styleNameTextBox").Text = "Mine";
+            typeof(CellStyles).GetField("newStyle", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sample, dialog);
+            Assert.Equal(0, gallery.ActiveSheet.Rows[15].Height);
+            Raise(sample, "NewStyle_OKdialog");
+            Assert.Equal("Mine", gallery.ActiveSheet.Cells[15, 0].Text);
+            Assert.Equal("Mine", gallery.AsWorkbook().ActiveSheet.Cells[15, 0].Style.Name);
+            Assert.True(gallery.ActiveSheet.Rows[15].Height > 0);
+            Assert.True(dialog.IsDisposed);
+        }
+
+        [Fact]
+        public void DragFillFillsTheSelectedBlockDownwards()
+        {
+            var sample = Helpers.Open<DragFillDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            spread.ActiveSheetIndex = 1;
+            spread.ActiveSheet.AddSelection(12, 2, 2, 1);
+            Helpers.Field<TextBox>(sample, "txtFillCount").Text = "2";
+            Raise(sample, "BtnFill_Click");
+            Assert.Equal(1, spread.ActiveSheet.Cells[14, 2].Value);
+            Assert.Equal(2, spread.ActiveSheet.Cells[15, 2].Value);
+            Assert.Equal(1, spread.ActiveSheet.Cells[16, 2].Value);
+        }
+
+        [Fact]
+        public void FrozenRowColSetButtonFreezesTheCountsGiven()
+        {
+            var sample = Helpers.Open<FrozenRowColDemo>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            Assert.Equal("Date", sheet.Cells[2, 0].Value);
+            Helpers.Field<NumericUpDown>(sample, "freezeRowUpDown").Value = 5;
+            Helpers.Field<NumericUpDown>(sample, "trailingColumnUpDown").Value = 2;
+            Raise(sample, "SetButton_Click");
+            Assert.Equal((5, 1, 1, 2), (sheet.FrozenRowCount, sheet.FrozenTrailingRowCount, sheet.FrozenColumnCount, sheet.FrozenTrailingColumnCount));
+        }
+
+        [Fact]
+        public void HyperlinkCellsBuildsBothSheets()
+        {
+            var sample = Helpers.Open<HyperlinkCells>();
+            var book = Helpers.Field<FpSpread>(sample, "fpSpread").AsWorkbook();
+            var basic = book.Worksheets[0];
+            Assert.Equal("Basic Usage", basic.Name);
+            Assert.Equal("goto Formulas!C6", basic.Cells["B5"].Text);
+            Assert.Equal("exampleTitle", basic.Cells["B4"].Style.Name);
+            Assert.Equal(2, Helpers.Sheet(sample).GetSpanCell(13, 1).RowCount);
+            Assert.Equal("Formulas", book.Worksheets[1].Name);
+            Assert.Equal("HYPERLINK(\"#'Basic Usage'!B5\",\"goto Basic Usage!B5\")", book.Worksheets[1].Cells["C6"].Formula);
+        }
+
+        [Fact]
+        public void MergeAndSpanAddsAndRemovesASpanOnTheSelection()
+        {
+            var sample = Helpers.Open<MergeAndSpanDemo>();
+            var sheet = Helpers.Sheet(sample, "fpSpread1");
+            Assert.Equal("Name", sheet.ColumnHeader.Cells[0, 1].Value);
+            sheet.AddSelection(3, 1, 2, 2);
+            Raise(sample, "_bSpan_Click");
+            Assert.Equal(2, sheet.GetSpanCell(4, 2).ColumnCount);
+            Raise(sample, "_bURemoveSpan_Click");
+            Assert.Null(sheet.GetSpanCell(4, 2));
+        }
+
+        [Fact]
+        public void MergeAndSpanLeavesAOneCellSelectionUnspanned()
+        {
+            var sample = Helpers.Open<MergeAndSpanDemo>();
+            var sheet = Helpers.Sheet(sample, "fpSpread1");
+            sheet.AddSelection(3, 1, 1, 1);
+            Raise(sample, "_bSpan_Click");
+            Assert.Null(sheet.GetSpanCell(3, 1));
+        }
+
+        [Fact]
+        public void ProtectionUnprotectsWithTheRightPassword()
+        {
+            var sample = Helpers.Open<ProtectionDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            Assert.True(spread.Sheets[0].Cells[0, 0].Locked);
+            Assert.False(spread.Sheets[0].Cells[3, 0].Locked);
+            spread.SetProtect(true, "pw");
+            Helpers.Field<TextBox>(sample, "textBoxPassword").Text = "pw";
+            Raise(sample, "unprotectButton_Click");
+            Assert.False(spread.Sheets[0].Protect);
+            Assert.True(Helpers.Field<Button>(sample, "protectButton").Enabled);
+        }
+
+        [Fact]
+        public void ProtectionHeaderInsertAddsAnUnlockedRow()
+        {
+            var sample = Helpers.Open<ProtectionDemo>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            typeof(ProtectionDemo).GetField("isRowContextMenu", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sample, true);
+            typeof(ProtectionDemo).GetField("row", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sample, 1);
+            Raise(sample, "HeaderInsertItem_Click");
+            Assert.Equal(201, sheet.RowCount);
+            Assert.Null(sheet.Cells[1, 0].Value);
+            Assert.Equal("Joe", sheet.Cells[2, 0].Value);
+            Assert.False(sheet.Cells[1, 0].Locked);
+        }
+    }
+}
