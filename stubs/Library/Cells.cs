@@ -2,11 +2,13 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public class Cells
+    public partial class Cells
     {
         private readonly SheetView sheet;
         internal Cells(SheetView sheet) { this.sheet = sheet; }
@@ -21,19 +23,21 @@ namespace FarPoint.Win.Spread
         private readonly SheetView sheet;
         internal Cell(SheetView sheet, int row, int column, int row2, int column2)
         {
-            this.sheet = sheet; Row = row; Column = column; Row2 = row2; Column2 = column2;
+            this.sheet = sheet; Row1 = row; Column1 = column; Row2 = row2; Column2 = column2;
         }
-        internal int Row { get; }
-        internal int Column { get; }
+        internal int Row1 { get; }
+        internal int Column1 { get; }
         internal int Row2 { get; }
         internal int Column2 { get; }
+        public Row Row => new Row(sheet, Row1);
+        public Column Column => new Column(sheet, Column1);
 
-        private CellData First => sheet.Data(Row, Column, false);
+        private CellData First => sheet.Data(Row1, Column1, false);
 
         private void Set(Action<CellData> set)
         {
-            for (int r = Row; r <= Row2; r++)
-                for (int c = Column; c <= Column2; c++)
+            for (int r = Row1; r <= Row2; r++)
+                for (int c = Column1; c <= Column2; c++)
                     set(sheet.Data(r, c, true));
             sheet.FpSpread?.Invalidate();
         }
@@ -55,7 +59,7 @@ namespace FarPoint.Win.Spread
         {
             get
             {
-                var type = sheet.GetStyle(Row, Column).CellType as BaseCellType;
+                var type = sheet.GetStyle(Row1, Column1).CellType as BaseCellType;
                 return type != null ? type.FormatText(Value) : Convert.ToString(Value, CultureInfo.CurrentCulture);
             }
             set => Value = double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out var number) ? (object)number : value;
@@ -70,64 +74,93 @@ namespace FarPoint.Win.Spread
         public CellVerticalAlignment VerticalAlignment { get => First?.Style.VerticalAlignment ?? 0; set => Set(d => d.Style.VerticalAlignment = value); }
         public FarPoint.Win.IBorder Border { get => First?.Style.Border; set => Set(d => d.Style.Border = value); }
         public ICellType CellType { get => First?.Style.CellType; set => Set(d => d.Style.CellType = value); }
-        public bool Locked { get => sheet.GetStyle(Row, Column).Locked; set => Set(d => d.Style.Locked = value); }
+        public bool Locked { get => sheet.GetStyle(Row1, Column1).Locked; set => Set(d => d.Style.Locked = value); }
+
+        public void ResetValue() => Set(d => { d.Value = null; d.Formula = null; });
+        public void ResetBackColor() => Set(d => d.Style.BackColor = Color.Empty);
+        public void ResetCellType() => Set(d => d.Style.CellType = null);
     }
 
     public class Rows : System.Collections.IEnumerable
     {
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }
-        public Row this[int index] => new Row(sheet, index, index);
+        public Row this[int index] => new Row(sheet, index);
         public Row this[int index, int index2] => new Row(sheet, index, index2);
         public Row Get(int index) => this[index];
         public Row Get(int index, int index2) => this[index, index2];
         /// <summary>The settings of rows that have none of their own.</summary>
-        public Row Default => new Row(sheet, -1, -1);
+        public Row Default => new Row(sheet, -1);
+        /// <summary>The row whose Tag equals the given text, or null.</summary>
+        public Row this[string tag]
+        {
+            get
+            {
+                foreach (var pair in sheet.rowData)
+                    if (Equals(pair.Value.Tag, tag)) return this[pair.Key];
+                return null;
+            }
+        }
         public int Count { get => sheet.RowCount; set => sheet.RowCount = value; }
         public void Add(int index, int count) => sheet.Shift(true, index, count);
         public void Remove(int index, int count) => sheet.Shift(true, index + count, -count);
         public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 
-    public class Columns : System.Collections.IEnumerable
+    public partial class Columns : System.Collections.IEnumerable
     {
         private readonly SheetView sheet;
         internal Columns(SheetView sheet) { this.sheet = sheet; }
-        public Column this[int index] => new Column(sheet, index, index);
+        public Column this[int index] => new Column(sheet, index);
         public Column this[int index, int index2] => new Column(sheet, index, index2);
         public Column Get(int index) => this[index];
         public Column Get(int index, int index2) => this[index, index2];
         /// <summary>The settings of columns that have none of their own.</summary>
-        public Column Default => new Column(sheet, -1, -1);
+        public Column Default => new Column(sheet, -1);
         public int Count { get => sheet.ColumnCount; set => sheet.ColumnCount = value; }
         public void Add(int index, int count) => sheet.Shift(false, index, count);
         public void Remove(int index, int count) => sheet.Shift(false, index + count, -count);
         public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 
-    /// <summary>One row, or a block of rows: a setter sets each of them, a getter reads the first.</summary>
-    public class Row
+    /// <summary>One row or column, or a run of them: a setter sets each of them, a getter reads the first.</summary>
+    public abstract class Line
     {
-        private readonly SheetView sheet;
-        private readonly int last;
-        internal Row(SheetView sheet, int index, int last) { this.sheet = sheet; Index = index; this.last = last; }
-        private LineData Line => sheet.Line(sheet.rowData, Index);
-        private void Set(Action<LineData> set)
+        private protected readonly SheetView sheet;
+        private readonly LineData[] lines;
+        internal Line(SheetView sheet, System.Collections.Generic.Dictionary<int, LineData> store, int index, int index2)
         {
-            for (int i = Index; i <= last; i++) set(sheet.Line(sheet.rowData, i));
+            this.sheet = sheet;
+            Index = index;
+            lines = new LineData[index2 - index + 1];
+            for (int i = 0; i < lines.Length; i++) lines[i] = sheet.Line(store, index + i);
+        }
+        private protected LineData First => lines[0];
+        private protected void Set(Action<LineData> set)
+        {
+            foreach (var line in lines) set(line);
             sheet.FpSpread?.Invalidate();
         }
+        private protected int Size { get => First.Size; set => Set(l => l.Size = value); }
         public int Index { get; }
-        public float Height { get => Line.Size < 0 ? sheet.GetRowHeight(-1) : Line.Size; set => Set(l => l.Size = (int)value); }
-        public bool Visible { get => Line.Visible; set => Set(l => l.Visible = value); }
-        public string Label { get => Line.Label; set => Set(l => l.Label = value); }
-        public object Tag { get => Line.Tag; set => Set(l => l.Tag = value); }
-        public bool Resizable { get => Line.Resizable; set => Set(l => l.Resizable = value); }
-        public Color BackColor { get => Line.Style.BackColor; set => Set(l => l.Style.BackColor = value); }
-        public Color ForeColor { get => Line.Style.ForeColor; set => Set(l => l.Style.ForeColor = value); }
-        public Font Font { get => Line.Style.Font; set => Set(l => l.Style.Font = value); }
-        public ICellType CellType { get => Line.Style.CellType; set => Set(l => l.Style.CellType = value); }
-        public bool Locked { get => Line.Style.Locked; set => Set(l => l.Style.Locked = value); }
+        public bool Visible { get => First.Visible; set => Set(l => l.Visible = value); }
+        public string Label { get => First.Label; set => Set(l => l.Label = value); }
+        public object Tag { get => First.Tag; set => Set(l => l.Tag = value); }
+        public bool Resizable { get => First.Resizable; set => Set(l => l.Resizable = value); }
+        public Color BackColor { get => First.Style.BackColor; set => Set(l => l.Style.BackColor = value); }
+        public Color ForeColor { get => First.Style.ForeColor; set => Set(l => l.Style.ForeColor = value); }
+        public Font Font { get => First.Style.Font; set => Set(l => l.Style.Font = value); }
+        public CellHorizontalAlignment HorizontalAlignment { get => First.Style.HorizontalAlignment; set => Set(l => l.Style.HorizontalAlignment = value); }
+        public CellVerticalAlignment VerticalAlignment { get => First.Style.VerticalAlignment; set => Set(l => l.Style.VerticalAlignment = value); }
+        public FarPoint.Win.IBorder Border { get => First.Style.Border; set => Set(l => l.Style.Border = value); }
+        public ICellType CellType { get => First.Style.CellType; set => Set(l => l.Style.CellType = value); }
+        public bool Locked { get => First.Style.Locked; set => Set(l => l.Style.Locked = value); }
+    }
+
+    public class Row : Line
+    {
+        internal Row(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.rowData, index, Math.Max(index, index2)) { }
+        public float Height { get => Size < 0 ? sheet.GetRowHeight(Index) : Size; set => Size = (int)value; }
 
         /// <summary>The height the row's largest font asks for.</summary>
         public float GetPreferredHeight()
@@ -139,30 +172,19 @@ namespace FarPoint.Win.Spread
         }
     }
 
-    /// <summary>One column, or a block of columns: a setter sets each of them, a getter reads the first.</summary>
-    public class Column
+    public class Column : Line
     {
-        private readonly SheetView sheet;
-        private readonly int last;
-        internal Column(SheetView sheet, int index, int last) { this.sheet = sheet; Index = index; this.last = last; }
-        private LineData Line => sheet.Line(sheet.columnData, Index);
-        private void Set(Action<LineData> set)
+        internal Column(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.columnData, index, Math.Max(index, index2)) { }
+        public float Width { get => Size < 0 ? sheet.GetColumnWidth(Index) : Size; set => Size = (int)value; }
+        public bool AllowAutoFilter { get => First.AllowAutoFilter; set => Set(l => l.AllowAutoFilter = value); }
+
+        /// <summary>The width that fits the widest text of the column's cells; the present width when none has text.</summary>
+        public float GetPreferredWidth()
         {
-            for (int i = Index; i <= last; i++) set(sheet.Line(sheet.columnData, i));
-            sheet.FpSpread?.Invalidate();
+            var font = sheet.FpSpread?.Font ?? SystemFonts.DefaultFont;
+            var widths = sheet.data.Keys.Where(k => k.Item2 == Index)
+                .Select(k => TextRenderer.MeasureText(sheet.Cells[k.Item1, Index].Text ?? "", sheet.GetStyle(k.Item1, Index).Font ?? font).Width + 8);
+            return widths.DefaultIfEmpty((int)Width).Max();
         }
-        public int Index { get; }
-        public float Width { get => Line.Size < 0 ? sheet.GetColumnWidth(-1) : Line.Size; set => Set(l => l.Size = (int)value); }
-        public bool Visible { get => Line.Visible; set => Set(l => l.Visible = value); }
-        public string Label { get => Line.Label; set => Set(l => l.Label = value); }
-        public object Tag { get => Line.Tag; set => Set(l => l.Tag = value); }
-        public bool Resizable { get => Line.Resizable; set => Set(l => l.Resizable = value); }
-        public bool AllowAutoFilter { get => Line.AllowAutoFilter; set => Set(l => l.AllowAutoFilter = value); }
-        public Color BackColor { get => Line.Style.BackColor; set => Set(l => l.Style.BackColor = value); }
-        public Color ForeColor { get => Line.Style.ForeColor; set => Set(l => l.Style.ForeColor = value); }
-        public Font Font { get => Line.Style.Font; set => Set(l => l.Style.Font = value); }
-        public CellHorizontalAlignment HorizontalAlignment { get => Line.Style.HorizontalAlignment; set => Set(l => l.Style.HorizontalAlignment = value); }
-        public ICellType CellType { get => Line.Style.CellType; set => Set(l => l.Style.CellType = value); }
-        public bool Locked { get => Line.Style.Locked; set => Set(l => l.Style.Locked = value); }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): its dialogs (border editor, format cells,
 // hyperlink) as plain forms that only let the caller go on, the name box and formula box as plain text boxes
-// attached to a control, skins and cursors held as set.
+// attached to a control, the cursor held as set.
 using System.Drawing;
 using System.Windows.Forms;
 using GrapeCity.Spreadsheet;
@@ -48,18 +48,6 @@ namespace FarPoint.Win.Spread
         public void Attach(FpSpread spread) => Spread = spread;
     }
 
-    public class SpreadSkin
-    {
-        internal SpreadSkin(string name) { Name = name; }
-        internal string Name { get; }
-    }
-
-    public static class DefaultSpreadSkins
-    {
-        public static SpreadSkin Default { get; } = new SpreadSkin("Default");
-        public static SpreadSkin Office2016White { get; } = new SpreadSkin("Office2016White");
-    }
-
     public partial class FpSpread
     {
         /// <summary>A control made from a designer resource; the resource is held and one sheet made.</summary>
@@ -70,8 +58,6 @@ namespace FarPoint.Win.Spread
         }
 
         internal object Resource { get; }
-        public SpreadSkin Skin { get; set; }
-        public SpreadSkin DefaultSkin { get; set; }
         public void SetCursor(CursorType type, Cursor cursor) { if (type == CursorType.Normal) Cursor = cursor; }
     }
 }

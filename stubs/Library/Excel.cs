@@ -1,49 +1,38 @@
-// Stand-in for the spreadsheet control library (not to be had here): an Excel file opens through MiniExcel into
-// sheets that hold its sheet names and cell values, nothing more.
+// Stand-in for the spreadsheet control library (not to be had here): Excel files are read through MiniExcel,
+// for their sheet names and cell values only.
+using System;
 using System.Collections.Generic;
-using System.IO;
-using FarPoint.Excel;
+using System.Linq;
 using MiniExcelLibs;
-
-namespace FarPoint.Excel
-{
-    public enum ExcelOpenFlags { UseOpenXmlReader }
-}
 
 namespace FarPoint.Win.Spread
 {
-    public partial class FpSpread
+    public partial class SheetView
     {
-        /// <summary>Replaces the sheets with those of an .xlsx file (a Windows path is read as one here).</summary>
-        public bool OpenExcel(string fileName, ExcelOpenFlags flags)
+        /// <summary>Puts the values of one sheet of an Excel file in place of this sheet's contents.</summary>
+        public bool OpenExcel(string fileName, int sheetIndex)
         {
-            string path = fileName.Replace('\\', Path.DirectorySeparatorChar);
-            var sheets = new List<SheetView>();
-            foreach (var name in MiniExcel.GetSheetNames(path))
-            {
-                var sheet = new SheetView(name);
-                int row = 0;
-                foreach (IDictionary<string, object> cells in MiniExcel.Query(path, false, name))
-                {
-                    foreach (var cell in cells)
-                        if (cell.Value != null) sheet.Cells[row, ColumnIndex(cell.Key)].Value = cell.Value;
-                    row++;
-                }
-                sheets.Add(sheet);
-            }
-            Sheets.Clear();
-            Sheets.AddRange(sheets);
-            ActiveSheetIndex = 0;
-            Invalidate();
+            Load(fileName, MiniExcel.GetSheetNames(fileName)[sheetIndex]);
             return true;
         }
 
-        /// <summary>The zero-based index of A1-style column letters: A is 0, AA is 26.</summary>
-        internal static int ColumnIndex(string letters)
+        internal void Load(string fileName, string sheetName)
         {
-            int index = 0;
-            foreach (char ch in letters) index = index * 26 + char.ToUpperInvariant(ch) - 'A' + 1;
-            return index - 1;
+            data.Clear(); spans.Clear();
+            int row = 0, columns = 0;
+            foreach (IDictionary<string, object> cells in MiniExcel.Query(fileName, false, sheetName))
+            {
+                foreach (var cell in cells.Where(c => c.Value != null))
+                {
+                    int column = cell.Key.Aggregate(0, (n, letter) => n * 26 + letter - 'A' + 1) - 1;
+                    Data(row, column, true).Value = cell.Value;
+                    columns = Math.Max(columns, column + 1);
+                }
+                row++;
+            }
+            RowCount = row;
+            ColumnCount = columns;
+            FpSpread?.Invalidate();
         }
     }
 }

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
@@ -16,7 +17,7 @@ namespace FarPoint.Win.Spread
         private const int TabHeight = 22;
         private int activeSheetIndex;
         private int topRow, leftColumn;
-        private TextBox editor;
+        private Control editor;
         private (int Row, int Column)? anchor;
         private (bool Columns, int Index)? pressedHeader;
 
@@ -36,6 +37,10 @@ namespace FarPoint.Win.Spread
         public FpScrollBar HorizontalScrollBar { get; }
         public FpScrollBar VerticalScrollBar { get; }
         public bool AllowUserFormulas { get; set; }
+        public bool AllowCellOverflow { get; set; }
+        public TabStripPolicy TabStripPolicy { get; set; }
+        public bool TabStripInsertTab { get; set; }
+        public ButtonDrawModes ButtonDrawMode { get; set; }
 
         public int ActiveSheetIndex
         {
@@ -60,6 +65,7 @@ namespace FarPoint.Win.Spread
         public event EventHandler ActiveSheetChanged;
         public event CellClickEventHandler CellClick;
         public event ChangeEventHandler Change;
+        public event EditorNotifyEventHandler EditChange;
         public event LeaveCellEventHandler LeaveCell;
         public event SheetTabClickEventHandler SheetTabClick;
 
@@ -119,11 +125,15 @@ namespace FarPoint.Win.Spread
             return 100000;
         }
 
-        /// <summary>The line under a coordinate, or -1.</summary>
+        /// <summary>The line under a coordinate (past the last shown one, counting on), or -1.</summary>
         private static int Find(SheetView sheet, bool rows, List<(int Index, float Pos)> lines, int p)
         {
             foreach (var l in lines)
                 if (p >= l.Pos && p < l.Pos + Size(sheet, rows, l.Index)) return l.Index;
+            if (lines.Count == 0) return -1;
+            var (index, pos) = lines[lines.Count - 1];
+            for (int count = rows ? sheet.RowCount : sheet.ColumnCount; index < count && pos <= p; pos += Size(sheet, rows, index++))
+                if (p < pos + Size(sheet, rows, index)) return index;
             return -1;
         }
 
@@ -163,6 +173,7 @@ namespace FarPoint.Win.Spread
             {
                 g.SetClip(new Rectangle(0, 0, Width, gridHeight));
                 PaintSheet(g, sheet, gridHeight);
+                PaintOverlays(g, sheet);
                 g.ResetClip();
             }
             PaintTabs(g, gridHeight);
@@ -180,11 +191,12 @@ namespace FarPoint.Win.Spread
                         if (!covered.Contains((r.Index, c.Index)))
                             PaintCell(g, sheet, r.Index, c.Index, covered, gridPen);
             using (var brush = new SolidBrush(Color.FromArgb(40, 0, 90, 200)))
-                foreach (var s in sheet.selections)
+                foreach (var s in sheet.selections.Where(s => s.RowCount != 1 || s.ColumnCount != 1))
                     foreach (var r in rows)
                         foreach (var c in columns)
                             if ((s.Row < 0 || r.Index >= s.Row && r.Index < s.Row + s.RowCount) && (s.Column < 0 || c.Index >= s.Column && c.Index < s.Column + s.ColumnCount))
                                 g.FillRectangle(brush, c.Pos, r.Pos, Size(sheet, false, c.Index), Size(sheet, true, r.Index));
+            PaintSparklines(g, sheet);
             using (var headerBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
             using (var headerPen = new Pen(Color.Silver))
             {
@@ -238,7 +250,8 @@ namespace FarPoint.Win.Spread
                 column = span.Column;
             }
             var rect = CellBounds(sheet, row, column);
-            var style = sheet.GetStyle(row, column);
+            var table = sheet.GetTable(row, column);
+            var style = sheet.GetStyle(row, column).Over(table?.Look(row, column, Font));
             if (!style.BackColor.IsEmpty)
                 using (var brush = new SolidBrush(style.BackColor)) g.FillRectangle(brush, rect);
             var d = sheet.Data(row, column, false);
@@ -253,6 +266,7 @@ namespace FarPoint.Win.Spread
             if (sheet.VerticalGridLine?.Type != GridLineType.None && !(mergeRow && Same(row, column + 1)))
                 g.DrawLine(gridPen, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
             PaintBorder(g, rect, style.Border, sheet.EnableDiagonalLine);
+            table?.Paint(g, rect, row, column);
             if (mergeColumn && row > 0 && Same(row - 1, column) || mergeRow && column > 0 && Same(row, column - 1))
                 value = null;
             var appearance = new Appearance
@@ -261,9 +275,35 @@ namespace FarPoint.Win.Spread
                 HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment, TextIndent = d?.TextIndent ?? 0
             };
             bool selected = Focused && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex;
-            (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, rect, appearance, value, selected, style.Locked, 1f);
+            var textRect = rect;
+            if (AllowCellOverflow && span == null && value is string text && (style.CellType == null || style.CellType is GeneralCellType)
+                && style.HorizontalAlignment <= CellHorizontalAlignment.Left)
+            {
+                // Text runs on over the empty cells to its right, which then draw no grid line of their own.
+                float need = g.MeasureString(text, appearance.Font).Width + 4;
+                for (int c = column + 1; textRect.Width < need && c < sheet.ColumnCount && Empty(sheet, row, c); c++)
+                {
+                    if (!ColumnVisible(sheet, c)) continue;
+                    covered.Add((row, c));
+                    var next = CellBounds(sheet, row, c);
+                    var nextStyle = sheet.GetStyle(row, c);
+                    if (!nextStyle.BackColor.IsEmpty)
+                        using (var brush = new SolidBrush(nextStyle.BackColor)) g.FillRectangle(brush, next);
+                    if (sheet.HorizontalGridLine?.Type != GridLineType.None)
+                        g.DrawLine(gridPen, next.Left, next.Bottom - 1, next.Right - 1, next.Bottom - 1);
+                    PaintBorder(g, next, nextStyle.Border, false);
+                    textRect.Width = next.Right - textRect.X;
+                }
+            }
+            (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, textRect, appearance, value, selected, style.Locked, 1f);
             if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex)
                 using (var pen = new Pen(Color.FromArgb(33, 115, 70), 2)) g.DrawRectangle(pen, Rectangle.Inflate(rect, -1, -1));
+        }
+
+        private static bool Empty(SheetView sheet, int row, int column)
+        {
+            var d = sheet.Data(row, column, false);
+            return d?.Value == null && d?.Formula == null && sheet.GetSpanCell(row, column) == null;
         }
 
         private static void PaintBorder(Graphics g, Rectangle r, FarPoint.Win.IBorder border, bool diagonals)
@@ -373,6 +413,7 @@ namespace FarPoint.Win.Spread
             sheet.ClearSelection();
             sheet.AddSelection(row, column, 1, 1);
             ClickButton(sheet, row, column, e.Location);
+            if (sheet.GetStyle(row, column).CellType is ComboBoxCellType) BeginEdit(null);
         }
 
         /// <summary>Dragging with the left button held widens the selection from where it was pressed.</summary>
@@ -380,7 +421,7 @@ namespace FarPoint.Win.Spread
         {
             base.OnMouseMove(e);
             var sheet = ActiveSheet;
-            if (anchor == null || sheet == null || e.Button != MouseButtons.Left) return;
+            if (anchor == null || sheet == null || e.Button != MouseButtons.Left || editor != null) return;
             var (row, column) = HitTest(e.Location);
             if (row < 0) return;
             var (r, c) = anchor.Value;
@@ -475,37 +516,62 @@ namespace FarPoint.Win.Spread
         private void MoveTo(int row, int column)
         {
             var sheet = ActiveSheet;
-            if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex || !sheet.GetStyle(row, column).CanFocus) { Invalidate(); return; }
+            if (!sheet.GetStyle(row, column).CanFocus) { Invalidate(); return; }
+            if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex) { CellEntered(sheet, row, column); Invalidate(); return; }
             var leave = new LeaveCellEventArgs(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, row, column);
             LeaveCell?.Invoke(this, leave);
             if (leave.Cancel) return;
             sheet.ActiveRowIndex = row;
             sheet.ActiveColumnIndex = column;
+            CellEntered(sheet, row, column);
             Invalidate();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(sheet, sheet.GetSelection(0)));
         }
 
         private void BeginEdit(string start)
         {
             var sheet = ActiveSheet;
             if (sheet == null || editor != null || sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).Locked && Protected(sheet)) return;
-            var cell = sheet.Cells[sheet.ActiveRowIndex, sheet.ActiveColumnIndex];
-            editor = new TextBox
+            int row = sheet.ActiveRowIndex, column = sheet.ActiveColumnIndex;
+            var cell = sheet.Cells[row, column];
+            if (sheet.GetStyle(row, column).CellType is ComboBoxCellType combo)
             {
-                Bounds = CellBounds(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex),
+                var list = new ComboBox { DropDownStyle = combo.Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList, Bounds = CellBounds(sheet, row, column) };
+                list.Items.AddRange(combo.Items);
+                list.SelectedItem = Convert.ToString(cell.Value);
+                list.SelectionChangeCommitted += (s, e) =>
+                {
+                    CancelEdit();
+                    cell.Value = list.SelectedItem;
+                    Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
+                    combo.OnEditingStopped();
+                };
+                list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; } };
+                editor = list;
+                Controls.Add(list);
+                list.Focus();
+                list.DroppedDown = true;
+                return;
+            }
+            var box = new TextBox
+            {
+                Bounds = CellBounds(sheet, row, column),
                 Text = start ?? (cell.Formula != "" ? "=" + cell.Formula : cell.Text),
                 BorderStyle = BorderStyle.None
             };
-            editor.KeyDown += (s, e) =>
+            box.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Enter) { EndEdit(); OnKeyDown(e); e.SuppressKeyPress = true; }
                 else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
             };
-            Controls.Add(editor);
-            editor.Focus();
-            editor.SelectionStart = editor.Text.Length;
+            box.TextChanged += (s, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(sheet, box, row, column));
+            editor = box;
+            Controls.Add(box);
+            box.Focus();
+            box.SelectionStart = box.Text.Length;
         }
 
-        /// <summary>Whether locked cells refuse edits: the sheet's Protect setting.</summary>
+        /// <summary>Whether locked cells refuse edits: only on a sheet the code protects.</summary>
         internal static bool Protected(SheetView sheet) => sheet.Protect;
 
         private void CancelEdit()
@@ -531,10 +597,13 @@ namespace FarPoint.Win.Spread
         private void SetCellText(SheetView sheet, int row, int column, string text)
         {
             var cell = sheet.Cells[row, column];
+            object oldValue = cell.Value;
+            string oldFormula = cell.Formula;
             if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
             else
                 cell.Text = text;
+            if (!Accept(sheet, row, column, oldValue, oldFormula)) { Invalidate(); return; }
             Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
             Invalidate();
         }
@@ -553,6 +622,8 @@ namespace FarPoint.Win.Spread
             base.Add(sheet);
             owner.Invalidate();
         }
+
+        public SheetView this[string name] => Find(s => s.SheetName == name);
 
         public new void AddRange(IEnumerable<SheetView> sheets)
         {

@@ -1,5 +1,5 @@
-// Stand-in for the spreadsheet control library (not to be had here): text, date, check box and option cell types,
-// painted plainly; a click on a check box or an option sets the cell's value (see FpSpread.ClickButton).
+// Stand-in for the spreadsheet control library (not to be had here): text and option cell types, painted plainly;
+// a click on a check box or an option sets the cell's value (see FpSpread.ClickButton).
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -49,28 +49,6 @@ namespace FarPoint.Win.Spread.CellType
             using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
                 g.DrawString(FormatText(value), appearance.Font ?? SystemFonts.DefaultFont, brush, 0, -(appearance.Font ?? SystemFonts.DefaultFont).Height);
             g.Restore(state);
-        }
-    }
-
-    /// <summary>Shows a number as the date it stands for (OLE Automation date).</summary>
-    public class DateTimeCellType : BaseCellType
-    {
-        internal override string FormatText(object value)
-            => value is double d ? DateTime.FromOADate(d).ToShortDateString() : value is DateTime t ? t.ToShortDateString() : base.FormatText(value);
-    }
-
-    public class CheckBoxCellType : BaseCellType
-    {
-        public string Caption { get; set; }
-
-        public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
-        {
-            var box = new Rectangle(r.X + 3, r.Y + (r.Height - 12) / 2, 12, 12);
-            g.FillRectangle(Brushes.White, box);
-            g.DrawRectangle(Pens.Gray, box);
-            if (value is bool on && on)
-                g.DrawLines(Pens.Black, new[] { new Point(box.X + 2, box.Y + 6), new Point(box.X + 5, box.Y + 9), new Point(box.X + 10, box.Y + 3) });
-            base.PaintCell(g, new Rectangle(box.Right + 2, r.Y, r.Width - 19, r.Height), appearance, Caption, isSelected, isLocked, zoomFactor);
         }
     }
 

@@ -22,48 +22,35 @@ namespace FarPoint.Win.Spread
         internal readonly List<CellRange> selections = new List<CellRange>();
         internal readonly Dictionary<int, MergePolicy> rowMerge = new Dictionary<int, MergePolicy>();
         internal readonly Dictionary<int, MergePolicy> columnMerge = new Dictionary<int, MergePolicy>();
-        internal readonly Dictionary<int, StyleInfo> alternating = new Dictionary<int, StyleInfo>();
 
         private void ResetFeatures()
         {
-            selections.Clear(); rowMerge.Clear(); columnMerge.Clear(); alternating.Clear();
-            FrozenRowCount = FrozenColumnCount = FrozenTrailingRowCount = FrozenTrailingColumnCount = 0;
-            Protect = false;
+            selections.Clear(); rowMerge.Clear(); columnMerge.Clear();
+            FrozenColumnCount = FrozenTrailingRowCount = FrozenTrailingColumnCount = 0;
             OperationMode = OperationMode.Normal;
             SelectionPolicy = SelectionPolicy.MultiRange;
             SelectionUnit = SelectionUnit.Cell;
             Visible = true;
         }
 
-        public bool Protect { get; set; }
         public bool Visible { get; set; }
         public bool EnableDiagonalLine { get; set; }
         public bool AllowNoteEdit { get; set; }
         public OperationMode OperationMode { get; set; }
         public SelectionPolicy SelectionPolicy { get; set; }
         public SelectionUnit SelectionUnit { get; set; }
-        public int FrozenRowCount { get; set; }
         public int FrozenColumnCount { get; set; }
         public int FrozenTrailingRowCount { get; set; }
         public int FrozenTrailingColumnCount { get; set; }
         public Color GrayAreaBackColor { get; set; }
         public SaveAutoSortColumns AutoSortColumns { get; set; }
         public RowFilter RowFilter { get; } = new RowFilter();
-        public AlternatingRows AlternatingRows => new AlternatingRows(this);
 
         public CellRange[] GetSelections() => selections.ToArray();
-        public CellRange GetSelection(int index) => index < selections.Count ? selections[index] : null;
         public void AddSelection(int row, int column, int rowCount, int columnCount) => selections.Add(new CellRange(row, column, rowCount, columnCount));
         public void RemoveSelection(int row, int column, int rowCount, int columnCount)
             => selections.RemoveAll(s => s.Row == row && s.Column == column && s.RowCount == rowCount && s.ColumnCount == columnCount);
         public void ClearSelection() => selections.Clear();
-
-        public void SetActiveCell(int row, int column)
-        {
-            ActiveRowIndex = row;
-            ActiveColumnIndex = column;
-            FpSpread?.Invalidate();
-        }
 
         public void RemoveSpanCell(int row, int column) => spans.RemoveAll(s => s.Row == row && s.Column == column);
 
@@ -80,18 +67,6 @@ namespace FarPoint.Win.Spread
             for (int r = 0; r <= values.GetUpperBound(0); r++)
                 for (int c = 0; c <= values.GetUpperBound(1); c++)
                     Cells[row + r, column + c].Value = values[r, c];
-        }
-
-        /// <summary>Puts tab- and newline-separated text into the cells from (row, column), within the given block.</summary>
-        public void SetClip(int row, int column, int rowCount, int columnCount, string text)
-        {
-            var lines = text.Split('\n');
-            for (int r = 0; r < rowCount && r < lines.Length; r++)
-            {
-                var fields = lines[r].TrimEnd('\r').Split('\t');
-                for (int c = 0; c < columnCount && c < fields.Length; c++)
-                    Cells[row + r, column + c].Text = fields[c];
-            }
         }
 
         /// <summary>The block's cell texts, tab-separated, one line per row.</summary>
@@ -177,29 +152,6 @@ namespace FarPoint.Win.Spread
         public bool ShowFilterIndicator { get; set; }
     }
 
-    /// <summary>Styles that rows take in turn: row r takes the one at r modulo their count.</summary>
-    public class AlternatingRows
-    {
-        private readonly SheetView sheet;
-        internal AlternatingRows(SheetView sheet) { this.sheet = sheet; }
-        public AlternatingRow this[int index]
-        {
-            get
-            {
-                if (!sheet.alternating.TryGetValue(index, out var style))
-                    sheet.alternating[index] = style = new StyleInfo();
-                return new AlternatingRow(style);
-            }
-        }
-    }
-
-    public class AlternatingRow
-    {
-        private readonly StyleInfo style;
-        internal AlternatingRow(StyleInfo style) { this.style = style; }
-        public Color BackColor { get => style.BackColor; set => style.BackColor = value; }
-    }
-
     public class CustomFillSeriesList
     {
         internal readonly List<string[]> lists = new List<string[]>();
@@ -213,33 +165,17 @@ namespace FarPoint.Win.Spread
 
     public partial class Cell
     {
-        private CellRange Span => sheet.GetSpanCell(Row, Column);
-
-        public int RowSpan
-        {
-            get => Span?.RowCount ?? 1;
-            set => sheet.AddSpanCell(Row, Column, value, ColumnSpan);
-        }
-
-        public int ColumnSpan
-        {
-            get => Span?.ColumnCount ?? 1;
-            set => sheet.AddSpanCell(Row, Column, RowSpan, value);
-        }
-
-        public bool CanFocus { get => sheet.GetStyle(Row, Column).CanFocus; set => Set(d => d.Style.CanFocus = value); }
+        public bool CanFocus { get => sheet.GetStyle(Row1, Column1).CanFocus; set => Set(d => d.Style.CanFocus = value); }
         public NoteStyle NoteStyle { get => First?.NoteStyle ?? NoteStyle.Hidden; set => Set(d => d.NoteStyle = value); }
         public int TextIndent { get => First?.TextIndent ?? 0; set => Set(d => d.TextIndent = value); }
-        public CellPadding CellPadding => sheet.Data(Row, Column, true).Padding;
+        public CellPadding CellPadding => sheet.Data(Row1, Column1, true).Padding;
         public void ResetBorder() => Set(d => d.Style.Border = null);
-        public void ResetCellType() => Set(d => d.Style.CellType = null);
     }
 
     public partial class FpSpread
     {
         private string password;
 
-        public bool AllowCellOverflow { get; set; }
         public bool AllowEditOverflow { get; set; }
         public bool AllowDragFill { get; set; }
         public bool EnableDragFillMenu { get; set; }
@@ -253,7 +189,6 @@ namespace FarPoint.Win.Spread
         public bool AllowColumnMove { get; set; }
         public bool AllowColumnMoveMultiple { get; set; }
         public bool ShowDragBandOnMoving { get; set; }
-        public bool StatusBarVisible { get; set; }
 
         public event EditorNotifyEventHandler ButtonClicked;
 
@@ -282,20 +217,6 @@ namespace FarPoint.Win.Spread
             AllowDrop = false;
             Invalidate();
         }
-    }
-
-    public delegate void EditorNotifyEventHandler(object sender, EditorNotifyEventArgs e);
-
-    public class EditorNotifyEventArgs : EventArgs
-    {
-        public EditorNotifyEventArgs(SheetView view, System.Windows.Forms.Control editingControl, int row, int column)
-        {
-            View = view; EditingControl = editingControl; Row = row; Column = column;
-        }
-        public SheetView View { get; }
-        public System.Windows.Forms.Control EditingControl { get; }
-        public int Row { get; }
-        public int Column { get; }
     }
 }
 

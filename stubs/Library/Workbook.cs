@@ -406,7 +406,7 @@ namespace GrapeCity.Spreadsheet
         internal static (int Row, int Column) Parse(string a1)
         {
             var m = Regex.Match(a1, @"^\$?([A-Za-z]+)\$?(\d+)$");
-            return (int.Parse(m.Groups[2].Value) - 1, FpSpread.ColumnIndex(m.Groups[1].Value));
+            return (int.Parse(m.Groups[2].Value) - 1, SheetView.ColumnIndex(m.Groups[1].Value));
         }
 
         public IStyle Style
@@ -451,7 +451,8 @@ namespace GrapeCity.Spreadsheet
         public void AutoFit() { }
     }
 
-    internal class Worksheet : IWorksheet, IColumns, IRows, IHyperlinks, ITables, IShapes
+    /// <summary>A worksheet, which the formula engine also takes as the sheet its references are read in.</summary>
+    internal class Worksheet : IWorksheet, IColumns, IRows, IHyperlinks, ITables, IShapes, GrapeCity.CalcEngine.IReferenceSource
     {
         internal readonly List<(object Anchor, string Address, string SubAddress, string ScreenTip)> hyperlinks = new List<(object, string, string, string)>();
         internal readonly List<IShape> shapes = new List<IShape>();
@@ -478,7 +479,7 @@ namespace GrapeCity.Spreadsheet
             get
             {
                 var ends = columns.Split(':');
-                return new Range(this, 0, FpSpread.ColumnIndex(ends[0]), RowCount - 1, FpSpread.ColumnIndex(ends[ends.Length - 1]));
+                return new Range(this, 0, SheetView.ColumnIndex(ends[0]), RowCount - 1, SheetView.ColumnIndex(ends[ends.Length - 1]));
             }
         }
         IRange IRows.this[int r] => new Range(this, r, 0, r, ColumnCount - 1);
@@ -521,13 +522,14 @@ namespace GrapeCity.Spreadsheet
         public IThemeScheme FontScheme { get; } = new Scheme();
     }
 
-    internal class Workbook : IWorkbook, IWorksheets, INames
+    public class Workbook : IWorkbook, IWorksheets, INames
     {
         private readonly FpSpread spread;
         private readonly Dictionary<SheetView, Worksheet> sheets = new Dictionary<SheetView, Worksheet>();
         internal readonly Dictionary<string, string> names = new Dictionary<string, string>();
         internal int tableCount;
-        public Workbook(FpSpread spread) { this.spread = spread; }
+        internal Workbook(FpSpread spread) { this.spread = spread; FormulaEngine = new GrapeCity.CalcEngine.FormulaEngine(spread); }
+        public GrapeCity.CalcEngine.FormulaEngine FormulaEngine { get; }
 
         private Worksheet Of(SheetView view)
         {
@@ -543,15 +545,15 @@ namespace GrapeCity.Spreadsheet
         public void ApplyTheme(string fileName) => Theme = new Theme { File = fileName };
         public void ApplyTheme(ITheme theme) => Theme = theme;
 
-        public IWorksheet this[int index] => Of(spread.Sheets[index]);
-        public IWorksheet Add(string name)
+        IWorksheet IWorksheets.this[int index] => Of(spread.Sheets[index]);
+        IWorksheet IWorksheets.Add(string name)
         {
             var view = new SheetView(name);
             spread.Sheets.Add(view);
             return Of(view);
         }
 
-        public void Add(string name, string refersTo) => names[name] = refersTo;
+        void INames.Add(string name, string refersTo) => names[name] = refersTo;
     }
 }
 
