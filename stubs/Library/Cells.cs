@@ -45,13 +45,13 @@ namespace FarPoint.Win.Spread
         public object Value
         {
             get => First?.Value;
-            set => Set(d => { d.Value = value; d.Formula = null; });
+            set { Set(d => { d.Value = value; d.Formula = null; }); sheet.Changed(Row1, Column1, Row2, Column2); }
         }
 
         public string Formula
         {
-            get => First?.Formula ?? "";
-            set => Set(d => d.Formula = string.IsNullOrEmpty(value) ? null : value);
+            get => sheet.FpSpread?.Localize(First?.Formula) ?? First?.Formula ?? "";
+            set => sheet.PutFormula(Row1, Column1, Row2, Column2, value);
         }
 
         /// <summary>The value as its cell type shows it; set, a number is kept as a number.</summary>
@@ -81,7 +81,7 @@ namespace FarPoint.Win.Spread
         public void ResetCellType() => Set(d => d.Style.CellType = null);
     }
 
-    public class Rows : System.Collections.IEnumerable
+    public partial class Rows : System.Collections.IEnumerable
     {
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }
@@ -89,8 +89,6 @@ namespace FarPoint.Win.Spread
         public Row this[int index, int index2] => new Row(sheet, index, index2);
         public Row Get(int index) => this[index];
         public Row Get(int index, int index2) => this[index, index2];
-        /// <summary>The settings of rows that have none of their own.</summary>
-        public Row Default => new Row(sheet, -1);
         /// <summary>The row whose Tag equals the given text, or null.</summary>
         public Row this[string tag]
         {
@@ -115,8 +113,6 @@ namespace FarPoint.Win.Spread
         public Column this[int index, int index2] => new Column(sheet, index, index2);
         public Column Get(int index) => this[index];
         public Column Get(int index, int index2) => this[index, index2];
-        /// <summary>The settings of columns that have none of their own.</summary>
-        public Column Default => new Column(sheet, -1);
         public int Count { get => sheet.ColumnCount; set => sheet.ColumnCount = value; }
         public void Add(int index, int count) => sheet.Shift(false, index, count);
         public void Remove(int index, int count) => sheet.Shift(false, index + count, -count);

@@ -1,6 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): its dialogs (border editor, format cells,
-// hyperlink) as plain forms that only let the caller go on, the name box and formula box as plain text boxes
-// attached to a control, the cursor held as set.
+// hyperlink) as plain forms that only let the caller go on; the cursor held as set.
 using System.Drawing;
 using System.Windows.Forms;
 using GrapeCity.Spreadsheet;
@@ -36,28 +35,8 @@ namespace FarPoint.Win.Spread
         internal IWorksheet Sheet { get; }
     }
 
-    public class NameBox : TextBox
-    {
-        internal FpSpread Spread { get; private set; }
-        public void Attach(FpSpread spread) => Spread = spread;
-    }
-
-    public class FormulaTextBox : TextBox
-    {
-        internal FpSpread Spread { get; private set; }
-        public void Attach(FpSpread spread) => Spread = spread;
-    }
-
     public partial class FpSpread
     {
-        /// <summary>A control made from a designer resource; the resource is held and one sheet made.</summary>
-        public FpSpread(LegacyBehaviors legacyBehaviors, object resource) : this(legacyBehaviors)
-        {
-            Resource = resource;
-            Sheets.Add(new SheetView());
-        }
-
-        internal object Resource { get; }
         public void SetCursor(CursorType type, Cursor cursor) { if (type == CursorType.Normal) Cursor = cursor; }
     }
 }

@@ -174,6 +174,7 @@ namespace FarPoint.Win.Spread
                 g.SetClip(new Rectangle(0, 0, Width, gridHeight));
                 PaintSheet(g, sheet, gridHeight);
                 PaintOverlays(g, sheet);
+                PaintArrows(g, sheet);
                 g.ResetClip();
             }
             PaintTabs(g, gridHeight);
@@ -252,10 +253,9 @@ namespace FarPoint.Win.Spread
             var rect = CellBounds(sheet, row, column);
             var table = sheet.GetTable(row, column);
             var style = sheet.GetStyle(row, column).Over(table?.Look(row, column, Font));
-            if (!style.BackColor.IsEmpty)
-                using (var brush = new SolidBrush(style.BackColor)) g.FillRectangle(brush, rect);
+            using (var brush = new SolidBrush(style.BackColor.IsEmpty ? Color.White : style.BackColor)) g.FillRectangle(brush, rect);
             var d = sheet.Data(row, column, false);
-            object value = d?.Value ?? (d?.Formula != null ? "=" + d.Formula : null);
+            object value = d?.Value ?? (d?.Formula != null ? "=" + Localize(d.Formula) : null);
             // Merging: a cell that shows the same value as the one before it (above, or to the left) draws no text,
             // and no grid line parts it from the next one that does.
             bool Same(int r, int c) => value != null && Equals(value, sheet.Data(r, c, false)?.Value);
@@ -295,7 +295,8 @@ namespace FarPoint.Win.Spread
                     textRect.Width = next.Right - textRect.X;
                 }
             }
-            (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, textRect, appearance, value, selected, style.Locked, 1f);
+            if (!PaintVisualization(g, rect, value, sheet))
+                (style.CellType as BaseCellType ?? new GeneralCellType()).PaintCell(g, textRect, appearance, value, selected, style.Locked, 1f);
             if (row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex)
                 using (var pen = new Pen(Color.FromArgb(33, 115, 70), 2)) g.DrawRectangle(pen, Rectangle.Inflate(rect, -1, -1));
         }
@@ -448,6 +449,7 @@ namespace FarPoint.Win.Spread
                 }
             }
             base.OnMouseUp(e);
+            SelectFloating(e);
         }
 
         /// <summary>A click on a check box or an option sets the cell's value and raises ButtonClicked.</summary>
@@ -504,6 +506,7 @@ namespace FarPoint.Win.Spread
                 default: return;
             }
             MoveTo(Math.Max(0, Math.Min(sheet.RowCount - 1, row)), Math.Max(0, Math.Min(sheet.ColumnCount - 1, column)));
+            ScrollIntoView(sheet.ActiveRowIndex, sheet.ActiveColumnIndex);
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
@@ -611,7 +614,7 @@ namespace FarPoint.Win.Spread
         #endregion
     }
 
-    public class SheetViewCollection : List<SheetView>
+    public partial class SheetViewCollection : List<SheetView>
     {
         private readonly FpSpread owner;
         internal SheetViewCollection(FpSpread owner) { this.owner = owner; }

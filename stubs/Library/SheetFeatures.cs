@@ -192,8 +192,6 @@ namespace FarPoint.Win.Spread
 
         public event EditorNotifyEventHandler ButtonClicked;
 
-        public SheetView GetSheet(int index) => Sheets[index];
-
         /// <summary>Protects every sheet, or unprotects them when the password is the one they were protected with.</summary>
         public bool SetProtect(bool protect, string password)
         {

@@ -174,12 +174,8 @@ namespace FarPoint.Win.Spread
     {
         internal SheetHeader(int size) { Size = size; }
         internal int Size;
-        internal SheetView store;
-        public int RowCount { get; set; } = 1;
-        /// <summary>The header's own cells (text and spans), kept in a sheet of their own.</summary>
-        private SheetView Store => store ?? (store = new SheetView());
-        public Cells Cells => Store.Cells;
-        public void SetClip(int row, int column, int rowCount, int columnCount, string text) => Store.SetClip(row, column, rowCount, columnCount, text);
+        public int RowCount { get => store.RowCount; set => store.RowCount = value; }
+        public void SetClip(int row, int column, int rowCount, int columnCount, string text) => store.SetClip(row, column, rowCount, columnCount, text);
         public bool Visible { get; set; } = true;
         public StyleInfo DefaultStyle { get; set; } = new StyleInfo();
     }
