@@ -55,6 +55,40 @@ namespace FarPoint.Win.Spread.CellType
         internal override string Pattern => (DecimalPlaces == 0 ? "0" : "0." + new string('0', DecimalPlaces)) + "%";
     }
 
+    public enum TextOrientation { TextHorizontal, TextRotateCustom }
+
+    /// <summary>Text, wrapped or turned by an angle, over a background picture.</summary>
+    public class TextCellType : BaseCellType
+    {
+        public bool WordWrap { get; set; }
+        public TextOrientation TextOrientation { get; set; }
+        public int TextRotationAngle { get; set; }
+        public FarPoint.Win.Picture BackgroundImage { get; set; }
+        public System.Drawing.Text.HotkeyPrefix HotkeyPrefix { get; set; }
+
+        public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
+        {
+            var image = BackgroundImage?.Image;
+            if (image != null)
+                g.DrawImage(image, r.X, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
+            if (TextOrientation == TextOrientation.TextRotateCustom && TextRotationAngle != 0)
+            {
+                var state = g.Save();
+                g.TranslateTransform(r.X + 2, r.Bottom - 2);
+                g.RotateTransform(-TextRotationAngle);
+                using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
+                    g.DrawString(FormatText(value), appearance.Font ?? SystemFonts.DefaultFont, brush, 0, -(appearance.Font ?? SystemFonts.DefaultFont).Height);
+                g.Restore(state);
+                return;
+            }
+            // "&" marks a hotkey, shown underlined: the stand-in leaves the mark out.
+            if (!WordWrap) { base.PaintCell(g, r, appearance, HotkeyPrefix == System.Drawing.Text.HotkeyPrefix.Show ? FormatText(value).Replace("&", "") : value, isSelected, isLocked, zoomFactor); return; }
+            var format = new StringFormat { Alignment = appearance.HorizontalAlignment == CellHorizontalAlignment.Center ? StringAlignment.Center : StringAlignment.Near, LineAlignment = StringAlignment.Center };
+            using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
+                g.DrawString(FormatText(value), appearance.Font ?? SystemFonts.DefaultFont, brush, Rectangle.Inflate(r, -2, -1), format);
+        }
+    }
+
     /// <summary>Holds its mask; shows the value as plain text.</summary>
     public class MaskCellType : BaseCellType
     {

@@ -198,6 +198,7 @@ namespace FarPoint.Win.Spread
                             if ((s.Row < 0 || r.Index >= s.Row && r.Index < s.Row + s.RowCount) && (s.Column < 0 || c.Index >= s.Column && c.Index < s.Column + s.ColumnCount))
                                 g.FillRectangle(brush, c.Pos, r.Pos, Size(sheet, false, c.Index), Size(sheet, true, r.Index));
             PaintSparklines(g, sheet);
+            PaintSlicers(g, sheet);
             using (var headerBrush = new SolidBrush(Color.FromArgb(240, 240, 240)))
             using (var headerPen = new Pen(Color.Silver))
             {
@@ -272,7 +273,7 @@ namespace FarPoint.Win.Spread
             var appearance = new Appearance
             {
                 BackColor = style.BackColor, ForeColor = style.ForeColor, Font = style.Font ?? Font,
-                HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment, TextIndent = d?.TextIndent ?? 0
+                HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment, TextIndent = sheet.textIndents.TryGetValue((row, column), out var indent) ? indent : 0
             };
             bool selected = Focused && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex;
             var textRect = rect;
@@ -388,6 +389,7 @@ namespace FarPoint.Win.Spread
                 if (!args.Cancel) ActiveSheetIndex = tab;
                 return;
             }
+            if (SlicerMouseDown(e)) return;
             var sheet = ActiveSheet;
             if (sheet == null) return;
             int r = Find(sheet, true, Lines(sheet, true), e.Y), c = Find(sheet, false, Lines(sheet, false), e.X);

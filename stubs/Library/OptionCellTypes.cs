@@ -1,9 +1,8 @@
-// Stand-in for the spreadsheet control library (not to be had here): text and option cell types, painted plainly;
-// a click on a check box or an option sets the cell's value (see FpSpread.ClickButton).
+// Stand-in for the spreadsheet control library (not to be had here): the option cell type, painted plainly (a click
+// on an option, or on a check box, sets the cell's value: see FpSpread.ClickButton), and a cell's background picture.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Text;
 using FarPoint.Win.Spread;
 
 namespace FarPoint.Win
@@ -24,34 +23,6 @@ namespace FarPoint.Win
 
 namespace FarPoint.Win.Spread.CellType
 {
-    public enum TextOrientation { TextHorizontal, TextRotateCustom }
-
-    public class TextCellType : BaseCellType
-    {
-        public TextOrientation TextOrientation { get; set; }
-        public int TextRotationAngle { get; set; }
-        public FarPoint.Win.Picture BackgroundImage { get; set; }
-        public HotkeyPrefix HotkeyPrefix { get; set; }
-
-        public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
-        {
-            var image = BackgroundImage?.Image;
-            if (image != null)
-                g.DrawImage(image, r.X, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
-            if (TextOrientation != TextOrientation.TextRotateCustom || TextRotationAngle == 0)
-            {
-                base.PaintCell(g, r, appearance, FormatText(value).Replace("&", ""), isSelected, isLocked, zoomFactor);
-                return;
-            }
-            var state = g.Save();
-            g.TranslateTransform(r.X + 2, r.Bottom - 2);
-            g.RotateTransform(-TextRotationAngle);
-            using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
-                g.DrawString(FormatText(value), appearance.Font ?? SystemFonts.DefaultFont, brush, 0, -(appearance.Font ?? SystemFonts.DefaultFont).Height);
-            g.Restore(state);
-        }
-    }
-
     /// <summary>A list of options; the cell's value is the index of the chosen one.</summary>
     public class MultiOptionCellType : BaseCellType
     {

@@ -13,7 +13,6 @@ namespace FarPoint.Win.Spread
     public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect }
     [Flags] public enum SelectionBlockOptions { None = 0, Cells = 1, Rows = 2, Columns = 4, Sheet = 8 }
     public enum FillDirection { Left, Right, Up, Down }
-    public enum DragFillMode { Copy, Series }
     public enum NoteStyle { Hidden, PopupNote, StickyNote }
     public enum ScrollBarTrackPolicy { Off, Vertical, Horizontal, Both }
 
@@ -61,13 +60,6 @@ namespace FarPoint.Win.Spread
             => policies.TryGetValue(index, out var p) || policies.TryGetValue(-1, out p) ? p : MergePolicy.None;
 
         public void SetStyleInfo(int row, int column, StyleInfo style) => Data(row, column, true).Style = style.Over(new StyleInfo());
-
-        public void SetArray(int row, int column, object[,] values)
-        {
-            for (int r = 0; r <= values.GetUpperBound(0); r++)
-                for (int c = 0; c <= values.GetUpperBound(1); c++)
-                    Cells[row + r, column + c].Value = values[r, c];
-        }
 
         /// <summary>The block's cell texts, tab-separated, one line per row.</summary>
         public string GetClip(int row, int column, int rowCount, int columnCount)
@@ -167,7 +159,6 @@ namespace FarPoint.Win.Spread
     {
         public bool CanFocus { get => sheet.GetStyle(Row1, Column1).CanFocus; set => Set(d => d.Style.CanFocus = value); }
         public NoteStyle NoteStyle { get => First?.NoteStyle ?? NoteStyle.Hidden; set => Set(d => d.NoteStyle = value); }
-        public int TextIndent { get => First?.TextIndent ?? 0; set => Set(d => d.TextIndent = value); }
         public CellPadding CellPadding => sheet.Data(Row1, Column1, true).Padding;
         public void ResetBorder() => Set(d => d.Style.Border = null);
     }
@@ -176,11 +167,7 @@ namespace FarPoint.Win.Spread
     {
         private string password;
 
-        public bool AllowEditOverflow { get; set; }
-        public bool AllowDragFill { get; set; }
         public bool EnableDragFillMenu { get; set; }
-        public bool DragFillDataOnly { get; set; }
-        public DragFillMode RangeDragFillMode { get; set; }
         public CustomFillSeriesList CustomFillSeriesList { get; } = new CustomFillSeriesList();
         public ScrollBarTrackPolicy ScrollBarTrackPolicy { get; set; }
         public SelectionBlockOptions SelectionBlockOptions { get; set; } = SelectionBlockOptions.Cells | SelectionBlockOptions.Rows | SelectionBlockOptions.Columns | SelectionBlockOptions.Sheet;

@@ -17,7 +17,6 @@ namespace FarPoint.Win.Spread
         public StyleInfo Style = new StyleInfo();
         public object NamedStyle;
         public NoteStyle NoteStyle;
-        public int TextIndent;
         public readonly CellPadding Padding = new CellPadding();
     }
 

@@ -19,13 +19,15 @@ namespace GrapeCity.Spreadsheet.Drawing
 {
     public enum AutoShapeType { HomePlate }
 
-    public interface IShape { }
-
+    /// <summary>A shape or picture put on a cell, held and not drawn.</summary>
     internal class Shape : IShape
     {
         public object Kind;
         public int Row, Column;
         public double Width, Height;
+        public ShapeType Type { get; set; }
+        public bool Selected { get; private set; }
+        public void Select(bool replace) => Selected = true;
     }
 }
 
@@ -131,8 +133,6 @@ namespace GrapeCity.Spreadsheet
         public class NumberFormatInfo { public string FormatCode { get; set; } }
     }
 
-    public interface ITables { void Add(string range, YesNoGuess hasHeaders); }
-
     public interface IShapes
     {
         IShape AddShapeToCell(AutoShapeType type, int row, int column, double width, double height);
@@ -185,12 +185,15 @@ namespace GrapeCity.Spreadsheet
         ITheme Theme { get; }
         void ApplyTheme(string fileName);
         void ApplyTheme(ITheme theme);
+        Slicers.ISlicerCaches SlicerCaches { get; }
+        ITableStyles TableStyles { get; }
     }
 
     public interface IWorkbookSet
     {
         CalculationEngine CalculationEngine { get; }
         Localization.LanguagePackage LanguagePackage { get; set; }
+        UIManager UIManager { get; }
     }
 
     public interface IWorksheets
@@ -213,11 +216,14 @@ namespace GrapeCity.Spreadsheet
         IHeaderArea RowHeader { get; }
         IHeaderArea ColumnFooter { get; }
         IHyperlinks Hyperlinks { get; }
-        ITables Tables { get; }
         IShapes Shapes { get; }
         void SetValue(int row, int column, object value);
         void Unprotect(string password);
         StyleFormat GetStyleFormat(int row, int column);
+        ITables Tables { get; }
+        Slicers.ISlicers Slicers { get; }
+        IRange Range(string address);
+        void Activate();
     }
 
     public interface IHeaderArea
@@ -265,6 +271,23 @@ namespace GrapeCity.Spreadsheet
         void AutoFilter(bool visibleDropDown);
         void AutoFilter(int field, Fill fill);
         string Address(bool rowAbsolute, bool columnAbsolute, ReferenceStyle referenceStyle, bool external, IRange relativeTo);
+        int Row { get; }
+        int Column { get; }
+        int Row2 { get; }
+        int Column2 { get; }
+        ITable CreateTable();
+    }
+
+    public interface ITable
+    {
+        IRange Range { get; }
+    }
+
+    public interface ITables
+    {
+        void Add(string range, YesNoGuess hasHeaders);
+        int Count { get; }
+        ITable this[int index] { get; }
     }
 
     public interface IAreas
@@ -342,7 +365,7 @@ namespace GrapeCity.Spreadsheet
     }
 
     /// <summary>The control's workbook; it is also its own workbook set, worksheet list, style list and name list.</summary>
-    public class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles, INames
+    public partial class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles, INames
     {
         private readonly FpSpread spread;
         private readonly List<Style> styles = new List<Style>();
@@ -398,7 +421,7 @@ namespace GrapeCity.Spreadsheet
         }
     }
 
-    internal class Worksheet : IWorksheet, INames, IHyperlinks, ITables, IShapes
+    internal partial class Worksheet : IWorksheet, INames, IHyperlinks, IShapes
     {
         internal readonly List<(object Anchor, string Address, string SubAddress, string ScreenTip)> hyperlinks = new List<(object, string, string, string)>();
         internal readonly List<IShape> shapes = new List<IShape>();
@@ -420,7 +443,6 @@ namespace GrapeCity.Spreadsheet
 
         public void Add(string name, string refersTo) => Sheet.names[name] = refersTo;
         public IHyperlinks Hyperlinks => this;
-        public ITables Tables => this;
         public IShapes Shapes => this;
         public StyleFormat GetStyleFormat(int row, int column) => new StyleFormat(((Style)Cells[row, column].Style).named);
 
@@ -440,10 +462,10 @@ namespace GrapeCity.Spreadsheet
         }
 
         public IShape AddShapeToCell(AutoShapeType type, int row, int column, double width, double height)
-            => Keep(new Shape { Kind = type, Row = row, Column = column, Width = width, Height = height });
+            => Keep(new Shape { Type = ShapeType.AutoShape, Kind = type, Row = row, Column = column, Width = width, Height = height });
 
         public IShape AddPictureToCell(string fileName, bool linkToFile, bool saveWithDocument, int row, int column, int width, int height)
-            => Keep(new Shape { Kind = Image.FromFile(fileName), Row = row, Column = column, Width = width, Height = height });
+            => Keep(new Shape { Type = ShapeType.Picture, Kind = Image.FromFile(fileName), Row = row, Column = column, Width = width, Height = height });
 
         private IShape Keep(IShape shape) { shapes.Add(shape); return shape; }
         public void Unprotect(string password) => Sheet.Protect = false;
@@ -581,6 +603,15 @@ namespace GrapeCity.Spreadsheet
         }
         public void CreateTable(bool hasHeaders, string name, string styleName = null)
             => sheet.AddTable(name, row, column, row2 - row + 1, column2 - column + 1, styleName);
+
+        public int Row => row;
+        public int Column => column;
+        public int Row2 => row2;
+        public int Column2 => column2;
+
+        /// <summary>Makes the block a table with a header row; a new table takes a medium style.</summary>
+        public ITable CreateTable()
+            => sheet.AddTable("Table" + (sheet.tables.Count + 1), row, column, row2 - row + 1, column2 - column + 1, "TableStyleMedium2");
 
         public void AutoFilter(bool visibleDropDown) => sheet.filters[(row, column)] = null;
 
