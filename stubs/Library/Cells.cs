@@ -81,12 +81,14 @@ namespace FarPoint.Win.Spread
         public void ResetCellType() => Set(d => d.Style.CellType = null);
     }
 
-    public partial class Rows
+    public partial class Rows : System.Collections.IEnumerable
     {
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }
         public Row this[int index] => new Row(sheet, index);
         public Row this[int index, int index2] => new Row(sheet, index, index2);
+        public Row Get(int index) => this[index];
+        public Row Get(int index, int index2) => this[index, index2];
         /// <summary>The row whose Tag equals the given text, or null.</summary>
         public Row this[string tag]
         {
@@ -98,15 +100,23 @@ namespace FarPoint.Win.Spread
             }
         }
         public int Count { get => sheet.RowCount; set => sheet.RowCount = value; }
+        public void Add(int index, int count) => sheet.Shift(true, index, count);
+        public void Remove(int index, int count) => sheet.Shift(true, index + count, -count);
+        public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 
-    public partial class Columns
+    public partial class Columns : System.Collections.IEnumerable
     {
         private readonly SheetView sheet;
         internal Columns(SheetView sheet) { this.sheet = sheet; }
         public Column this[int index] => new Column(sheet, index);
         public Column this[int index, int index2] => new Column(sheet, index, index2);
+        public Column Get(int index) => this[index];
+        public Column Get(int index, int index2) => this[index, index2];
         public int Count { get => sheet.ColumnCount; set => sheet.ColumnCount = value; }
+        public void Add(int index, int count) => sheet.Shift(false, index, count);
+        public void Remove(int index, int count) => sheet.Shift(false, index + count, -count);
+        public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 
     /// <summary>One row or column, or a run of them: a setter sets each of them, a getter reads the first.</summary>
@@ -121,7 +131,7 @@ namespace FarPoint.Win.Spread
             lines = new LineData[index2 - index + 1];
             for (int i = 0; i < lines.Length; i++) lines[i] = sheet.Line(store, index + i);
         }
-        private LineData First => lines[0];
+        private protected LineData First => lines[0];
         private protected void Set(Action<LineData> set)
         {
             foreach (var line in lines) set(line);
@@ -132,6 +142,7 @@ namespace FarPoint.Win.Spread
         public bool Visible { get => First.Visible; set => Set(l => l.Visible = value); }
         public string Label { get => First.Label; set => Set(l => l.Label = value); }
         public object Tag { get => First.Tag; set => Set(l => l.Tag = value); }
+        public bool Resizable { get => First.Resizable; set => Set(l => l.Resizable = value); }
         public Color BackColor { get => First.Style.BackColor; set => Set(l => l.Style.BackColor = value); }
         public Color ForeColor { get => First.Style.ForeColor; set => Set(l => l.Style.ForeColor = value); }
         public Font Font { get => First.Style.Font; set => Set(l => l.Style.Font = value); }
@@ -145,13 +156,23 @@ namespace FarPoint.Win.Spread
     public class Row : Line
     {
         internal Row(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.rowData, index, Math.Max(index, index2)) { }
-        public float Height { get => Size < 0 ? 20 : Size; set => Size = (int)value; }
+        public float Height { get => Size < 0 ? sheet.GetRowHeight(Index) : Size; set => Size = (int)value; }
+
+        /// <summary>The height the row's largest font asks for.</summary>
+        public float GetPreferredHeight()
+        {
+            float height = 0;
+            for (int c = 0; c < sheet.ColumnCount; c++)
+                height = Math.Max(height, (sheet.GetStyle(Index, c).Font ?? SystemFonts.DefaultFont).GetHeight() + 6);
+            return height;
+        }
     }
 
     public class Column : Line
     {
         internal Column(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.columnData, index, Math.Max(index, index2)) { }
-        public float Width { get => Size < 0 ? 64 : Size; set => Size = (int)value; }
+        public float Width { get => Size < 0 ? sheet.GetColumnWidth(Index) : Size; set => Size = (int)value; }
+        public bool AllowAutoFilter { get => First.AllowAutoFilter; set => Set(l => l.AllowAutoFilter = value); }
 
         /// <summary>The width that fits the widest text of the column's cells; the present width when none has text.</summary>
         public float GetPreferredWidth()

@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): a list of objects or a table's rows written into a
-// block of cells.
+// block of cells; a control's DataSource binds its active sheet.
 using System;
 using System.Collections;
 using System.Data;
@@ -52,4 +52,15 @@ namespace FarPoint.Win.Spread
     {
         public bool DataAutoSizeColumns { get; set; }
     }
+
+    public partial class FpSpread
+    {
+        /// <summary>Binds the active sheet.</summary>
+        public object DataSource
+        {
+            get => ActiveSheet?.DataSource;
+            set => ActiveSheet.DataSource = value;
+        }
+    }
 }
+

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using FarPoint.Win.Spread.Model;
 
@@ -13,7 +14,10 @@ namespace FarPoint.Win.Spread
         public string Formula;
         public string Note;
         public object Tag;
-        public readonly StyleInfo Style = new StyleInfo();
+        public StyleInfo Style = new StyleInfo();
+        public object NamedStyle;
+        public NoteStyle NoteStyle;
+        public readonly CellPadding Padding = new CellPadding();
     }
 
     internal class LineData
@@ -22,6 +26,8 @@ namespace FarPoint.Win.Spread
         public bool Visible = true;
         public string Label;
         public object Tag;
+        public bool Resizable = true;
+        public bool AllowAutoFilter;
         public readonly StyleInfo Style = new StyleInfo();
     }
 
@@ -68,6 +74,7 @@ namespace FarPoint.Win.Spread
         public void Reset()
         {
             data.Clear(); rowData.Clear(); columnData.Clear(); spans.Clear(); conditionalFormats.Clear(); tables.Clear();
+            ResetFeatures();
             RowCount = 500;
             ColumnCount = 26;
             ActiveRowIndex = ActiveColumnIndex = 0;
@@ -144,7 +151,15 @@ namespace FarPoint.Win.Spread
             get => rows.Count;
             set { while (rows.Count < value) rows.Add(new AlternatingRow()); while (rows.Count > value) rows.RemoveAt(rows.Count - 1); }
         }
-        public AlternatingRow this[int index] => rows[index];
+        /// <summary>The style at an index; asking past the count adds styles up to it.</summary>
+        public AlternatingRow this[int index]
+        {
+            get
+            {
+                if (index >= Count) Count = index + 1;
+                return rows[index];
+            }
+        }
     }
 
     public class AlternatingRow
@@ -158,6 +173,8 @@ namespace FarPoint.Win.Spread
     {
         internal SheetHeader(int size) { Size = size; }
         internal int Size;
+        public int RowCount { get => store.RowCount; set => store.RowCount = value; }
+        public void SetClip(int row, int column, int rowCount, int columnCount, string text) => store.SetClip(row, column, rowCount, columnCount, text);
         public bool Visible { get; set; } = true;
         public StyleInfo DefaultStyle { get; set; } = new StyleInfo();
     }

@@ -1,21 +1,63 @@
 // Stand-in for the spreadsheet control library (not to be had here): the workbook API (IWorkbook, IWorksheet,
-// IRange, styles) over the control's own sheets. It holds what is set and gives it back.
+// IRange, named styles, borders, names, tables, hyperlinks, shapes) over the control's own sheets. It holds what is
+// set and gives it back; a named style shows through the colours, font, alignment and border it holds.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using FarPoint.Win.Spread;
 using GrapeCity.CalcEngine;
+using GrapeCity.Spreadsheet.Drawing;
 
 namespace GrapeCity.Core
 {
     public enum KnownColor { Black, Yellow }
 }
 
+namespace GrapeCity.Spreadsheet.Drawing
+{
+    public enum AutoShapeType { HomePlate }
+
+    /// <summary>A shape or picture put on a cell, held and not drawn.</summary>
+    internal class Shape : IShape
+    {
+        public object Kind;
+        public int Row, Column;
+        public double Width, Height;
+        public ShapeType Type { get; set; }
+        public bool Selected { get; private set; }
+        public void Select(bool replace) => Selected = true;
+    }
+}
+
+namespace GrapeCity.Spreadsheet.Win
+{
+    public class SpreadFeatures
+    {
+        public bool AutoCreateHyperlink { get; set; }
+        public bool EnhancedShapeEngine { get; set; }
+        public bool ExcelCompatibleKeyboardShortcuts { get; set; }
+        public bool RichClipboard { get; set; }
+    }
+}
+
 namespace GrapeCity.Spreadsheet
 {
-    public enum BuiltInStyle { Title, Heading3, Headings, Calculation, Accent3_20, Accent6_20, Accent6_40, Accent6_60 }
+    public enum BuiltInStyle
+    {
+        Normal, Bad, Good, Neutral, Calculation, CheckCell, ExplanatoryText, Input, LinkedCell, Note, Output, WarningText,
+        Heading1, Heading2, Heading3, Heading4, Headings, Title, Total,
+        Accent1_20, Accent2_20, Accent3_20, Accent4_20, Accent5_20, Accent6_20,
+        Accent1_40, Accent2_40, Accent3_40, Accent4_40, Accent5_40, Accent6_40,
+        Accent1_60, Accent2_60, Accent3_60, Accent4_60, Accent5_60, Accent6_60,
+        Accent1, Accent2, Accent3, Accent4, Accent5, Accent6,
+        Comma, Comma_0, Currency, Currency_0, Percent
+    }
     public enum VerticalAlignment { General, Top, Center, Bottom }
+    public enum HorizontalAlignment { General, Left, Center, Right }
+    public enum YesNoGuess { No, Yes, Guess }
+    public enum BorderLineStyle { None, Thin, Medium, Thick }
     public enum ReferenceStyle { A1, R1C1 }
     [Flags]
     public enum CalcFeatures { None = 0, LetFunction = 1 }
@@ -24,7 +66,7 @@ namespace GrapeCity.Spreadsheet
     {
         internal System.Drawing.Color Value;
         public static Color FromArgb(int red, int green, int blue) => new Color { Value = System.Drawing.Color.FromArgb(red, green, blue) };
-        public static Color FromKnownColor(GrapeCity.Core.KnownColor color, double tint) => Of(System.Drawing.Color.FromName(color.ToString()));
+        public static Color FromKnownColor(GrapeCity.Core.KnownColor color, double tint = 0) => Of(System.Drawing.Color.FromName(color.ToString()));
         internal static Color Of(System.Drawing.Color color) => new Color { Value = System.Drawing.Color.FromArgb(color.ToArgb()) };
     }
 
@@ -32,6 +74,97 @@ namespace GrapeCity.Spreadsheet
     {
         public Fill(Color color) { Color = color; }
         public Color Color { get; }
+    }
+
+    public class BorderLine
+    {
+        public BorderLine(BorderLineStyle style, Color color) { Style = style; Color = color; }
+        public BorderLineStyle Style { get; }
+        public Color Color { get; }
+    }
+
+    /// <summary>A border with the same line on every side.</summary>
+    public class Border
+    {
+        public Border(BorderLine line) { Line = line; }
+        public BorderLine Line { get; }
+        internal FarPoint.Win.IBorder ToCellBorder()
+            => Line == null || Line.Style == BorderLineStyle.None ? null
+                : new FarPoint.Win.ComplexBorder(new FarPoint.Win.ComplexBorderSide(Line.Color.Value, (int)Line.Style));
+    }
+
+    public interface IBorders { void ApplyBorder(Border border); }
+
+    /// <summary>The format a cell's style gives it, part by part.</summary>
+    public class StyleFormat
+    {
+        internal StyleFormat(Style style)
+        {
+            Font = new Style(null);
+            Font.ApplyFont(style.Font);
+            Alignment = new AlignmentFormat
+            {
+                Indent = style.IndentLevel, HAlignment = style.HorizontalAlignment, VAlignment = style.VerticalAlignment,
+                ShrinkToFit = style.ShrinkToFit, WrapText = style.WrapText, TextRotation = style.Orientation
+            };
+            Protection = new ProtectionFormat { Locked = style.Locked };
+            NumberFormat = new NumberFormatInfo { FormatCode = style.NumberFormat };
+            Border = style.border;
+            Fill = style.interior == null ? null : new Fill(style.interior.Value);
+        }
+        public IFont Font { get; }
+        public AlignmentFormat Alignment { get; }
+        public ProtectionFormat Protection { get; }
+        public NumberFormatInfo NumberFormat { get; }
+        public Border Border { get; }
+        public Fill Fill { get; }
+
+        public class AlignmentFormat
+        {
+            public int Indent { get; set; }
+            public HorizontalAlignment HAlignment { get; set; }
+            public VerticalAlignment VAlignment { get; set; }
+            public bool ShrinkToFit { get; set; }
+            public bool WrapText { get; set; }
+            public int TextRotation { get; set; }
+        }
+
+        public class ProtectionFormat { public bool Locked { get; set; } }
+        public class NumberFormatInfo { public string FormatCode { get; set; } }
+    }
+
+    public interface IShapes
+    {
+        IShape AddShapeToCell(AutoShapeType type, int row, int column, double width, double height);
+        IShape AddPictureToCell(string fileName, bool linkToFile, bool saveWithDocument, int row, int column, int width, int height);
+    }
+
+    public interface IHyperlinks
+    {
+        void Add(string cell, string address, string subAddress, string screenTip, string textToDisplay);
+        void Add(IShape shape, string address, string subAddress, string screenTip);
+    }
+
+    public interface IThemeScheme { void Load(string fileName); }
+
+    public interface ITheme
+    {
+        IThemeScheme ColorScheme { get; }
+        IThemeScheme EffectScheme { get; }
+        IThemeScheme FontScheme { get; }
+    }
+
+    internal class Theme : ITheme
+    {
+        internal class Scheme : IThemeScheme
+        {
+            public string File;
+            public void Load(string fileName) => File = fileName;
+        }
+        public string File;
+        public IThemeScheme ColorScheme { get; } = new Scheme();
+        public IThemeScheme EffectScheme { get; } = new Scheme();
+        public IThemeScheme FontScheme { get; } = new Scheme();
     }
 
     public struct CellReference
@@ -48,12 +181,19 @@ namespace GrapeCity.Spreadsheet
         IWorksheets Worksheets { get; }
         IWorkbookSet WorkbookSet { get; }
         IStyles Styles { get; }
+        INames Names { get; }
+        ITheme Theme { get; }
+        void ApplyTheme(string fileName);
+        void ApplyTheme(ITheme theme);
+        Slicers.ISlicerCaches SlicerCaches { get; }
+        ITableStyles TableStyles { get; }
     }
 
     public interface IWorkbookSet
     {
         CalculationEngine CalculationEngine { get; }
         Localization.LanguagePackage LanguagePackage { get; set; }
+        UIManager UIManager { get; }
     }
 
     public interface IWorksheets
@@ -75,8 +215,15 @@ namespace GrapeCity.Spreadsheet
         IHeaderArea ColumnHeader { get; }
         IHeaderArea RowHeader { get; }
         IHeaderArea ColumnFooter { get; }
+        IHyperlinks Hyperlinks { get; }
+        IShapes Shapes { get; }
         void SetValue(int row, int column, object value);
         void Unprotect(string password);
+        StyleFormat GetStyleFormat(int row, int column);
+        ITables Tables { get; }
+        Slicers.ISlicers Slicers { get; }
+        IRange Range(string address);
+        void Activate();
     }
 
     public interface IHeaderArea
@@ -113,13 +260,34 @@ namespace GrapeCity.Spreadsheet
         IRange DirectPrecedents { get; }
         IRange Dependents { get; }
         IRange Precedents { get; }
+        IBorders Borders { get; }
         void ApplyStyle(BuiltInStyle style);
+        void ApplyStyle(string styleName);
+        void Merge(bool across, bool mergeCells);
+        void AutoFit();
         void AutoFit(bool includeMergedCells, bool includeColumnHeader);
         void Activate();
         void CreateTable(bool hasHeaders, string name, string styleName = null);
         void AutoFilter(bool visibleDropDown);
         void AutoFilter(int field, Fill fill);
         string Address(bool rowAbsolute, bool columnAbsolute, ReferenceStyle referenceStyle, bool external, IRange relativeTo);
+        int Row { get; }
+        int Column { get; }
+        int Row2 { get; }
+        int Column2 { get; }
+        ITable CreateTable();
+    }
+
+    public interface ITable
+    {
+        IRange Range { get; }
+    }
+
+    public interface ITables
+    {
+        void Add(string range, YesNoGuess hasHeaders);
+        int Count { get; }
+        ITable this[int index] { get; }
     }
 
     public interface IAreas
@@ -131,12 +299,23 @@ namespace GrapeCity.Spreadsheet
     public interface IStyle
     {
         string Name { get; }
-        bool IncludeFont { get; set; }
+        bool BuiltIn { get; }
+        bool IncludeBorder { get; set; }
+        bool IncludeAlignment { get; set; }
+        bool IncludeProtection { get; set; }
         bool IncludePatterns { get; set; }
+        bool IncludeNumber { get; set; }
+        bool IncludeFont { get; set; }
         IFont Font { get; }
         IInterior Interior { get; }
+        IBorders Borders { get; }
+        int IndentLevel { get; set; }
+        HorizontalAlignment HorizontalAlignment { get; set; }
         VerticalAlignment VerticalAlignment { get; set; }
+        bool ShrinkToFit { get; set; }
         bool WrapText { get; set; }
+        int Orientation { get; set; }
+        bool Locked { get; set; }
         string NumberFormat { get; set; }
     }
 
@@ -144,6 +323,7 @@ namespace GrapeCity.Spreadsheet
     {
         IStyle this[string name] { get; }
         IStyle this[BuiltInStyle style] { get; }
+        IStyle Add(string name);
         IStyle Add(string name, string basedOn);
     }
 
@@ -153,11 +333,13 @@ namespace GrapeCity.Spreadsheet
         double Size { get; set; }
         bool Bold { get; set; }
         Color Color { get; set; }
+        void ApplyFont(IFont font);
     }
 
     public interface IInterior
     {
         Color Color { get; set; }
+        void ApplyInterior(Fill fill);
     }
 
     /// <summary>The calculation engine of a workbook set: its settings, and evaluation of a formula text.</summary>
@@ -182,12 +364,27 @@ namespace GrapeCity.Spreadsheet
         }
     }
 
-    /// <summary>The control's workbook; it is also its own workbook set, worksheet list and style list.</summary>
-    public class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles
+    /// <summary>The control's workbook; it is also its own workbook set, worksheet list, style list and name list.</summary>
+    public partial class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles, INames
     {
         private readonly FpSpread spread;
-        private readonly Dictionary<string, Style> styles = new Dictionary<string, Style>();
-        internal Workbook(FpSpread spread) { this.spread = spread; FormulaEngine = new FormulaEngine(spread); }
+        private readonly List<Style> styles = new List<Style>();
+        internal readonly Dictionary<string, string> names = new Dictionary<string, string>();
+        internal int tableCount;
+        internal Workbook(FpSpread spread)
+        {
+            this.spread = spread;
+            FormulaEngine = new FormulaEngine(spread);
+            foreach (BuiltInStyle style in Enum.GetValues(typeof(BuiltInStyle))) styles.Add(new Style(NameOf(style)) { builtIn = true });
+        }
+
+        /// <summary>A built-in style's name: Accent1_20 is "20% - Accent1", Comma_0 is "Comma [0]", CheckCell is "Check Cell".</summary>
+        internal static string NameOf(BuiltInStyle style)
+        {
+            var parts = style.ToString().Split('_');
+            if (parts.Length == 2) return parts[1] == "0" ? parts[0] + " [0]" : parts[1] + "% - " + parts[0];
+            return Regex.Replace(parts[0], "(?<=[a-z])(?=[A-Z])", " ");
+        }
 
         public FormulaEngine FormulaEngine { get; }
         public string Name { get; set; }
@@ -195,6 +392,11 @@ namespace GrapeCity.Spreadsheet
         public IWorksheets Worksheets => this;
         public IWorkbookSet WorkbookSet => this;
         public IStyles Styles => this;
+        public INames Names => this;
+        public ITheme Theme { get; private set; } = new Theme();
+        public void ApplyTheme(string fileName) => Theme = new Theme { File = fileName };
+        public void ApplyTheme(ITheme theme) => Theme = theme;
+        void INames.Add(string name, string refersTo) => names[name] = refersTo;
         public CalculationEngine CalculationEngine { get; } = new CalculationEngine();
         public Localization.LanguagePackage LanguagePackage { get; set; } = new Localization.LanguagePackage("English", "English");
 
@@ -206,13 +408,23 @@ namespace GrapeCity.Spreadsheet
             return Worksheet.Of(sheet);
         }
 
-        public IStyle this[string name] => styles.TryGetValue(name, out var s) ? s : null;
-        public IStyle this[BuiltInStyle style] => this[style.ToString()] ?? (styles[style.ToString()] = new Style(style.ToString()));
-        public IStyle Add(string name, string basedOn) => styles[name] = new Style(name);
+        public IStyle this[string name] => styles.Find(s => s.Name == name);
+        public IStyle this[BuiltInStyle style] => this[NameOf(style)];
+        IStyle IStyles.Add(string name) => Add(name, null);
+
+        /// <summary>A new style that starts as a copy of another (of Normal, without one).</summary>
+        public IStyle Add(string name, string basedOn)
+        {
+            var style = ((Style)this[basedOn ?? "Normal"]).CopyAs(name);
+            styles.Add(style);
+            return style;
+        }
     }
 
-    internal class Worksheet : IWorksheet, INames
+    internal partial class Worksheet : IWorksheet, INames, IHyperlinks, IShapes
     {
+        internal readonly List<(object Anchor, string Address, string SubAddress, string ScreenTip)> hyperlinks = new List<(object, string, string, string)>();
+        internal readonly List<IShape> shapes = new List<IShape>();
         internal readonly SheetView Sheet;
         private Worksheet(SheetView sheet) { Sheet = sheet; }
         internal static Worksheet Of(SheetView sheet) => sheet == null ? null : sheet.worksheet ?? (sheet.worksheet = new Worksheet(sheet));
@@ -230,6 +442,32 @@ namespace GrapeCity.Spreadsheet
         public IHeaderArea ColumnFooter => new HeaderArea(Sheet.ColumnFooter.store);
 
         public void Add(string name, string refersTo) => Sheet.names[name] = refersTo;
+        public IHyperlinks Hyperlinks => this;
+        public IShapes Shapes => this;
+        public StyleFormat GetStyleFormat(int row, int column) => new StyleFormat(((Style)Cells[row, column].Style).named);
+
+        public void Add(string cell, string address, string subAddress, string screenTip, string textToDisplay)
+        {
+            Cells[cell].Text = textToDisplay;
+            hyperlinks.Add((cell, address, subAddress, screenTip));
+        }
+
+        public void Add(IShape shape, string address, string subAddress, string screenTip) => hyperlinks.Add((shape, address, subAddress, screenTip));
+
+        /// <summary>A table named Table1, Table2, ... in the order the workbook's tables are added.</summary>
+        public void Add(string range, YesNoGuess hasHeaders)
+        {
+            var r = Formulas.Resolve(Sheet, range);
+            Sheet.AddTable("Table" + ++((Workbook)Workbook).tableCount, r.Row, r.Column, r.Row2 - r.Row + 1, r.Column2 - r.Column + 1, null);
+        }
+
+        public IShape AddShapeToCell(AutoShapeType type, int row, int column, double width, double height)
+            => Keep(new Shape { Type = ShapeType.AutoShape, Kind = type, Row = row, Column = column, Width = width, Height = height });
+
+        public IShape AddPictureToCell(string fileName, bool linkToFile, bool saveWithDocument, int row, int column, int width, int height)
+            => Keep(new Shape { Type = ShapeType.Picture, Kind = Image.FromFile(fileName), Row = row, Column = column, Width = width, Height = height });
+
+        private IShape Keep(IShape shape) { shapes.Add(shape); return shape; }
         public void Unprotect(string password) => Sheet.Protect = false;
 
         public void SetValue(int row, int column, object value)
@@ -252,7 +490,7 @@ namespace GrapeCity.Spreadsheet
     }
 
     /// <summary>A block of cells of a sheet; the references found by tracing come as a range of several areas.</summary>
-    internal class Range : IRange, IAreas
+    internal class Range : IRange, IAreas, IBorders
     {
         private readonly SheetView sheet;
         private readonly int row, column, row2, column2;
@@ -268,7 +506,10 @@ namespace GrapeCity.Spreadsheet
         private bool WholeSheet => row == 0 && column == 0 && row2 >= sheet.RowCount - 1 && column2 >= sheet.ColumnCount - 1;
 
         public IRange this[int index] => lines == 'C' ? new Range(sheet, 0, index, sheet.RowCount - 1, index) : new Range(sheet, index, 0, index, sheet.ColumnCount - 1);
-        public IRange this[int r, int c] => new Range(sheet, row + r, column + c, row + r, column + c);
+        /// <summary>A cell; of a sheet's rows or columns, the run of them from r to c.</summary>
+        public IRange this[int r, int c]
+            => lines == 'C' ? new Range(sheet, 0, r, sheet.RowCount - 1, c) : lines == 'R' ? new Range(sheet, r, 0, c, sheet.ColumnCount - 1)
+                : new Range(sheet, row + r, column + c, row + r, column + c);
         public IRange this[int r, int c, int r2, int c2] => new Range(sheet, row + r, column + c, row + r2, column + c2);
         public IRange this[string address]
         {
@@ -304,8 +545,26 @@ namespace GrapeCity.Spreadsheet
                     yield return (r, c);
         }
 
-        public IStyle Style { get => new Style(null, this); set => ((Style)value).ApplyTo(this); }
+        private Workbook Book => (Workbook)sheet.FpSpread?.AsWorkbook();
+
+        /// <summary>The named style the first cell was given (Normal if none), seen through this range.</summary>
+        public IStyle Style
+        {
+            get
+            {
+                var named = sheet.Data(row, column, false)?.NamedStyle as Style ?? Book?.Styles["Normal"] as Style;
+                return new Style(named?.Name, this) { named = named };
+            }
+            set
+            {
+                var named = ((Style)value).named;
+                named.ApplyTo(this);
+                foreach (var (r, c) in Cells()) sheet.Data(r, c, true).NamedStyle = named;
+            }
+        }
         public IStyle DisplayFormat => new Style(null, this);
+        public IBorders Borders => this;
+        public void ApplyBorder(Border border) => SetStyle(s => s.Border = border?.ToCellBorder());
         public string NumberFormat
         {
             get => sheet.numberFormats.TryGetValue((row, column), out var f) ? f : "General";
@@ -332,7 +591,10 @@ namespace GrapeCity.Spreadsheet
                 for (int c = column; c <= column2; c++) sheet.SetColumnWidth(c, (int)sheet.GetPreferredColumnWidth(c));
         }
 
-        public void ApplyStyle(BuiltInStyle style) { }
+        public void ApplyStyle(BuiltInStyle style) => Style = Book.Styles[style];
+        public void ApplyStyle(string styleName) => Style = Book.Styles[styleName];
+        public void Merge(bool across, bool mergeCells) => sheet.AddSpanCell(row, column, row2 - row + 1, column2 - column + 1);
+        public void AutoFit() => AutoFit(false, false);
         public void Activate()
         {
             sheet.ActiveRowIndex = row;
@@ -341,6 +603,15 @@ namespace GrapeCity.Spreadsheet
         }
         public void CreateTable(bool hasHeaders, string name, string styleName = null)
             => sheet.AddTable(name, row, column, row2 - row + 1, column2 - column + 1, styleName);
+
+        public int Row => row;
+        public int Column => column;
+        public int Row2 => row2;
+        public int Column2 => column2;
+
+        /// <summary>Makes the block a table with a header row; a new table takes a medium style.</summary>
+        public ITable CreateTable()
+            => sheet.AddTable("Table" + (sheet.tables.Count + 1), row, column, row2 - row + 1, column2 - column + 1, "TableStyleMedium2");
 
         public void AutoFilter(bool visibleDropDown) => sheet.filters[(row, column)] = null;
 
@@ -399,24 +670,66 @@ namespace GrapeCity.Spreadsheet
         }
     }
 
-    internal class Style : IStyle, IFont, IInterior
+    /// <summary>A named style, or (with a target) a range's cells seen as a style, which also tells the named one they have.</summary>
+    internal class Style : IStyle, IFont, IInterior, IBorders
     {
         private readonly Range target;
         private string fontName;
         private double? size;
         private bool? bold;
-        private Color? fontColor, interior;
+        private Color? fontColor;
+        internal Color? interior;
         private VerticalAlignment? alignment;
+        private HorizontalAlignment? horizontal;
+        private bool? locked;
         private string numberFormat;
+        internal Border border;
+        internal Style named;
 
-        internal Style(string name, Range target = null) { Name = name; this.target = target; }
+        internal Style(string name, Range target = null) { Name = name; this.target = target; if (target == null) named = this; }
 
-        public string Name { get; }
-        public bool IncludeFont { get; set; } = true;
+        public string Name { get; private set; }
+        internal bool builtIn;
+        public bool BuiltIn => named != null && named.builtIn;
+        public bool IncludeBorder { get; set; } = true;
+        public bool IncludeAlignment { get; set; } = true;
+        public bool IncludeProtection { get; set; } = true;
         public bool IncludePatterns { get; set; } = true;
+        public bool IncludeNumber { get; set; } = true;
+        public bool IncludeFont { get; set; } = true;
         public IFont Font => target != null ? new Font(target) : (IFont)this;
         public IInterior Interior => this;
+        public IBorders Borders => this;
         public bool WrapText { get; set; }
+        public int IndentLevel { get; set; }
+        public bool ShrinkToFit { get; set; }
+        public int Orientation { get; set; }
+        public bool Locked { get => locked ?? true; set => locked = value; }
+
+        public HorizontalAlignment HorizontalAlignment
+        {
+            get => horizontal ?? HorizontalAlignment.General;
+            set { horizontal = value; target?.SetStyle(s => s.HorizontalAlignment = (CellHorizontalAlignment)value); }
+        }
+
+        public void ApplyBorder(Border border) { this.border = border; target?.ApplyBorder(border); }
+        public void ApplyInterior(Fill fill) { if (fill != null) ((IInterior)this).Color = fill.Color; }
+
+        public void ApplyFont(IFont font)
+        {
+            var from = (Style)font;
+            fontName = from.fontName; size = from.size; bold = from.bold; fontColor = from.fontColor;
+        }
+
+        /// <summary>A copy under another name, as a style based on this one starts.</summary>
+        internal Style CopyAs(string name)
+        {
+            var copy = (Style)MemberwiseClone();
+            copy.Name = name;
+            copy.builtIn = false;
+            copy.named = copy;
+            return copy;
+        }
 
         string IFont.Name { get => fontName; set => fontName = value; }
         double IFont.Size { get => size ?? 11; set => size = value; }
@@ -441,10 +754,10 @@ namespace GrapeCity.Spreadsheet
             set { numberFormat = value; if (target != null) target.NumberFormat = value; }
         }
 
-        /// <summary>Gives the cells of a range what this named style sets.</summary>
+        /// <summary>Gives the cells of a range what this named style sets, as its Include flags allow.</summary>
         internal void ApplyTo(Range range)
         {
-            if (fontName != null || size != null || bold != null || fontColor != null)
+            if (IncludeFont && (fontName != null || size != null || bold != null || fontColor != null))
             {
                 var font = range.Font;
                 if (fontName != null) font.Name = fontName;
@@ -452,8 +765,11 @@ namespace GrapeCity.Spreadsheet
                 if (bold != null) font.Bold = bold.Value;
                 if (fontColor != null) font.Color = fontColor.Value;
             }
-            if (interior != null) range.SetStyle(s => s.BackColor = interior.Value.Value);
-            if (alignment != null) range.SetStyle(s => s.VerticalAlignment = (CellVerticalAlignment)alignment.Value);
+            if (IncludePatterns && interior != null) range.SetStyle(s => s.BackColor = interior.Value.Value);
+            if (IncludeAlignment && alignment != null) range.SetStyle(s => s.VerticalAlignment = (CellVerticalAlignment)alignment.Value);
+            if (IncludeAlignment && horizontal != null) range.SetStyle(s => s.HorizontalAlignment = (CellHorizontalAlignment)horizontal.Value);
+            if (IncludeProtection && locked != null) range.SetStyle(s => s.Locked = locked.Value);
+            if (IncludeBorder && border != null) range.ApplyBorder(border);
         }
     }
 
@@ -482,6 +798,14 @@ namespace GrapeCity.Spreadsheet
         {
             get => Color.Of(range.FirstStyle.ForeColor);
             set => range.SetStyle(s => s.ForeColor = value.Value);
+        }
+
+        public void ApplyFont(IFont font)
+        {
+            Name = font.Name;
+            Size = font.Size;
+            Bold = font.Bold;
+            Color = font.Color;
         }
     }
 }
