@@ -10,7 +10,7 @@ using System.Xml.Linq;
 namespace FarPoint.Win.Spread
 {
     public enum TextFileFlags { None }
-    public enum IncludeHeaders { None, ColumnHeadersCustomOnly, BothCustomOnly }
+    public enum IncludeHeaders { None }
 
     public partial class FpSpread
     {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace FarPoint.Win.Spread
 {
-    public enum InputMapMode { WhenFocused, WhenAncestorOfFocused }
+    public enum InputMapMode { WhenFocused }
 
     public struct Keystroke
     {

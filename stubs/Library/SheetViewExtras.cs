@@ -11,7 +11,7 @@ using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
-    public enum NonEmptyItemFlag { Data, Style, Tag }
+    public enum NonEmptyItemFlag { Data }
 
     public class TriangleNoteIndicatorRenderer { }
 

@@ -15,8 +15,8 @@ namespace GrapeCity.Core
 namespace GrapeCity.Spreadsheet
 {
     public enum BuiltInStyle { Title, Heading3, Headings, Calculation, Accent3_20, Accent6_20, Accent6_40, Accent6_60 }
-    public enum VerticalAlignment { General, Top, Center, Bottom }
-    public enum ReferenceStyle { A1, R1C1 }
+    public enum VerticalAlignment { General, Top }
+    public enum ReferenceStyle { A1 }
     [Flags]
     public enum CalcFeatures { None = 0, LetFunction = 1 }
 
@@ -342,7 +342,8 @@ namespace GrapeCity.Spreadsheet
         public void CreateTable(bool hasHeaders, string name, string styleName = null)
             => sheet.AddTable(name, row, column, row2 - row + 1, column2 - column + 1, styleName);
 
-        public void AutoFilter(bool visibleDropDown) => sheet.filters[(row, column)] = null;
+        /// <summary>The filter buttons are not drawn by the stand-in.</summary>
+        public void AutoFilter(bool visibleDropDown) { }
 
         /// <summary>Keeps the rows below the header whose cell in the field column has that fill; hides the others.</summary>
         public void AutoFilter(int field, Fill fill)
@@ -501,6 +502,5 @@ namespace FarPoint.Win.Spread
         internal GrapeCity.Spreadsheet.Worksheet worksheet;
         internal readonly Dictionary<(int, int), string> numberFormats = new Dictionary<(int, int), string>();
         internal readonly Dictionary<string, string> names = new Dictionary<string, string>();
-        internal readonly Dictionary<(int, int), object> filters = new Dictionary<(int, int), object>();
     }
 }
