@@ -25,6 +25,7 @@ namespace FarPoint.Win.Spread
     {
         public bool RichClipboard { get; set; }
         public bool ExcelCompatibleKeyboardShortcuts { get; set; }
+        public bool EnhancedShapeEngine { get; set; }
     }
 
     public partial class FpSpread

@@ -48,12 +48,15 @@ namespace GrapeCity.Spreadsheet
         IWorksheets Worksheets { get; }
         IWorkbookSet WorkbookSet { get; }
         IStyles Styles { get; }
+        Slicers.ISlicerCaches SlicerCaches { get; }
+        ITableStyles TableStyles { get; }
     }
 
     public interface IWorkbookSet
     {
         CalculationEngine CalculationEngine { get; }
         Localization.LanguagePackage LanguagePackage { get; set; }
+        UIManager UIManager { get; }
     }
 
     public interface IWorksheets
@@ -77,6 +80,10 @@ namespace GrapeCity.Spreadsheet
         IHeaderArea ColumnFooter { get; }
         void SetValue(int row, int column, object value);
         void Unprotect(string password);
+        ITables Tables { get; }
+        Slicers.ISlicers Slicers { get; }
+        IRange Range(string address);
+        void Activate();
     }
 
     public interface IHeaderArea
@@ -120,6 +127,22 @@ namespace GrapeCity.Spreadsheet
         void AutoFilter(bool visibleDropDown);
         void AutoFilter(int field, Fill fill);
         string Address(bool rowAbsolute, bool columnAbsolute, ReferenceStyle referenceStyle, bool external, IRange relativeTo);
+        int Row { get; }
+        int Column { get; }
+        int Row2 { get; }
+        int Column2 { get; }
+        ITable CreateTable();
+    }
+
+    public interface ITable
+    {
+        IRange Range { get; }
+    }
+
+    public interface ITables
+    {
+        int Count { get; }
+        ITable this[int index] { get; }
     }
 
     public interface IAreas
@@ -183,7 +206,7 @@ namespace GrapeCity.Spreadsheet
     }
 
     /// <summary>The control's workbook; it is also its own workbook set, worksheet list and style list.</summary>
-    public class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles
+    public partial class Workbook : IWorkbook, IWorkbookSet, IWorksheets, IStyles
     {
         private readonly FpSpread spread;
         private readonly Dictionary<string, Style> styles = new Dictionary<string, Style>();
@@ -211,7 +234,7 @@ namespace GrapeCity.Spreadsheet
         public IStyle Add(string name, string basedOn) => styles[name] = new Style(name);
     }
 
-    internal class Worksheet : IWorksheet, INames
+    internal partial class Worksheet : IWorksheet, INames
     {
         internal readonly SheetView Sheet;
         private Worksheet(SheetView sheet) { Sheet = sheet; }
@@ -341,6 +364,15 @@ namespace GrapeCity.Spreadsheet
         }
         public void CreateTable(bool hasHeaders, string name, string styleName = null)
             => sheet.AddTable(name, row, column, row2 - row + 1, column2 - column + 1, styleName);
+
+        public int Row => row;
+        public int Column => column;
+        public int Row2 => row2;
+        public int Column2 => column2;
+
+        /// <summary>Makes the block a table with a header row; a new table takes a medium style.</summary>
+        public ITable CreateTable()
+            => sheet.AddTable("Table" + (sheet.tables.Count + 1), row, column, row2 - row + 1, column2 - column + 1, "TableStyleMedium2");
 
         /// <summary>The filter buttons are not drawn by the stand-in.</summary>
         public void AutoFilter(bool visibleDropDown) { }
