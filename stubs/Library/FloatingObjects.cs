@@ -33,9 +33,9 @@ namespace FarPoint.Win.Spread
             if (e.Control is IEmbeddedControlSupport) e.Control.Visible = false;
         }
 
-        protected override void OnMouseUp(MouseEventArgs e)
+        /// <summary>A click on a floating control selects it; another click on it lets it go.</summary>
+        private void SelectFloating(MouseEventArgs e)
         {
-            base.OnMouseUp(e);
             var hit = Controls.Cast<Control>().LastOrDefault(c => c is IEmbeddedControlSupport && c.Bounds.Contains(e.Location));
             if (hit == null) return;
             selectedFloating = hit == selectedFloating ? null : hit;

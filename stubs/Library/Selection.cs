@@ -1,20 +1,13 @@
-// Stand-in for the spreadsheet control library (not to be had here): the selection, the block from the active cell
-// to where the mouse was dragged.
+// Stand-in for the spreadsheet control library (not to be had here): the selection, the blocks the code adds or the
+// mouse drags out (see FpSpread.OnMouseMove); without one, the active cell.
 using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
     public partial class SheetView
     {
-        internal (int Row, int Column)? selectionEnd;
-
-        /// <summary>The selected block; without a drag, the active cell. Only one block is held.</summary>
+        /// <summary>A selected block; without any, block 0 is the active cell.</summary>
         public CellRange GetSelection(int index)
-        {
-            if (index != 0) return null;
-            var (row, column) = selectionEnd ?? (ActiveRowIndex, ActiveColumnIndex);
-            int top = System.Math.Min(row, ActiveRowIndex), left = System.Math.Min(column, ActiveColumnIndex);
-            return new CellRange(top, left, System.Math.Abs(row - ActiveRowIndex) + 1, System.Math.Abs(column - ActiveColumnIndex) + 1);
-        }
+            => index < selections.Count ? selections[index] : index == 0 && selections.Count == 0 ? new CellRange(ActiveRowIndex, ActiveColumnIndex, 1, 1) : null;
     }
 }

@@ -84,7 +84,7 @@ namespace GrapeCity.Spreadsheet
 
 namespace GrapeCity.Spreadsheet.Drawing
 {
-    public enum ShapeType { Slicer }
+    public enum ShapeType { Slicer, AutoShape, Picture }
 
     public interface IShape
     {

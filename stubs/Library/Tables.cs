@@ -142,6 +142,7 @@ namespace FarPoint.Win.Spread
         {
             ActiveRowIndex = row;
             ActiveColumnIndex = column;
+            FpSpread?.Invalidate();
         }
     }
 

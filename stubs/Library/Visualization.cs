@@ -7,8 +7,6 @@ using GrapeCity.CalcEngine;
 
 namespace FarPoint.Win.Spread.Visualization
 {
-    public class StyleFormat { }
-
     /// <summary>The result of a visual function: its first argument and the rest, for the visualizer to paint.</summary>
     public class VisualizationData
     {
@@ -23,11 +21,11 @@ namespace FarPoint.Win.Spread.Visualization
 
     public abstract class FunctionVisualizer
     {
-        protected abstract void PaintCell(Graphics graphics, Rectangle rect, object cellValue, ref StyleFormat styleFormat, GrapeCity.Spreadsheet.IWorksheet worksheet);
+        protected abstract void PaintCell(Graphics graphics, Rectangle rect, object cellValue, ref GrapeCity.Spreadsheet.StyleFormat styleFormat, GrapeCity.Spreadsheet.IWorksheet worksheet);
 
         internal void Paint(Graphics graphics, Rectangle rect, VisualizationData data, SheetView sheet)
         {
-            var format = new StyleFormat();
+            var format = new GrapeCity.Spreadsheet.StyleFormat(new GrapeCity.Spreadsheet.Style(null));
             PaintCell(graphics, rect, data, ref format, GrapeCity.Spreadsheet.Worksheet.Of(sheet));
         }
     }
