@@ -5,6 +5,13 @@ namespace FarPoint.Win
 {
     public interface IBorder { }
 
+    /// <summary>What a border editor hands on when its changes are applied.</summary>
+    public class ApplyBorderEventArgs : System.EventArgs
+    {
+        public ApplyBorderEventArgs(IBorder border) { Border = border; }
+        public IBorder Border { get; }
+    }
+
     public class LineBorder : IBorder
     {
         public LineBorder(Color color) : this(color, 1) { }
@@ -42,6 +49,14 @@ namespace FarPoint.Win
         public ComplexBorderSideStyle Style { get; set; } = ComplexBorderSideStyle.NormalThin;
         public Color Color { get; set; }
         public int Width { get; set; }
+
+        /// <summary>The pen dash that draws a side of this style.</summary>
+        internal static System.Drawing.Drawing2D.DashStyle Dash(ComplexBorderSideStyle style)
+            => style == ComplexBorderSideStyle.Dotted || style == ComplexBorderSideStyle.Hair ? System.Drawing.Drawing2D.DashStyle.Dot
+                : style == ComplexBorderSideStyle.Dashed ? System.Drawing.Drawing2D.DashStyle.Dash
+                : style == ComplexBorderSideStyle.DashDot || style == ComplexBorderSideStyle.SlantedDashDot ? System.Drawing.Drawing2D.DashStyle.DashDot
+                : style == ComplexBorderSideStyle.DashDotDot || style == ComplexBorderSideStyle.MediumDashDotDot ? System.Drawing.Drawing2D.DashStyle.DashDotDot
+                : System.Drawing.Drawing2D.DashStyle.Solid;
     }
 
     public class ComplexBorder : IBorder
@@ -51,6 +66,14 @@ namespace FarPoint.Win
         {
             Left = left; Top = top; Right = right; Bottom = bottom;
         }
+        public ComplexBorder(ComplexBorderSide left, ComplexBorderSide top, ComplexBorderSide right, ComplexBorderSide bottom,
+            ComplexBorderSide diagonal, bool diagonalUp, bool diagonalDown) : this(left, top, right, bottom)
+        {
+            Diagonal = diagonal; DiagonalUp = diagonalUp; DiagonalDown = diagonalDown;
+        }
+        public ComplexBorderSide Diagonal { get; set; }
+        public bool DiagonalUp { get; set; }
+        public bool DiagonalDown { get; set; }
         public ComplexBorderSide Left { get; set; }
         public ComplexBorderSide Top { get; set; }
         public ComplexBorderSide Right { get; set; }

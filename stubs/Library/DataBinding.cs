@@ -1,5 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): filling a block of cells from a data source
-// (a DataTable or a list of objects, one row per item, one column per field) and writing cell edits back to it.
+// (a DataTable or a list of objects, one row per item, one column per field) and writing cell edits back to it;
+// a control's DataSource binds its active sheet.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -105,4 +106,15 @@ namespace FarPoint.Win.Spread
             catch (InvalidCastException) { }
         }
     }
+
+    public partial class FpSpread
+    {
+        /// <summary>Binds the active sheet.</summary>
+        public object DataSource
+        {
+            get => ActiveSheet?.DataSource;
+            set => ActiveSheet.DataSource = value;
+        }
+    }
 }
+

@@ -11,7 +11,7 @@ using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
-    public enum NonEmptyItemFlag { Data, Style, Tag }
+    public enum NonEmptyItemFlag { Data }
 
     public class TriangleNoteIndicatorRenderer { }
 
@@ -19,13 +19,6 @@ namespace FarPoint.Win.Spread
     {
         public string Text { get; set; }
         public bool Visible { get; set; }
-    }
-
-    public class SpreadFeatures
-    {
-        public bool RichClipboard { get; set; }
-        public bool ExcelCompatibleKeyboardShortcuts { get; set; }
-        public bool EnhancedShapeEngine { get; set; }
     }
 
     public partial class FpSpread
@@ -37,7 +30,7 @@ namespace FarPoint.Win.Spread
         }
 
         public TriangleNoteIndicatorRenderer CellNoteIndicatorRenderer { get; set; }
-        public SpreadFeatures Features { get; } = new SpreadFeatures();
+        public GrapeCity.Spreadsheet.Win.SpreadFeatures Features { get; } = new GrapeCity.Spreadsheet.Win.SpreadFeatures();
 
         public SheetView GetSheet(int index) => Sheets[index];
 
@@ -83,15 +76,6 @@ namespace FarPoint.Win.Spread
     public partial class Columns
     {
         public Column Default => this[-1];
-
-        /// <summary>Inserts columns; the cells at and after the index move right.</summary>
-        public void Add(int index, int count)
-        {
-            var moved = sheet.data.Where(d => d.Key.Item2 >= index).ToList();
-            foreach (var d in moved) sheet.data.Remove(d.Key);
-            foreach (var d in moved) sheet.data[(d.Key.Item1, d.Key.Item2 + count)] = d.Value;
-            sheet.ColumnCount += count;
-        }
     }
 
     public partial class Cell
@@ -116,14 +100,15 @@ namespace FarPoint.Win.Spread
         public TitleInfo TitleInfo { get; } = new TitleInfo();
         public Cell ActiveCell => Cells[ActiveRowIndex, ActiveColumnIndex];
 
-        /// <summary>Binding fills the sheet: one column per public property (or data column), one row per item.</summary>
+        /// <summary>Binding fills the sheet: one column per public property (or data column; of a DataSet, its first
+        /// table's), one row per item.</summary>
         public object DataSource
         {
             get => dataSource;
             set
             {
                 dataSource = value;
-                if (value is DataTable table)
+                if ((value is DataSet set && set.Tables.Count > 0 ? set.Tables[0] : value) is DataTable table)
                 {
                     ColumnCount = table.Columns.Count;
                     RowCount = table.Rows.Count;
