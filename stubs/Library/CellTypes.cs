@@ -7,7 +7,7 @@ namespace FarPoint.Win.Spread.CellType
 {
     public interface ICellType { }
 
-    public class BaseCellType : ICellType
+    public partial class BaseCellType : ICellType
     {
         /// <summary>The text this type shows for a value.</summary>
         internal virtual string FormatText(object value) => Convert.ToString(value);
@@ -18,9 +18,9 @@ namespace FarPoint.Win.Spread.CellType
         }
     }
 
-    public class GeneralCellType : BaseCellType { }
+    public partial class GeneralCellType : BaseCellType { }
 
-    public class NumberCellType : BaseCellType
+    public partial class NumberCellType : BaseCellType
     {
         public int DecimalPlaces { get; set; } = 2;
         public bool NegativeRed { get; set; }

@@ -73,7 +73,7 @@ namespace FarPoint.Win.Spread
         public bool Locked { get => sheet.GetStyle(Row, Column).Locked; set => Set(d => d.Style.Locked = value); }
     }
 
-    public class Rows
+    public partial class Rows
     {
         private readonly SheetView sheet;
         internal Rows(SheetView sheet) { this.sheet = sheet; }

@@ -80,6 +80,7 @@ namespace FarPoint.Win.Spread
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            FetchTextTip(e);
             var (row, column) = HitTest(e.Location);
             if (e.Button != MouseButtons.Left || row < 0 || editor != null) return;
             ActiveSheet.selectionEnd = (row, column);

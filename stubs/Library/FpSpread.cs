@@ -177,7 +177,9 @@ namespace FarPoint.Win.Spread
                         var rect = new Rectangle(b.X, 0, (int)sheet.GetColumnWidth(c), headerHeight);
                         g.FillRectangle(headerBrush, rect);
                         g.DrawRectangle(headerPen, rect);
-                        DrawText(g, rect, header, sheet.columnData.TryGetValue(c, out var d) && d.Label != null ? d.Label : ColumnName(c), false);
+                        var label = sheet.columnData.TryGetValue(c, out var d) && d.Label != null ? d.Label : ColumnName(c);
+                        if (sheet.ColumnHeader.store.GetStyle(0, c).CellType is BaseCellType type) type.PaintCell(g, rect, header, label, false, false, 1f);
+                        else DrawText(g, rect, header, label, false);
                     }
                 if (headerWidth > 0)
                     for (int r = topRow; r <= lastRow; r++)
@@ -309,6 +311,7 @@ namespace FarPoint.Win.Spread
             var click = new CellClickEventArgs(ActiveSheet, row, column, e.X, e.Y, e.Button, false, false);
             CellClick?.Invoke(this, click);
             if (!click.Cancel) MoveTo(row, column);
+            if (!click.Cancel) ButtonCellClicked(ActiveSheet, row, column);
         }
 
         protected override void OnDoubleClick(EventArgs e)
@@ -320,7 +323,10 @@ namespace FarPoint.Win.Spread
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            topRow = Math.Max(0, Math.Min((ActiveSheet?.RowCount ?? 1) - 1, topRow - Math.Sign(e.Delta) * 3));
+            if ((ModifierKeys & Keys.Shift) != 0)
+                leftColumn = Math.Max(0, Math.Min((ActiveSheet?.ColumnCount ?? 1) - 1, leftColumn - Math.Sign(e.Delta)));
+            else
+                topRow = Math.Max(0, Math.Min((ActiveSheet?.RowCount ?? 1) - 1, topRow - Math.Sign(e.Delta) * 3));
             Invalidate();
         }
 
@@ -382,6 +388,7 @@ namespace FarPoint.Win.Spread
                 if (e.KeyCode == Keys.Enter) { EndEdit(); OnKeyDown(e); e.SuppressKeyPress = true; }
                 else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
             };
+            (sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).CellType as GeneralCellType)?.ApplyAutoComplete(editor, sheet, sheet.ActiveColumnIndex);
             Controls.Add(editor);
             editor.Focus();
             editor.SelectionStart = editor.Text.Length;

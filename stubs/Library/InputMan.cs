@@ -46,14 +46,19 @@ namespace GrapeCity.Win.Spread.InputMan.CellType
 {
     public class TimeSpanFieldCollectionInfo : List<TimeSpanFieldInfo> { }
 
+    public class TimeSpanDisplayFieldCollectionInfo : List<TimeSpanDisplayFieldInfo> { }
+
     public class GcTimeSpanCellType : BaseCellType
     {
         public TimeSpanFieldCollectionInfo Fields { get; } = new TimeSpanFieldCollectionInfo();
+        public TimeSpanDisplayFieldCollectionInfo DisplayFields { get; } = new TimeSpanDisplayFieldCollectionInfo();
+        public bool ShowRecommendedValue { get; set; }
 
-        /// <summary>A time span (or text that reads as one) shown field by field; anything else as it is.</summary>
+        /// <summary>A time span (or text that reads as one) shown field by field, by its display fields where it has them; anything else as it is.</summary>
         internal override string FormatText(object value)
         {
             var span = value is TimeSpan t ? t : value is string s && TimeSpan.TryParse(s, out t) ? t : (TimeSpan?)null;
+            if (span != null && DisplayFields.Count > 0) return string.Concat(DisplayFields.Select(f => f.Format(span.Value)));
             return span == null ? base.FormatText(value) : string.Concat(Fields.Select(f => f.Format(span.Value)));
         }
     }

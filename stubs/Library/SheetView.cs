@@ -12,6 +12,7 @@ namespace FarPoint.Win.Spread
         public string Formula;
         public string Note;
         public object Tag;
+        public NoteStyle NoteStyle;
         public readonly StyleInfo Style = new StyleInfo();
     }
 

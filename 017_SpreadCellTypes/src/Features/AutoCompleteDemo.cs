@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Spread.CellTypes.Features
 {
-    public class AutoCompleteDemo : Common.Features.Sample.BaseSampleControl
+    public partial class AutoCompleteDemo : Common.Features.Sample.BaseSampleControl
     {
         private FarPoint.Win.Spread.SheetView sheetView;
 
@@ -44,7 +44,7 @@ namespace Spread.CellTypes.Features
             spread.Sheets[0].Rows.Default.Height = 25;
 
             //Bind DataTable for demo.
-            DataTable dt = new Common.DataStore.DataService().AccessDataSource.GetNWINDData("Customers");
+            DataSet dt = new Common.DataStore.DataService().AccessDataSource.GetNWINDData("Customers");
             spread.DataSource = dt;
 
             //Combobox

@@ -47,7 +47,7 @@ namespace Spread.CellTypes.Features
 
         private void InitTextBoxSheetView()
         {
-            DataParser dataParser = new DataService().AccessDataSource;
+            AccessDataSource dataParser = new DataService().AccessDataSource;
             sViewTextBox.DataSource = dataParser.GetNWINDData("Customers");
             sViewTextBox.Rows.Default.Height = 25;
 
@@ -82,7 +82,7 @@ namespace Spread.CellTypes.Features
 
         private void InitComboBoxSheetView()
         {
-            DataParser dataParser = new DataService().AccessDataSource;
+            AccessDataSource dataParser = new DataService().AccessDataSource;
             sViewComboBox.DataSource = dataParser.GetNWINDData("Orders");
 
             //Disable AutoSize any Column with flag DataAutoSizeColumns
@@ -142,7 +142,7 @@ namespace Spread.CellTypes.Features
             sViewDateTime.AutoGenerateColumns = false;
 
             //Init DataSource
-            DataParser dataParser = new DataService().AccessDataSource;
+            AccessDataSource dataParser = new DataService().AccessDataSource;
             sViewDateTime.DataSource = dataParser.GetNWINDData("Orders");
 
             // AutoGenerateColumns is off, so only the four columns bound here show data.
@@ -196,7 +196,7 @@ namespace Spread.CellTypes.Features
             gcNumberCellType2.Fields.IntegerPart.MinDigits = 2;
 
             //Bind Data
-            DataParser dataParser = new DataService().AccessDataSource;
+            AccessDataSource dataParser = new DataService().AccessDataSource;
             sViewNumber.DataSource = dataParser.GetNWINDData("Products");
 
             sViewNumber.BindDataColumn(0, "ProductID");
@@ -240,7 +240,7 @@ namespace Spread.CellTypes.Features
             sViewMask.AutoGenerateColumns = false;
 
             //Init DataSource
-            DataParser dataParser = new DataService().AccessDataSource;
+            AccessDataSource dataParser = new DataService().AccessDataSource;
             sViewMask.DataSource = dataParser.GetNWINDData("Customers");
 
             //BindDataColumn
@@ -283,7 +283,7 @@ namespace Spread.CellTypes.Features
             charBoxInfoCol.Add(inputBox, 5);
 
             // Cache char mask cell type into the column.
-            DataParser dataParser = new DataService().AccessDataSource;
+            AccessDataSource dataParser = new DataService().AccessDataSource;
             this.sViewCharMask.DataSource = dataParser.GetNWINDData("Customers");
             this.sViewCharMask.Columns[0].CellType = gcCharMaskCellType;
             this.sViewCharMask.Columns[0].Font = new Font(FontFamily.GenericSansSerif, 8.0f, FontStyle.Italic);
@@ -325,7 +325,7 @@ namespace Spread.CellTypes.Features
                 new GrapeCity.Win.Spread.InputMan.CellType.Fields.TimeSpanSecondDisplayFieldInfo(2)});
 
             //Bind Data
-            DataParser dataParser = new DataService().AccessDataSource;
+            AccessDataSource dataParser = new DataService().AccessDataSource;
             sViewTimeSpan.DataSource = dataParser.GetNWINDData("Orders");
 
             sViewTimeSpan.BindDataColumn(0, "OrderID");

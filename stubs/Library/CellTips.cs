@@ -1,0 +1,99 @@
+// Stand-in for the spreadsheet control library (not to be had here): text tips, button clicks, hit tests and notes.
+// Resting the pointer on a cell asks the code for its tip; a click on a button cell raises ButtonClicked.
+using System;
+using System.Windows.Forms;
+using FarPoint.Win.Spread.CellType;
+
+namespace FarPoint.Win.Spread
+{
+    public enum TextTipPolicy { Off, Fixed, Floating, FixedFocusOnly, FloatingFocusOnly }
+    public enum ScrollBarPolicy { AsNeeded, Never, Always }
+    public enum NoteStyle { Hidden, PopupNote, StickyNote }
+
+    public delegate void EditorNotifyEventHandler(object sender, EditorNotifyEventArgs e);
+    public delegate void TextTipFetchEventHandler(object sender, TextTipFetchEventArgs e);
+
+    public class EditorNotifyEventArgs : EventArgs
+    {
+        public EditorNotifyEventArgs(Control editingControl, int row, int column)
+        {
+            EditingControl = editingControl; Row = row; Column = column;
+        }
+        public Control EditingControl { get; }
+        public int Row { get; }
+        public int Column { get; }
+    }
+
+    public class TextTipFetchEventArgs : EventArgs
+    {
+        public TextTipFetchEventArgs(SheetView view, int row, int column, bool columnHeader)
+        {
+            View = view; Row = row; Column = column; ColumnHeader = columnHeader;
+        }
+        public SheetView View { get; }
+        public int Row { get; }
+        public int Column { get; }
+        public bool ColumnHeader { get; }
+        public string TipText { get; set; }
+        public bool WrapText { get; set; }
+        public bool ShowTip { get; set; }
+    }
+
+    public class HeaderHitTestInformation
+    {
+        internal HeaderHitTestInformation(int row, int column) { Row = row; Column = column; }
+        public int Row { get; }
+        public int Column { get; }
+    }
+
+    public class HitTestInformation
+    {
+        internal HitTestInformation(HeaderHitTestInformation headerInfo) { HeaderInfo = headerInfo; }
+        public HeaderHitTestInformation HeaderInfo { get; }
+    }
+
+    public partial class Cell
+    {
+        public NoteStyle NoteStyle { get => First?.NoteStyle ?? NoteStyle.Hidden; set => Set(d => d.NoteStyle = value); }
+    }
+
+    public partial class FpSpread
+    {
+        private ToolTip textTip;
+        private (int, int) tipCell = (-1, -1);
+
+        public TextTipPolicy TextTipPolicy { get; set; }
+        public ScrollBarPolicy HorizontalScrollBarPolicy { get; set; }
+        public event EditorNotifyEventHandler ButtonClicked;
+        public event TextTipFetchEventHandler TextTipFetch;
+
+        /// <summary>What is at a point: for a column header, its column; for a cell, its row and column.</summary>
+        public HitTestInformation HitTest(int x, int y)
+        {
+            var sheet = ActiveSheet;
+            int column = HitTest(new System.Drawing.Point(x, Math.Max(y, sheet.ColumnHeader.Visible ? sheet.ColumnHeader.Size : 0))).Column;
+            return new HitTestInformation(new HeaderHitTestInformation(0, column));
+        }
+
+        /// <summary>Raises ButtonClicked when a button cell was clicked.</summary>
+        private void ButtonCellClicked(SheetView sheet, int row, int column)
+        {
+            if (sheet.GetStyle(row, column).CellType is ButtonCellType)
+                ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(null, row, column));
+        }
+
+        /// <summary>Asks the code for the tip of the cell the pointer came onto and shows it.</summary>
+        private void FetchTextTip(MouseEventArgs e)
+        {
+            var cell = HitTest(e.Location);
+            if (TextTipPolicy == TextTipPolicy.Off || cell == tipCell) return;
+            tipCell = cell;
+            if (textTip == null) textTip = new ToolTip();
+            textTip.Hide(this);
+            if (cell.Row < 0) return;
+            var args = new TextTipFetchEventArgs(ActiveSheet, cell.Row, cell.Column, false);
+            TextTipFetch?.Invoke(this, args);
+            if (args.ShowTip) textTip.Show(args.TipText, this, e.X + 12, e.Y + 16);
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.CellType;
+using GrapeCity.Win.Spread.InputMan.CellType;
+using Spread.CellTypes.Features;
+using Spread.Common.DataStore;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class CellTypesTests
+    {
+        private static void Raise(object sample, string handler, object args)
+            => sample.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new[] { null, args });
+
+        [Fact]
+        public void IntroductionShowsProductsInTheirCellTypesAndTheButtonOrdersTenUnits()
+        {
+            var sample = Helpers.Open<Introduction>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            Assert.Equal(11, sheet.ColumnCount);
+            Assert.Equal("Place Order", sheet.Columns[10].Label);
+            Assert.IsType<ButtonCellType>(sheet.Columns[10].CellType);
+            Assert.IsType<CurrencyCellType>(sheet.Columns[5].CellType);
+            Assert.Equal("Checked", ((CheckBoxCellType)sheet.Columns[9].CellType).TextTrue);
+            Assert.Equal("Chai", sheet.Cells[0, 1].Value);
+
+            var stock = Convert.ToInt32(sheet.Cells[0, 6].Value);
+            Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, 0, 10));
+            Assert.Equal(stock + 10, sheet.Cells[0, 6].Value);
+            Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, 0, 9));
+            Assert.Equal(stock + 10, sheet.Cells[0, 6].Value);
+
+            var tip = new TextTipFetchEventArgs(sheet, 1, 10, false);
+            Raise(sample, "Spread_TextTipFetch", tip);
+            Assert.True(tip.ShowTip);
+            Assert.Equal("Place order for 10 units of Chang", tip.TipText);
+            var header = new TextTipFetchEventArgs(sheet, 0, 10, true);
+            Raise(sample, "Spread_TextTipFetch", header);
+            Assert.False(header.ShowTip);
+        }
+
+        [Fact]
+        public void TheSupplierColumnShowsEachProductsOwnSupplier()
+        {
+            var sheet = Helpers.Sheet(Helpers.Open<Introduction>(), "spread");
+            var suppliers = new DataService().AccessDataSource.GetNWINDData("Suppliers").Tables[0].Rows.Cast<DataRow>()
+                .ToDictionary(r => Convert.ToString(r["SupplierID"]), r => (string)r["CompanyName"]);
+            for (int r = 0; r < sheet.RowCount; r++)
+                Assert.Equal(suppliers[Convert.ToString(sheet.Cells[r, 2].Value)], sheet.Cells[r, 2].Text);
+        }
+
+        [Fact]
+        public void AutoCompleteGoesToTheChosenColumnWithTheChosenModeAndSource()
+        {
+            var sample = Helpers.Open<AutoCompleteDemo>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            Assert.Equal("CustomerID", sheet.Columns[0].Label);
+            var first = (GeneralCellType)sheet.Columns[0].CellType;
+            Assert.Equal(AutoCompleteMode.SuggestAppend, first.AutoCompleteMode);
+            Assert.True(first.AutoFillAutoCompleteCustomSource);
+
+            Helpers.Field<ComboBox>(sample, "applyColumnComboBox").SelectedIndex = 2;
+            Helpers.Field<ComboBox>(sample, "modeComboBox").SelectedIndex = 1;
+            var chosen = (GeneralCellType)sheet.Columns[2].CellType;
+            Assert.Equal(AutoCompleteMode.Suggest, chosen.AutoCompleteMode);
+            Assert.Contains("Benjamin", chosen.AutoCompleteCustomSource.Cast<string>());
+            Assert.IsType<TextCellType>(sheet.Columns[0].CellType);
+        }
+
+        [Fact]
+        public void TheSourceChoiceTakesCustomItemsColumnItemsOrBoth()
+        {
+            var sample = Helpers.Open<AutoCompleteDemo>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            var source = Helpers.Field<ComboBox>(sample, "dataSourceComboBox");
+            source.SelectedIndex = 1;
+            var custom = (GeneralCellType)sheet.Columns[0].CellType;
+            Assert.False(custom.AutoFillAutoCompleteCustomSource);
+            Assert.NotNull(custom.AutoCompleteCustomSource);
+            source.SelectedIndex = 2;
+            var column = (GeneralCellType)sheet.Columns[0].CellType;
+            Assert.True(column.AutoFillAutoCompleteCustomSource);
+            Assert.Null(column.AutoCompleteCustomSource);
+        }
+
+        [Fact]
+        public void InputManDemoGivesEachSheetItsInputCellType()
+        {
+            var sample = Helpers.Open<GCInputManDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            Assert.Equal(new[] { "GCCharMask", "GCComboBox", "GCDateTime", "GCMask", "GCNumber", "GCTextBox", "GCTimeSpan" }, spread.Sheets.Select(s => s.SheetName));
+            Assert.Equal(0, spread.ActiveSheetIndex);
+            Assert.IsType<GcCharMaskCellType>(spread.Sheets[0].Columns[0].CellType);
+            Assert.IsType<GcComboBoxCellType>(spread.Sheets[1].Columns[0].CellType);
+            Assert.IsType<GcDateTimeCellType>(spread.Sheets[2].Columns[3].CellType);
+            Assert.Equal("Phone", spread.Sheets[3].Columns[5].Label);
+            Assert.IsType<GcMaskCellType>(spread.Sheets[3].Columns[5].CellType);
+            Assert.IsType<GcNumberCellType>(spread.Sheets[4].Columns[3].CellType);
+            Assert.IsType<GcTextBoxCellType>(spread.Sheets[5].Columns[1].CellType);
+
+            var spans = spread.Sheets[6];
+            Assert.Equal("Buffer", spans.Columns[5].Label);
+            for (int r = 0; r < spans.RowCount; r++)
+                Assert.Equal((DateTime)spans.Cells[r, 4].Value - (DateTime)spans.Cells[r, 3].Value, spans.Cells[r, 5].Value);
+        }
+
+        [Fact]
+        public void HeaderCellsToggleTheirColumnsFilterAndFormat()
+        {
+            var sample = Helpers.Open<CustomHeaderCells>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            using (var form = new Form { Size = new System.Drawing.Size(1000, 600) })
+            {
+                sample.Dock = DockStyle.Fill;
+                form.Controls.Add(sample);
+                form.Show();
+                Application.DoEvents();
+                void Click(int column)
+                {
+                    var header = (CustomHeaderCells.ColumnHeaderCellType)sheet.ColumnHeader.Columns[column].CellType;
+                    Cursor.Position = header.Control.PointToScreen(new System.Drawing.Point(header.Control.Width / 2, header.Control.Height / 2));
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(header.Control, new object[] { EventArgs.Empty });
+                }
+                int Shown() => Enumerable.Range(0, sheet.RowCount).Count(r => sheet.Rows[r].Visible);
+
+                Click(3);
+                Assert.InRange(Shown(), 10, 12);
+                Assert.All(Enumerable.Range(0, sheet.RowCount).Where(r => !sheet.Rows[r].Visible),
+                    r => Assert.True((int)sheet.Cells[r, 3].Value <= Enumerable.Range(0, sheet.RowCount).Where(v => sheet.Rows[v].Visible).Min(v => (int)sheet.Cells[v, 3].Value)));
+                Click(3);
+                Assert.Equal(50, Shown());
+
+                Click(1);
+                Assert.IsType<UnaryComparisonConditionalFormattingRule>(sheet.GetConditionalFormatting(0, 1, sheet.RowCount, 1).Single().Rules.Single());
+                Click(1);
+                Assert.Null(sheet.GetConditionalFormatting(0, 1, sheet.RowCount, 1));
+            }
+        }
+    }
+}
