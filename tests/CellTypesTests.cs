@@ -30,9 +30,9 @@ namespace Spread.Tests
             Assert.Equal("Chai", sheet.Cells[0, 1].Value);
 
             var stock = Convert.ToInt32(sheet.Cells[0, 6].Value);
-            Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, 0, 10));
+            Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, null, 0, 10));
             Assert.Equal(stock + 10, sheet.Cells[0, 6].Value);
-            Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, 0, 9));
+            Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, null, 0, 9));
             Assert.Equal(stock + 10, sheet.Cells[0, 6].Value);
 
             var tip = new TextTipFetchEventArgs(sheet, 1, 10, false);

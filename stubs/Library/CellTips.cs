@@ -10,19 +10,7 @@ namespace FarPoint.Win.Spread
     public enum ScrollBarPolicy { AsNeeded, Never, Always }
     public enum NoteStyle { Hidden, PopupNote, StickyNote }
 
-    public delegate void EditorNotifyEventHandler(object sender, EditorNotifyEventArgs e);
     public delegate void TextTipFetchEventHandler(object sender, TextTipFetchEventArgs e);
-
-    public class EditorNotifyEventArgs : EventArgs
-    {
-        public EditorNotifyEventArgs(Control editingControl, int row, int column)
-        {
-            EditingControl = editingControl; Row = row; Column = column;
-        }
-        public Control EditingControl { get; }
-        public int Row { get; }
-        public int Column { get; }
-    }
 
     public class TextTipFetchEventArgs : EventArgs
     {
@@ -79,7 +67,7 @@ namespace FarPoint.Win.Spread
         private void ButtonCellClicked(SheetView sheet, int row, int column)
         {
             if (sheet.GetStyle(row, column).CellType is ButtonCellType)
-                ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(null, row, column));
+                ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(sheet, null, row, column));
         }
 
         /// <summary>Asks the code for the tip of the cell the pointer came onto and shows it.</summary>

@@ -28,6 +28,19 @@ namespace FarPoint.Win.Spread
         public bool IsGreaterThanOrEqualTo { get; }
     }
 
+    public class UnaryComparisonConditionalFormattingRule : ConditionalFormattingRule
+    {
+        public UnaryComparisonConditionalFormattingRule(UnaryComparisonOperator op, object value, bool isFormula)
+        {
+            Operator = op; Value = value; IsFormula = isFormula;
+        }
+        public UnaryComparisonOperator Operator { get; }
+        public object Value { get; }
+        public bool IsFormula { get; }
+        public Color ForeColor { get; set; }
+        public SpreadFontStyle FontStyle { get; set; }
+    }
+
     public class IconSetConditionalFormattingRule : IConditionalFormattingRule
     {
         public IconSetConditionalFormattingRule(ConditionalFormattingIconSetStyle style) { IconSetStyle = style; }

@@ -64,27 +64,3 @@ namespace FarPoint.Win.Spread.CellType
         }
     }
 }
-
-namespace FarPoint.Win.Spread.CellType
-{
-    using System.Drawing;
-
-    public enum EditorValue { String, Index, ItemData }
-
-    /// <summary>A drop-down list; holding item data, a cell keeps the item's data and shows the item.</summary>
-    public class ComboBoxCellType : BaseCellType
-    {
-        public string[] Items { get; set; } = new string[0];
-        public string[] ItemData { get; set; }
-        public EditorValue EditorValue { get; set; }
-
-        internal override string FormatText(object value)
-        {
-            int index = EditorValue == EditorValue.ItemData && ItemData != null ? System.Array.IndexOf(ItemData, System.Convert.ToString(value)) : -1;
-            return index >= 0 && index < Items.Length ? Items[index] : base.FormatText(value);
-        }
-
-        public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
-            => FpSpread.DrawText(g, r, appearance, FormatText(value), false);
-    }
-}

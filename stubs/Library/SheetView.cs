@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
@@ -32,7 +33,7 @@ namespace FarPoint.Win.Spread
         internal readonly Dictionary<int, LineData> columnData = new Dictionary<int, LineData>();
         internal readonly List<CellRange> spans = new List<CellRange>();
         internal readonly List<(CellRange[] Ranges, IConditionalFormattingRule[] Rules)> conditionalFormats = new List<(CellRange[], IConditionalFormattingRule[])>();
-        internal readonly Dictionary<string, CellRange> tables = new Dictionary<string, CellRange>();
+        internal readonly Dictionary<string, TableView> tables = new Dictionary<string, TableView>();
 
         public SheetView() : this("Sheet1") { }
 
@@ -57,6 +58,9 @@ namespace FarPoint.Win.Spread
         public GridLine HorizontalGridLine { get; set; }
         public GridLine VerticalGridLine { get; set; }
         public ReferenceStyle ReferenceStyle { get; set; }
+        public bool Protect { get; set; }
+        public bool AutoCalculation { get; set; } = true;
+        public AlternatingRows AlternatingRows { get; private set; }
         public Cells Cells => new Cells(this);
         public Rows Rows => new Rows(this);
         public Columns Columns => new Columns(this);
@@ -73,6 +77,7 @@ namespace FarPoint.Win.Spread
             RowHeader = new SheetHeader(40);
             ColumnFooter = new SheetHeader(20) { Visible = false };
             SheetCornerStyle = new StyleInfo();
+            AlternatingRows = new AlternatingRows();
             ColumnFooterSheetCornerStyle = new StyleInfo();
             HorizontalGridLine = VerticalGridLine = new GridLine(GridLineType.Flat);
             ReferenceStyle = ReferenceStyle.A1;
@@ -114,27 +119,48 @@ namespace FarPoint.Win.Spread
         internal StyleInfo GetStyle(int row, int column)
         {
             var style = DefaultStyle;
+            if (AlternatingRows.Count > 1) style = AlternatingRows[row % AlternatingRows.Count].Style.Over(style);
             if (columnData.TryGetValue(column, out var c)) style = c.Style.Over(style);
             if (rowData.TryGetValue(row, out var r)) style = r.Style.Over(style);
             var d = Data(row, column, false);
             return d == null ? style : d.Style.Over(style);
         }
 
-        public void AddTable(string name, int row, int column, int rowCount, int columnCount, string styleName)
-            => tables[name] = new CellRange(row, column, rowCount, columnCount);
-
         public void SetConditionalFormatting(CellRange[] ranges, IConditionalFormattingRule[] rules)
             => conditionalFormats.Add((ranges, rules));
 
+        public void SetConditionalFormatting(int row, int column, int rowCount, int columnCount, bool stopIfTrue, params IConditionalFormattingRule[] rules)
+            => conditionalFormats.Add((new[] { new CellRange(row, column, rowCount, columnCount) }, rules));
+
         public void BeginInit() { }
         public void EndInit() { }
+    }
+
+    /// <summary>The styles that rows take in turn.</summary>
+    public class AlternatingRows
+    {
+        private readonly List<AlternatingRow> rows = new List<AlternatingRow>();
+        public int Count
+        {
+            get => rows.Count;
+            set { while (rows.Count < value) rows.Add(new AlternatingRow()); while (rows.Count > value) rows.RemoveAt(rows.Count - 1); }
+        }
+        public AlternatingRow this[int index] => rows[index];
+    }
+
+    public class AlternatingRow
+    {
+        internal readonly StyleInfo Style = new StyleInfo();
+        public Color BackColor { get => Style.BackColor; set => Style.BackColor = value; }
     }
 
     /// <summary>Column header, row header or column footer settings.</summary>
     public partial class SheetHeader
     {
         internal SheetHeader(int size) { Size = size; }
-        internal int Size;
+        private int size;
+        /// <summary>Its width or height; a header whose first row the code sized takes that row's height.</summary>
+        internal int Size { get => store_ != null && store_.rowData.TryGetValue(0, out var d) && d.Size >= 0 ? d.Size : size; set => size = value; }
         public bool Visible { get; set; } = true;
         public StyleInfo DefaultStyle { get; set; } = new StyleInfo();
     }
