@@ -12,6 +12,7 @@ using FarPoint.Win.Spread.Model;
 using GrapeCity.CalcEngine;
 using GrapeCity.Spreadsheet;
 using Spread.Common.Features.Sample;
+using Color = System.Drawing.Color;
 
 namespace GrapeCity.AnnualFinancialReport
 {

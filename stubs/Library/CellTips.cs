@@ -1,5 +1,5 @@
-// Stand-in for the spreadsheet control library (not to be had here): text tips, button clicks, hit tests and notes.
-// Resting the pointer on a cell asks the code for its tip; a click on a button cell raises ButtonClicked.
+// Stand-in for the spreadsheet control library (not to be had here): text tips and header hit tests. Resting the
+// pointer on a cell asks the code for its tip.
 using System;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
@@ -8,7 +8,6 @@ namespace FarPoint.Win.Spread
 {
     public enum TextTipPolicy { Off, Fixed, Floating, FixedFocusOnly, FloatingFocusOnly }
     public enum ScrollBarPolicy { AsNeeded, Never, Always }
-    public enum NoteStyle { Hidden, PopupNote, StickyNote }
 
     public delegate void TextTipFetchEventHandler(object sender, TextTipFetchEventArgs e);
 
@@ -40,11 +39,6 @@ namespace FarPoint.Win.Spread
         public HeaderHitTestInformation HeaderInfo { get; }
     }
 
-    public partial class Cell
-    {
-        public NoteStyle NoteStyle { get => First?.NoteStyle ?? NoteStyle.Hidden; set => Set(d => d.NoteStyle = value); }
-    }
-
     public partial class FpSpread
     {
         private ToolTip textTip;
@@ -52,7 +46,6 @@ namespace FarPoint.Win.Spread
 
         public TextTipPolicy TextTipPolicy { get; set; }
         public ScrollBarPolicy HorizontalScrollBarPolicy { get; set; }
-        public event EditorNotifyEventHandler ButtonClicked;
         public event TextTipFetchEventHandler TextTipFetch;
 
         /// <summary>What is at a point: for a column header, its column; for a cell, its row and column.</summary>
@@ -61,13 +54,6 @@ namespace FarPoint.Win.Spread
             var sheet = ActiveSheet;
             int column = HitTest(new System.Drawing.Point(x, Math.Max(y, sheet.ColumnHeader.Visible ? sheet.ColumnHeader.Size : 0))).Column;
             return new HitTestInformation(new HeaderHitTestInformation(0, column));
-        }
-
-        /// <summary>Raises ButtonClicked when a button cell was clicked.</summary>
-        private void ButtonCellClicked(SheetView sheet, int row, int column)
-        {
-            if (sheet.GetStyle(row, column).CellType is ButtonCellType)
-                ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(sheet, null, row, column));
         }
 
         /// <summary>Asks the code for the tip of the cell the pointer came onto and shows it.</summary>
@@ -82,6 +68,19 @@ namespace FarPoint.Win.Spread
             var args = new TextTipFetchEventArgs(ActiveSheet, cell.Row, cell.Column, false);
             TextTipFetch?.Invoke(this, args);
             if (args.ShowTip) textTip.Show(args.TipText, this, e.X + 12, e.Y + 16);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            tipCell = (-1, -1);
+            textTip?.Hide(this);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) textTip?.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

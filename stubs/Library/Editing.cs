@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): what an edit meets before it stands (the
 // cell's validators and data validation rule), the tips that tell of it, and what is drawn over the grid
-// (selection, invalid marks, circles, floating controls).
+// (invalid marks, circles, floating controls).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -61,7 +61,7 @@ namespace FarPoint.Win.Spread
         /// <summary>A cell became active: the selection starts there, and its rule's input message shows.</summary>
         private void CellEntered(SheetView sheet, int row, int column)
         {
-            sheet.selectionEnd = null;
+            sheet.ClearSelection();
             var rule = sheet.Validations.At(row, column);
             if (rule != null && rule.ShowInput && rule.InputMessage != "")
                 ShowTip(row, column, ToolTipIcon.Info, rule.InputTitle, rule.InputMessage);
@@ -78,27 +78,9 @@ namespace FarPoint.Win.Spread
             tip.Show(text ?? "", this, r.Left, r.Bottom + 2, 5000);
         }
 
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            base.OnMouseMove(e);
-            FetchTextTip(e);
-            var (row, column) = HitTest(e.Location);
-            if (e.Button != MouseButtons.Left || row < 0 || editor != null) return;
-            ActiveSheet.selectionEnd = (row, column);
-            Invalidate();
-        }
-
         private void PaintOverlays(Graphics g, SheetView sheet)
         {
             Rectangle Bounds(int r, int c) => r < topRow || c < leftColumn ? Rectangle.Empty : CellBounds(sheet, r, c);
-            var selection = sheet.GetSelection(0);
-            if (selection.RowCount * selection.ColumnCount > 1)
-                using (var brush = new SolidBrush(Color.FromArgb(50, 33, 115, 70)))
-                {
-                    var a = Bounds(selection.Row, selection.Column);
-                    var b = Bounds(selection.Row + selection.RowCount - 1, selection.Column + selection.ColumnCount - 1);
-                    if (!a.IsEmpty) g.FillRectangle(brush, Rectangle.Union(a, b));
-                }
             using (var pen = new Pen(Color.Red, 2))
             {
                 foreach (var (r, c) in sheet.lineMarks)

@@ -39,8 +39,6 @@ namespace FarPoint.Win.Spread.CellType
         }
     }
 
-    public class TextCellType : BaseCellType { }
-
     public partial class NumberCellType
     {
         public bool SpinButton { get; set; }

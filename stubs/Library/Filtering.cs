@@ -78,22 +78,20 @@ namespace FarPoint.Win.Spread
 
     public interface IRowFilter
     {
+        bool ShowFilterIndicator { get; set; }
         List<FilterColumnDefinition> ColumnDefinitions { get; }
     }
 
     /// <summary>Hides the rows that a filtered column does not keep.</summary>
-    public class HideRowFilter : IRowFilter
+    public class HideRowFilter : RowFilter
     {
         public HideRowFilter(SheetView sheet) { Sheet = sheet; }
         public SheetView Sheet { get; }
-        public List<FilterColumnDefinition> ColumnDefinitions { get; } = new List<FilterColumnDefinition>();
     }
 
     public partial class SheetView
     {
         private readonly Dictionary<int, BaseFilterItem> filteredColumns = new Dictionary<int, BaseFilterItem>();
-
-        public IRowFilter RowFilter { get; set; }
 
         /// <summary>Filters a column by the item of that name among the row filter's items for it.</summary>
         public void AutoFilterColumn(int column, string filterName, int index)

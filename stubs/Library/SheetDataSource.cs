@@ -1,19 +1,10 @@
 // Stand-in for the spreadsheet control library (not to be had here): a sheet bound to a DataTable (or a DataSet's
 // first table) holds one row per data row and, unless the code binds its columns one by one, one column per field.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 
 namespace FarPoint.Win.Spread
 {
-    public partial class Columns : IEnumerable<Column>
-    {
-        public IEnumerator<Column> GetEnumerator() => Enumerable.Range(0, Count).Select(c => this[c]).GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
     public partial class SheetView
     {
         public bool AutoGenerateColumns { get; set; } = true;
@@ -30,11 +21,5 @@ namespace FarPoint.Win.Spread
                 Data(r, column, true).Value = table.Rows[r][field] is DBNull ? null : table.Rows[r][field];
             FpSpread?.Invalidate();
         }
-    }
-
-    public partial class FpSpread
-    {
-        /// <summary>The active sheet's data source.</summary>
-        public object DataSource { get => ActiveSheet?.DataSource; set => ActiveSheet.DataSource = value; }
     }
 }
