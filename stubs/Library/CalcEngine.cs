@@ -280,6 +280,11 @@ namespace FarPoint.Win.Spread
             FpSpread?.Invalidate();
         }
 
+        private void ResetFormulas()
+        {
+            calculated.Clear(); arrayFormulas.Clear(); dependentArrows.Clear(); precedentArrows.Clear();
+        }
+
         /// <summary>Evaluates again every formula of the sheet that calls a custom function.</summary>
         public void Recalculate()
         {

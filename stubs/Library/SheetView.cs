@@ -75,6 +75,7 @@ namespace FarPoint.Win.Spread
         {
             data.Clear(); rowData.Clear(); columnData.Clear(); spans.Clear(); conditionalFormats.Clear(); tables.Clear();
             ResetFeatures();
+            ResetFormulas();
             RowCount = 500;
             ColumnCount = 26;
             ActiveRowIndex = ActiveColumnIndex = 0;
