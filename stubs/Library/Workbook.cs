@@ -613,7 +613,8 @@ namespace GrapeCity.Spreadsheet
         public ITable CreateTable()
             => sheet.AddTable("Table" + (sheet.tables.Count + 1), row, column, row2 - row + 1, column2 - column + 1, "TableStyleMedium2");
 
-        public void AutoFilter(bool visibleDropDown) => sheet.filters[(row, column)] = null;
+        /// <summary>The filter buttons are not drawn by the stand-in.</summary>
+        public void AutoFilter(bool visibleDropDown) { }
 
         /// <summary>Keeps the rows below the header whose cell in the field column has that fill; hides the others.</summary>
         public void AutoFilter(int field, Fill fill)
@@ -825,6 +826,5 @@ namespace FarPoint.Win.Spread
         internal GrapeCity.Spreadsheet.Worksheet worksheet;
         internal readonly Dictionary<(int, int), string> numberFormats = new Dictionary<(int, int), string>();
         internal readonly Dictionary<string, string> names = new Dictionary<string, string>();
-        internal readonly Dictionary<(int, int), object> filters = new Dictionary<(int, int), object>();
     }
 }
