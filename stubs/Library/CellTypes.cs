@@ -7,7 +7,7 @@ namespace FarPoint.Win.Spread.CellType
 {
     public interface ICellType { }
 
-    public class BaseCellType : ICellType
+    public partial class BaseCellType : ICellType
     {
         /// <summary>The text this type shows for a value.</summary>
         internal virtual string FormatText(object value) => Convert.ToString(value);
@@ -18,11 +18,11 @@ namespace FarPoint.Win.Spread.CellType
         }
     }
 
-    public class GeneralCellType : BaseCellType { }
+    public partial class GeneralCellType : BaseCellType { }
 
     public enum EditorFocusCursorPosition { End }
 
-    public class NumberCellType : BaseCellType
+    public partial class NumberCellType : BaseCellType
     {
         public int DecimalPlaces { get; set; } = 2;
         public bool NegativeRed { get; set; }
@@ -111,6 +111,13 @@ namespace FarPoint.Win.Spread.CellType
         public bool StopEditingAfterDropDownItemSelected { get; set; }
         public event EventHandler EditingStopped;
         internal void OnEditingStopped() => EditingStopped?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>Holding item data, a cell keeps the item's data and shows the item.</summary>
+        internal override string FormatText(object value)
+        {
+            int index = EditorValue == EditorValue.ItemData && ItemData != null ? Array.IndexOf(ItemData, Convert.ToString(value)) : -1;
+            return index >= 0 && index < Items.Length ? Items[index] : base.FormatText(value);
+        }
 
         public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
         {

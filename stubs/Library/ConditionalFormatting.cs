@@ -61,7 +61,7 @@ namespace FarPoint.Win.Spread
         public FarPoint.Win.IBorder Border { get; set; }
     }
 
-    public class UnaryComparisonConditionalFormattingRule : IConditionalFormattingRule
+    public class UnaryComparisonConditionalFormattingRule : ConditionalFormattingRule
     {
         public UnaryComparisonConditionalFormattingRule(UnaryComparisonOperator op, object value, bool isFormula)
         {
@@ -101,28 +101,18 @@ namespace FarPoint.Win.Spread
         public DataBarAxisPosition AxisPosition { get; set; }
     }
 
-    public enum RegularBoldItalicFontStyle { Regular, Bold, Italic, BoldItalic }
-
-    public class SpreadFontStyle
+    /// <summary>A sheet's conditional formats: what is added is set on the sheet, clearing takes all off.</summary>
+    public class ConditionalFormattingModel
     {
-        public SpreadFontStyle(RegularBoldItalicFontStyle style) { Style = style; }
-        public RegularBoldItalicFontStyle Style { get; }
-    }
-
-    /// <summary>Rules over a range of cells.</summary>
-    public class ConditionalFormatting
-    {
-        public ConditionalFormatting(CellRange range, IConditionalFormattingRule[] rules)
-        {
-            Range = range; Rules.AddRange(rules);
-        }
-        public CellRange Range { get; }
-        public List<IConditionalFormattingRule> Rules { get; } = new List<IConditionalFormattingRule>();
-        public void Clear() => Rules.Clear();
+        private readonly SheetView sheet;
+        internal ConditionalFormattingModel(SheetView sheet) { this.sheet = sheet; }
+        public void Add(ConditionalFormatting format) => format.SetOn(sheet);
+        public void Clear() => sheet.conditionalFormats.Clear();
     }
 
     public partial class SheetModels
     {
-        public List<ConditionalFormatting> ConditionalFormatting { get; } = new List<ConditionalFormatting>();
+        private ConditionalFormattingModel conditionalFormatting;
+        public ConditionalFormattingModel ConditionalFormatting => conditionalFormatting ?? (conditionalFormatting = new ConditionalFormattingModel(sheet));
     }
 }

@@ -83,7 +83,8 @@ namespace FarPoint.Win.Spread
 {
     public partial class SheetModels
     {
-        internal SheetModels(SheetView sheet) { Data = new SheetDataModel(sheet); }
+        private readonly SheetView sheet;
+        internal SheetModels(SheetView sheet) { this.sheet = sheet; Data = new SheetDataModel(sheet); }
         public SheetDataModel Data { get; }
     }
 

@@ -218,7 +218,8 @@ namespace FarPoint.Win.Spread
                             g.DrawRectangle(headerPen, rect);
                             var text = cells?.Data(hr, c.Index, false)?.Value?.ToString()
                                 ?? (hr < headerRows - 1 ? "" : sheet.columnData.TryGetValue(c.Index, out var d) && d.Label != null ? d.Label : ColumnName(c.Index));
-                            DrawText(g, rect, header, text, false);
+                            if (hr == headerRows - 1 && cells?.GetStyle(hr, c.Index).CellType is BaseCellType type) type.PaintCell(g, rect, header, text, false, false, 1f);
+                            else DrawText(g, rect, header, text, false);
                         }
                 if (headerWidth > 0)
                     foreach (var r in rows)
@@ -423,6 +424,7 @@ namespace FarPoint.Win.Spread
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            FetchTextTip(e);
             var sheet = ActiveSheet;
             if (anchor == null || sheet == null || e.Button != MouseButtons.Left || editor != null) return;
             var (row, column) = HitTest(e.Location);
@@ -454,7 +456,7 @@ namespace FarPoint.Win.Spread
             SelectFloating(e);
         }
 
-        /// <summary>A click on a check box or an option sets the cell's value and raises ButtonClicked.</summary>
+        /// <summary>A click on a check box or an option sets the cell's value; these and button cells raise ButtonClicked.</summary>
         private void ClickButton(SheetView sheet, int row, int column, Point p)
         {
             var style = sheet.GetStyle(row, column);
@@ -471,7 +473,7 @@ namespace FarPoint.Win.Spread
                 if (chosen < 0) return;
                 cell.Value = chosen;
             }
-            else return;
+            else if (!(style.CellType is ButtonCellType)) return;
             ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(sheet, null, row, column));
         }
 
@@ -484,7 +486,10 @@ namespace FarPoint.Win.Spread
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            topRow = Math.Max(0, Math.Min((ActiveSheet?.RowCount ?? 1) - 1, topRow - Math.Sign(e.Delta) * 3));
+            if ((ModifierKeys & Keys.Shift) != 0)
+                leftColumn = Math.Max(0, Math.Min((ActiveSheet?.ColumnCount ?? 1) - 1, leftColumn - Math.Sign(e.Delta)));
+            else
+                topRow = Math.Max(0, Math.Min((ActiveSheet?.RowCount ?? 1) - 1, topRow - Math.Sign(e.Delta) * 3));
             Invalidate();
         }
 
@@ -576,6 +581,7 @@ namespace FarPoint.Win.Spread
                 if (e.KeyCode == Keys.Enter) { EndEdit(); OnKeyDown(e); e.SuppressKeyPress = true; }
                 else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
             };
+            (sheet.GetStyle(row, column).CellType as GeneralCellType)?.ApplyAutoComplete(box, sheet, column);
             box.TextChanged += (s, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(sheet, box, row, column));
             editor = box;
             Controls.Add(box);

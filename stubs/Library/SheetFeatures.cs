@@ -43,7 +43,7 @@ namespace FarPoint.Win.Spread
         public int FrozenTrailingColumnCount { get; set; }
         public Color GrayAreaBackColor { get; set; }
         public SaveAutoSortColumns AutoSortColumns { get; set; }
-        public RowFilter RowFilter { get; } = new RowFilter();
+        public IRowFilter RowFilter { get; set; } = new RowFilter();
 
         public CellRange[] GetSelections() => selections.ToArray();
         public void AddSelection(int row, int column, int rowCount, int columnCount) => selections.Add(new CellRange(row, column, rowCount, columnCount));
@@ -145,9 +145,10 @@ namespace FarPoint.Win.Spread
         }
     }
 
-    public class RowFilter
+    public class RowFilter : IRowFilter
     {
         public bool ShowFilterIndicator { get; set; }
+        public List<FilterColumnDefinition> ColumnDefinitions { get; } = new List<FilterColumnDefinition>();
     }
 
     public class CustomFillSeriesList

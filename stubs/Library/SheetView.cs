@@ -75,6 +75,7 @@ namespace FarPoint.Win.Spread
         {
             data.Clear(); rowData.Clear(); columnData.Clear(); spans.Clear(); conditionalFormats.Clear(); tables.Clear();
             ResetFeatures();
+            ResetFormulas();
             RowCount = 500;
             ColumnCount = 26;
             ActiveRowIndex = ActiveColumnIndex = 0;
@@ -173,7 +174,9 @@ namespace FarPoint.Win.Spread
     public partial class SheetHeader
     {
         internal SheetHeader(int size) { Size = size; }
-        internal int Size;
+        private int size;
+        /// <summary>Its width or height; a header whose first row the code sized takes that row's height.</summary>
+        internal int Size { get => store_ != null && store_.rowData.TryGetValue(0, out var d) && d.Size >= 0 ? d.Size : size; set => size = value; }
         public int RowCount { get => store.RowCount; set => store.RowCount = value; }
         public void SetClip(int row, int column, int rowCount, int columnCount, string text) => store.SetClip(row, column, rowCount, columnCount, text);
         public bool Visible { get; set; } = true;
