@@ -61,9 +61,8 @@ namespace GrapeCity.StudentCalendar
 				success = int.TryParse(sheet.Cells[e.Row, e.Column].Text, out year);
 
 				DateTime dateTime = DateTime.MinValue;
-				success = DateTime.TryParse($"1/1/{year}", out dateTime);
+				success = success && DateTime.TryParse($"1/1/{year}", out dateTime);
 
-				this._assignments = this._dataSource.GetAssignments(year);
 				for(int i = 1; i <= 12; i++)
 				{
 					if (success)

@@ -6,17 +6,19 @@ using System.Windows.Forms;
 
 namespace FarPoint.Win.Spread.CellType
 {
-    public enum DateTimeFormat { ShortDate, TimeOfDay }
+    public enum DateTimeFormat { ShortDate, TimeOfDay, Custom }
 
     public class DateTimeCellType : BaseCellType
     {
         public DateTimeFormat DateTimeFormat { get; set; }
+        public string UserDefinedFormat { get; set; }
 
         internal override string FormatText(object value)
         {
             if (value is double date) value = DateTime.FromOADate(date);
             if (!(value is DateTime d)) return base.FormatText(value);
-            return DateTimeFormat == DateTimeFormat.TimeOfDay ? d.ToLongTimeString() : d.ToShortDateString();
+            return DateTimeFormat == DateTimeFormat.TimeOfDay ? d.ToLongTimeString()
+                : DateTimeFormat == DateTimeFormat.Custom ? d.ToString(UserDefinedFormat == "d" ? "%d" : UserDefinedFormat) : d.ToShortDateString();
         }
     }
 

@@ -40,8 +40,10 @@ namespace FarPoint.Win.Spread
 
     public class ChangeEventArgs : System.EventArgs
     {
-        public ChangeEventArgs(SheetView view, int row, int column) { View = view; Row = row; Column = column; }
-        public SheetView View { get; }
+        private readonly SheetView sheet;
+        public ChangeEventArgs(SheetView view, int row, int column) { sheet = view; Row = row; Column = column; }
+        /// <summary>The view of the spread the changed sheet is in.</summary>
+        public SpreadView View => new SpreadView(sheet.FpSpread);
         public int Row { get; }
         public int Column { get; }
     }

@@ -642,6 +642,7 @@ namespace FarPoint.Win.Spread
         }
 
         public SheetView this[string name] => Find(s => s.SheetName == name);
+        public SheetView Find(string name) => this[name];
 
         public new void AddRange(IEnumerable<SheetView> sheets)
         {
