@@ -13,7 +13,10 @@ namespace Spread.Tests
     {
         /// <summary>Runs one of a sample's own handlers, as its control would.</summary>
         private static void Raise(object sample, string handler, EventArgs e = null)
-            => sample.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new object[] { sample, e ?? EventArgs.Empty });
+        {
+            var method = sample.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            method.Invoke(sample, new object[] { sample, e ?? (method.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
+        }
 
         [Fact]
         public void BordersSetButtonPutsTheChosenBorderOnTheSelection()
@@ -84,6 +87,8 @@ namespace Spread.Tests
             Assert.Equal("Mine", gallery.ActiveSheet.Cells[15, 0].Text);
             Assert.Equal("Mine", gallery.AsWorkbook().ActiveSheet.Cells[15, 0].Style.Name);
             Assert.True(gallery.ActiveSheet.Rows[15].Height > 0);
+            Assert.True(gallery.ActiveSheet.Cells[15, 0].BackColor.IsEmpty);
+            Assert.Equal(System.Drawing.Color.Black, gallery.ActiveSheet.Cells[15, 1].BackColor);
             Assert.True(dialog.IsDisposed);
         }
 
@@ -176,6 +181,71 @@ namespace Spread.Tests
             Assert.Null(sheet.Cells[1, 0].Value);
             Assert.Equal("Joe", sheet.Cells[2, 0].Value);
             Assert.False(sheet.Cells[1, 0].Locked);
+        }
+
+        [Fact]
+        public void DragDropCopiesTheSourceSelectionToTheDropBlock()
+        {
+            var sample = Helpers.Open<DragDropDemo>();
+            var source = Helpers.Sheet(sample, "spreadSource");
+            var destination = Helpers.Sheet(sample, "spreadDestination");
+            Assert.Equal("ALFKI", source.Cells[0, 0].Value);
+            source.AddSelection(0, 0, 2, 2);
+            Raise(sample, "SpreadSource_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.Equal("RowCount[2],ColumnCount[2]", Helpers.Field<TextBox>(sample, "countTextBox").Text);
+            destination.AddSelection(3, 1, 2, 2);
+            typeof(DragDropDemo).GetField("_currentSelection", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sample, new CellRange(3, 1, 1, 1));
+            Raise(sample, "SpreadDestination_DragDrop", null);
+            Assert.Equal("ALFKI", destination.Cells[3, 1].Value);
+            Assert.Equal(source.Cells[1, 1].Text, destination.Cells[4, 2].Text);
+            Assert.Empty(source.GetSelections());
+        }
+
+        [Fact]
+        public void OperationModesOptionsSetTheModeAndLockTheOtherOptionsPastReadOnly()
+        {
+            var sample = Helpers.Open<OperationModesDemo>();
+            var control = Helpers.Sheet(sample, "spreadControl");
+            var main = Helpers.Sheet(sample, "spreadMain");
+            Assert.Equal("ALFKI", main.Cells[0, 0].Value);
+            control.Cells[1, 0].Value = (int)OperationMode.ReadOnly;
+            Raise(sample, "SpreadControl_ButtonClicked", new EditorNotifyEventArgs(control, null, 1, 0));
+            Assert.Equal(OperationMode.ReadOnly, main.OperationMode);
+            Assert.False(control.Cells[7, 0].Locked);
+            control.Cells[1, 0].Value = (int)OperationMode.RowMode;
+            Raise(sample, "SpreadControl_ButtonClicked", new EditorNotifyEventArgs(control, null, 1, 0));
+            Assert.True(control.Cells[7, 0].Locked);
+        }
+
+        [Fact]
+        public void OperationModesNoneClearsTheOtherBlockOptions()
+        {
+            var sample = Helpers.Open<OperationModesDemo>();
+            var control = Helpers.Sheet(sample, "spreadControl");
+            control.Cells[1, 1].Value = true;
+            Raise(sample, "SpreadControl_ButtonClicked", new EditorNotifyEventArgs(control, null, 1, 1));
+            Assert.Equal(SelectionBlockOptions.None, Helpers.Field<FpSpread>(sample, "spreadMain").SelectionBlockOptions);
+            Assert.Equal(false, control.Cells[3, 1].Value);
+        }
+
+        [Fact]
+        public void RowColMovingLetsAColumnBeDraggedOntoAnotherOnceAllowed()
+        {
+            var sample = Helpers.Open<RowColMoving>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.ActiveSheet;
+            Assert.Equal("City", sheet.Columns[6].Label);
+            object city = sheet.Cells[0, 6].Value;
+            Helpers.Field<CheckBox>(sample, "chkAllowColMove").Checked = true;
+            Assert.True(spread.AllowColumnMove);
+            float x = 40;
+            for (int c = 0; c < 6; c++) x += sheet.GetColumnWidth(c);
+            foreach (var (name, at) in new[] { ("OnMouseDown", (int)x + 3), ("OnMouseUp", 43) })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(spread, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at, 5, 0) });
+            Assert.Equal("City", sheet.Columns[0].Label);
+            Assert.Equal(city, sheet.Cells[0, 0].Value);
+            Assert.Equal("ID", sheet.Columns[1].Label);
         }
     }
 }

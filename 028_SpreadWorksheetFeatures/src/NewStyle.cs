@@ -61,5 +61,12 @@ namespace Spread.Worksheet.Features
         public bool IncludeBorder => borderCheckBox.Checked;
         public bool IncludePatterns => patternsCheckBox.Checked;
         public bool IncludeProtection => protectionCheckBox.Checked;
+
+        /// <summary>The caller disposes the dialog from its OK handler while it is shown: that ends the dialog too.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Modal) DialogResult = DialogResult.OK;
+            base.Dispose(disposing);
+        }
     }
 }

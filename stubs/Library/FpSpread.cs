@@ -37,7 +37,8 @@ namespace FarPoint.Win.Spread
         public FpScrollBar HorizontalScrollBar { get; }
         public FpScrollBar VerticalScrollBar { get; }
         public bool AllowUserFormulas { get; set; }
-        public bool AllowCellOverflow { get; set; }
+        public bool AllowCellOverflow { get => allowCellOverflow; set { allowCellOverflow = value; Invalidate(); } }
+        private bool allowCellOverflow;
         public TabStripPolicy TabStripPolicy { get; set; }
         public bool TabStripInsertTab { get; set; }
         public ButtonDrawModes ButtonDrawMode { get; set; }
@@ -102,6 +103,7 @@ namespace FarPoint.Win.Spread
             for (int i = 0; i < frozen; i++) Add(i);
             for (int i = count - trailing; i < count; i++) tail += Size(sheet, rows, i);
             for (int i = Math.Max(frozen, rows ? topRow : leftColumn); i < count - trailing && pos < end - tail; i++) Add(i);
+            if (trailing > 0) pos = Math.Min(pos, end - tail);
             for (int i = count - trailing; i < count; i++) Add(i);
             return list;
         }
@@ -235,7 +237,7 @@ namespace FarPoint.Win.Spread
             foreach (var (count, rowLines, lines) in new[] { (sheet.FrozenRowCount, true, rows), (sheet.FrozenColumnCount, false, columns) })
                 if (count > 0)
                 {
-                    float at = PosOf(sheet, rowLines, lines, count);
+                    float at = PosOf(sheet, rowLines, lines, count - 1) + Size(sheet, rowLines, count - 1);
                     if (rowLines) g.DrawLine(Pens.DimGray, 0, at, Width, at); else g.DrawLine(Pens.DimGray, at, 0, at, gridHeight);
                 }
         }
@@ -536,7 +538,8 @@ namespace FarPoint.Win.Spread
         private void BeginEdit(string start)
         {
             var sheet = ActiveSheet;
-            if (sheet == null || editor != null || sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).Locked && Protected(sheet)) return;
+            if (sheet == null || editor != null || sheet.OperationMode == OperationMode.ReadOnly
+                || sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).Locked && Protected(sheet)) return;
             int row = sheet.ActiveRowIndex, column = sheet.ActiveColumnIndex;
             var cell = sheet.Cells[row, column];
             if (sheet.GetStyle(row, column).CellType is ComboBoxCellType combo)

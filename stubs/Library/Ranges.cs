@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): cells found by tag or named in A1 style,
-// spans set through a cell, frozen rows (held), and tab- and line-separated text put into a block of cells.
+// spans set through a cell, frozen rows, and tab- and line-separated text put into a block of cells.
 using System;
 using System.Text.RegularExpressions;
 
@@ -43,7 +43,8 @@ namespace FarPoint.Win.Spread
 
     public partial class SheetView
     {
-        public int FrozenRowCount { get; set; }
+        public int FrozenRowCount { get => frozenRows; set { frozenRows = value; FpSpread?.Invalidate(); } }
+        private int frozenRows;
 
         /// <summary>Puts text split by tabs (columns) and line breaks (rows) into the block, as typed text.</summary>
         public void SetClip(int row, int column, int rowCount, int columnCount, string text)

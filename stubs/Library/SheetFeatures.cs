@@ -33,14 +33,17 @@ namespace FarPoint.Win.Spread
         }
 
         public bool Visible { get; set; }
-        public bool EnableDiagonalLine { get; set; }
+        public bool EnableDiagonalLine { get => enableDiagonalLine; set { enableDiagonalLine = value; FpSpread?.Invalidate(); } }
         public bool AllowNoteEdit { get; set; }
         public OperationMode OperationMode { get; set; }
         public SelectionPolicy SelectionPolicy { get; set; }
         public SelectionUnit SelectionUnit { get; set; }
-        public int FrozenColumnCount { get; set; }
-        public int FrozenTrailingRowCount { get; set; }
-        public int FrozenTrailingColumnCount { get; set; }
+        public int FrozenColumnCount { get => frozen[0]; set => Frozen(0, value); }
+        public int FrozenTrailingRowCount { get => frozen[1]; set => Frozen(1, value); }
+        public int FrozenTrailingColumnCount { get => frozen[2]; set => Frozen(2, value); }
+        private readonly int[] frozen = new int[3];
+        private bool enableDiagonalLine;
+        private void Frozen(int which, int count) { frozen[which] = count; FpSpread?.Invalidate(); }
         public Color GrayAreaBackColor { get; set; }
         public SaveAutoSortColumns AutoSortColumns { get; set; }
         public RowFilter RowFilter { get; } = new RowFilter();
@@ -51,10 +54,10 @@ namespace FarPoint.Win.Spread
             => selections.RemoveAll(s => s.Row == row && s.Column == column && s.RowCount == rowCount && s.ColumnCount == columnCount);
         public void ClearSelection() => selections.Clear();
 
-        public void RemoveSpanCell(int row, int column) => spans.RemoveAll(s => s.Row == row && s.Column == column);
+        public void RemoveSpanCell(int row, int column) { spans.RemoveAll(s => s.Row == row && s.Column == column); FpSpread?.Invalidate(); }
 
-        public void SetRowMerge(int row, MergePolicy policy) => rowMerge[row] = policy;
-        public void SetColumnMerge(int column, MergePolicy policy) => columnMerge[column] = policy;
+        public void SetRowMerge(int row, MergePolicy policy) { rowMerge[row] = policy; FpSpread?.Invalidate(); }
+        public void SetColumnMerge(int column, MergePolicy policy) { columnMerge[column] = policy; FpSpread?.Invalidate(); }
         /// <summary>A line's merge policy; index -1 holds the one for every line.</summary>
         internal static MergePolicy Merge(Dictionary<int, MergePolicy> policies, int index)
             => policies.TryGetValue(index, out var p) || policies.TryGetValue(-1, out p) ? p : MergePolicy.None;
@@ -109,11 +112,10 @@ namespace FarPoint.Win.Spread
                 if (!Gone(i)) data[rows ? (Move(i), kv.Key.Item2) : (kv.Key.Item1, Move(i))] = kv.Value;
             }
             var lines = rows ? rowData : columnData;
-            foreach (var kv in lines.Where(l => l.Key >= 0).ToList())
-            {
-                lines.Remove(kv.Key);
+            var moved = lines.Where(l => l.Key >= 0).ToList();
+            foreach (var kv in moved) lines.Remove(kv.Key);
+            foreach (var kv in moved)
                 if (!Gone(kv.Key)) lines[Move(kv.Key)] = kv.Value;
-            }
             if (rows) RowCount += delta; else ColumnCount += delta;
             FpSpread?.Invalidate();
         }

@@ -60,8 +60,9 @@ namespace FarPoint.Win.Spread
         public SheetHeader ColumnFooter { get; private set; }
         public StyleInfo SheetCornerStyle { get; set; }
         public StyleInfo ColumnFooterSheetCornerStyle { get; set; }
-        public GridLine HorizontalGridLine { get; set; }
-        public GridLine VerticalGridLine { get; set; }
+        public GridLine HorizontalGridLine { get => horizontalGridLine; set { horizontalGridLine = value; FpSpread?.Invalidate(); } }
+        public GridLine VerticalGridLine { get => verticalGridLine; set { verticalGridLine = value; FpSpread?.Invalidate(); } }
+        private GridLine horizontalGridLine, verticalGridLine;
         public ReferenceStyle ReferenceStyle { get; set; }
         public bool Protect { get; set; }
         public bool AutoCalculation { get; set; } = true;
@@ -117,6 +118,7 @@ namespace FarPoint.Win.Spread
         {
             spans.RemoveAll(s => s.Row == row && s.Column == column);
             spans.Add(new CellRange(row, column, rowCount, columnCount));
+            FpSpread?.Invalidate();
         }
 
         public CellRange GetSpanCell(int row, int column) => spans.Find(s => s.Contains(row, column));

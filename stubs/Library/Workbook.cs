@@ -765,7 +765,7 @@ namespace GrapeCity.Spreadsheet
                 if (bold != null) font.Bold = bold.Value;
                 if (fontColor != null) font.Color = fontColor.Value;
             }
-            if (IncludePatterns && interior != null) range.SetStyle(s => s.BackColor = interior.Value.Value);
+            if (IncludePatterns) range.SetStyle(s => s.BackColor = interior?.Value ?? System.Drawing.Color.Empty);
             if (IncludeAlignment && alignment != null) range.SetStyle(s => s.VerticalAlignment = (CellVerticalAlignment)alignment.Value);
             if (IncludeAlignment && horizontal != null) range.SetStyle(s => s.HorizontalAlignment = (CellHorizontalAlignment)horizontal.Value);
             if (IncludeProtection && locked != null) range.SetStyle(s => s.Locked = locked.Value);
