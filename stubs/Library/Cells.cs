@@ -45,7 +45,14 @@ namespace FarPoint.Win.Spread
         public object Value
         {
             get => First?.Value;
-            set { Set(d => { d.Value = value; d.Formula = null; }); sheet.Changed(Row1, Column1, Row2, Column2); }
+            set
+            {
+                Set(d => { d.Value = value; d.Formula = null; });
+                for (int r = Row1; r <= Row2; r++)
+                    for (int c = Column1; c <= Column2; c++)
+                        sheet.WriteBack(r, c, value);
+                sheet.Changed(Row1, Column1, Row2, Column2);
+            }
         }
 
         public string Formula
@@ -173,6 +180,9 @@ namespace FarPoint.Win.Spread
         internal Column(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.columnData, index, Math.Max(index, index2)) { }
         public float Width { get => Size < 0 ? sheet.GetColumnWidth(Index) : Size; set => Size = (int)value; }
         public bool AllowAutoFilter { get => First.AllowAutoFilter; set => Set(l => l.AllowAutoFilter = value); }
+
+        /// <summary>The header text: the column's letters unless set.</summary>
+        public new string Label { get => base.Label ?? FpSpread.ColumnName(Index); set => base.Label = value; }
 
         /// <summary>The width that fits the widest text of the column's cells; the present width when none has text.</summary>
         public float GetPreferredWidth()

@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
@@ -60,16 +61,18 @@ namespace FarPoint.Win.Spread
         public FarPoint.Win.IBorder Border { get; set; }
     }
 
-    public class UnaryComparisonConditionalFormattingRule : IConditionalFormattingRule
+    public class UnaryComparisonConditionalFormattingRule : ConditionalFormattingRule
     {
         public UnaryComparisonConditionalFormattingRule(UnaryComparisonOperator op, object value, bool isFormula)
         {
             Operator = op; Value = value; IsFormula = isFormula;
         }
-        public UnaryComparisonOperator Operator { get; }
-        public object Value { get; }
+        public UnaryComparisonOperator Operator { get; set; }
+        public object Value { get; set; }
         public bool IsFormula { get; }
         public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
+        public SpreadFontStyle FontStyle { get; set; }
     }
 
     public class IconSetConditionalFormattingRule : IConditionalFormattingRule
@@ -96,5 +99,20 @@ namespace FarPoint.Win.Spread
         public bool UseNegativeBorderColor { get; set; }
         public Color NegativeBorderColor { get; set; }
         public DataBarAxisPosition AxisPosition { get; set; }
+    }
+
+    /// <summary>A sheet's conditional formats: what is added is set on the sheet, clearing takes all off.</summary>
+    public class ConditionalFormattingModel
+    {
+        private readonly SheetView sheet;
+        internal ConditionalFormattingModel(SheetView sheet) { this.sheet = sheet; }
+        public void Add(ConditionalFormatting format) => format.SetOn(sheet);
+        public void Clear() => sheet.conditionalFormats.Clear();
+    }
+
+    public partial class SheetModels
+    {
+        private ConditionalFormattingModel conditionalFormatting;
+        public ConditionalFormattingModel ConditionalFormatting => conditionalFormatting ?? (conditionalFormatting = new ConditionalFormattingModel(sheet));
     }
 }

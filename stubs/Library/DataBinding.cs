@@ -1,9 +1,11 @@
-// Stand-in for the spreadsheet control library (not to be had here): a list of objects or a table's rows written into a
-// block of cells; a control's DataSource binds its active sheet.
+// Stand-in for the spreadsheet control library (not to be had here): filling a block of cells from a data source
+// (a DataTable or a list of objects, one row per item, one column per field) and writing cell edits back to it;
+// a control's DataSource binds its active sheet.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
-using System.Linq;
+using System.Reflection;
 
 namespace FarPoint.Win.Spread.Data
 {
@@ -20,27 +22,69 @@ namespace FarPoint.Win.Spread.Data
         public int ColumnCount { get; }
     }
 
-    public class SpreadDataBindingAdapter
+    public class SpreadDataBindingAdapter : IDisposable
     {
+        public object DataSource { get; set; }
         public FpSpread Spread { get; set; }
         public string SheetName { get; set; }
         public bool DataAutoCellTypes { get; set; }
-        public object DataSource { get; set; }
         public MapperInfo MapperInfo { get; set; }
 
-        /// <summary>Writes each item's property values (a row's fields), in order, into one row of the block.</summary>
+        /// <summary>
+        /// Puts every item of the source (a DataTable's rows) in a row from MapperInfo's cell on, its first
+        /// ColumnCount fields in columns; the sheet then writes edits of those cells back to the item.
+        /// RowCount does not cut the rows short: 007 gives one less than its table has.
+        /// </summary>
         public void FillSpreadDataByDataSource()
         {
-            var sheet = Spread.Sheets.First(s => s.SheetName == SheetName);
-            int row = MapperInfo.Row;
-            foreach (var item in DataSource is DataTable table ? table.Rows : (IEnumerable)DataSource)
+            var sheet = Spread.Sheets.Find(s => s.SheetName == SheetName) ?? Spread.ActiveSheet;
+            var items = new List<object>();
+            if (DataSource is DataTable table)
+                foreach (DataRow row in table.Rows) items.Add(row);
+            else
+                foreach (var item in (IEnumerable)DataSource) items.Add(item);
+            for (int i = 0; i < items.Count; i++)
+                for (int j = 0; j < MapperInfo.ColumnCount; j++)
+                {
+                    var field = new BoundField(items[i], j);
+                    if (!field.Exists) break;
+                    sheet.bound.Remove((MapperInfo.Row + i, MapperInfo.Column + j));
+                    sheet.Cells[MapperInfo.Row + i, MapperInfo.Column + j].Value = field.Value;
+                    if (field.Writable) sheet.bound[(MapperInfo.Row + i, MapperInfo.Column + j)] = field;
+                }
+        }
+
+        public void Dispose() { }
+    }
+
+    /// <summary>One field of one item of a data source: a DataRow's column or an object's property.</summary>
+    internal class BoundField
+    {
+        private readonly object item;
+        private readonly int index;
+        private readonly PropertyInfo property;
+
+        internal BoundField(object item, int index)
+        {
+            this.item = item;
+            this.index = index;
+            if (!(item is DataRow))
             {
-                if (row >= MapperInfo.Row + MapperInfo.RowCount) break;
-                var values = item is DataRow dataRow ? dataRow.ItemArray.Select(v => v is DBNull ? null : v).ToArray()
-                    : item.GetType().GetProperties().Select(p => p.GetValue(item)).ToArray();
-                for (int i = 0; i < values.Length && i < MapperInfo.ColumnCount; i++)
-                    sheet.Cells[row, MapperInfo.Column + i].Value = values[i];
-                row++;
+                var properties = item.GetType().GetProperties();
+                property = index < properties.Length ? properties[index] : null;
+            }
+        }
+
+        internal bool Exists => item is DataRow row ? index < row.Table.Columns.Count : property != null;
+        internal bool Writable => item is DataRow || property.CanWrite;
+
+        internal object Value
+        {
+            get => item is DataRow row ? (row[index] is DBNull ? null : row[index]) : property.GetValue(item, null);
+            set
+            {
+                if (item is DataRow row) row[index] = value ?? DBNull.Value;
+                else property.SetValue(item, value == null ? null : Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
             }
         }
     }
@@ -51,6 +95,16 @@ namespace FarPoint.Win.Spread
     public partial class SheetView
     {
         public bool DataAutoSizeColumns { get; set; }
+        internal readonly Dictionary<(int, int), Data.BoundField> bound = new Dictionary<(int, int), Data.BoundField>();
+
+        /// <summary>Writes a bound cell's new value back to its data source.</summary>
+        internal void WriteBack(int row, int column, object value)
+        {
+            if (!bound.TryGetValue((row, column), out var field)) return;
+            try { field.Value = value; }
+            catch (FormatException) { }
+            catch (InvalidCastException) { }
+        }
     }
 
     public partial class FpSpread

@@ -220,7 +220,8 @@ namespace FarPoint.Win.Spread
                             g.DrawRectangle(headerPen, rect);
                             var text = cells?.Data(hr, c.Index, false)?.Value?.ToString()
                                 ?? (hr < headerRows - 1 ? "" : sheet.columnData.TryGetValue(c.Index, out var d) && d.Label != null ? d.Label : ColumnName(c.Index));
-                            DrawText(g, rect, header, text, false);
+                            if (hr == headerRows - 1 && cells?.GetStyle(hr, c.Index).CellType is BaseCellType type) type.PaintCell(g, rect, header, text, false, false, 1f);
+                            else DrawText(g, rect, header, text, false);
                         }
                 if (headerWidth > 0)
                     foreach (var r in rows)
@@ -425,6 +426,7 @@ namespace FarPoint.Win.Spread
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            FetchTextTip(e);
             var sheet = ActiveSheet;
             if (anchor == null || sheet == null || e.Button != MouseButtons.Left || editor != null) return;
             var (row, column) = HitTest(e.Location);
@@ -456,7 +458,7 @@ namespace FarPoint.Win.Spread
             SelectFloating(e);
         }
 
-        /// <summary>A click on a check box or an option sets the cell's value and raises ButtonClicked.</summary>
+        /// <summary>A click on a check box or an option sets the cell's value; these and button cells raise ButtonClicked.</summary>
         private void ClickButton(SheetView sheet, int row, int column, Point p)
         {
             var style = sheet.GetStyle(row, column);
@@ -473,7 +475,7 @@ namespace FarPoint.Win.Spread
                 if (chosen < 0) return;
                 cell.Value = chosen;
             }
-            else return;
+            else if (!(style.CellType is ButtonCellType)) return;
             ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(sheet, null, row, column));
         }
 
@@ -486,7 +488,10 @@ namespace FarPoint.Win.Spread
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            topRow = Math.Max(0, Math.Min((ActiveSheet?.RowCount ?? 1) - 1, topRow - Math.Sign(e.Delta) * 3));
+            if ((ModifierKeys & Keys.Shift) != 0)
+                leftColumn = Math.Max(0, Math.Min((ActiveSheet?.ColumnCount ?? 1) - 1, leftColumn - Math.Sign(e.Delta)));
+            else
+                topRow = Math.Max(0, Math.Min((ActiveSheet?.RowCount ?? 1) - 1, topRow - Math.Sign(e.Delta) * 3));
             Invalidate();
         }
 
@@ -544,17 +549,24 @@ namespace FarPoint.Win.Spread
             var cell = sheet.Cells[row, column];
             if (sheet.GetStyle(row, column).CellType is ComboBoxCellType combo)
             {
-                var list = new ComboBox { DropDownStyle = combo.Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList, Bounds = CellBounds(sheet, row, column) };
+                var list = new FarPoint.Win.FpCombo { DropDownStyle = combo.Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList, Bounds = CellBounds(sheet, row, column), MaxDropDownItems = Math.Max(1, combo.MaxDrop) };
                 list.Items.AddRange(combo.Items);
                 list.SelectedItem = Convert.ToString(cell.Value);
-                list.SelectionChangeCommitted += (s, e) =>
+                void Commit()
                 {
+                    if (editor != list || list.SelectedItem == null) return;
                     CancelEdit();
                     cell.Value = list.SelectedItem;
                     Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
+                    ComboSelChange?.Invoke(this, new EditorNotifyEventArgs(sheet, list, row, column));
                     combo.OnEditingStopped();
+                }
+                list.SelectionChangeCommitted += (s, e) => Commit();
+                list.KeyDown += (s, e) =>
+                {
+                    if (e.KeyCode == Keys.Enter) { Commit(); e.SuppressKeyPress = true; }
+                    else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
                 };
-                list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; } };
                 editor = list;
                 Controls.Add(list);
                 list.Focus();
@@ -572,6 +584,7 @@ namespace FarPoint.Win.Spread
                 if (e.KeyCode == Keys.Enter) { EndEdit(); OnKeyDown(e); e.SuppressKeyPress = true; }
                 else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
             };
+            (sheet.GetStyle(row, column).CellType as GeneralCellType)?.ApplyAutoComplete(box, sheet, column);
             box.TextChanged += (s, e) => EditChange?.Invoke(this, new EditorNotifyEventArgs(sheet, box, row, column));
             editor = box;
             Controls.Add(box);

@@ -1,10 +1,13 @@
-// Stand-in for the spreadsheet control library (not to be had here): the row header's width through its columns' default.
+// Stand-in for the spreadsheet control library (not to be had here): a header's columns (their cell types), and its
+// size through its columns' default (the row header's width).
 namespace FarPoint.Win.Spread
 {
     public class HeaderColumns
     {
-        internal HeaderColumns(SheetHeader header) { Default = new HeaderColumn(header); }
+        private readonly SheetHeader header;
+        internal HeaderColumns(SheetHeader header) { this.header = header; Default = new HeaderColumn(header); }
         public HeaderColumn Default { get; }
+        public Column this[int index] => header.store.Columns[index];
     }
 
     public class HeaderColumn

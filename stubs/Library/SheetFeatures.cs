@@ -46,7 +46,7 @@ namespace FarPoint.Win.Spread
         private void Frozen(int which, int count) { frozen[which] = count; FpSpread?.Invalidate(); }
         public Color GrayAreaBackColor { get; set; }
         public SaveAutoSortColumns AutoSortColumns { get; set; }
-        public RowFilter RowFilter { get; } = new RowFilter();
+        public IRowFilter RowFilter { get; set; } = new RowFilter();
 
         public CellRange[] GetSelections() => selections.ToArray();
         public void AddSelection(int row, int column, int rowCount, int columnCount) => selections.Add(new CellRange(row, column, rowCount, columnCount));
@@ -111,6 +111,12 @@ namespace FarPoint.Win.Spread
                 int i = rows ? kv.Key.Item1 : kv.Key.Item2;
                 if (!Gone(i)) data[rows ? (Move(i), kv.Key.Item2) : (kv.Key.Item1, Move(i))] = kv.Value;
             }
+            foreach (var kv in bound.ToList())
+            {
+                bound.Remove(kv.Key);
+                int i = rows ? kv.Key.Item1 : kv.Key.Item2;
+                if (!Gone(i)) bound[rows ? (Move(i), kv.Key.Item2) : (kv.Key.Item1, Move(i))] = kv.Value;
+            }
             var lines = rows ? rowData : columnData;
             var moved = lines.Where(l => l.Key >= 0).ToList();
             foreach (var kv in moved) lines.Remove(kv.Key);
@@ -141,9 +147,10 @@ namespace FarPoint.Win.Spread
         }
     }
 
-    public class RowFilter
+    public class RowFilter : IRowFilter
     {
         public bool ShowFilterIndicator { get; set; }
+        public List<FilterColumnDefinition> ColumnDefinitions { get; } = new List<FilterColumnDefinition>();
     }
 
     public class CustomFillSeriesList
@@ -155,6 +162,7 @@ namespace FarPoint.Win.Spread
     public class CellPadding
     {
         public int All { get; set; }
+        public int Left { get; set; }
     }
 
     public partial class Cell

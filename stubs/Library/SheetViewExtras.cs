@@ -11,7 +11,7 @@ using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
-    public enum NonEmptyItemFlag { Data, Style, Tag }
+    public enum NonEmptyItemFlag { Data }
 
     public class TriangleNoteIndicatorRenderer { }
 
@@ -110,9 +110,9 @@ namespace FarPoint.Win.Spread
                 dataSource = value;
                 if ((value is DataSet set && set.Tables.Count > 0 ? set.Tables[0] : value) is DataTable table)
                 {
-                    ColumnCount = table.Columns.Count;
                     RowCount = table.Rows.Count;
-                    for (int c = 0; c < table.Columns.Count; c++)
+                    if (AutoGenerateColumns) ColumnCount = table.Columns.Count;
+                    for (int c = 0; c < table.Columns.Count && AutoGenerateColumns; c++)
                     {
                         Columns[c].Label = table.Columns[c].ColumnName;
                         for (int r = 0; r < table.Rows.Count; r++)
