@@ -75,7 +75,7 @@ namespace GrapeCity.PointTable
             // and disposal is posted back to the UI thread to close the modal dialog.
             Task.Factory.StartNew(() => {
                 // This will be run on the main thread where controls can be accessed safely
-                this.BeginInvoke(new Action(() => {
+                this.BeginInvoke(new System.Action(() => {
                     fpSpread.Sheets[0].Cells[1, 4].Text = selectedYr.ToString();
                     pf.Location = this.PointToScreen(pnlMain.Location);
                     pf.Size = pnlMain.Size;
@@ -96,7 +96,7 @@ namespace GrapeCity.PointTable
                 this.UpdateDataOnSpread();
                 this.CreateSparkLineForWinLoss();
                 // This will be run on the main thread where controls can be accessed safely
-                this.BeginInvoke(new Action(() => {
+                this.BeginInvoke(new System.Action(() => {
                     pf.Dispose();
                 }));
                 fpSpread.ResumeLayout();

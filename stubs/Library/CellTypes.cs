@@ -45,10 +45,11 @@ namespace FarPoint.Win.Spread.CellType
     public class CurrencyCellType : NumberCellType
     {
         public string CurrencySymbol { get; set; } = "$";
-        internal override string Pattern => "\"" + CurrencySymbol + "\"" + base.Pattern;
+        public bool ShowCurrencySymbol { get; set; } = true;
+        internal override string Pattern => (ShowCurrencySymbol ? "\"" + CurrencySymbol + "\"" : "") + base.Pattern;
     }
 
-    public class PercentCellType : NumberCellType
+    public partial class PercentCellType : NumberCellType
     {
         public PercentCellType() { DecimalPlaces = 0; }
         public string PercentSign { get; set; } = "%";

@@ -87,6 +87,7 @@ namespace FarPoint.Win.Spread
 
     public class DatabarConditionalFormattingRule : IConditionalFormattingRule
     {
+        public int Priority { get; set; }
         public ConditionalFormattingValue Minimum { get; set; }
         public ConditionalFormattingValue Maximum { get; set; }
         public Color FillColor { get; set; }

@@ -8,7 +8,7 @@ namespace FarPoint.Win.Spread.CellType
 {
     public enum DateTimeFormat { ShortDate, TimeOfDay, Custom }
 
-    public class DateTimeCellType : BaseCellType
+    public partial class DateTimeCellType : BaseCellType
     {
         public DateTimeFormat DateTimeFormat { get; set; }
         public string UserDefinedFormat { get; set; }

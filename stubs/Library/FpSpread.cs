@@ -645,6 +645,13 @@ namespace FarPoint.Win.Spread
         }
 
         public SheetView this[string name] => Find(s => s.SheetName == name);
+
+        /// <summary>A sheet put in a place of the collection belongs to this control.</summary>
+        public new SheetView this[int index]
+        {
+            get => base[index];
+            set { value.FpSpread = owner; base[index] = value; owner.Invalidate(); }
+        }
         public SheetView Find(string name) => this[name];
 
         public new void AddRange(IEnumerable<SheetView> sheets)

@@ -111,6 +111,16 @@ namespace FarPoint.Win.Spread
                 int i = rows ? kv.Key.Item1 : kv.Key.Item2;
                 if (!Gone(i)) data[rows ? (Move(i), kv.Key.Item2) : (kv.Key.Item1, Move(i))] = kv.Value;
             }
+            foreach (var kv in textIndents.ToList())
+            {
+                textIndents.Remove(kv.Key);
+                int i = rows ? kv.Key.Item1 : kv.Key.Item2;
+                if (!Gone(i)) textIndents[rows ? (Move(i), kv.Key.Item2) : (kv.Key.Item1, Move(i))] = kv.Value;
+            }
+            var kept = spans.Where(s => !Gone(rows ? s.Row : s.Column)).ToList();
+            spans.Clear();
+            foreach (var s in kept)
+                spans.Add(rows ? new CellRange(Move(s.Row), s.Column, s.RowCount, s.ColumnCount) : new CellRange(s.Row, Move(s.Column), s.RowCount, s.ColumnCount));
             foreach (var kv in bound.ToList())
             {
                 bound.Remove(kv.Key);

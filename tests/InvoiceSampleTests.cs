@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using GrapeCity.InvoiceSample;
+using Xunit;
+
+namespace Spread.Tests
+{
+    [Collection("Data files")]
+    public class InvoiceSampleTests
+    {
+        private static readonly string InvoiceFile = Path.Combine("Data", "Invoice.json");
+
+        /// <summary>The sample builds its sheets on a pool thread that hands each step back to this one.</summary>
+        private static SheetView WaitForSheet(FpSpread spread, string name)
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            while (spread.Sheets.Find(name) == null && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(10); }
+            return spread.Sheets.Find(name);
+        }
+
+        [Fact]
+        public void BuildsTheFirstInvoiceOfTheCustomerAndTheNextCustomersOnChoosing()
+        {
+            var saved = File.ReadAllText(InvoiceFile);
+            try
+            {
+                var sample = Helpers.Open<InvoiceControl>();
+                var spread = Helpers.Field<FpSpread>(sample, "_fpSpread");
+                var sheet = WaitForSheet(spread, "INV-1001");
+                Assert.NotNull(sheet);
+                Assert.Equal("INV-1001", sheet.Cells[1, 3].Text);
+                Assert.Equal("Ava Thompson", sheet.Cells[3, 3].Text);
+                Assert.Equal("Camry", sheet.Cells[5, 7].Text);
+                Assert.Equal("Oil change", sheet.Cells[10, 2].Text);
+                Assert.Equal("Oil filter", sheet.Cells[20, 2].Text);
+
+                Helpers.Field<ComboBox>(sample, "_comboCustomer").SelectedIndex = 1;
+                Assert.NotNull(WaitForSheet(spread, "INV-1003"));
+                Assert.Equal(new[] { "INV-1003" }, spread.Sheets.Select(s => s.SheetName));
+            }
+            finally { File.WriteAllText(InvoiceFile, saved); }
+        }
+
+        [Fact]
+        public void TotalsAddTheServicesAndPartsAndTheirTaxes()
+        {
+            var saved = File.ReadAllText(InvoiceFile);
+            try
+            {
+                var spread = Helpers.Field<FpSpread>(Helpers.Open<InvoiceControl>(), "_fpSpread");
+                var sheet = WaitForSheet(spread, "INV-1001");
+                // Services in H11:H12, parts amounts (quantity times unit price) in H21:H22.
+                Assert.Equal("H11 + H12", sheet.Cells["ServiceSubTotal"].Formula);
+                Assert.Equal("F21 * G21", sheet.Cells[20, 8].Formula);
+                Assert.Equal("H21 + H22", sheet.Cells["PartsSubTotal"].Formula);
+                Assert.Equal(sheet.Cells["ServiceSubTotal"].Formula, sheet.Cells["TotalServiceAmount"].Formula);
+                Assert.Equal(sheet.Cells["PartsSubTotal"].Formula, sheet.Cells["TotalPartsAmount"].Formula);
+                Assert.Equal("(INV-1001!TotalPartsAmount * INV-1001!PartsTaxRate) + (INV-1001!TotalServiceAmount * INV-1001!ServiceTaxRate)", sheet.Cells["TotalTax"].Formula);
+                int Row(string tag) => sheet.Cells[tag].Row.Index + 1;
+                Assert.Equal($"INV-1001!$I${Row("TotalPartsAmount")} + INV-1001!$I${Row("TotalServiceAmount")} + INV-1001!$I${Row("TotalTax")}", sheet.Cells["TotalAmount"].Formula);
+                Assert.Equal(0.05m, sheet.Cells["ServiceTaxRate"].Value);
+                Assert.Equal(0.08m, sheet.Cells["PartsTaxRate"].Value);
+            }
+            finally { File.WriteAllText(InvoiceFile, saved); }
+        }
+    }
+}
