@@ -10,7 +10,7 @@ namespace Spread.CellDataTypes
             InitializeComponent();
       
             // Introduction is the only sample registered under this namespace.
-            this.NameSpace = "Spread.CellDataTypes.Features";
+            this.NameSpace = "Spread.CellDataTypes";
             this.Samples.Add(typeof(Introduction));
         }
     }

@@ -6,6 +6,7 @@ namespace Spread.CellDataTypes
   using System.Reflection;
   using GrapeCity.CalcEngine;
   using GrapeCity.Spreadsheet;
+  using Color = System.Drawing.Color;
 
   /// <summary>
   /// Name is the default member for this type.

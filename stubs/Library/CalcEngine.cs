@@ -110,6 +110,11 @@ namespace FarPoint.Win.Spread
         {
             result = null;
             var spread = sheet?.FpSpread;
+            if (spread != null && formula != null && spread.externalVariables.TryGetValue(formula.Trim(), out var variable))
+            {
+                result = variable.Evaluate();
+                return true;
+            }
             var m = formula == null ? Match.Empty : Call.Match(formula);
             if (spread == null || !m.Success || !spread.customFunctions.TryGetValue(m.Groups["name"].Value, out var function)) return false;
             var args = new List<object>();
@@ -144,7 +149,8 @@ namespace FarPoint.Win.Spread
         public static bool CallsCustomFunction(SheetView sheet, string formula)
         {
             var m = Call.Match(formula);
-            return m.Success && sheet.FpSpread != null && sheet.FpSpread.customFunctions.ContainsKey(m.Groups["name"].Value);
+            return sheet.FpSpread != null && (sheet.FpSpread.externalVariables.ContainsKey(formula.Trim())
+                || m.Success && sheet.FpSpread.customFunctions.ContainsKey(m.Groups["name"].Value));
         }
 
         private static IEnumerable<string> SplitArguments(string text)
@@ -270,8 +276,10 @@ namespace FarPoint.Win.Spread
             var d = Data(row, column, false);
             if (d?.Formula == null) calculated.Remove((row, column));
             if (d == null || !Formulas.TryEvaluate(this, row, column, d.Formula, out var result)) return;
-            var array = arrayFormulas.Find(a => a.Range.Row == row && a.Range.Column == column).Range ?? new CellRange(row, column, 1, 1);
             var values = result as object[,];
+            // An external variable's array fills the cells from its formula's cell on.
+            var array = arrayFormulas.Find(a => a.Range.Row == row && a.Range.Column == column).Range
+                ?? (values != null && FpSpread.externalVariables.ContainsKey(d.Formula.Trim()) ? new CellRange(row, column, values.GetLength(0), values.GetLength(1)) : new CellRange(row, column, 1, 1));
             for (int r = 0; r < array.RowCount; r++)
                 for (int c = 0; c < array.ColumnCount; c++)
                     Data(array.Row + r, array.Column + c, true).Value = values == null ? (r == 0 && c == 0 ? result : null)

@@ -9,8 +9,9 @@ namespace FarPoint.Win.Spread.CellType
 
     public partial class BaseCellType : ICellType
     {
-        /// <summary>The text this type shows for a value.</summary>
-        internal virtual string FormatText(object value) => Convert.ToString(value);
+        /// <summary>The text this type shows for a value; a rich value shows its own text.</summary>
+        internal virtual string FormatText(object value)
+            => value is GrapeCity.CalcEngine.IReadonlyPrimitiveValue rich ? rich.GetText(null) : Convert.ToString(value);
 
         public virtual void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
         {

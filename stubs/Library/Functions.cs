@@ -13,11 +13,17 @@ namespace GrapeCity.CalcEngine
 
     public interface IReadonlyPrimitiveValue
     {
+        PrimitiveValueType ValueType { get; }
         double GetNumber(IEvaluationContext context);
         string GetText(IEvaluationContext context);
+        DateTime GetDate(IEvaluationContext context);
+        TimeSpan GetTime(IEvaluationContext context);
+        bool GetLogical(IEvaluationContext context);
+        CalcError GetError(IEvaluationContext context);
+        object GetObject(IEvaluationContext context);
     }
 
-    public interface IValue
+    public interface IValue : IPrimitiveValue
     {
         ValueType ValueType { get; }
         IReferenceSource GetReferenceSource(object context);
@@ -59,6 +65,16 @@ namespace GrapeCity.CalcEngine
             catch (FormatException) { return 0; }
         }
         public string GetText(IEvaluationContext context) => Convert.ToString(Content, CultureInfo.CurrentCulture) ?? "";
+        PrimitiveValueType IReadonlyPrimitiveValue.ValueType
+            => Content == null ? PrimitiveValueType.Empty : Content is string ? PrimitiveValueType.Text : Content is bool ? PrimitiveValueType.Logical
+                : Content is CalcError ? PrimitiveValueType.Error : Content is IRichValue ? PrimitiveValueType.Rich : PrimitiveValueType.Number;
+        public DateTime GetDate(IEvaluationContext context) => Content is DateTime d ? d : DateTime.FromOADate(GetNumber(context));
+        public TimeSpan GetTime(IEvaluationContext context) => Content is TimeSpan t ? t : TimeSpan.FromDays(GetNumber(context));
+        public bool GetLogical(IEvaluationContext context) => Content is bool b ? b : GetNumber(context) != 0;
+        public CalcError GetError(IEvaluationContext context) => (CalcError)Content;
+        public object GetObject(IEvaluationContext context) => Content;
+        public void SetValue(object value, bool convert) => Content = value;
+        public void SetValue(CalcError error) => Content = error;
 
         public IValuesArray CreateValuesArray(int rowCount, int columnCount)
         {

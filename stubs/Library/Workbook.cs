@@ -60,7 +60,7 @@ namespace GrapeCity.Spreadsheet
     public enum BorderLineStyle { None, Thin, Medium, Thick }
     public enum ReferenceStyle { A1, R1C1 }
     [Flags]
-    public enum CalcFeatures { None = 0, LetFunction = 1 }
+    public enum CalcFeatures { None = 0, LetFunction = 1, FieldValue = 2, DynamicArray = 4 }
 
     public struct Color
     {
@@ -231,7 +231,7 @@ namespace GrapeCity.Spreadsheet
         IRange Cells { get; }
     }
 
-    public interface INames
+    public partial interface INames
     {
         void Add(string name, string refersTo);
     }
@@ -264,6 +264,7 @@ namespace GrapeCity.Spreadsheet
         void ApplyStyle(BuiltInStyle style);
         void ApplyStyle(string styleName);
         void Merge(bool across, bool mergeCells);
+        void Merge();
         void AutoFit();
         void AutoFit(bool includeMergedCells, bool includeColumnHeader);
         void Activate();
@@ -281,11 +282,13 @@ namespace GrapeCity.Spreadsheet
     public interface ITable
     {
         IRange Range { get; }
+        string Name { get; }
     }
 
     public interface ITables
     {
         void Add(string range, YesNoGuess hasHeaders);
+        ITable Add(int row, int column, int row2, int column2, YesNoGuess hasHeaders, object tableStyle, object name);
         int Count { get; }
         ITable this[int index] { get; }
     }
@@ -594,6 +597,7 @@ namespace GrapeCity.Spreadsheet
         public void ApplyStyle(BuiltInStyle style) => Style = Book.Styles[style];
         public void ApplyStyle(string styleName) => Style = Book.Styles[styleName];
         public void Merge(bool across, bool mergeCells) => sheet.AddSpanCell(row, column, row2 - row + 1, column2 - column + 1);
+        public void Merge() => Merge(false, true);
         public void AutoFit() => AutoFit(false, false);
         public void Activate()
         {
