@@ -202,6 +202,15 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void DragDropPictureIsTakenWithDroppingOff()
+        {
+            var sample = Helpers.Open<DragDropDemo>();
+            using (var image = sample.GetImage(60, 40))
+                Assert.Equal(new System.Drawing.Size(60, 40), image.Size);
+            Assert.False(Helpers.Field<FpSpread>(sample, "spreadDestination").AllowDrop);
+        }
+
+        [Fact]
         public void OperationModesOptionsSetTheModeAndLockTheOtherOptionsPastReadOnly()
         {
             var sample = Helpers.Open<OperationModesDemo>();
