@@ -46,6 +46,7 @@ namespace FarPoint.Win.Spread
 
         public TextTipPolicy TextTipPolicy { get; set; }
         public ScrollBarPolicy HorizontalScrollBarPolicy { get; set; }
+        public ScrollBarPolicy VerticalScrollBarPolicy { get; set; }
         public event TextTipFetchEventHandler TextTipFetch;
 
         /// <summary>What is at a point: for a column header, its column; for a cell, its row and column.</summary>

@@ -106,6 +106,7 @@ namespace FarPoint.Win.Spread.CellType
         public EditorValue EditorValue { get; set; }
         public bool DropDownWhenStartEditing { get; set; }
         public bool Editable { get; set; }
+        public int MaxDrop { get; set; } = 8;
         public FarPoint.Win.DropDownOptions DropDownOptions { get; set; }
         public int ListWidth { get; set; }
         public bool StopEditingAfterDropDownItemSelected { get; set; }

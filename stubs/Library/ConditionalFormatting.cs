@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using FarPoint.Win.Spread.Model;
 
 namespace FarPoint.Win.Spread
 {
@@ -66,10 +67,11 @@ namespace FarPoint.Win.Spread
         {
             Operator = op; Value = value; IsFormula = isFormula;
         }
-        public UnaryComparisonOperator Operator { get; }
-        public object Value { get; }
+        public UnaryComparisonOperator Operator { get; set; }
+        public object Value { get; set; }
         public bool IsFormula { get; }
         public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
         public SpreadFontStyle FontStyle { get; set; }
     }
 
@@ -97,5 +99,20 @@ namespace FarPoint.Win.Spread
         public bool UseNegativeBorderColor { get; set; }
         public Color NegativeBorderColor { get; set; }
         public DataBarAxisPosition AxisPosition { get; set; }
+    }
+
+    /// <summary>A sheet's conditional formats: what is added is set on the sheet, clearing takes all off.</summary>
+    public class ConditionalFormattingModel
+    {
+        private readonly SheetView sheet;
+        internal ConditionalFormattingModel(SheetView sheet) { this.sheet = sheet; }
+        public void Add(ConditionalFormatting format) => format.SetOn(sheet);
+        public void Clear() => sheet.conditionalFormats.Clear();
+    }
+
+    public partial class SheetModels
+    {
+        private ConditionalFormattingModel conditionalFormatting;
+        public ConditionalFormattingModel ConditionalFormatting => conditionalFormatting ?? (conditionalFormatting = new ConditionalFormattingModel(sheet));
     }
 }

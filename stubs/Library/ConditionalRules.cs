@@ -19,11 +19,18 @@ namespace FarPoint.Win.Spread
     /// <summary>Rules set on a block of a sheet; clearing takes them off the sheet.</summary>
     public class ConditionalFormatting
     {
-        private readonly SheetView sheet;
+        private SheetView sheet;
         private readonly (CellRange[] Ranges, IConditionalFormattingRule[] Rules) entry;
         internal ConditionalFormatting(SheetView sheet, (CellRange[], IConditionalFormattingRule[]) entry) { this.sheet = sheet; this.entry = entry; }
+        public ConditionalFormatting(CellRange range, IConditionalFormattingRule[] rules) { entry = (new[] { range }, rules); }
         public IConditionalFormattingRule[] Rules => entry.Rules;
-        public void Clear() => sheet.conditionalFormats.Remove(entry);
+        public void Clear() => sheet?.conditionalFormats.Remove(entry);
+
+        internal void SetOn(SheetView sheet)
+        {
+            this.sheet = sheet;
+            sheet.conditionalFormats.Add(entry);
+        }
     }
 
     public partial class SheetView

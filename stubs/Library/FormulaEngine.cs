@@ -81,9 +81,10 @@ namespace FarPoint.Win.Spread.Model
 
 namespace FarPoint.Win.Spread
 {
-    public class SheetModels
+    public partial class SheetModels
     {
-        internal SheetModels(SheetView sheet) { Data = new SheetDataModel(sheet); }
+        private readonly SheetView sheet;
+        internal SheetModels(SheetView sheet) { this.sheet = sheet; Data = new SheetDataModel(sheet); }
         public SheetDataModel Data { get; }
     }
 
