@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using GrapeCity.PointTable;
+using GrapeCity.PointTable.SparkLines;
+using Spread.Common.DataStore.Models;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class PointTableTests
+    {
+        private static object Call(object sample, string method, params object[] args)
+            => typeof(GCPointTableControl).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, args);
+
+        private static Match Game(int id, int team1, int team2, int? winner, int day)
+            => new Match { MatchId = id, Team1Id = team1, Team2Id = team2, WinnerTeamId = winner, MatchDate = new DateTime(2024, 1, day) };
+
+        [Fact]
+        public void ShowsTheSeasonsTableWithItsSparklinesDrawnByTheirRenderers()
+        {
+            var sample = Helpers.Open<GCPointTableControl>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.Sheets[0];
+            Assert.Equal($"{DateTime.Now.Year - 1}-{DateTime.Now.Year}", sheet.Cells[1, 4].Text);
+            Assert.Equal(Enumerable.Range(1, 6).Select(i => i.ToString()), Enumerable.Range(3, 6).Select(r => sheet.Cells[r, 1].Text));
+            Assert.All(Enumerable.Range(3, 6), r => Assert.Equal("10", sheet.Cells[r, 5].Text));
+            Assert.Equal("(G4*2)+(I4*1)", sheet.Cells[3, 12].Formula);
+            var bullets = sheet.SparklineContainer.OfType<BulletChartSparklineGroup>().ToList();
+            Assert.Equal(new[] { 6, 6 }, bullets.Select(g => g.Count));
+            Assert.Equal(12, sheet.SparklineContainer.OfType<ExcelSparklineGroup>().Count());
+
+            spread.Dock = DockStyle.None;
+            spread.Size = new Size(1400, 500);
+            using (var bitmap = new Bitmap(1400, 500))
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                    typeof(Control).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 1400, 500)) });
+                var won = Color.FromArgb(19, 122, 24).ToArgb();
+                var bullet = new Rectangle(35 * 8 + 200 + 5, 50 + 20 + 25 + 5, 30, 20);   // the first team's W%L%D% cell: its won bar
+                Assert.Contains(won, from x in Enumerable.Range(bullet.Left, bullet.Width) from y in Enumerable.Range(bullet.Top, bullet.Height) select bitmap.GetPixel(x, y).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void PointsCountWinsAndLossesAndTheRankOrdersByTwiceTheWinsPlusTheMargin()
+        {
+            var sample = Helpers.Open<GCPointTableControl>();
+            var games = new List<Match> { Game(1, 1, 2, 1, 1), Game(2, 1, 3, null, 2), Game(3, 3, 1, 3, 3), Game(4, 2, 3, 3, 4), Game(5, 3, 2, 2, 5) };
+            var table = (List<MatchPointTable>)Call(sample, "CreatePointTable", games);
+            var one = table.Single(t => t.TeamId == 1);
+            Assert.Equal((3, 1, 1), (one.TotalMatch, one.TotalWin, one.TotalLoss));   // a draw is neither a win nor a loss
+            var idle = table.Single(t => t.TeamId == 4);
+            Assert.Equal(0, idle.TotalMatch);
+
+            // Last season: team 3 first (2 wins), team 2 second, the three idle teams next, team 1 last (2 losses).
+            var previous = (List<MatchPointTable>)Call(sample, "CreatePointTable", new List<Match> { Game(6, 2, 1, 2, 1), Game(7, 3, 1, 3, 2), Game(8, 3, 2, 3, 3) });
+            Call(sample, "UpdateRank", table, previous);
+            // Team 3: 2 wins, 1 loss: 4 + 1 = 5; team 1: 1 win, 1 loss: 2; team 2: 1 win, 2 losses: 1; teams 4 to 6 played none.
+            Assert.Equal(new[] { 3, 1, 2 }, table.Take(3).Select(t => t.TeamId));
+            Assert.Equal(new[] { "1", "2", "3", "-", "-", "-" }, table.Select(t => t.CurrentRank));
+            Assert.Equal(new[] { "1", "6", "2", "-", "-", "-" }, table.Select(t => t.PreviousRank));   // an idle team's old place shows as "-"
+        }
+
+        [Fact]
+        public void TheLastFiveResultsRunNewestFirstAndPadWithDraws()
+        {
+            var sample = Helpers.Open<GCPointTableControl>();
+            var games = new List<Match> { Game(1, 1, 2, 1, 1), Game(2, 1, 3, null, 2), Game(3, 3, 1, 3, 3) };
+            typeof(GCPointTableControl).GetField("matchListCurrent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sample, games);
+            Assert.Equal(new[] { -1, 0, 1, 0, 0 }, (int[])Call(sample, "WinLossStatusOfLast5Match", 1));
+        }
+    }
+}
