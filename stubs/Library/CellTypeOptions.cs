@@ -10,6 +10,12 @@ namespace FarPoint.Win
 namespace FarPoint.Win.Spread.CellType
 {
     public enum LeadingZero { Yes, No }
+    public enum CurrencyPositiveFormat { Symbol }
+
+    public partial class CurrencyCellType
+    {
+        public CurrencyPositiveFormat PositiveFormat { get; set; }
+    }
 
     public partial class NumberCellType
     {
@@ -50,6 +56,11 @@ namespace FarPoint.Win.Spread
     {
         /// <summary>The name of the style this one is based on.</summary>
         public string Parent { get; set; }
+    }
+
+    public partial class Row
+    {
+        public CellPadding CellPadding => sheet.Line(sheet.rowData, Index).Padding;
     }
 
     public partial class SheetView

@@ -43,7 +43,7 @@ namespace FarPoint.Win.Spread.CellType
         }
     }
 
-    public class CurrencyCellType : NumberCellType
+    public partial class CurrencyCellType : NumberCellType
     {
         public string CurrencySymbol { get; set; } = "$";
         public bool ShowCurrencySymbol { get; set; } = true;

@@ -160,7 +160,7 @@ namespace FarPoint.Win.Spread
         public bool Locked { get => First.Style.Locked; set => Set(l => l.Style.Locked = value); }
     }
 
-    public class Row : Line
+    public partial class Row : Line
     {
         internal Row(SheetView sheet, int index, int index2 = -1) : base(sheet, sheet.rowData, index, Math.Max(index, index2)) { }
         public float Height { get => Size < 0 ? sheet.GetRowHeight(Index) : Size; set => Size = (int)value; }

@@ -173,6 +173,7 @@ namespace FarPoint.Win.Spread
     {
         public int All { get; set; }
         public int Left { get; set; }
+        public int Top { get; set; }
     }
 
     public partial class Cell

@@ -29,6 +29,7 @@ namespace FarPoint.Win.Spread
         public bool Resizable = true;
         public bool AllowAutoFilter;
         public readonly StyleInfo Style = new StyleInfo();
+        public readonly CellPadding Padding = new CellPadding();
     }
 
     public partial class SheetView : ISupportInitialize

@@ -272,7 +272,7 @@ namespace GrapeCity.DashBoard.Sparklines
 				w.WriteStartElement("sparkline");
 				w.WriteAttributeString("class", mList[i].GetType().FullName);
 				w.WriteAttributeString("assembly", mList[i].GetType().Assembly.FullName);
-				mList[i].Serialize(w);
+				((ISerializeSupport)mList[i]).Serialize(w);
 				w.WriteEndElement();
 			}
 

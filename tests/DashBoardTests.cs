@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Linq;
+using FarPoint.Win.Spread;
+using GrapeCity.DashBoard.Sparklines;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class DashBoardTests
+    {
+        private static JArray Data(string file) => JArray.Parse(File.ReadAllText(Path.Combine("Data", file)));
+
+        [Fact]
+        public void BuildsTheDataSheetAndTheDashboardsSparklinesForThisYear()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<GrapeCity.DashBoard.DashBoard>(), "fpSpread");
+            var dashboard = spread.Sheets[0];
+            var data = spread.Sheets[1];
+            Assert.Equal(DateTime.Now.Year.ToString(), dashboard.Cells[1, 24].Text);
+            Assert.Equal("Key Matrics", data.Cells[0, 0].Text);
+            Assert.Equal("Spreadsheet Suite", data.Cells[2, 1].Text);
+            Assert.Equal("Jan", data.Cells[1, 6].Text);
+            Assert.Equal("Product Sales", data.Cells[8, 0].Text);
+            Assert.Equal("IF(Data!B3 = \"GrapeCity\",\"Our Company\",Data!B3)", dashboard.Cells[9, 4].Formula);
+            var bullets = dashboard.SparklineContainer.OfType<BulletChartSparklineGroup>().Single();
+            Assert.Equal(5 + 5 + 4 + 5 + 4 + 7, bullets.Count);
+            Assert.Equal(new[] { 9, 5 }, new[] { bullets[0].Row, bullets[0].Column });
+            Assert.Equal(5 + 5 + 4, dashboard.SparklineContainer.OfType<ExcelSparklineGroup>().Count(g => g.Renderer is LineSparklineRenderer));
+            Assert.Equal(5 + 5 + 4, dashboard.SparklineContainer.OfType<ExcelSparklineGroup>().Count(g => g.Renderer.GetType().Name == "CircleSparkline"));
+        }
+
+        [Fact]
+        public void ProductSalesCountThisYearsUnitsAgainstLastYearsAndCustomersRankByRevenue()
+        {
+            var data = Helpers.Field<FpSpread>(Helpers.Open<GrapeCity.DashBoard.DashBoard>(), "fpSpread").Sheets[1];
+            // Invoice n falls in month ceil(n / 4): the first 48 in this year, the rest in last year.
+            int Year(int id) => id <= 48 ? (((id + 3) / 4) <= DateTime.Now.Month ? DateTime.Now.Year : DateTime.Now.Year - 2) : DateTime.Now.Year - 1;
+            var sales = Data("Sales.json").Where(s => (int)s["ProdId"] == 1).ToList();
+            int units = sales.Where(s => Year((int)s["InvoiceId"]) == DateTime.Now.Year).Sum(s => (int)s["TotalUnit"]);
+            int lastYear = sales.Where(s => Year((int)s["InvoiceId"]) == DateTime.Now.Year - 1).Sum(s => (int)s["TotalUnit"]);
+            Assert.Equal("Spreadsheet Suite", data.Cells[10, 1].Text);
+            Assert.Equal(new[] { (double)lastYear, units, lastYear * 420.0, units * 420.0 }, Enumerable.Range(2, 4).Select(c => (double)data.Cells[10, c].Value));
+            Assert.Equal(units * 420.0, Enumerable.Range(6, 12).Sum(c => (double)data.Cells[10, c].Value));
+            Assert.Equal("Max(C2:F7)", data.Cells[2, 20].Formula);      // the block's value columns: target 2 to actual 5
+
+            var top = Enumerable.Range(0, 5).Select(i => (double)data.Cells[25 + i, 3].Value).ToList();
+            Assert.Equal(top.OrderByDescending(v => v), top);
+            var byRegion = Enumerable.Range(0, 4).Select(i => data.Cells[33 + i, 1].Text).ToList();
+            var regionOf = Data("DashBoardCustomers.json").ToDictionary(c => (string)c["Name"], c => (int)c["RegionID"]);
+            Assert.Equal(4, byRegion.Select(n => regionOf[n]).Distinct().Count());
+        }
+    }
+}
