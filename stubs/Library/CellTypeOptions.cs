@@ -32,6 +32,7 @@ namespace FarPoint.Win.Spread.CellType
     public partial class DateTimeCellType
     {
         public string DateSeparator { get; set; }
+        public bool DropDownButton { get; set; }
     }
 
     /// <summary>Draws the picture a cell holds, scaled to fit the cell where asked.</summary>
@@ -56,6 +57,12 @@ namespace FarPoint.Win.Spread
     {
         /// <summary>The name of the style this one is based on.</summary>
         public string Parent { get; set; }
+    }
+
+    public partial class Cell
+    {
+        public void ResetText() => ResetValue();
+        public void ResetForeColor() => ForeColor = Color.Empty;
     }
 
     public partial class Row

@@ -15,7 +15,7 @@ namespace FarPoint.Win.Chart
         public List<double> Values { get; } = new List<double>();
     }
 
-    public class LineSeries : Series { }
+    public partial class LineSeries : Series { }
     public class BarSeries : Series { }
     public class AreaSeries : Series { }
     public class PieSeries : Series { }

@@ -171,7 +171,7 @@ namespace FarPoint.Win.Spread
 
     public partial class FpSpread
     {
-        /// <summary>Paints each sparkline in view through its group's renderer.</summary>
+        /// <summary>Paints each sparkline in view through its group's renderer, inside its cell.</summary>
         private void PaintSparklines(Graphics g, SheetView sheet)
         {
             foreach (var group in sheet.SparklineContainer)
@@ -180,7 +180,10 @@ namespace FarPoint.Win.Spread
                     if (item.Row < topRow || item.Column < leftColumn || item.Row >= sheet.RowCount || item.Column >= sheet.ColumnCount) continue;
                     if (item is ExcelSparkline excel) excel.Sheet = sheet;
                     var rect = CellBounds(sheet, item.Row, item.Column);
+                    var clip = g.Clip;
+                    g.IntersectClip(rect);
                     group.Renderer?.PaintSparkline(g, rect, new Sparkline(item, group.Setting));
+                    g.Clip = clip;
                 }
         }
     }
@@ -296,7 +299,12 @@ namespace FarPoint.Win.Spread.Chart
             : base(sheetView, row, column, rowCount, columnCount) { }
 
         public int Count => RowCount * ColumnCount;
-        public object GetValue(int index) => SheetView?.Cells[Row + index / ColumnCount, Column + index % ColumnCount].Value;
+        /// <summary>A cell's value as charts read it: a date as its OLE Automation number.</summary>
+        public object GetValue(int index)
+        {
+            var value = SheetView?.Cells[Row + index / ColumnCount, Column + index % ColumnCount].Value;
+            return value is DateTime date ? date.ToOADate() : value;
+        }
         public event SegmentDataChangedEventHandler DataChanged;
     }
 }

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using FarPoint.Win.Spread;
+using GrapeCity.StudentDashboard;
+using GrapeCity.StudentDashboard.CellTypes;
+using GrapeCity.StudentDashboard.Sparkline;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Spread.Tests
+{
+    public class StudentDashboardTests
+    {
+        /// <summary>The scores of a session in ScoreRecords.json: the session of a term and year (the files' years run up to 2018).</summary>
+        private static JToken Scores(int term, int year, int student)
+        {
+            var sessions = JArray.Parse(File.ReadAllText(Path.Combine("Data", "TermSessions.json")));
+            int session = (int)sessions.Single(s => (int)s["TermNumber"] == term && (int)s["Year"] + DateTime.Now.Year - 2018 == year)["SessionID"];
+            return JArray.Parse(File.ReadAllText(Path.Combine("Data", "ScoreRecords.json")))
+                .Single(s => (int)s["SessionID"] == session)["StudentRecords"].Single(r => (int)r["StudentID"] == student);
+        }
+
+        [Fact]
+        public void FillsTheDashboardDataAndAttendanceForTheLatestTermAndSwitchesTerm()
+        {
+            var sample = Helpers.Open<StudentDashboardControl>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            Assert.Equal(new[] { "Dashboard", "Data", "Attendance" }, spread.Sheets.Select(s => s.SheetName));
+            var dashboard = spread.Sheets[0];
+            var data = spread.Sheets["Data"];
+            string latest = DateTime.Now.Month < 7 ? $"Term 1, {DateTime.Now.Year}" : $"Term 2, {DateTime.Now.Year}";
+            Assert.Equal(latest, dashboard.Cells["TermComboCell"].Text);
+            Assert.Equal("Olivia Brown", dashboard.Cells[5, 2].Value);
+            Assert.Equal("Olivia Brown", data.Cells[3, 0].Text);
+            int term = DateTime.Now.Month < 7 ? 1 : 2;
+            Assert.Equal((int)Scores(term, DateTime.Now.Year, 1)["AssignmentScores"][0], data.Cells[3, 3].Value);
+            Assert.Equal(10 * 4, dashboard.SparklineContainer.Count(g => !(g is ExcelSparklineGroup)));
+            Assert.Equal(10 * 2, dashboard.SparklineContainer.OfType<ExcelSparklineGroup>().Count());
+            var attendance = spread.Sheets["Attendance"];
+            var dates = from r in Enumerable.Range(0, attendance.RowCount) from c in Enumerable.Range(2, attendance.ColumnCount - 2) select attendance.Cells[r, c].Value;
+            Assert.All(dates.OfType<DateTime>(), d => Assert.True(d <= DateTime.Now));   // this year's term stops at today
+            Assert.Equal(2, dashboard.Charts.Count);
+
+            dashboard.Cells["TermComboCell"].Value = $"Term 1, {DateTime.Now.Year - 1}";
+            typeof(StudentDashboardControl).GetMethod("ComboCell_EditingStopped", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new object[] { null, EventArgs.Empty });
+            Assert.Equal((int)Scores(1, DateTime.Now.Year - 1, 1)["AssignmentScores"][0], spread.Sheets["Data"].Cells[3, 3].Value);
+            var timeline = (TimelineCellType)dashboard.Cells[4, 14].CellType;
+            Assert.Equal((new DateTime(DateTime.Now.Year - 1, 1, 1), new DateTime(DateTime.Now.Year - 1, 6, 30)), (timeline.StartDate, timeline.EndDate));
+        }
+
+        [Fact]
+        public void TheScoreAveragesAssignmentsAndAssessmentsAndTheGradeStepsByTens()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<StudentDashboardControl>(), "fpSpread");
+            var data = spread.Sheets["Data"];
+            Assert.Equal("AVERAGE(Data!$D$5:$H$5, Data!$J$5:$N$5)", data.Cells[4, 16].Formula);
+            Assert.Equal("IF($Q$5 >= 90, \"A\", IF($Q$5 >= 80, \"B\", IF($Q$5 >= 70, \"C\", IF($Q$5 >= 60, \"D\", \"F\"))))", data.Cells[4, 17].Formula);
+            Assert.Equal("Data!$Q$5", spread.Sheets[0].Cells[6, 7].Formula);
+            Assert.Equal("Data!$R$5", spread.Sheets[0].Cells[6, 5].Formula);
+        }
+    }
+}
