@@ -45,13 +45,24 @@ namespace Spread.Tests
         }
 
         [Fact]
-        public void TheSupplierColumnShowsEachProductsOwnSupplier()
+        public void TheSupplierColumnShowsEachProductsSupplierAndKeepsTheChosenOnesID()
         {
-            var sheet = Helpers.Sheet(Helpers.Open<Introduction>(), "spread");
+            var sample = Helpers.Open<Introduction>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            var sheet = spread.Sheets[0];
             var suppliers = new DataService().AccessDataSource.GetNWINDData("Suppliers").Tables[0].Rows.Cast<DataRow>()
                 .ToDictionary(r => Convert.ToString(r["SupplierID"]), r => (string)r["CompanyName"]);
             for (int r = 0; r < sheet.RowCount; r++)
                 Assert.Equal(suppliers[Convert.ToString(sheet.Cells[r, 2].Value)], sheet.Cells[r, 2].Text);
+
+            sheet.ActiveRowIndex = 0;
+            sheet.ActiveColumnIndex = 2;
+            typeof(FpSpread).GetMethod("BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { null });
+            var list = spread.Controls.OfType<ComboBox>().Single();
+            list.SelectedItem = suppliers["3"];
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            Assert.Equal("3", sheet.Cells[0, 2].Value);
+            Assert.Equal(suppliers["3"], sheet.Cells[0, 2].Text);
         }
 
         [Fact]

@@ -551,12 +551,12 @@ namespace FarPoint.Win.Spread
             {
                 var list = new FarPoint.Win.FpCombo { DropDownStyle = combo.Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList, Bounds = CellBounds(sheet, row, column), MaxDropDownItems = Math.Max(1, combo.MaxDrop) };
                 list.Items.AddRange(combo.Items);
-                list.SelectedItem = Convert.ToString(cell.Value);
+                list.SelectedItem = combo.FormatText(cell.Value);
                 void Commit()
                 {
                     if (editor != list || list.SelectedItem == null) return;
                     CancelEdit();
-                    cell.Value = list.SelectedItem;
+                    cell.Value = combo.EditorValue == EditorValue.ItemData && combo.ItemData != null ? combo.ItemData[list.SelectedIndex] : list.SelectedItem;
                     Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
                     ComboSelChange?.Invoke(this, new EditorNotifyEventArgs(sheet, list, row, column));
                     combo.OnEditingStopped();
