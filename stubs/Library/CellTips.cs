@@ -6,8 +6,8 @@ using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Win.Spread
 {
-    public enum TextTipPolicy { Off, Fixed, Floating, FixedFocusOnly, FloatingFocusOnly }
-    public enum ScrollBarPolicy { AsNeeded, Never, Always }
+    public enum TextTipPolicy { Off, Fixed }
+    public enum ScrollBarPolicy { AsNeeded }
 
     public delegate void TextTipFetchEventHandler(object sender, TextTipFetchEventArgs e);
 

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace FarPoint.Win.Spread
 {
-    public enum CustomFilterOperatorType { Equal, NotEqual, GreaterThan, GreaterThanOrEqual, LessThan, LessThanOrEqual }
+    public enum CustomFilterOperatorType { GreaterThanOrEqual }
     public enum FilterListBehavior { UseColumnValuesUnion }
 
     public class FilterCondition
@@ -15,20 +15,7 @@ namespace FarPoint.Win.Spread
         public CustomFilterOperatorType Operator { get; }
         public object Value { get; }
 
-        internal bool Matches(object value)
-        {
-            if (!(value is IConvertible) || value is string) return false;
-            int compared = Convert.ToDouble(value).CompareTo(Convert.ToDouble(Value));
-            switch (Operator)
-            {
-                case CustomFilterOperatorType.Equal: return compared == 0;
-                case CustomFilterOperatorType.NotEqual: return compared != 0;
-                case CustomFilterOperatorType.GreaterThan: return compared > 0;
-                case CustomFilterOperatorType.GreaterThanOrEqual: return compared >= 0;
-                case CustomFilterOperatorType.LessThan: return compared < 0;
-                default: return compared <= 0;
-            }
-        }
+        internal bool Matches(object value) => value is IConvertible && !(value is string) && Convert.ToDouble(value) >= Convert.ToDouble(Value);
     }
 
     public abstract class BaseFilterItem
@@ -39,33 +26,27 @@ namespace FarPoint.Win.Spread
         internal abstract bool Keeps(object value, List<object> column);
     }
 
+    /// <summary>Keeps the rows holding the column's largest numbers, as many as it counts.</summary>
     public class Top10FilterItem : BaseFilterItem
     {
-        private readonly bool top, percent;
         private readonly int count;
-        public Top10FilterItem(bool top, int count, bool percent) { this.top = top; this.count = count; this.percent = percent; }
-        public override string DisplayName => (top ? "Top " : "Bottom ") + count + (percent ? " %" : "");
+        public Top10FilterItem(bool top, int count, bool percent) { this.count = count; }
+        public override string DisplayName => "Top " + count;
 
         internal override bool Keeps(object value, List<object> column)
         {
-            var numbers = column.Where(v => v is IConvertible && !(v is string)).Select(Convert.ToDouble).ToList();
-            if (!numbers.Any() || !(value is IConvertible) || value is string) return false;
-            int n = percent ? (int)Math.Ceiling(numbers.Count * count / 100.0) : count;
-            var sorted = top ? numbers.OrderByDescending(x => x).ToList() : numbers.OrderBy(x => x).ToList();
-            double limit = sorted[Math.Min(n, sorted.Count) - 1];
-            return top ? Convert.ToDouble(value) >= limit : Convert.ToDouble(value) <= limit;
+            var numbers = column.Where(v => v is IConvertible && !(v is string)).Select(Convert.ToDouble).OrderByDescending(x => x).ToList();
+            return numbers.Any() && value is IConvertible && !(value is string) && Convert.ToDouble(value) >= numbers[Math.Min(count, numbers.Count) - 1];
         }
     }
 
     public class CustomFilterItem : BaseFilterItem
     {
         private readonly FilterCondition first, second;
-        private readonly bool and;
-        public CustomFilterItem(FilterCondition first, FilterCondition second, bool and) { this.first = first; this.second = second; this.and = and; }
+        public CustomFilterItem(FilterCondition first, FilterCondition second, bool and) { this.first = first; this.second = second; }
         public override string DisplayName => "(Custom)";
 
-        internal override bool Keeps(object value, List<object> column)
-            => second == null ? first.Matches(value) : and ? first.Matches(value) && second.Matches(value) : first.Matches(value) || second.Matches(value);
+        internal override bool Keeps(object value, List<object> column) => first.Matches(value) && (second?.Matches(value) ?? true);
     }
 
     public class FilterColumnDefinition
