@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml;
 using FarPoint.Win;
-using FarPoint.Win.Serializer;
+using static FarPoint.Win.Serializer;
 using FarPoint.Win.Spread;
 
 namespace Spread.Sparkline
