@@ -18,7 +18,7 @@ namespace Spread.ControlExplorer
     public class MainForm : Form
     {
         private readonly Manager manager;
-        private readonly TreeView sideBar = new TreeView { Dock = DockStyle.Left, Width = 260, BorderStyle = BorderStyle.None, HideSelection = false };
+        private readonly TreeView sideBar = new TreeView { Dock = DockStyle.Left, Width = 300, BorderStyle = BorderStyle.None, HideSelection = false };
         private readonly BreadCrumb breadCrumb = new BreadCrumb { Dock = DockStyle.Top, Height = 40 };
         private readonly Label description = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 50, Padding = new Padding(8) };
         private readonly PanelEx host = new PanelEx { Dock = DockStyle.Fill };

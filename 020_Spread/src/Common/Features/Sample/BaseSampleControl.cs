@@ -21,14 +21,16 @@ namespace Spread.Common.Features.Sample
             splitContainer.Panel1.Controls.Add(pnlMain);
             splitContainer.Panel2.Controls.Add(pnlControls);
             Controls.Add(splitContainer);
+            // The samples' designers place their controls in a side panel about 200 wide, so it
+            // has that width before they run; it keeps it when the sample is resized.
+            Size = new Size(800, 600);
+            splitContainer.SplitterDistance = Width - 200 - splitContainer.SplitterWidth;
         }
 
         protected override void OnLoad(System.EventArgs e)
         {
             // A sample without controls of its own gives the whole width to its sheet.
             splitContainer.Panel2Collapsed = pnlControls.Controls.Count == 0;
-            if (!splitContainer.Panel2Collapsed)
-                splitContainer.SplitterDistance = System.Math.Max(0, Width - System.Math.Max(pnlControls.Width, 200) - splitContainer.SplitterWidth);
             base.OnLoad(e);
         }
 
