@@ -10,6 +10,7 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
+using FarPoint.Win.Spread.UndoRedo;
 using GrapeCity.Spreadsheet;
 using GrapeCity.CalcEngine;
 
