@@ -69,15 +69,14 @@ namespace FarPoint.Win.Spread
             if (!r1c1)
             {
                 var m = Regex.Match(text, @"\$?([A-Za-z]+)\$?(\d+)");
-                int c = 0;
-                foreach (char ch in m.Groups[1].Value.ToUpperInvariant()) c = c * 26 + ch - 'A' + 1;
-                return (int.Parse(m.Groups[2].Value) - 1, c - 1);
+                return (int.Parse(m.Groups[2].Value) - 1, SheetView.ColumnIndex(m.Groups[1].Value));
             }
             var r = Regex.Match(text, @"R(\[-?\d+\]|\d+)?C(\[-?\d+\]|\d+)?", RegexOptions.IgnoreCase);
             return (Part(r.Groups[1].Value, row), Part(r.Groups[2].Value, column));
         }
 
-        private static int Part(string text, int current)
+        /// <summary>One R1C1 part: empty is the current line, [n] is relative to it, n is absolute (one-based).</summary>
+        internal static int Part(string text, int current)
             => text == "" ? current : text.StartsWith("[") ? current + int.Parse(text.Trim('[', ']')) : int.Parse(text) - 1;
 
         /// <summary>An A1 formula written for one cell, moved by rows and columns: relative references follow.</summary>
@@ -91,9 +90,7 @@ namespace FarPoint.Win.Spread
                 var g = m.Groups["ref"];
                 var moved = Regex.Replace(g.Value, @"(\$?)([A-Za-z]+)(\$?)(\d+)", p =>
                 {
-                    int c = 0;
-                    foreach (char ch in p.Groups[2].Value.ToUpperInvariant()) c = c * 26 + ch - 'A' + 1;
-                    var col = p.Groups[1].Value == "$" ? p.Groups[2].Value : FpSpread.ColumnName(c - 1 + columns);
+                    var col = p.Groups[1].Value == "$" ? p.Groups[2].Value : FpSpread.ColumnName(SheetView.ColumnIndex(p.Groups[2].Value) + columns);
                     var row = p.Groups[3].Value == "$" ? p.Groups[4].Value : (int.Parse(p.Groups[4].Value) + rows).ToString();
                     return p.Groups[1].Value + col + p.Groups[3].Value + row;
                 });

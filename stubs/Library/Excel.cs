@@ -24,7 +24,7 @@ namespace FarPoint.Win.Spread
             {
                 foreach (var cell in cells.Where(c => c.Value != null))
                 {
-                    int column = cell.Key.Aggregate(0, (n, letter) => n * 26 + letter - 'A' + 1) - 1;
+                    int column = ColumnIndex(cell.Key);
                     Data(row, column, true).Value = cell.Value;
                     columns = Math.Max(columns, column + 1);
                 }

@@ -213,9 +213,9 @@ namespace FarPoint.Win.Spread
                 var a1 = A1Cell.Match(cell);
                 var r1c1 = R1C1Cell.Match(cell);
                 if (a1.Success)
-                    corners.Add((int.Parse(a1.Groups[2].Value) - 1, ColumnIndex(a1.Groups[1].Value)));
+                    corners.Add((int.Parse(a1.Groups[2].Value) - 1, SheetView.ColumnIndex(a1.Groups[1].Value)));
                 else if (r1c1.Success)
-                    corners.Add((Part(r1c1.Groups[1].Value, row), Part(r1c1.Groups[2].Value, column)));
+                    corners.Add((Formulas.Part(r1c1.Groups[1].Value, row), Formulas.Part(r1c1.Groups[2].Value, column)));
                 else
                     return (sheet, null);
             }
@@ -223,16 +223,6 @@ namespace FarPoint.Win.Spread
             var last = corners[corners.Count - 1];
             int r1 = Math.Min(first.Row, last.Row), c1 = Math.Min(first.Column, last.Column);
             return (sheet, new CellRange(r1, c1, Math.Abs(last.Row - first.Row) + 1, Math.Abs(last.Column - first.Column) + 1));
-        }
-
-        private static int Part(string text, int origin)
-            => text == "" ? origin : text.StartsWith("[") ? origin + int.Parse(text.Trim('[', ']')) : int.Parse(text) - 1;
-
-        private static int ColumnIndex(string letters)
-        {
-            int index = 0;
-            foreach (var ch in letters.ToUpperInvariant()) index = index * 26 + (ch - 'A' + 1);
-            return index - 1;
         }
 
         internal static string A1(CellRange range)
