@@ -254,7 +254,9 @@ namespace Spread.Worksheet.Features
         private void SetBorderButton_Click(object sender, EventArgs e)
         {
             // The editor works on the spread itself, so no selection is gathered here.
-            ExternalDialogs.BorderEditor(this.spread);
+            var borderEditor = new BorderEditor(this.spread);
+            borderEditor.ApplyChanged += _borderEditor_ApplyChanged;
+            borderEditor.ShowDialog(this);
         }
 
         void _borderEditor_ApplyChanged(object sender, FarPoint.Win.ApplyBorderEventArgs e)

@@ -20,6 +20,8 @@ namespace FarPoint.Win.Spread
         private Control editor;
         private (int Row, int Column)? anchor;
         private (bool Columns, int Index)? pressedHeader;
+        private CellRange fillFrom;
+        private int pressedAt;
 
         public FpSpread() : this(LegacyBehaviors.None) { }
 
@@ -394,7 +396,7 @@ namespace FarPoint.Win.Spread
             }
             if (SlicerMouseDown(e)) return;
             var sheet = ActiveSheet;
-            if (sheet == null) return;
+            if (sheet == null || e.Button == MouseButtons.Left && (fillFrom = FillCorner(e.Location)) != null) return;
             int r = Find(sheet, true, Lines(sheet, true), e.Y), c = Find(sheet, false, Lines(sheet, false), e.X);
             bool columnHeader = e.Y < HeaderHeight(sheet) && c >= 0, rowHeader = e.X < HeaderWidth(sheet) && r >= 0;
             if (columnHeader || rowHeader)
@@ -402,9 +404,10 @@ namespace FarPoint.Win.Spread
                 var args = new CellClickEventArgs(sheet, columnHeader ? 0 : r, rowHeader ? 0 : c, e.X, e.Y, e.Button, columnHeader, rowHeader);
                 CellClick?.Invoke(this, args);
                 if (args.Cancel || e.Button != MouseButtons.Left) return;
+                pressedHeader = (columnHeader, columnHeader ? c : r);
+                if (!HeaderSelects(columnHeader)) return;
                 sheet.ClearSelection();
                 sheet.AddSelection(columnHeader ? -1 : r, rowHeader ? -1 : c, columnHeader ? -1 : 1, rowHeader ? -1 : 1);
-                pressedHeader = (columnHeader, columnHeader ? c : r);
                 Invalidate();
                 return;
             }
@@ -416,32 +419,44 @@ namespace FarPoint.Win.Spread
             MoveTo(row, column);
             if (e.Button != MouseButtons.Left) return;
             anchor = (row, column);
+            pressedAt = Environment.TickCount;
             sheet.ClearSelection();
-            sheet.AddSelection(row, column, 1, 1);
+            sheet.selections.Add(SelectionBlock(sheet, row, column, row, column));
             ClickButton(sheet, row, column, e.Location);
             if (sheet.GetStyle(row, column).CellType is ComboBoxCellType) BeginEdit(null);
         }
 
-        /// <summary>Dragging with the left button held widens the selection from where it was pressed.</summary>
+        /// <summary>Dragging with the left button held widens the selection from where it was pressed, or from the
+        /// selection's corner, the extent to fill; the cursor is a cross over that corner.</summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
             FetchTextTip(e);
+            if (AllowDragFill && e.Button == MouseButtons.None) Cursor = FillCorner(e.Location) != null ? Cursors.Cross : Cursors.Default;
             var sheet = ActiveSheet;
-            if (anchor == null || sheet == null || e.Button != MouseButtons.Left || editor != null) return;
+            if (anchor == null && fillFrom == null || sheet == null || e.Button != MouseButtons.Left || editor != null) return;
             var (row, column) = HitTest(e.Location);
             if (row < 0) return;
-            var (r, c) = anchor.Value;
             sheet.ClearSelection();
-            sheet.AddSelection(Math.Min(r, row), Math.Min(c, column), Math.Abs(r - row) + 1, Math.Abs(c - column) + 1);
+            sheet.selections.Add(fillFrom != null ? DragFill(sheet, fillFrom, row, column, false) : SelectionBlock(sheet, anchor.Value.Row, anchor.Value.Column, row, column));
             Invalidate();
         }
 
-        /// <summary>Letting go over another header moves the pressed row or column there, where moving is allowed.</summary>
+        /// <summary>Letting go over another header moves the pressed row or column there, where moving is allowed;
+        /// letting go of the selection's corner fills the extent dragged; a short click on a link follows it.</summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            var pressed = anchor;
             anchor = null;
             var sheet = ActiveSheet;
+            var cell = sheet == null ? (Row: -1, Column: -1) : HitTest(e.Location);
+            if (fillFrom != null && cell.Row >= 0)
+            {
+                sheet.ClearSelection();
+                sheet.selections.Add(DragFill(sheet, fillFrom, cell.Row, cell.Column, true));
+            }
+            fillFrom = null;
+            if (pressed == cell && e.Button == MouseButtons.Left && Environment.TickCount - pressedAt < 500) FollowLink(sheet, cell.Row, cell.Column);
             if (pressedHeader != null && sheet != null)
             {
                 var (columns, from) = pressedHeader.Value;

@@ -1,5 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): selections, spans, merging, frozen rows and
-// columns, protection, operation modes, clipboard text, fill and row/column insertion, held as set.
+// columns, protection, clipboard text, fill and row/column insertion, held as set; the blocks that clicks select as
+// the operation mode, selection policy and unit and block options say; fills (series too) and drag fill.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -69,24 +70,59 @@ namespace FarPoint.Win.Spread
             => string.Concat(Enumerable.Range(row, rowCount).Select(r =>
                 string.Join("\t", Enumerable.Range(column, columnCount).Select(c => Cells[r, c].Text)) + "\r\n"));
 
-        /// <summary>Copies the block count times next to itself in the given direction; a series fills as a copy.</summary>
+        /// <summary>Fills count blocks' worth of cells next to the block in the given direction (see Fill).</summary>
         public void FillRange(int row, int column, int rowCount, int columnCount, int count, FillDirection direction,
             bool onlyData, bool onlyValues, bool fillSeries, CustomFillSeriesList list)
         {
             if (count < 0) throw new ArgumentOutOfRangeException(nameof(count));
-            int dr = direction == FillDirection.Down ? rowCount : direction == FillDirection.Up ? -rowCount : 0;
-            int dc = direction == FillDirection.Right ? columnCount : direction == FillDirection.Left ? -columnCount : 0;
-            for (int k = 1; k <= count; k++)
-                for (int r = row; r < row + rowCount; r++)
-                    for (int c = column; c < column + columnCount; c++)
-                    {
-                        var from = Data(r, c, false);
-                        if (r + k * dr < 0 || c + k * dc < 0 || from == null) continue;
-                        var to = Data(r + k * dr, c + k * dc, true);
-                        to.Value = from.Value;
-                        to.Formula = onlyValues ? null : from.Formula;
-                        if (!onlyData) to.Style = from.Style.Over(new StyleInfo());
-                    }
+            bool vertical = direction == FillDirection.Down || direction == FillDirection.Up;
+            Fill(row, column, rowCount, columnCount, count * (vertical ? rowCount : columnCount), direction, onlyData, onlyValues, fillSeries, list);
+        }
+
+        /// <summary>Fills the given number of cells past the block's edge, line by line (each column of it when filling
+        /// up or down, each row when left or right): the line's cells repeat; with fillSeries, numbers go on by the step
+        /// between the line's first and last ones, and texts of a custom list go on through the list.</summary>
+        internal void Fill(int row, int column, int rowCount, int columnCount, int cells, FillDirection direction,
+            bool onlyData, bool onlyValues, bool fillSeries, CustomFillSeriesList list)
+        {
+            bool vertical = direction == FillDirection.Down || direction == FillDirection.Up;
+            bool back = direction == FillDirection.Up || direction == FillDirection.Left;
+            int length = vertical ? rowCount : columnCount;
+            for (int line = 0; line < (vertical ? columnCount : rowCount); line++)
+            {
+                // The i-th cell of the line in fill order: the block's cells first, from the edge facing away.
+                (int Row, int Column) At(int i)
+                {
+                    int along = back ? length - 1 - i : i;
+                    return vertical ? (row + along, column + line) : (row + line, column + along);
+                }
+                var from = Enumerable.Range(0, length).Select(i => Data(At(i).Row, At(i).Column, false)).ToList();
+                var values = from.Select(d => d?.Value).ToList();
+                Func<int, object> series = null;
+                if (fillSeries && length > 1 && values.All(v => v is int || v is long || v is double || v is float || v is decimal))
+                {
+                    var numbers = values.Select(v => Convert.ToDouble(v)).ToList();
+                    double step = (numbers[length - 1] - numbers[0]) / (length - 1);
+                    bool ints = values.All(v => v is int);
+                    series = i => ints && step == Math.Floor(step) ? (object)(int)(numbers[0] + step * i) : numbers[0] + step * i;
+                }
+                var named = fillSeries ? list?.lists.FirstOrDefault(l => values.All(v => v is string t && Array.IndexOf(l, t) >= 0)) : null;
+                if (named != null)
+                {
+                    int first = Array.IndexOf(named, (string)values[0]);
+                    series = i => named[((first + (back ? -i : i)) % named.Length + named.Length) % named.Length];
+                }
+                for (int i = length; i < length + cells; i++)
+                {
+                    var (r, c) = At(i);
+                    var source = from[i % length];
+                    if (r < 0 || c < 0 || source == null) continue;
+                    var to = Data(r, c, true);
+                    to.Value = series != null ? series(i) : source.Value;
+                    to.Formula = onlyValues || series != null ? null : source.Formula;
+                    if (!onlyData) to.Style = source.Style.Over(new StyleInfo());
+                }
+            }
             FpSpread?.Invalidate();
         }
 
@@ -207,6 +243,46 @@ namespace FarPoint.Win.Spread
             this.password = protect ? password : null;
             foreach (var sheet in Sheets) sheet.Protect = protect;
             return true;
+        }
+
+        /// <summary>The block that pressing on one cell and dragging to another selects, as the operation mode, the
+        /// selection policy and unit and the block options say: one cell (Single, SingleSelect, no Cells blocks),
+        /// whole rows (Row unit, RowMode) or whole columns (Column unit).</summary>
+        internal CellRange SelectionBlock(SheetView sheet, int row, int column, int row2, int column2)
+        {
+            bool rows = sheet.SelectionUnit == SelectionUnit.Row || sheet.OperationMode == OperationMode.RowMode;
+            if (sheet.SelectionPolicy == SelectionPolicy.Single || sheet.OperationMode == OperationMode.SingleSelect
+                || sheet.OperationMode == OperationMode.RowMode || !rows && sheet.SelectionUnit == SelectionUnit.Cell && (SelectionBlockOptions & SelectionBlockOptions.Cells) == 0)
+                (row2, column2) = (row, column);
+            int r = Math.Min(row, row2), c = Math.Min(column, column2), rowCount = Math.Abs(row - row2) + 1, columnCount = Math.Abs(column - column2) + 1;
+            return rows ? new CellRange(r, -1, rowCount, -1) : sheet.SelectionUnit == SelectionUnit.Column ? new CellRange(-1, c, -1, columnCount) : new CellRange(r, c, rowCount, columnCount);
+        }
+
+        /// <summary>Whether a click on a column (or row) header selects that line: where the block options allow it.</summary>
+        internal bool HeaderSelects(bool columns) => (SelectionBlockOptions & (columns ? SelectionBlockOptions.Columns : SelectionBlockOptions.Rows)) != 0;
+
+        /// <summary>The selected block whose bottom-right corner is under a point, where drag fill is on; else null.</summary>
+        internal CellRange FillCorner(Point p)
+        {
+            var sheet = ActiveSheet;
+            var block = sheet?.selections.LastOrDefault();
+            if (!AllowDragFill || block == null || block.Row < 0 || block.Column < 0) return null;
+            var corner = CellBounds(sheet, block.Row + block.RowCount - 1, block.Column + block.ColumnCount - 1);
+            return Math.Abs(p.X - corner.Right) <= 4 && Math.Abs(p.Y - corner.Bottom) <= 4 ? block : null;
+        }
+
+        /// <summary>The block that dragging a block's corner to a cell reaches (down, up, right or left, whichever
+        /// goes furthest); when fill is asked, it is filled as a series, through FillRange's own fill.</summary>
+        internal CellRange DragFill(SheetView sheet, CellRange from, int row, int column, bool fill)
+        {
+            int down = row - (from.Row + from.RowCount - 1), up = from.Row - row, right = column - (from.Column + from.ColumnCount - 1), left = from.Column - column;
+            int most = Math.Max(Math.Max(down, up), Math.Max(right, left));
+            if (most <= 0) return from;
+            var direction = most == down ? FillDirection.Down : most == up ? FillDirection.Up : most == right ? FillDirection.Right : FillDirection.Left;
+            bool vertical = direction == FillDirection.Down || direction == FillDirection.Up;
+            if (fill) sheet.Fill(from.Row, from.Column, from.RowCount, from.ColumnCount, most, direction, DragFillDataOnly, false, true, CustomFillSeriesList);
+            return new CellRange(direction == FillDirection.Up ? row : from.Row, direction == FillDirection.Left ? column : from.Column,
+                from.RowCount + (vertical ? most : 0), from.ColumnCount + (vertical ? 0 : most));
         }
 
         /// <summary>The cell under a point of the grid as a one-cell range, or a range with counts -1.</summary>

@@ -95,10 +95,10 @@ namespace GrapeCity.Spreadsheet
 
     public interface IBorders { void ApplyBorder(Border border); }
 
-    /// <summary>The format a cell's style gives it, part by part.</summary>
+    /// <summary>The format a cell's style gives it, part by part, with the cell's own font, colours and number format over it.</summary>
     public class StyleFormat
     {
-        internal StyleFormat(Style style)
+        internal StyleFormat(Style style, StyleInfo own = null, string numberFormat = null)
         {
             Font = new Style(null);
             Font.ApplyFont(style.Font);
@@ -111,6 +111,10 @@ namespace GrapeCity.Spreadsheet
             NumberFormat = new NumberFormatInfo { FormatCode = style.NumberFormat };
             Border = style.border;
             Fill = style.interior == null ? null : new Fill(style.interior.Value);
+            if (own?.Font != null) { Font.Name = own.Font.Name; Font.Size = own.Font.Size; Font.Bold = own.Font.Bold; }
+            if (own != null && !own.ForeColor.IsEmpty) Font.Color = Color.Of(own.ForeColor);
+            if (own != null && !own.BackColor.IsEmpty) Fill = new Fill(Color.Of(own.BackColor));
+            if (numberFormat != null) NumberFormat.FormatCode = numberFormat;
         }
         public IFont Font { get; }
         public AlignmentFormat Alignment { get; }
@@ -447,7 +451,8 @@ namespace GrapeCity.Spreadsheet
         public void Add(string name, string refersTo) => Sheet.names[name] = refersTo;
         public IHyperlinks Hyperlinks => this;
         public IShapes Shapes => this;
-        public StyleFormat GetStyleFormat(int row, int column) => new StyleFormat(((Style)Cells[row, column].Style).named);
+        public StyleFormat GetStyleFormat(int row, int column)
+            => new StyleFormat(((Style)Cells[row, column].Style).named, Sheet.Data(row, column, false)?.Style, Sheet.numberFormats.TryGetValue((row, column), out var f) ? f : null);
 
         public void Add(string cell, string address, string subAddress, string screenTip, string textToDisplay)
         {
@@ -775,6 +780,7 @@ namespace GrapeCity.Spreadsheet
             if (IncludeAlignment && horizontal != null) range.SetStyle(s => s.HorizontalAlignment = (CellHorizontalAlignment)horizontal.Value);
             if (IncludeProtection && locked != null) range.SetStyle(s => s.Locked = locked.Value);
             if (IncludeBorder && border != null) range.ApplyBorder(border);
+            if (IncludeNumber && numberFormat != null) range.NumberFormat = numberFormat;
         }
     }
 
