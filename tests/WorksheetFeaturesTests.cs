@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.Design;
 using FarPoint.Win.Spread.Model;
 using Spread.Worksheet.Features;
 using Xunit;
@@ -18,6 +19,8 @@ namespace Spread.Tests
             method.Invoke(sample, new object[] { sample, e ?? (method.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
         }
 
+        private static (int, int, int, int) Block(CellRange range) => (range.Row, range.Column, range.RowCount, range.ColumnCount);
+
         [Fact]
         public void BordersSetButtonPutsTheChosenBorderOnTheSelection()
         {
@@ -31,6 +34,28 @@ namespace Spread.Tests
             Assert.Equal(ComplexBorderSideStyle.Dotted, border.Top.Style);
             Assert.Equal(System.Drawing.Color.Red, border.Left.Color);
             Assert.Null(sheet.Cells[42, 3].Border);
+        }
+
+        [Fact]
+        public void BorderEditorOutlinesTheSelectionInTheChosenLine()
+        {
+            var sample = Helpers.Open<BordersDemo>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            sheet.AddSelection(40, 2, 2, 3);
+            Helpers.WhenShown<BorderEditor>(editor =>
+            {
+                Helpers.Field<ComboBox>(editor, "lineStyle").SelectedItem = ComplexBorderSideStyle.Dashed;
+                Helpers.Field<ComboBox>(editor, "color").SelectedItem = "Blue";
+                editor.AcceptButton.PerformClick();
+            });
+            Raise(sample, "SetBorderButton_Click");
+            var corner = (ComplexBorder)sheet.Cells[40, 2].Border;
+            Assert.Equal(ComplexBorderSideStyle.Dashed, corner.Left.Style);
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), corner.Top.Color.ToArgb());
+            Assert.Null(corner.Right);
+            var middle = (ComplexBorder)sheet.Cells[41, 3].Border;
+            Assert.NotNull(middle.Bottom);
+            Assert.Null(middle.Top);
         }
 
         [Fact]
@@ -93,6 +118,29 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void CellStylesFormatDialogGivesTheNewStyleItsFormat()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var gallery = Helpers.Field<FpSpread>(sample, "fpSpread2");
+            Helpers.WhenShown<FormatCells>(dialog =>
+            {
+                Helpers.Field<ComboBox>(dialog, "backColor").SelectedItem = "Gold";
+                Helpers.Field<CheckBox>(dialog, "bold").Checked = true;
+                Helpers.Field<ComboBox>(dialog, "numberFormat").Text = "0.00";
+                dialog.AcceptButton.PerformClick();
+            });
+            Raise(sample, "NewStyle_OpenFormatDialog");
+            var dialog2 = new NewStyle();
+            Helpers.Field<TextBox>(dialog2, "styleNameTextBox").Text = "Golden";
+            typeof(CellStyles).GetField("newStyle", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sample, dialog2);
+            Raise(sample, "NewStyle_OKdialog");
+            Assert.Equal("Golden", gallery.AsWorkbook().ActiveSheet.Cells[15, 0].Style.Name);
+            Assert.Equal(System.Drawing.Color.Gold.ToArgb(), gallery.ActiveSheet.Cells[15, 0].BackColor.ToArgb());
+            Assert.True(gallery.ActiveSheet.Cells[15, 0].Font.Bold);
+            Assert.Equal("0.00", gallery.AsWorkbook().Styles["Golden"].NumberFormat);
+        }
+
+        [Fact]
         public void DragFillFillsTheSelectedBlockDownwards()
         {
             var sample = Helpers.Open<DragFillDemo>();
@@ -104,6 +152,42 @@ namespace Spread.Tests
             Assert.Equal(1, spread.ActiveSheet.Cells[14, 2].Value);
             Assert.Equal(2, spread.ActiveSheet.Cells[15, 2].Value);
             Assert.Equal(1, spread.ActiveSheet.Cells[16, 2].Value);
+        }
+
+        [Fact]
+        public void DragFillCornerDragContinuesTheSeries()
+        {
+            var sample = Helpers.Open<DragFillDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.ActiveSheet;
+            sheet.Cells[5, 3].Value = 10;
+            sheet.Cells[6, 3].Value = 20;
+            sheet.AddSelection(5, 3, 2, 1);
+            var corner = Helpers.Bounds(spread, 6, 3);
+            Helpers.Drag(spread, new System.Drawing.Point(corner.Right - 1, corner.Bottom - 1), Helpers.Center(Helpers.Bounds(spread, 8, 3)));
+            Assert.Equal(30, sheet.Cells[7, 3].Value);
+            Assert.Equal(40, sheet.Cells[8, 3].Value);
+            Assert.Equal(5, sheet.Cells[9, 3].Value);
+            Assert.Equal((5, 3, 4, 1), Block(sheet.GetSelection(0)));
+        }
+
+        [Fact]
+        public void DragFillSeriesButtonContinuesNumbersAndCustomLists()
+        {
+            var sample = Helpers.Open<DragFillDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            spread.ActiveSheetIndex = 1;
+            Helpers.Field<CheckBox>(sample, "checkBoxFillSeries").Checked = true;
+            Helpers.Field<TextBox>(sample, "txtFillCount").Text = "1";
+            spread.ActiveSheet.AddSelection(15, 2, 2, 1);
+            Raise(sample, "BtnFill_Click");
+            Assert.Equal(6, spread.ActiveSheet.Cells[17, 2].Value);
+            Assert.Equal(7, spread.ActiveSheet.Cells[18, 2].Value);
+            spread.ActiveSheet.ClearSelection();
+            spread.ActiveSheet.AddSelection(20, 5, 3, 1);
+            Raise(sample, "BtnFill_Click");
+            Assert.Equal("Mars", spread.ActiveSheet.Cells[23, 5].Value);
+            Assert.Equal("Saturn", spread.ActiveSheet.Cells[25, 5].Value);
         }
 
         [Fact]
@@ -130,6 +214,39 @@ namespace Spread.Tests
             Assert.Equal(2, Helpers.Sheet(sample).GetSpanCell(13, 1).RowCount);
             Assert.Equal("Formulas", book.Worksheets[1].Name);
             Assert.Equal("HYPERLINK(\"#'Basic Usage'!B5\",\"goto Basic Usage!B5\")", book.Worksheets[1].Cells["C6"].Formula);
+        }
+
+        [Fact]
+        public void HyperlinkEditedOnACellIsFollowedByAClick()
+        {
+            var sample = Helpers.Open<HyperlinkCells>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.Sheets[0];
+            sheet.SetActiveCell(2, 7);
+            Helpers.WhenShown<HyperlinkForm>(form =>
+            {
+                Helpers.Field<TextBox>(form, "target").Text = "FormulaExample1";
+                Helpers.Field<TextBox>(form, "text").Text = "to the example";
+                form.AcceptButton.PerformClick();
+            });
+            Raise(sample, "InsertHyperlinkToolStripMenuItemClick");
+            Assert.Equal("to the example", sheet.Cells[2, 7].Text);
+            Helpers.Click(spread, 2, 7);
+            Assert.Equal("Formulas", spread.ActiveSheet.SheetName);
+            Assert.Equal((5, 2), (spread.ActiveSheet.ActiveRowIndex, spread.ActiveSheet.ActiveColumnIndex));
+        }
+
+        [Fact]
+        public void HyperlinkCellsTableAndFormulaLinksLeadToTheirCells()
+        {
+            var sample = Helpers.Open<HyperlinkCells>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            Helpers.Click(spread, 4, 5);
+            Assert.Equal((3, 1, 2, 1), Block(spread.ActiveSheet.GetSelection(0)));
+            spread.ActiveSheetIndex = 1;
+            Helpers.Click(spread, 5, 2);
+            Assert.Equal("Basic Usage", spread.ActiveSheet.SheetName);
+            Assert.Equal((4, 1), (spread.ActiveSheet.ActiveRowIndex, spread.ActiveSheet.ActiveColumnIndex));
         }
 
         [Fact]
@@ -235,6 +352,38 @@ namespace Spread.Tests
             Raise(sample, "SpreadControl_ButtonClicked", new EditorNotifyEventArgs(control, null, 1, 1));
             Assert.Equal(SelectionBlockOptions.None, Helpers.Field<FpSpread>(sample, "spreadMain").SelectionBlockOptions);
             Assert.Equal(false, control.Cells[3, 1].Value);
+        }
+
+        [Fact]
+        public void OperationModesSingleAndRowSelectionActInTheGrid()
+        {
+            var sample = Helpers.Open<OperationModesDemo>();
+            var control = Helpers.Sheet(sample, "spreadControl");
+            var spread = Helpers.Field<FpSpread>(sample, "spreadMain");
+            control.Cells[7, 0].Value = (int)SelectionPolicy.Single;
+            Raise(sample, "SpreadControl_ButtonClicked", new EditorNotifyEventArgs(control, null, 7, 0));
+            Helpers.Drag(spread, Helpers.Center(Helpers.Bounds(spread, 2, 1)), Helpers.Center(Helpers.Bounds(spread, 4, 3)));
+            Assert.Equal((2, 1, 1, 1), Block(spread.ActiveSheet.GetSelection(0)));
+            control.Cells[7, 1].Value = (int)SelectionUnit.Row;
+            Raise(sample, "SpreadControl_ButtonClicked", new EditorNotifyEventArgs(control, null, 7, 1));
+            Helpers.Click(spread, 5, 2);
+            Assert.Equal((5, -1, 1, -1), Block(spread.ActiveSheet.GetSelection(0)));
+        }
+
+        [Fact]
+        public void OperationModesHeaderClickSelectsOnlyTheLinesTheBlockOptionsAllow()
+        {
+            var sample = Helpers.Open<OperationModesDemo>();
+            var control = Helpers.Sheet(sample, "spreadControl");
+            var spread = Helpers.Field<FpSpread>(sample, "spreadMain");
+            control.Cells[3, 1].Value = false;
+            Raise(sample, "SpreadControl_ButtonClicked", new EditorNotifyEventArgs(control, null, 3, 1));
+            var rowHeader = new System.Drawing.Point(5, Helpers.Center(Helpers.Bounds(spread, 5, 0)).Y);
+            Helpers.Drag(spread, rowHeader, rowHeader);
+            Assert.Empty(spread.ActiveSheet.GetSelections());
+            var columnHeader = new System.Drawing.Point(Helpers.Center(Helpers.Bounds(spread, 0, 2)).X, 5);
+            Helpers.Drag(spread, columnHeader, columnHeader);
+            Assert.Equal((-1, 2, -1, 1), Block(spread.ActiveSheet.GetSelection(0)));
         }
 
         [Fact]
