@@ -48,13 +48,15 @@ namespace FarPoint.Win.Spread
             return field;
         }
 
-        /// <summary>A list of the named colours; its empty first item leaves a colour as it is.</summary>
-        protected static ComboBox ColorBox()
+        /// <summary>A list of the named colours, showing the one given; its empty first item (shown for a colour
+        /// without a name) leaves a colour as it is.</summary>
+        protected static ComboBox ColorBox(Color current)
         {
             var box = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            var names = typeof(Color).GetProperties(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public).Select(p => p.Name).ToList();
             box.Items.Add("");
-            box.Items.AddRange(typeof(Color).GetProperties(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public).Select(p => (object)p.Name).ToArray());
-            box.SelectedIndex = 0;
+            box.Items.AddRange(names.ToArray());
+            box.SelectedItem = current.IsEmpty ? "" : names.FirstOrDefault(n => Color.FromName(n).ToArgb() == current.ToArgb()) ?? "";
             return box;
         }
 
@@ -76,8 +78,8 @@ namespace FarPoint.Win.Spread
             font.Items.AddRange(System.Drawing.FontFamily.Families.Select(f => (object)f.Name).ToArray());
             size = Field("Size", new NumericUpDown { Minimum = 1, Maximum = 400, DecimalPlaces = 1, Value = (decimal)range.Font.Size });
             bold = Field("", new CheckBox { Text = "Bold", Checked = range.Font.Bold });
-            foreColor = Field("Text colour", ColorBox());
-            backColor = Field("Fill colour", ColorBox());
+            foreColor = Field("Text colour", ColorBox(range.Font.Color.Value));
+            backColor = Field("Fill colour", ColorBox(range.Style.Interior.Color.Value));
             numberFormat = Field("Number format", new ComboBox { Text = range.NumberFormat });
             numberFormat.Items.AddRange(new object[] { "General", "0", "0.00", "#,##0.00", "0%", "yyyy-mm-dd" });
         }
@@ -179,8 +181,7 @@ namespace FarPoint.Win.Spread.Design
             lineStyle = Field("Line style", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
             lineStyle.Items.AddRange(Enum.GetValues(typeof(ComplexBorderSideStyle)).Cast<object>().ToArray());
             lineStyle.SelectedItem = ComplexBorderSideStyle.NormalThin;
-            color = Field("Colour", ColorBox());
-            color.SelectedItem = "Black";
+            color = Field("Colour", ColorBox(Color.Black));
             outline = Field("Sides", new CheckBox { Text = "Outline", Checked = true });
             inside = Field("", new CheckBox { Text = "Inside" });
         }

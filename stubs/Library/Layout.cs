@@ -1,5 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): widths of column runs, blocks of values,
-// outline borders, text indents (held), the drag and input settings of the control (held) and its input map.
+// outline borders, text indents (held), the drag and input settings of the control (held; drag fill acts, in
+// SheetFeatures.cs) and its input map.
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;

@@ -53,7 +53,7 @@ namespace FarPoint.Win.Spread
         public void AddSelection(int row, int column, int rowCount, int columnCount) => selections.Add(new CellRange(row, column, rowCount, columnCount));
         public void RemoveSelection(int row, int column, int rowCount, int columnCount)
             => selections.RemoveAll(s => s.Row == row && s.Column == column && s.RowCount == rowCount && s.ColumnCount == columnCount);
-        public void ClearSelection() => selections.Clear();
+        public void ClearSelection() { selections.Clear(); FpSpread?.Invalidate(); }
 
         public void RemoveSpanCell(int row, int column) { spans.RemoveAll(s => s.Row == row && s.Column == column); FpSpread?.Invalidate(); }
 
