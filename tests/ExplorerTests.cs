@@ -1,5 +1,8 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Spread.Common.Features.Explorer.CustomControls;
 using Spread.Common.Features.Sample;
 using Spread.ControlExplorer;
 using Xunit;
@@ -33,6 +36,26 @@ namespace Spread.Tests
             Assert.IsType<GrapeCity.ExpenseBudget.ExpenseBudget>(form.Current);
             form.ShowSample(form.Samples[3]);
             Assert.Contains("could not be opened", form.Current.Text);
+        }
+
+        [Fact]
+        public void PathStepsSelectTheirNodeSoTheSameSampleCanBeChosenAgain()
+        {
+            var form = new MainForm(Config("<example title=\"Budget\" exename=\"GrapeCity.ExpenseBudget\" className=\"ExpenseBudget\"/>"));
+            var tree = Helpers.Field<TreeView>(form, "sideBar");
+            var steps = Helpers.Field<FlowLayoutPanel>(Helpers.Field<BreadCrumb>(form, "breadCrumb"), "fLP").Controls;
+            void Click(int step) => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(steps[step], new object[] { System.EventArgs.Empty });
+            form.Show();
+            var budget = tree.Nodes[2].Nodes[0];
+            tree.SelectedNode = budget;
+            Click(1);
+            Assert.Same(budget.Parent, tree.SelectedNode);
+            Assert.Equal("Examples", form.Current.Text);
+            Click(0);
+            Assert.Same(tree.Nodes[0], tree.SelectedNode);
+            tree.SelectedNode = budget;
+            Assert.IsType<GrapeCity.ExpenseBudget.ExpenseBudget>(form.Current);
+            form.Close();
         }
     }
 

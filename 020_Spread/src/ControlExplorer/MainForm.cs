@@ -48,7 +48,7 @@ namespace Spread.ControlExplorer
             Controls.Add(header);
 
             FillSideBar();
-            sideBar.AfterSelect += (s, e) => { if (e.Node.Tag is BaseSample sample) ShowSample(sample); };
+            sideBar.AfterSelect += (s, e) => { if (e.Node.Tag is BaseSample sample) ShowSample(sample); else ShowGroup(e.Node); };
             if (sideBar.Nodes.Count > 0) sideBar.SelectedNode = sideBar.Nodes[0];
         }
 
@@ -95,26 +95,41 @@ namespace Spread.ControlExplorer
         /// </summary>
         public void ShowSample(BaseSample sample)
         {
-            foreach (Control old in host.Controls) old.Dispose();
-            host.Controls.Clear();
-            var path = new Dictionary<string, EventHandler> { { "Home", (s, e) => ShowSample(manager.Samples[0]) } };
-            if (!sample.NotASample)
-                path[sample is FeatureSample feature && feature.FeatureName != null ? feature.FeatureName : sample is ExampleSample ? "Examples" : "Features"] = (s, e) => { };
-            if (sample.Title != "Home") path[sample.Title ?? sample.UniqueName] = (s, e) => ShowSample(sample);
-            breadCrumb.Path(path);
-            description.Text = sample.Description ?? "";
-            description.Visible = !string.IsNullOrEmpty(description.Text);
-
+            var group = Nodes(sideBar.Nodes).FirstOrDefault(n => n.Tag == sample)?.Parent;
             Control content;
             try
             {
-                content = sample.ClassName == null ? new Label { Text = manager.Header, Font = FontManager.SideBarChildFont, TextAlign = ContentAlignment.MiddleCenter }
-                    : (Control)Activator.CreateInstance(LoadType(sample));
+                content = sample.ClassName == null ? Page(manager.Header) : (Control)Activator.CreateInstance(LoadType(sample));
             }
             catch (Exception ex)
             {
                 content = new Label { Text = sample.UniqueName + " could not be opened: " + (ex.InnerException ?? ex).Message };
             }
+            Host(content, group, sample.Title == "Home" ? null : sample.Title ?? sample.UniqueName, (s, e) => ShowSample(sample), sample.Description);
+        }
+
+        /// <summary>A group of the tree (Examples, Features, a feature area): a plain page with its title.</summary>
+        private void ShowGroup(TreeNode group) => Host(Page(group.Text), group, null, null, null);
+
+        private static Label Page(string title) => new Label { Text = title, Font = FontManager.SideBarChildFont, TextAlign = ContentAlignment.MiddleCenter };
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+            => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+
+        /// <summary>
+        /// Shows content under its path: Home, the group's step and the last step. Home and a group's step
+        /// select their node in the tree, which then shows their page.
+        /// </summary>
+        private void Host(Control content, TreeNode group, string last, EventHandler lastClick, string text)
+        {
+            foreach (Control old in host.Controls) old.Dispose();
+            host.Controls.Clear();
+            var path = new Dictionary<string, EventHandler> { { "Home", (s, e) => sideBar.SelectedNode = sideBar.Nodes[0] } };
+            if (group != null) path[group.Text] = (s, e) => sideBar.SelectedNode = group;
+            if (last != null) path[last] = lastClick;
+            breadCrumb.Path(path);
+            description.Text = text ?? "";
+            description.Visible = !string.IsNullOrEmpty(description.Text);
             content.Dock = DockStyle.Fill;
             host.Controls.Add(content);
         }
