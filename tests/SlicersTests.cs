@@ -49,5 +49,18 @@ namespace Spread.Tests
             remove.PerformClick();
             Assert.Equal(0, slicers.Count);
         }
+
+        [Fact]
+        public void InsertIsEnabledOnlyWhileTheActiveCellIsInTheTable()
+        {
+            var sample = Helpers.Open<Introduction>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            var insert = Helpers.Field<ToolStripMenuItem>(sample, "addToolStripMenuItem");
+            void Key(Keys key) => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(key) });
+            for (int row = 0; row < 11; row++) Key(Keys.Down);
+            Assert.False(insert.Enabled);
+            Key(Keys.Up);
+            Assert.True(insert.Enabled);
+        }
     }
 }

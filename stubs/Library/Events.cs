@@ -7,6 +7,7 @@ namespace FarPoint.Win.Spread
     public delegate void CellClickEventHandler(object sender, CellClickEventArgs e);
     public delegate void ChangeEventHandler(object sender, ChangeEventArgs e);
     public delegate void LeaveCellEventHandler(object sender, LeaveCellEventArgs e);
+    public delegate void EnterCellEventHandler(object sender, EnterCellEventArgs e);
     public delegate void SheetTabClickEventHandler(object sender, SheetTabClickEventArgs e);
     public delegate void EditorNotifyEventHandler(object sender, EditorNotifyEventArgs e);
 

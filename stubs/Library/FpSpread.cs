@@ -68,6 +68,7 @@ namespace FarPoint.Win.Spread
         public event ChangeEventHandler Change;
         public event EditorNotifyEventHandler EditChange;
         public event LeaveCellEventHandler LeaveCell;
+        public event EnterCellEventHandler EnterCell;
         public event SheetTabClickEventHandler SheetTabClick;
 
         public void BeginInit() { }
@@ -524,7 +525,7 @@ namespace FarPoint.Win.Spread
             if (!char.IsControl(e.KeyChar)) BeginEdit(e.KeyChar.ToString());
         }
 
-        /// <summary>Makes a cell active, raising LeaveCell first; a handler may cancel the move.</summary>
+        /// <summary>Makes a cell active, raising LeaveCell first (a handler may cancel the move) and EnterCell after.</summary>
         private void MoveTo(int row, int column)
         {
             var sheet = ActiveSheet;
@@ -536,6 +537,7 @@ namespace FarPoint.Win.Spread
             sheet.ActiveRowIndex = row;
             sheet.ActiveColumnIndex = column;
             CellEntered(sheet, row, column);
+            EnterCell?.Invoke(this, new EnterCellEventArgs(sheet, row, column));
             Invalidate();
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(sheet, sheet.GetSelection(0)));
         }

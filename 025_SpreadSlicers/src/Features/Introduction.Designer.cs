@@ -115,6 +115,8 @@ namespace Spread.Slicers.Features
             this.fpSpread1.Name = "fpSpread1";
             this.fpSpread1.Size = new System.Drawing.Size(600, 426);
             this.fpSpread1.TabIndex = 3;
+            this.fpSpread1.EnterCell += new FarPoint.Win.Spread.EnterCellEventHandler(this.FpSpread1_EnterCell);
+            this.fpSpread1.LeaveCell += new FarPoint.Win.Spread.LeaveCellEventHandler(this.FpSpread1_LeaveCell);
             // 
             // Introduction
             // 
