@@ -45,6 +45,18 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void PlaceOrderOnAStockCellEmptiedWithDeleteOrdersTen()
+        {
+            var sample = Helpers.Open<Introduction>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            var sheet = spread.Sheets[0];
+            sheet.ActiveColumnIndex = 6;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Delete) });
+            Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, null, 0, 10));
+            Assert.Equal(10, sheet.Cells[0, 6].Value);
+        }
+
+        [Fact]
         public void TheSupplierColumnShowsEachProductsSupplierAndKeepsTheChosenOnesID()
         {
             var sample = Helpers.Open<Introduction>();

@@ -512,7 +512,7 @@ namespace FarPoint.Win.Spread
                 case Keys.Left: column--; break;
                 case Keys.Right: case Keys.Tab: column++; break;
                 case Keys.F2: BeginEdit(null); return;
-                case Keys.Delete: SetCellText(sheet, row, column, ""); return;
+                case Keys.Delete: SetCellText(sheet, row, column, null); return;
                 default: return;
             }
             MoveTo(Math.Max(0, Math.Min(sheet.RowCount - 1, row)), Math.Max(0, Math.Min(sheet.ColumnCount - 1, column)));
@@ -616,13 +616,15 @@ namespace FarPoint.Win.Spread
             SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, text);
         }
 
-        /// <summary>Puts typed text into a cell (a formula where allowed) and raises Change.</summary>
+        /// <summary>Puts typed text into a cell (a formula where allowed; null empties it) and raises Change.</summary>
         private void SetCellText(SheetView sheet, int row, int column, string text)
         {
             var cell = sheet.Cells[row, column];
             object oldValue = cell.Value;
             string oldFormula = cell.Formula;
-            if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
+            if (text == null)
+                cell.Value = null;
+            else if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
             else
                 cell.Text = text;
