@@ -671,7 +671,17 @@ namespace FarPoint.Win.Spread
             owner.Invalidate();
         }
 
-        public int Count { get => base.Count; set { while (base.Count < value) Add(new SheetView("Sheet" + (base.Count + 1))); while (base.Count > value) RemoveAt(base.Count - 1); } }
+        public int Count { get => base.Count; set { while (base.Count < value) Add(new SheetView("Sheet" + (base.Count + 1))); while (base.Count > value) RemoveAt(base.Count - 1); Removed(); } }
+
+        public new void Clear() { base.Clear(); Removed(); }
+        public new bool Remove(SheetView sheet) { bool removed = base.Remove(sheet); Removed(); return removed; }
+
+        /// <summary>After sheets are removed, the active sheet index stays in range: the last sheet where it was past it.</summary>
+        private void Removed()
+        {
+            owner.ActiveSheetIndex = Math.Max(0, Math.Min(owner.ActiveSheetIndex, base.Count - 1));
+            owner.Invalidate();
+        }
     }
 
     public class FpScrollBar
