@@ -1,11 +1,13 @@
 // Stand-in for the spreadsheet control library (not to be had here): sparklines. The sheet holds its sparkline
-// groups and the grid paints each sparkline through its group's renderer; the library's own renderers draw nothing.
+// groups (a cell holds one sparkline) and the grid paints each sparkline through its group's renderer; the library's
+// own renderers draw nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using FarPoint.Win.Spread.Chart;
@@ -123,15 +125,42 @@ namespace FarPoint.Win.Spread
 
     public class ExcelSparklineGroup : Collection<ISparkline>, ISparklineGroup
     {
+        internal event Action<ISparkline> Added;
+        protected override void InsertItem(int index, ISparkline item) { base.InsertItem(index, item); Added?.Invoke(item); }
         public ISparklineRenderer Renderer { get; set; } = new LineSparklineRenderer();
         public ISparklineSetting Setting { get; set; } = new ExcelSparklineSetting();
     }
 
-    /// <summary>The sparkline groups of a sheet, in the order added.</summary>
+    /// <summary>
+    /// The sparkline groups of a sheet, in the order added. A cell holds one sparkline: a group added here, and each
+    /// sparkline added to one of its groups later, takes the sparkline its cell had out of that one's group.
+    /// </summary>
     public class SparklineContainer : IEnumerable<ISparklineGroup>
     {
         private readonly List<ISparklineGroup> groups = new List<ISparklineGroup>();
-        public void Add(ISparklineGroup group) => groups.Add(group);
+
+        public void Add(ISparklineGroup group)
+        {
+            groups.Add(group);
+            foreach (var item in group.ToList()) Claim(group, item);
+            if (group is INotifyItemChanged notify) notify.ItemAdded += (s, e) => Claim(group, (ISparkline)e.Item);
+            else if (group is ExcelSparklineGroup excel) excel.Added += item => Claim(group, item);
+        }
+
+        private void Claim(ISparklineGroup owner, ISparkline item)
+        {
+            if (groups.Contains(owner))
+                Remove(old => old != item && old.Row == item.Row && old.Column == item.Column);
+        }
+
+        /// <summary>Takes the sparklines that match out of their groups.</summary>
+        internal void Remove(Func<ISparkline, bool> match)
+        {
+            foreach (var group in groups.ToList())
+                if (group is ICollection<ISparkline> items)
+                    foreach (var item in items.Where(match).ToList()) items.Remove(item);
+        }
+
         public void Clear() => groups.Clear();
         public int Count => groups.Count;
         public IEnumerator<ISparklineGroup> GetEnumerator() => groups.GetEnumerator();
@@ -160,22 +189,17 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>Removes the sparklines whose cells lie in the range.</summary>
-        public void ClearSparklines(CellRange range)
-        {
-            foreach (var group in SparklineContainer)
-                if (group is ICollection<ISparkline> items)
-                    foreach (var item in new List<ISparkline>(items))
-                        if (range.Contains(item.Row, item.Column)) items.Remove(item);
-        }
+        public void ClearSparklines(CellRange range) => SparklineContainer.Remove(item => range.Contains(item.Row, item.Column));
     }
 
     public partial class FpSpread
     {
-        /// <summary>Paints each sparkline in view through its group's renderer, inside its cell.</summary>
+        /// <summary>Paints each sparkline in view through its group's renderer, inside its cell (from copies of the
+        /// lists, which code on another thread may be filling).</summary>
         private void PaintSparklines(Graphics g, SheetView sheet)
         {
-            foreach (var group in sheet.SparklineContainer)
-                foreach (var item in group)
+            foreach (var group in sheet.SparklineContainer.ToList())
+                foreach (var item in group.ToList())
                 {
                     if (item.Row < topRow || item.Column < leftColumn || item.Row >= sheet.RowCount || item.Column >= sheet.ColumnCount) continue;
                     if (item is ExcelSparkline excel) excel.Sheet = sheet;
