@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): the control draws the active sheet as a
-// plain grid (headers, cell text, the cell types' own painting, sheet tabs) and raises the events that a click,
-// a key or an edit in that grid means. It renders nothing else and computes nothing.
+// plain grid (a visible title, headers, cell text, the cell types' own painting, sheet tabs) and raises the events
+// that a click, a key or an edit in that grid means. It renders nothing else and computes nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -97,7 +97,7 @@ namespace FarPoint.Win.Spread
             int count = rows ? sheet.RowCount : sheet.ColumnCount;
             int frozen = Math.Min(count, rows ? sheet.FrozenRowCount : sheet.FrozenColumnCount);
             int trailing = Math.Max(0, Math.Min(count - frozen, rows ? sheet.FrozenTrailingRowCount : sheet.FrozenTrailingColumnCount));
-            float pos = rows ? HeaderHeight(sheet) : HeaderWidth(sheet);
+            float pos = rows ? TitleHeight(sheet) + HeaderHeight(sheet) : HeaderWidth(sheet);
             float end = rows ? Height - (Sheets.Count > 0 ? TabHeight : 0) : Width, tail = 0;
             var list = new List<(int, float)>();
             void Add(int i) { if (Size(sheet, rows, i) > 0) list.Add((i, pos)); pos += Size(sheet, rows, i); }
@@ -113,6 +113,8 @@ namespace FarPoint.Win.Spread
             => rows ? (RowVisible(s, i) ? s.GetRowHeight(i) : 0) : (ColumnVisible(s, i) ? s.GetColumnWidth(i) : 0);
         private static int HeaderHeight(SheetView s) => s.ColumnHeader.Visible ? s.ColumnHeader.Size * s.ColumnHeader.RowCount : 0;
         private static int HeaderWidth(SheetView s) => s.RowHeader.Visible ? s.RowHeader.Size : 0;
+        /// <summary>The band of the sheet's title above its column header, where the title is visible.</summary>
+        private int TitleHeight(SheetView s) => s.TitleInfo.Visible ? Font.Height + 8 : 0;
 
         /// <summary>Where a line starts; one scrolled out of view lies before the next shown one.</summary>
         private static float PosOf(SheetView sheet, bool rows, List<(int Index, float Pos)> lines, int index)
@@ -185,7 +187,7 @@ namespace FarPoint.Win.Spread
 
         private void PaintSheet(Graphics g, SheetView sheet, int gridHeight)
         {
-            int headerHeight = HeaderHeight(sheet), headerWidth = HeaderWidth(sheet);
+            int headerHeight = HeaderHeight(sheet), headerWidth = HeaderWidth(sheet), top = TitleHeight(sheet);
             var rows = Lines(sheet, true);
             var columns = Lines(sheet, false);
             var covered = new HashSet<(int, int)>();
@@ -216,7 +218,7 @@ namespace FarPoint.Win.Spread
                             if (span != null && (span.Row != hr || span.Column != c.Index)) continue;
                             float w = 0;
                             for (int i = c.Index; i < c.Index + (span?.ColumnCount ?? 1); i++) w += Size(sheet, false, i);
-                            var rect = new Rectangle((int)c.Pos, hr * size, (int)w, size * (span?.RowCount ?? 1));
+                            var rect = new Rectangle((int)c.Pos, top + hr * size, (int)w, size * (span?.RowCount ?? 1));
                             g.FillRectangle(headerBrush, rect);
                             g.DrawRectangle(headerPen, rect);
                             var text = cells?.Data(hr, c.Index, false)?.Value?.ToString()
@@ -233,7 +235,12 @@ namespace FarPoint.Win.Spread
                         DrawText(g, rect, header, sheet.rowData.TryGetValue(r.Index, out var d) && d.Label != null ? d.Label : (r.Index + 1).ToString(), false);
                     }
                 if (headerWidth > 0 && headerHeight > 0)
-                    g.FillRectangle(headerBrush, 0, 0, headerWidth, headerHeight);
+                    g.FillRectangle(headerBrush, 0, top, headerWidth, headerHeight);
+                if (top > 0)
+                {
+                    g.FillRectangle(Brushes.White, 0, 0, Width, top);
+                    DrawText(g, new Rectangle(0, 0, Width, top), new Appearance { VerticalAlignment = CellVerticalAlignment.Center, Font = Font }, sheet.TitleInfo.Text, false);
+                }
             }
             // Frozen rows and columns end at a dark line.
             foreach (var (count, rowLines, lines) in new[] { (sheet.FrozenRowCount, true, rows), (sheet.FrozenColumnCount, false, columns) })
@@ -397,7 +404,7 @@ namespace FarPoint.Win.Spread
             var sheet = ActiveSheet;
             if (sheet == null) return;
             int r = Find(sheet, true, Lines(sheet, true), e.Y), c = Find(sheet, false, Lines(sheet, false), e.X);
-            bool columnHeader = e.Y < HeaderHeight(sheet) && c >= 0, rowHeader = e.X < HeaderWidth(sheet) && r >= 0;
+            bool columnHeader = e.Y >= TitleHeight(sheet) && e.Y < TitleHeight(sheet) + HeaderHeight(sheet) && c >= 0, rowHeader = e.X < HeaderWidth(sheet) && r >= 0;
             if (columnHeader || rowHeader)
             {
                 var args = new CellClickEventArgs(sheet, columnHeader ? 0 : r, rowHeader ? 0 : c, e.X, e.Y, e.Button, columnHeader, rowHeader);

@@ -15,10 +15,14 @@ namespace FarPoint.Win.Spread
 
     public class TriangleNoteIndicatorRenderer { }
 
+    /// <summary>A title the grid draws above the sheet's column header while it is visible.</summary>
     public class TitleInfo
     {
-        public string Text { get; set; }
-        public bool Visible { get; set; }
+        internal SheetView Sheet;
+        private string text;
+        private bool visible;
+        public string Text { get => text; set { text = value; Sheet?.FpSpread?.Invalidate(); } }
+        public bool Visible { get => visible; set { visible = value; Sheet?.FpSpread?.Invalidate(); } }
     }
 
     public partial class FpSpread
@@ -97,7 +101,8 @@ namespace FarPoint.Win.Spread
         public int ColumnHeaderRowCount { get => ColumnHeader.store.RowCount; set => ColumnHeader.store.RowCount = value; }
         public int RowHeaderColumnCount { get => RowHeader.store.ColumnCount; set => RowHeader.store.ColumnCount = value; }
         public int ColumnFooterRowCount { get => ColumnFooter.store.RowCount; set => ColumnFooter.store.RowCount = value; }
-        public TitleInfo TitleInfo { get; } = new TitleInfo();
+        public TitleInfo TitleInfo => titleInfo ?? (titleInfo = new TitleInfo { Sheet = this });
+        private TitleInfo titleInfo;
         public Cell ActiveCell => Cells[ActiveRowIndex, ActiveColumnIndex];
 
         /// <summary>Binding fills the sheet: one column per public property (or data column; of a DataSet, its first
