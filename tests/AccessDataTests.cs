@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using Spread.Common.DataStore;
 using Xunit;
 
@@ -23,6 +25,22 @@ namespace Spread.Tests
         {
             var details = new DataService().AccessDataSource.GetNWINDData("Order` Details").Tables[0];
             Assert.Equal(9, details.Rows.Count);
+        }
+
+        [Fact]
+        public void ThePublicReportReadsFindTheirFilesAndDates()
+        {
+            var data = new DataService();
+            Assert.Equal(new[] { "INV-1001", "INV-1002" }, data.JsonDataSource.GetInvoiceByCustomerName("Ava Thompson").Select(i => i.ID));
+            Assert.Equal(3, data.JsonDataSource.GetAgingReportCustomers().Count);
+            var aging = data.JsonDataSource.GetAgingReportInvoices(new DateTime(2024, 2, 1), new DateTime(2024, 4, 30));
+            Assert.Equal(new[] { "101", "102", "103" }, aging.Select(i => i.ID));
+            Assert.All(aging, i => Assert.InRange(i.CreatedOn, new DateTime(2024, 2, 1), new DateTime(2024, 4, 30)));
+
+            var march = data.OrderEntryDataSource.GetSalesReportByDate(new DateTime(2019, 3, 1), new DateTime(2019, 3, 11));
+            Assert.Equal(new[] { 209.4, 118.68 }, march.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["OrderTotal"])));
+            var lines = data.OrderEntryDataSource.GetSalesReportByProduct(new DateTime(2019, 3, 1), new DateTime(2019, 3, 11));
+            Assert.Equal(new[] { 1L, 2L, 3L }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["ProductID"])));
         }
     }
 }

@@ -260,7 +260,7 @@ namespace Spread.Common.DataStore
 
 		public List<Invoice> GetInvoiceByCustomerName(string customerName)
 		{
-			var customers_ = JsonConvert.DeserializeObject<List<Customer>>(File.ReadAllText(Path.Combine(_jsonPath, "Customer.json")));
+			var customers_ = JsonConvert.DeserializeObject<List<Customer>>(File.ReadAllText(Path.Combine(_jsonPath, "Customers.json")));
 			var invoices_ = this.GetAllInvoices();
 			var customers = customers_.Where(cust => cust.Name == customerName).ToList();
 			List<Invoice> invoices = new List<Invoice>();

@@ -1,6 +1,8 @@
 // Stand-in for the framework's System.Data.OleDb classes that 019 calls (the Jet provider can't run here):
 // compiled into 019's assembly, it hands each call on to SQLite through Mono.Data.Sqlite. The .mdb files
-// that the connection string names are SQLite databases.
+// that the connection string names are SQLite databases. A query's Jet #date# literals go on as parameters that
+// hold the date as those files store it.
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
@@ -37,7 +39,18 @@ namespace System.Data.OleDb
     {
         private readonly SqliteDataAdapter adapter;
 
-        public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection) { adapter = new SqliteDataAdapter(selectCommandText, selectConnection.Connection); }
+        public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
+        {
+            var command = new SqliteCommand(selectConnection.Connection);
+            // Jet reads a #date# literal the US way, month first, as the invariant culture does.
+            command.CommandText = Regex.Replace(selectCommandText, @"#(\d[^#']*)#", m =>
+            {
+                string name = "@date" + command.Parameters.Count;
+                command.Parameters.AddWithValue(name, DateTime.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss"));
+                return " " + name + " ";
+            });
+            adapter = new SqliteDataAdapter(command);
+        }
 
         public int Fill(DataSet dataSet) => adapter.Fill(dataSet);
     }
