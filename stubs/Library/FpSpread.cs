@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): the control draws the active sheet as a
-// plain grid (headers, cell text, the cell types' own painting, sheet tabs) and raises the events that a click,
-// a key or an edit in that grid means. It renders nothing else and computes nothing.
+// plain grid (a visible title, headers, cell text, the cell types' own painting, sheet tabs) and raises the events
+// that a click, a key or an edit in that grid means. It renders nothing else and computes nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -70,6 +70,7 @@ namespace FarPoint.Win.Spread
         public event ChangeEventHandler Change;
         public event EditorNotifyEventHandler EditChange;
         public event LeaveCellEventHandler LeaveCell;
+        public event EnterCellEventHandler EnterCell;
         public event SheetTabClickEventHandler SheetTabClick;
 
         public void BeginInit() { }
@@ -98,7 +99,7 @@ namespace FarPoint.Win.Spread
             int count = rows ? sheet.RowCount : sheet.ColumnCount;
             int frozen = Math.Min(count, rows ? sheet.FrozenRowCount : sheet.FrozenColumnCount);
             int trailing = Math.Max(0, Math.Min(count - frozen, rows ? sheet.FrozenTrailingRowCount : sheet.FrozenTrailingColumnCount));
-            float pos = rows ? HeaderHeight(sheet) : HeaderWidth(sheet);
+            float pos = rows ? TitleHeight(sheet) + HeaderHeight(sheet) : HeaderWidth(sheet);
             float end = rows ? Height - (Sheets.Count > 0 ? TabHeight : 0) : Width, tail = 0;
             var list = new List<(int, float)>();
             void Add(int i) { if (Size(sheet, rows, i) > 0) list.Add((i, pos)); pos += Size(sheet, rows, i); }
@@ -114,6 +115,8 @@ namespace FarPoint.Win.Spread
             => rows ? (RowVisible(s, i) ? s.GetRowHeight(i) : 0) : (ColumnVisible(s, i) ? s.GetColumnWidth(i) : 0);
         private static int HeaderHeight(SheetView s) => s.ColumnHeader.Visible ? s.ColumnHeader.Size * s.ColumnHeader.RowCount : 0;
         private static int HeaderWidth(SheetView s) => s.RowHeader.Visible ? s.RowHeader.Size : 0;
+        /// <summary>The band of the sheet's title above its column header, where the title is visible.</summary>
+        private int TitleHeight(SheetView s) => s.TitleInfo.Visible ? Font.Height + 8 : 0;
 
         /// <summary>Where a line starts; one scrolled out of view lies before the next shown one.</summary>
         private static float PosOf(SheetView sheet, bool rows, List<(int Index, float Pos)> lines, int index)
@@ -186,7 +189,7 @@ namespace FarPoint.Win.Spread
 
         private void PaintSheet(Graphics g, SheetView sheet, int gridHeight)
         {
-            int headerHeight = HeaderHeight(sheet), headerWidth = HeaderWidth(sheet);
+            int headerHeight = HeaderHeight(sheet), headerWidth = HeaderWidth(sheet), top = TitleHeight(sheet);
             var rows = Lines(sheet, true);
             var columns = Lines(sheet, false);
             var covered = new HashSet<(int, int)>();
@@ -217,7 +220,7 @@ namespace FarPoint.Win.Spread
                             if (span != null && (span.Row != hr || span.Column != c.Index)) continue;
                             float w = 0;
                             for (int i = c.Index; i < c.Index + (span?.ColumnCount ?? 1); i++) w += Size(sheet, false, i);
-                            var rect = new Rectangle((int)c.Pos, hr * size, (int)w, size * (span?.RowCount ?? 1));
+                            var rect = new Rectangle((int)c.Pos, top + hr * size, (int)w, size * (span?.RowCount ?? 1));
                             g.FillRectangle(headerBrush, rect);
                             g.DrawRectangle(headerPen, rect);
                             var text = cells?.Data(hr, c.Index, false)?.Value?.ToString()
@@ -234,7 +237,12 @@ namespace FarPoint.Win.Spread
                         DrawText(g, rect, header, sheet.rowData.TryGetValue(r.Index, out var d) && d.Label != null ? d.Label : (r.Index + 1).ToString(), false);
                     }
                 if (headerWidth > 0 && headerHeight > 0)
-                    g.FillRectangle(headerBrush, 0, 0, headerWidth, headerHeight);
+                    g.FillRectangle(headerBrush, 0, top, headerWidth, headerHeight);
+                if (top > 0)
+                {
+                    g.FillRectangle(Brushes.White, 0, 0, Width, top);
+                    DrawText(g, new Rectangle(0, 0, Width, top), new Appearance { VerticalAlignment = CellVerticalAlignment.Center, Font = Font }, sheet.TitleInfo.Text, false);
+                }
             }
             // Frozen rows and columns end at a dark line.
             foreach (var (count, rowLines, lines) in new[] { (sheet.FrozenRowCount, true, rows), (sheet.FrozenColumnCount, false, columns) })
@@ -398,7 +406,7 @@ namespace FarPoint.Win.Spread
             var sheet = ActiveSheet;
             if (sheet == null || e.Button == MouseButtons.Left && (fillFrom = FillCorner(e.Location)) != null) return;
             int r = Find(sheet, true, Lines(sheet, true), e.Y), c = Find(sheet, false, Lines(sheet, false), e.X);
-            bool columnHeader = e.Y < HeaderHeight(sheet) && c >= 0, rowHeader = e.X < HeaderWidth(sheet) && r >= 0;
+            bool columnHeader = e.Y >= TitleHeight(sheet) && e.Y < TitleHeight(sheet) + HeaderHeight(sheet) && c >= 0, rowHeader = e.X < HeaderWidth(sheet) && r >= 0;
             if (columnHeader || rowHeader)
             {
                 var args = new CellClickEventArgs(sheet, columnHeader ? 0 : r, rowHeader ? 0 : c, e.X, e.Y, e.Button, columnHeader, rowHeader);
@@ -526,7 +534,7 @@ namespace FarPoint.Win.Spread
                 case Keys.Left: column--; break;
                 case Keys.Right: case Keys.Tab: column++; break;
                 case Keys.F2: BeginEdit(null); return;
-                case Keys.Delete: SetCellText(sheet, row, column, ""); return;
+                case Keys.Delete: SetCellText(sheet, row, column, null); return;
                 default: return;
             }
             MoveTo(Math.Max(0, Math.Min(sheet.RowCount - 1, row)), Math.Max(0, Math.Min(sheet.ColumnCount - 1, column)));
@@ -539,7 +547,7 @@ namespace FarPoint.Win.Spread
             if (!char.IsControl(e.KeyChar)) BeginEdit(e.KeyChar.ToString());
         }
 
-        /// <summary>Makes a cell active, raising LeaveCell first; a handler may cancel the move.</summary>
+        /// <summary>Makes a cell active, raising LeaveCell first (a handler may cancel the move) and EnterCell after.</summary>
         private void MoveTo(int row, int column)
         {
             var sheet = ActiveSheet;
@@ -551,6 +559,7 @@ namespace FarPoint.Win.Spread
             sheet.ActiveRowIndex = row;
             sheet.ActiveColumnIndex = column;
             CellEntered(sheet, row, column);
+            EnterCell?.Invoke(this, new EnterCellEventArgs(sheet, row, column));
             Invalidate();
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(sheet, sheet.GetSelection(0)));
         }
@@ -629,13 +638,15 @@ namespace FarPoint.Win.Spread
             SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, text);
         }
 
-        /// <summary>Puts typed text into a cell (a formula where allowed) and raises Change.</summary>
+        /// <summary>Puts typed text into a cell (a formula where allowed; null empties it) and raises Change.</summary>
         private void SetCellText(SheetView sheet, int row, int column, string text)
         {
             var cell = sheet.Cells[row, column];
             object oldValue = cell.Value;
             string oldFormula = cell.Formula;
-            if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
+            if (text == null)
+                cell.Value = null;
+            else if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
             else
                 cell.Text = text;
@@ -682,7 +693,17 @@ namespace FarPoint.Win.Spread
             owner.Invalidate();
         }
 
-        public int Count { get => base.Count; set { while (base.Count < value) Add(new SheetView("Sheet" + (base.Count + 1))); while (base.Count > value) RemoveAt(base.Count - 1); } }
+        public int Count { get => base.Count; set { while (base.Count < value) Add(new SheetView("Sheet" + (base.Count + 1))); while (base.Count > value) RemoveAt(base.Count - 1); Removed(); } }
+
+        public new void Clear() { base.Clear(); Removed(); }
+        public new bool Remove(SheetView sheet) { bool removed = base.Remove(sheet); Removed(); return removed; }
+
+        /// <summary>After sheets are removed, the active sheet index stays in range: the last sheet where it was past it.</summary>
+        private void Removed()
+        {
+            owner.ActiveSheetIndex = Math.Max(0, Math.Min(owner.ActiveSheetIndex, base.Count - 1));
+            owner.Invalidate();
+        }
     }
 
     public class FpScrollBar
