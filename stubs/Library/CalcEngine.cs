@@ -20,7 +20,7 @@ namespace FarPoint.Win.Spread
             => sheet == Sheet && row >= Row && row <= Row2 && column >= Column && column <= Column2;
     }
 
-    internal static class Formulas
+    internal static partial class Formulas
     {
         private const string SheetPart = @"(?:(?<sheet>'[^']+'|[A-Za-z_][\w.]*)!)?";
         private const string A1Cell = @"\$?[A-Za-z]{1,3}\$?\d+";

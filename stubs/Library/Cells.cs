@@ -107,8 +107,8 @@ namespace FarPoint.Win.Spread
             }
         }
         public int Count { get => sheet.RowCount; set => sheet.RowCount = value; }
-        public void Add(int index, int count) => sheet.Shift(true, index, count);
-        public void Remove(int index, int count) => sheet.Shift(true, index + count, -count);
+        public void Add(int index, int count) => sheet.Insert(true, index, count);
+        public void Remove(int index, int count) => sheet.Insert(true, index, -count);
         public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 
@@ -121,8 +121,8 @@ namespace FarPoint.Win.Spread
         public Column Get(int index) => this[index];
         public Column Get(int index, int index2) => this[index, index2];
         public int Count { get => sheet.ColumnCount; set => sheet.ColumnCount = value; }
-        public void Add(int index, int count) => sheet.Shift(false, index, count);
-        public void Remove(int index, int count) => sheet.Shift(false, index + count, -count);
+        public void Add(int index, int count) => sheet.Insert(false, index, count);
+        public void Remove(int index, int count) => sheet.Insert(false, index, -count);
         public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 

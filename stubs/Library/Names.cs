@@ -7,7 +7,7 @@ namespace FarPoint.Win.Spread
     {
         internal readonly Dictionary<string, string> customNames = new Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
 
-        public void AddCustomName(string name, string formula) => customNames[name] = formula;
+        public void AddCustomName(string name, string formula) { customNames[name] = formula; ComputedCopy.Changed(); }
 
         public void AddCustomName(string name, string formula, int baseRow, int baseColumn) => AddCustomName(name, formula);
 

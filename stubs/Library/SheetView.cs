@@ -10,8 +10,13 @@ namespace FarPoint.Win.Spread
 {
     internal class CellData
     {
-        public object Value;
-        public string Formula;
+        internal SheetView Sheet;
+        private object value;
+        private string formula;
+        /// <summary>What the cell holds; for a formula, the value the formula engine computes (Computing.cs).</summary>
+        public object Value { get => formula != null && Sheet != null && Sheet.Computed(this, out var v) ? v : value; set { this.value = value; ComputedCopy.Changed(); } }
+        internal object Held => value;
+        public string Formula { get => formula; set { formula = value; ComputedCopy.Changed(); } }
         public string Note;
         public object Tag;
         public StyleInfo Style = new StyleInfo();
@@ -95,7 +100,7 @@ namespace FarPoint.Win.Spread
         internal CellData Data(int row, int column, bool create)
         {
             if (!data.TryGetValue((row, column), out var d) && create)
-                data[(row, column)] = d = new CellData();
+                data[(row, column)] = d = new CellData { Sheet = this };
             return d;
         }
 

@@ -133,7 +133,10 @@ namespace FarPoint.Win.Spread
     public partial class SheetView
     {
         public TableView AddTable(string name, int row, int column, int rowCount, int columnCount, string styleName)
-            => tables[name] = new TableView(this, name, new CellRange(row, column, rowCount, columnCount), styleName);
+        {
+            ComputedCopy.Changed();
+            return tables[name] = new TableView(this, name, new CellRange(row, column, rowCount, columnCount), styleName);
+        }
 
         /// <summary>The table a cell lies in, or null.</summary>
         public TableView GetTable(int row, int column) => tables.Values.FirstOrDefault(t => t.Contains(row, column));

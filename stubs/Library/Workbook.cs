@@ -399,7 +399,7 @@ namespace GrapeCity.Spreadsheet
         public ITheme Theme { get; private set; } = new Theme();
         public void ApplyTheme(string fileName) => Theme = new Theme { File = fileName };
         public void ApplyTheme(ITheme theme) => Theme = theme;
-        void INames.Add(string name, string refersTo) => names[name] = refersTo;
+        void INames.Add(string name, string refersTo) { names[name] = refersTo; ComputedCopy.Changed(); }
         public CalculationEngine CalculationEngine { get; } = new CalculationEngine();
         public Localization.LanguagePackage LanguagePackage { get; set; } = new Localization.LanguagePackage("English", "English");
 
@@ -444,7 +444,7 @@ namespace GrapeCity.Spreadsheet
         public IHeaderArea RowHeader => new HeaderArea(Sheet.RowHeader.store);
         public IHeaderArea ColumnFooter => new HeaderArea(Sheet.ColumnFooter.store);
 
-        public void Add(string name, string refersTo) => Sheet.names[name] = refersTo;
+        public void Add(string name, string refersTo) { Sheet.names[name] = refersTo; ComputedCopy.Changed(); }
         public IHyperlinks Hyperlinks => this;
         public IShapes Shapes => this;
         public StyleFormat GetStyleFormat(int row, int column) => new StyleFormat(((Style)Cells[row, column].Style).named);
@@ -819,7 +819,7 @@ namespace FarPoint.Win.Spread
 {
     public partial class FpSpread
     {
-        private GrapeCity.Spreadsheet.Workbook workbook;
+        internal GrapeCity.Spreadsheet.Workbook workbook;
 
         /// <summary>The control's sheets seen through the workbook API.</summary>
         public GrapeCity.Spreadsheet.IWorkbook AsWorkbook() => workbook ?? (workbook = new GrapeCity.Spreadsheet.Workbook(this));
