@@ -573,14 +573,14 @@ namespace GrapeCity.BusinessKPI
             double target = 0;
 
             // Columns 9 and 10 hold the actual and target metric formulas written by
-            // LoadActualAndTargetMetrics. An unparseable or missing value is replaced by the
-            // constant 1 in both the variable and the cell.
-            if (!double.TryParse(sheet.Cells[row, col + 8].Value?.ToString(), out actual))
+            // LoadActualAndTargetMetrics. An unparseable value is replaced by the constant 1 in
+            // both the variable and the cell.
+            if (!double.TryParse(sheet.Cells[row, col + 8].Value.ToString(), out actual))
             {
                 actual = 1;
                 sheet.Cells[row, col + 8].Value = 1;
             }
-            if (!double.TryParse(sheet.Cells[row, col + 9].Value?.ToString(), out target))
+            if (!double.TryParse(sheet.Cells[row, col + 9].Value.ToString(), out target))
             {
                 target = 1;
                 sheet.Cells[row, col + 9].Value = 1;

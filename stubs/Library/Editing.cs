@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): what an edit meets before it stands (the
 // cell's validators and data validation rule), the tips that tell of it, and what is drawn over the grid
-// (invalid marks, circles, floating controls).
+// (invalid marks, circles, floating controls). While a cell is edited, its Text is the text typed in the editor.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -26,6 +26,10 @@ namespace FarPoint.Win.Spread
     public partial class FpSpread
     {
         private ToolTip tip;
+
+        /// <summary>While a cell is edited, the text typed in its editor (what the cell's Text gives); null otherwise.</summary>
+        internal string EditingText(SheetView sheet, int row, int column)
+            => editor is TextBox box && sheet == ActiveSheet && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex ? box.Text : null;
 
         /// <summary>
         /// Runs an edited cell's validators (their notices act on the result), then its rule: a value a Stop rule
