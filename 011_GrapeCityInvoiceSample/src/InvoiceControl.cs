@@ -242,9 +242,9 @@ namespace GrapeCity.InvoiceSample
             int r = 1; // Row
             int c = 0; // Column
 
-            // The sheet name is the invoice ID, so this reloads the same invoice. FillServiceInfo
-            // reads the tax rate from this field and writes the services total back to it.
-            this._invoice = this._dataService.JsonDataSource.GetInvoice(invoiceSheet.SheetName);
+            // FillServiceInfo reads the tax rate from this field and writes the services total
+            // back to it, so it is the invoice that is saved at the end.
+            this._invoice = invoice;
 
             invoiceSheet.ColumnCount = 10;
             invoiceSheet.ColumnHeaderVisible = false;
@@ -738,8 +738,7 @@ namespace GrapeCity.InvoiceSample
             sheet.Cells[start_row + i + 3, 8].Formula = serviceSubTotalFormula;
             sheet.Cells[start_row + i + 3, 8].Locked = true;
             sheet.AddCustomName("ServiceSubTotal", string.Format("${0}${1}", 'I', start_row + i + 3 + 1), 0, 0, true, string.Empty);
-            // This writes the services total into _invoice, not the invoice parameter. Both are
-            // the same record only when _invoice was just reloaded for this sheet.
+            // This writes the services total into _invoice, the invoice whose sheet is being built.
             this._invoice.TotalServiceAmount = Convert.ToDecimal(sheet.Cells[start_row + i + 3, 8].Value);
             sheet.AddSpanCell(start_row + i + 4, 7, 1, 2);
             sheet.Cells[start_row + i + 4, 7].Tag = "ServiceTaxRate";

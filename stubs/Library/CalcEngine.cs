@@ -61,7 +61,7 @@ namespace FarPoint.Win.Spread
         {
             if (name == "") return sheet;
             name = name.Trim('\'');
-            return sheet.FpSpread?.Sheets.Find(s => string.Equals(s.SheetName, name, StringComparison.OrdinalIgnoreCase));
+            return (sheet.FpSpread?.Sheets ?? new List<SheetView> { sheet }).Find(s => string.Equals(s.SheetName, name, StringComparison.OrdinalIgnoreCase));
         }
 
         private static (int Row, int Column) Cell(string text, int row, int column, bool r1c1)

@@ -163,6 +163,7 @@ namespace FarPoint.Win.Spread
 
         private static readonly Regex PlainReference = new Regex(@"^\$?[A-Za-z]{1,3}\$?\d+(?::\$?[A-Za-z]{1,3}\$?\d+)?$");
         private static readonly Regex Strings = new Regex("\"[^\"]*\"");
+        private static readonly Regex WholeColumns = new Regex(@"(?<![\w$.:])(\$?[A-Za-z]{1,3}):(\$?[A-Za-z]{1,3})(?![\w(!:])");
         private static readonly Regex ColumnSpecifier = new Regex(@"(?<![\w\]'])\[(?<inner>(?:[^\[\]]|\[[^\[\]]*\])*)\]");
 
         /// <summary>A name's reference with its sheet written out, as a workbook's name needs it.</summary>
@@ -178,13 +179,7 @@ namespace FarPoint.Win.Spread
         internal static string QuoteSheetNames(string formula, IEnumerable<string> names)
         {
             foreach (var name in names.Where(n => !string.IsNullOrEmpty(n) && !Regex.IsMatch(n, @"^[A-Za-z_][\w.]*$")))
-            {
-                var blank = Strings.Replace(formula, m => new string(' ', m.Length));
-                var text = new StringBuilder(formula);
-                foreach (Match m in Regex.Matches(blank, @"(?<!['\w.])" + Regex.Escape(name) + "!").Cast<Match>().Reverse())
-                    text.Insert(m.Index + name.Length, "'").Insert(m.Index, "'");
-                formula = text.ToString();
-            }
+                formula = Replace(formula, new Regex(@"(?<!['\w.])" + Regex.Escape(name) + "!"), m => "'" + name + "'!");
             return formula;
         }
 
@@ -195,16 +190,23 @@ namespace FarPoint.Win.Spread
         private string Translate(SheetView sheet, int row, int column, string formula)
         {
             formula = Quoted(formula.TrimStart('='));
+            if (sheet.ReferenceStyle == ReferenceStyle.A1)
+                formula = Replace(formula, WholeColumns, m => m.Groups[1].Value + "1:" + m.Groups[2].Value + copied.Max(c => c.Sheet.RowCount));
             var table = sheet.GetTable(row, column);
-            if (table == null) return formula;
+            return table == null ? formula : Replace(formula, ColumnSpecifier, m =>
+            {
+                var inner = m.Groups["inner"].Value.TrimStart('@');
+                return table.Name + (inner.StartsWith("[") && inner.Contains(",") ? "[" + inner + "]" : "[[#This Row]," + (inner.StartsWith("[") ? inner : "[" + inner + "]") + "]");
+            });
+        }
+
+        /// <summary>A formula with the pattern's matches outside string literals replaced.</summary>
+        private static string Replace(string formula, Regex pattern, Func<Match, string> replace)
+        {
             var blank = Strings.Replace(formula, m => new string(' ', m.Length));
             var text = new StringBuilder(formula);
-            foreach (Match m in ColumnSpecifier.Matches(blank).Cast<Match>().Reverse())
-            {
-                var inner = formula.Substring(m.Groups["inner"].Index, m.Groups["inner"].Length).TrimStart('@');
-                var specifier = inner.StartsWith("[") && inner.Contains(",") ? "[" + inner + "]" : "[[#This Row]," + (inner.StartsWith("[") ? inner : "[" + inner + "]") + "]";
-                text.Remove(m.Index, m.Length).Insert(m.Index, table.Name + specifier);
-            }
+            foreach (Match m in pattern.Matches(blank).Cast<Match>().Reverse())
+                text.Remove(m.Index, m.Length).Insert(m.Index, replace(pattern.Match(formula, m.Index)));
             return text.ToString();
         }
     }

@@ -45,7 +45,7 @@ namespace FarPoint.Win.Spread
                     foreach (var action in validator.Actions) action.DoAction(this, sheet, row, column, valid);
                 }
             var rule = sheet.Validations.At(row, column);
-            if (rule != null && !rule.Accepts(sheet, row, column, cell.Value))
+            if (rule != null && !AcceptedBefore(rule, sheet, row, column, oldValue, oldFormula))
             {
                 if (rule.ShowError)
                     ShowTip(row, column, ToolTipIcon.Error, rule.ErrorTitle == "" ? "Invalid value" : rule.ErrorTitle,
@@ -60,6 +60,17 @@ namespace FarPoint.Win.Spread
             else sheet.Validations.circles.Remove((row, column));
             sheet.RaiseCellChanged(row, column);
             return true;
+        }
+
+        /// <summary>Whether a rule accepts a cell's new value, checked against the sheet as it was before the edit (a list computed from this very cell still offers it).</summary>
+        private static bool AcceptedBefore(ValidationRule rule, SheetView sheet, int row, int column, object oldValue, string oldFormula)
+        {
+            var d = sheet.Data(row, column, true);
+            var (value, held, formula) = (d.Value, d.Held, d.Formula);
+            d.Formula = oldFormula == "" ? null : oldFormula;
+            d.Value = oldValue;
+            try { return rule.Accepts(sheet, row, column, value); }
+            finally { d.Value = held; d.Formula = formula; }
         }
 
         /// <summary>A cell became active: the selection starts there, and its rule's input message shows.</summary>
