@@ -41,7 +41,8 @@ namespace Spread.Tests
             sheet.Cells[5, 3].Value = 1;
             sheet.AutoCalculation = false;
             ChangeFiscalDate(sample, sheet, "6/30/2025");
-            Assert.Equal(new COGSDataSource().GetCOGSStats(new DateTime(2025, 1, 1), 7, 7).CategoryRevenues[0], sheet.Cells[5, 3].Value);
+            Assert.Equal("Jul 2024", sheet.Cells[3, 3].Text);   // the twelve months end at the fiscal date
+            Assert.Equal(new COGSDataSource().GetCOGSStats(new DateTime(2024, 7, 1), 7, 7).CategoryRevenues[0], sheet.Cells[5, 3].Value);
             Assert.NotNull(sheet.Cells[5, 11].Value);
             Assert.Null(sheet.Cells[5, 13].Value);
             Assert.Null(sheet.Cells[5, 15].Value);

@@ -21,5 +21,17 @@ namespace Spread.Tests
             Assert.True(((CurrencyCellType)sheet.Cells[15, 5].CellType).NegativeRed);
             Assert.Equal("$545.00", sheet.Cells[5, 4].Text);
         }
+
+        [Fact]
+        public void DifferencesAndTotalsAreComputedFromTheValuesTypedIn()
+        {
+            var sheet = Helpers.Sheet(Helpers.Open<ExpenseBudget>());
+            Assert.Equal(55.0, sheet.Cells[5, 5].Value);   // advertising: 600 budget, 545 actual
+            sheet.Cells[5, 4].Text = "700";
+            Assert.Equal(-100.0, sheet.Cells[5, 5].Value);
+            Assert.Equal(-100.0 / 600, (double)sheet.Cells[5, 6].Value, 6);
+            Assert.Equal(3995.0, sheet.Cells[15, 4].Value);
+            Assert.Equal(-170.0, sheet.Cells[15, 5].Value);
+        }
     }
 }

@@ -59,7 +59,9 @@ namespace Spread.Tests
             Assert.Equal(Color.Red, dashboard.Cells[12, 7].ForeColor);
             Assert.Equal("\u25BC", dashboard.Cells[11, 7].Value);
             Assert.Equal(Color.Red, dashboard.Cells[11, 7].ForeColor);
-            Assert.Equal("\u25AC", dashboard.Cells[7, 7].Value);
+            var trend = Convert.ToDouble(dashboard.Cells[7, 8].Value);   // computed from the Workspace sheet
+            Assert.NotEqual(0, trend);
+            Assert.Equal(trend > 0 ? "\u25B2" : "\u25BC", dashboard.Cells[7, 7].Value);
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using GrapeCity.InvoiceSample;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Spread.Tests
@@ -53,17 +54,34 @@ namespace Spread.Tests
             {
                 var spread = Helpers.Field<FpSpread>(Helpers.Open<InvoiceControl>(), "_fpSpread");
                 var sheet = WaitForSheet(spread, "INV-1001");
-                // Services in H11:H12, parts amounts (quantity times unit price) in H21:H22.
-                Assert.Equal("H11 + H12", sheet.Cells["ServiceSubTotal"].Formula);
-                Assert.Equal("F21 * G21", sheet.Cells[20, 8].Formula);
-                Assert.Equal("H21 + H22", sheet.Cells["PartsSubTotal"].Formula);
+                // Services in I11:I12, parts amounts (quantity times unit price) in I21:I22, after the margin column.
+                Assert.Equal("I11 + I12", sheet.Cells["ServiceSubTotal"].Formula);
+                Assert.Equal("G21 * H21", sheet.Cells[20, 8].Formula);
+                Assert.Equal("I21 + I22", sheet.Cells["PartsSubTotal"].Formula);
                 Assert.Equal(sheet.Cells["ServiceSubTotal"].Formula, sheet.Cells["TotalServiceAmount"].Formula);
                 Assert.Equal(sheet.Cells["PartsSubTotal"].Formula, sheet.Cells["TotalPartsAmount"].Formula);
                 Assert.Equal("(INV-1001!TotalPartsAmount * INV-1001!PartsTaxRate) + (INV-1001!TotalServiceAmount * INV-1001!ServiceTaxRate)", sheet.Cells["TotalTax"].Formula);
                 int Row(string tag) => sheet.Cells[tag].Row.Index + 1;
-                Assert.Equal($"INV-1001!$I${Row("TotalPartsAmount")} + INV-1001!$I${Row("TotalServiceAmount")} + INV-1001!$I${Row("TotalTax")}", sheet.Cells["TotalAmount"].Formula);
+                Assert.Equal($"INV-1001!$J${Row("TotalPartsAmount")} + INV-1001!$J${Row("TotalServiceAmount")} + INV-1001!$J${Row("TotalTax")}", sheet.Cells["TotalAmount"].Formula);
                 Assert.Equal(0.05m, sheet.Cells["ServiceTaxRate"].Value);
                 Assert.Equal(0.08m, sheet.Cells["PartsTaxRate"].Value);
+            }
+            finally { File.WriteAllText(InvoiceFile, saved); }
+        }
+
+        [Fact]
+        public void AGeneratedInvoicesTotalsReachTheInvoiceDataAsNumbers()
+        {
+            var saved = File.ReadAllText(InvoiceFile);
+            try
+            {
+                Assert.NotNull(WaitForSheet(Helpers.Field<FpSpread>(Helpers.Open<InvoiceControl>(), "_fpSpread"), "INV-1001"));
+                JObject Invoice() => JArray.Parse(File.ReadAllText(InvoiceFile)).OfType<JObject>().Single(i => (string)i["ID"] == "INV-1001");
+                var until = DateTime.Now.AddSeconds(10);
+                while ((double)Invoice()["TotalAmount"] == 0 && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(10); }
+                // Services 35 + 25, parts 12.50 + 18.75; the tax rates' names point at the second column of their spans, which is empty.
+                Assert.Equal((60.0, 31.25, 91.25), ((double)Invoice()["TotalServiceAmount"], (double)Invoice()["TotalPartsAmount"], (double)Invoice()["TotalAmount"]));
+                Assert.Equal(JTokenType.Float, Invoice()["TotalAmount"].Type);
             }
             finally { File.WriteAllText(InvoiceFile, saved); }
         }

@@ -47,6 +47,31 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void DrawsAreComputedAndAWinCountOverTheMatchesShowsTheMessageAndThrowsNothing()
+        {
+            var sample = Helpers.Open<GCPointTableControl>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.Sheets[0];
+            Assert.Equal(Convert.ToDouble(sheet.Cells[3, 5].Value) - Convert.ToDouble(sheet.Cells[3, 6].Value) - Convert.ToDouble(sheet.Cells[3, 7].Value), sheet.Cells[3, 8].Value);
+            string shown = null;
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                box.Close();
+            };
+            closer.Start();
+            sheet.SetActiveCell(3, 6);
+            typeof(FpSpread).GetMethod("BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { null });
+            spread.Controls.OfType<TextBox>().Single().Text = "11";   // W over M = 10: the edit is called off
+            closer.Stop();
+            Assert.Equal("Total match (M) must be greater or equal to Won(W)+L(Loss)+D(Draw).", shown);
+            Assert.Empty(spread.Controls.OfType<TextBox>());
+        }
+
+        [Fact]
         public void PointsCountWinsAndLossesAndTheRankOrdersByTwiceTheWinsPlusTheMargin()
         {
             var sample = Helpers.Open<GCPointTableControl>();
