@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): Excel-style data validation rules, held per
-// cell. A rule's bounds are literals, cell references or named ranges; any other formula (a function call) is not
-// computed, and a rule that needs one lets the value pass.
+// cell. A rule's bounds are literals, cell references, named ranges or formulas computed by the formula engine
+// (Computing.cs); a list's source is a reference or a named range, and a rule whose list is not known lets the value pass.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -86,15 +86,15 @@ namespace FarPoint.Win.Spread
             return value is IConvertible && !(value is bool) ? Convert.ToDouble(value) : (double?)null;
         }
 
-        /// <summary>A bound: a literal, or the value of the cell a reference names (relative parts follow the cell).</summary>
+        /// <summary>A bound: a literal, the value of the cell a reference names, or a formula's value (relative parts follow the cell).</summary>
         private double? Operand(SheetView sheet, string formula, int row, int column)
         {
             if (string.IsNullOrEmpty(formula)) return null;
             if (!formula.StartsWith("="))
                 return Type == DataValidationType.Date || Type == DataValidationType.Time ? Number(formula, Type)
                     : double.TryParse(formula, NumberStyles.Any, CultureInfo.InvariantCulture, out var n) ? n : (double?)null;
-            var cells = sheet.Resolve(formula.Substring(1), row - Row, column - Column);
-            return cells == null || cells.Count != 1 ? null : Number(cells[0], Type == DataValidationType.TextLength ? DataValidationType.Decimal : Type);
+            var cells = sheet.Resolve(formula.Substring(1), row - Row, column - Column) ?? new List<object> { sheet.Compute(row, column, Formulas.Shift(formula.Substring(1), row - Row, column - Column)) };
+            return cells.Count != 1 ? null : Number(cells[0], Type == DataValidationType.TextLength ? DataValidationType.Decimal : Type);
         }
 
         /// <summary>The list a List rule offers, or null where it is not known (a function call).</summary>
