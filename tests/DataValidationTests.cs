@@ -32,7 +32,8 @@ namespace Spread.Tests
             Assert.Equal(12.0, sheet.Cells[3, 1].Value);
             sheet.Cells[5, 1].Value = 101;
             Click(sample, "_bCircleInvalid_Click");
-            Assert.Equal(new[] { (5, 1) }, Helpers.Field<System.Collections.Generic.HashSet<(int, int)>>(sheet.Validations, "circles"));
+            // B6 over 100 breaks its own rule, and B8's 30 falls under its computed bound B6/2.
+            Assert.Equal(new[] { (5, 1), (7, 1) }, Helpers.Field<System.Collections.Generic.HashSet<(int, int)>>(sheet.Validations, "circles"));
             Click(sample, "_bRemoveCircles_Click");
             Assert.Empty(Helpers.Field<System.Collections.Generic.HashSet<(int, int)>>(sheet.Validations, "circles"));
             Click(sample, "_bClearAllValidations_Click");

@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): the built-in functions the code names, each
-// with the name formulas call it by. The stand-in computes none of them.
+// with the name formulas call it by. Formulas that call them are computed through ClosedXML (Computing.cs).
 namespace GrapeCity.CalcEngine
 {
     public class BuiltinFunction

@@ -1,7 +1,7 @@
-// Stand-in for the spreadsheet control library (not to be had here): the formula engine. It computes no built-in
-// function. A formula that is one call of a custom function the code registered, with literal or single-cell
-// arguments (A1 or R1C1), is evaluated by calling that function; precedents and dependents are the references
-// written in formulas; a range reference handed over as text resolves to its cells.
+// Stand-in for the spreadsheet control library (not to be had here): the formula engine. Built-in functions are
+// computed through ClosedXML (Computing.cs). A formula that is one call of a custom function the code registered,
+// with literal or single-cell arguments (A1 or R1C1), is evaluated by calling that function; precedents and
+// dependents are the references written in formulas; a range reference handed over as text resolves to its cells.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -137,7 +137,7 @@ namespace FarPoint.Win.Spread
             }
         }
 
-        /// <summary>The computed value of a formula cell; false for a cell whose formula the copy doesn't compute.</summary>
+        /// <summary>The computed value of a formula cell; false where the copy computes none (the cell keeps what it holds).</summary>
         internal bool TryGet(SheetView sheet, CellData d, out object value)
         {
             value = null;
@@ -146,7 +146,7 @@ namespace FarPoint.Win.Spread
                 Update(sheet);
                 if (!cells.TryGetValue(d, out var cell)) return false;
                 value = Read(() => cell.Value);
-                return true;
+                return value != null;
             }
         }
 

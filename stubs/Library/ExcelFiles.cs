@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): Excel files open and save through MiniExcel,
-// for the sheet names and cell values (a formula cell keeps the value the file holds for it); opening also reads the
-// cells' formulas (ExcelIO.cs). A file that is not a workbook opens nothing and answers false.
+// for the sheet names and cell values (a formula cell the engine can't compute keeps the value the file holds);
+// opening also reads the cells' formulas (ExcelIO.cs). A file that is not a workbook opens nothing and answers false.
 using System;
 using System.Collections.Generic;
 using System.IO;

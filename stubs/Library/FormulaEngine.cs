@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): the formula engine as far as the code hands it
-// range references as text ("Data!B2:B13"); those resolve to the cells they name. It computes no functions.
+// range references as text ("Data!B2:B13"); those resolve to the cells they name. An expression evaluates to its reference only.
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using GrapeCity.CalcEngine;
