@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): Excel files are read through MiniExcel,
-// for their sheet names and cell values only.
+// for their sheet names and cell values, and their cells' formulas (ExcelIO.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,7 +32,20 @@ namespace FarPoint.Win.Spread
             }
             RowCount = row;
             ColumnCount = columns;
+            using (var stream = System.IO.File.OpenRead(fileName)) PutFormulas(FpSpread.SheetFormulas(stream), sheetName);
             FpSpread?.Invalidate();
+        }
+
+        /// <summary>Sets the formulas a file gives for a sheet; each cell keeps the value the file holds for it.</summary>
+        internal void PutFormulas(Dictionary<string, List<(string, string)>> formulas, string sheetName)
+        {
+            foreach (var (address, formula) in formulas.TryGetValue(sheetName, out var list) ? list : new List<(string, string)>())
+            {
+                var cell = Cells[address];
+                var held = cell.Value;
+                cell.Formula = formula;
+                Data(cell.Row1, cell.Column1, true).Value = held;
+            }
         }
     }
 }

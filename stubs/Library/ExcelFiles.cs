@@ -51,13 +51,7 @@ namespace FarPoint.Win.Spread
                 }
                 sheet.RowCount = Math.Max(sheet.RowCount, row);
                 Sheets.Add(sheet);
-                foreach (var (address, formula) in formulas.TryGetValue(name, out var list) ? list : new List<(string, string)>())
-                {
-                    var cell = sheet.Cells[address];
-                    var held = cell.Value;
-                    cell.Formula = formula;
-                    sheet.Data(cell.Row1, cell.Column1, true).Value = held;
-                }
+                sheet.PutFormulas(formulas, name);
             }
             activeSheetIndex = -1;
             ActiveSheetIndex = 0;
