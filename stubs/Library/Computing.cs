@@ -42,6 +42,13 @@ namespace FarPoint.Win.Spread
             catch (InvalidOperationException) { built = -1; }   // a sheet changed on another thread while it was copied
         }
 
+        /// <summary>Runs one step of the copy; what the package refuses (a name, a table, a formula it can't read) is left out.</summary>
+        private static void Try(System.Action step)
+        {
+            try { step(); }
+            catch (Exception) { }
+        }
+
         private void Build(List<SheetView> sheets)
         {
             book?.Dispose();
@@ -49,58 +56,43 @@ namespace FarPoint.Win.Spread
             cells.Clear(); worksheets.Clear();
             copied = sheets.Select(s => (s, s.SheetName)).ToList();
             foreach (var sheet in sheets)
+                Try(() => worksheets[sheet] = book.AddWorksheet(sheet.SheetName));
+            var copies = worksheets.Select(p => (Sheet: p.Key, Worksheet: p.Value, Data: p.Key.data.ToList())).ToList();
+            foreach (var (sheet, ws, data) in copies)
+                foreach (var entry in data.Where(e => e.Value.Formula == null || Formulas.CallsCustomFunction(sheet, e.Value.Formula)))
+                    if (Convert(entry.Value.Held) is XLCellValue value)
+                        Try(() => ws.Cell(entry.Key.Item1 + 1, entry.Key.Item2 + 1).Value = value);
+            foreach (var (sheet, ws, _) in copies)
             {
-                try { worksheets[sheet] = book.AddWorksheet(sheet.SheetName); }
-                catch (ArgumentException) { }   // a name the package refuses: formulas on that sheet stay uncomputed
-            }
-            foreach (var (sheet, ws) in worksheets.Select(p => (p.Key, p.Value)))
-                foreach (var entry in sheet.data.ToList())
-                    if ((entry.Value.Formula == null || Formulas.CallsCustomFunction(sheet, entry.Value.Formula)) && Convert(entry.Value.Held) is XLCellValue value)
-                        ws.Cell(entry.Key.Item1 + 1, entry.Key.Item2 + 1).Value = value;
-            foreach (var (sheet, ws) in worksheets.Select(p => (p.Key, p.Value)))
                 foreach (var table in sheet.tables.Values)
-                {
-                    var r = table.Range;
-                    try { ws.Range(r.Row + 1, r.Column + 1, r.Row + r.RowCount, r.Column + r.ColumnCount).CreateTable(table.Name); }
-                    catch (Exception) { }   // an overlapping table or a name the package refuses
-                }
-            foreach (var (sheet, ws) in worksheets.Select(p => (p.Key, p.Value)))
+                    Try(() => ws.Range(table.Range.Row + 1, table.Range.Column + 1, table.Range.Row + table.Range.RowCount, table.Range.Column + table.Range.ColumnCount).CreateTable(table.Name));
                 foreach (var name in sheet.customNames.Concat(sheet.names))
                 {
-                    var refersTo = Qualified(sheet, name.Value);
-                    try { ws.DefinedNames.Add(name.Key, refersTo); } catch (Exception) { }
-                    try { book.DefinedNames.Add(name.Key, refersTo); } catch (Exception) { }   // the first sheet's name serves the others too
+                    Try(() => ws.DefinedNames.Add(name.Key, Qualified(sheet, name.Value)));
+                    Try(() => book.DefinedNames.Add(name.Key, Qualified(sheet, name.Value)));   // the first sheet's name serves the others too
                 }
-            var workbookNames = sheets.FirstOrDefault()?.FpSpread?.workbook?.names;
-            foreach (var name in workbookNames ?? new Dictionary<string, string>())
-                try { book.DefinedNames.Add(name.Key, Quoted(name.Value.TrimStart('='))); } catch (Exception) { }
-            foreach (var (sheet, ws) in worksheets.Select(p => (p.Key, p.Value)))
+            }
+            foreach (var name in sheets.FirstOrDefault()?.FpSpread?.workbook?.names ?? new Dictionary<string, string>())
+                Try(() => book.DefinedNames.Add(name.Key, Quoted(name.Value.TrimStart('='))));
+            foreach (var (sheet, ws, data) in copies)
             {
-                foreach (var entry in sheet.data.ToList())
-                {
-                    var formula = entry.Value.Formula;
-                    if (formula == null || Formulas.CallsCustomFunction(sheet, formula) || sheet.arrayFormulas.Any(a => a.Range.Contains(entry.Key.Item1, entry.Key.Item2))) continue;
-                    var cell = ws.Cell(entry.Key.Item1 + 1, entry.Key.Item2 + 1);
-                    try
-                    {
-                        var text = Translate(sheet, entry.Key.Item1, entry.Key.Item2, formula);
-                        if (sheet.ReferenceStyle == ReferenceStyle.R1C1) cell.FormulaR1C1 = text; else cell.FormulaA1 = text;
-                        cells[entry.Value] = cell;
-                    }
-                    catch (Exception) { }   // a formula the package can't read stays uncomputed
-                }
-                foreach (var (range, formula) in sheet.arrayFormulas)
-                {
-                    if (Formulas.CallsCustomFunction(sheet, formula)) continue;
-                    try
+                foreach (var entry in data.Where(e => e.Value.Formula != null && !Formulas.CallsCustomFunction(sheet, e.Value.Formula)))
+                    if (!sheet.arrayFormulas.Any(a => a.Range.Contains(entry.Key.Item1, entry.Key.Item2)))
+                        Try(() =>
+                        {
+                            var cell = ws.Cell(entry.Key.Item1 + 1, entry.Key.Item2 + 1);
+                            var text = Translate(sheet, entry.Key.Item1, entry.Key.Item2, entry.Value.Formula);
+                            if (sheet.ReferenceStyle == ReferenceStyle.R1C1) cell.FormulaR1C1 = text; else cell.FormulaA1 = text;
+                            cells[entry.Value] = cell;
+                        });
+                foreach (var (range, formula) in sheet.arrayFormulas.Where(a => !Formulas.CallsCustomFunction(sheet, a.Formula)))
+                    Try(() =>
                     {
                         ws.Range(range.Row + 1, range.Column + 1, range.Row + range.RowCount, range.Column + range.ColumnCount).FormulaArrayA1 = Translate(sheet, range.Row, range.Column, formula);
                         for (int r = range.Row; r < range.Row + range.RowCount; r++)
                             for (int c = range.Column; c < range.Column + range.ColumnCount; c++)
                                 cells[sheet.Data(r, c, true)] = ws.Cell(r + 1, c + 1);
-                    }
-                    catch (Exception) { }
-                }
+                    });
             }
         }
 
