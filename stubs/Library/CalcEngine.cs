@@ -1,7 +1,7 @@
-// Stand-in for the spreadsheet control library (not to be had here): the formula engine. It computes no built-in
-// function. A formula that is one call of a custom function the code registered, with literal or single-cell
-// arguments (A1 or R1C1), is evaluated by calling that function; precedents and dependents are the references
-// written in formulas; a range reference handed over as text resolves to its cells.
+// Stand-in for the spreadsheet control library (not to be had here): the formula engine. Built-in functions are
+// computed through ClosedXML (Computing.cs). A formula that is one call of a custom function the code registered,
+// with literal or single-cell arguments (A1 or R1C1), is evaluated by calling that function; precedents and
+// dependents are the references written in formulas; a range reference handed over as text resolves to its cells.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,7 +20,7 @@ namespace FarPoint.Win.Spread
             => sheet == Sheet && row >= Row && row <= Row2 && column >= Column && column <= Column2;
     }
 
-    internal static class Formulas
+    internal static partial class Formulas
     {
         private const string SheetPart = @"(?:(?<sheet>'[^']+'|[A-Za-z_][\w.]*)!)?";
         private const string A1Cell = @"\$?[A-Za-z]{1,3}\$?\d+";
@@ -61,7 +61,7 @@ namespace FarPoint.Win.Spread
         {
             if (name == "") return sheet;
             name = name.Trim('\'');
-            return sheet.FpSpread?.Sheets.Find(s => string.Equals(s.SheetName, name, StringComparison.OrdinalIgnoreCase));
+            return (sheet.FpSpread?.Sheets ?? new List<SheetView> { sheet }).Find(s => string.Equals(s.SheetName, name, StringComparison.OrdinalIgnoreCase));
         }
 
         private static (int Row, int Column) Cell(string text, int row, int column, bool r1c1)

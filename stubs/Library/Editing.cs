@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): what an edit meets before it stands (the
 // cell's validators and data validation rule), the tips that tell of it, and what is drawn over the grid
-// (invalid marks, circles, floating controls).
+// (invalid marks, circles, floating controls). While a cell is edited, its Text is the text typed in the editor.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -27,6 +27,10 @@ namespace FarPoint.Win.Spread
     {
         private ToolTip tip;
 
+        /// <summary>While a cell is edited, the text typed in its editor (what the cell's Text gives); null otherwise.</summary>
+        internal string EditingText(SheetView sheet, int row, int column)
+            => editor is TextBox box && sheet == ActiveSheet && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex ? box.Text : null;
+
         /// <summary>
         /// Runs an edited cell's validators (their notices act on the result), then its rule: a value a Stop rule
         /// refuses is put back as it was. Raises CellChanged for a value that stands.
@@ -41,7 +45,7 @@ namespace FarPoint.Win.Spread
                     foreach (var action in validator.Actions) action.DoAction(this, sheet, row, column, valid);
                 }
             var rule = sheet.Validations.At(row, column);
-            if (rule != null && !rule.Accepts(sheet, row, column, cell.Value))
+            if (rule != null && !AcceptedBefore(rule, sheet, row, column, oldValue, oldFormula))
             {
                 if (rule.ShowError)
                     ShowTip(row, column, ToolTipIcon.Error, rule.ErrorTitle == "" ? "Invalid value" : rule.ErrorTitle,
@@ -56,6 +60,17 @@ namespace FarPoint.Win.Spread
             else sheet.Validations.circles.Remove((row, column));
             sheet.RaiseCellChanged(row, column);
             return true;
+        }
+
+        /// <summary>Whether a rule accepts a cell's new value, checked against the sheet as it was before the edit (a list computed from this very cell still offers it).</summary>
+        private static bool AcceptedBefore(ValidationRule rule, SheetView sheet, int row, int column, object oldValue, string oldFormula)
+        {
+            var d = sheet.Data(row, column, true);
+            var (value, held, formula) = (d.Value, d.Held, d.Formula);
+            d.Formula = oldFormula == "" ? null : oldFormula;
+            d.Value = oldValue;
+            try { return rule.Accepts(sheet, row, column, value); }
+            finally { d.Value = held; d.Formula = formula; }
         }
 
         /// <summary>A cell became active: the selection starts there, and its rule's input message shows.</summary>
