@@ -32,6 +32,8 @@ namespace Spread.Tests
             Assert.Equal(3, march.Cells[1, 1].Value);
             Assert.Equal("Mar", march.Cells[6, 1].Value);
             Assert.Equal("DATE(CALENDARYEAR, 3, 1) - WEEKDAY(DATE(CALENDARYEAR, 3, 1)) + 9", march.Cells[4, 3].Formula);
+            var first = new DateTime(DateTime.Now.Year, 3, 1);
+            Assert.Equal(first.AddDays(8 - (int)first.DayOfWeek), DateTime.FromOADate(Convert.ToDouble(march.Cells[4, 3].Value)));   // CALENDARYEAR, the template's name
             Assert.Equal("08:00", march.Cells[13, 1].Value);
             var assignments = Helpers.Field<List<Assignment>>(sample, "_assignments").Where(a => a.Date.Month == 3 && a.Date.DayOfWeek == DayOfWeek.Monday).ToList();
             if (assignments.Count > 0)
@@ -43,6 +45,7 @@ namespace Spread.Tests
         {
             var sample = Helpers.Open<StudentCalendarControl>();
             TypeYear(sample, "2030");
+            Assert.Equal(new DateTime(2030, 3, 4), DateTime.FromOADate(Convert.ToDouble(Helpers.Field<FpSpread>(sample, "fpSpread").Sheets[2].Cells[4, 3].Value)));
             Assert.All(Helpers.Field<List<Assignment>>(sample, "_assignments"), a => Assert.Equal(2030, a.Date.Year));
             TypeYear(sample, "abc");
             Assert.All(Helpers.Field<List<Assignment>>(sample, "_assignments"), a => Assert.Equal(2030, a.Date.Year));

@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): Excel files open and save through MiniExcel,
 // for the sheet names and cell values (a formula cell the engine can't compute keeps the value the file holds);
-// opening also reads the cells' formulas (ExcelIO.cs). A file that is not a workbook opens nothing and answers false.
+// opening also reads the cells' formulas and the workbook's names (ExcelIO.cs). A file that is not a workbook opens nothing and answers false.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,7 +33,8 @@ namespace FarPoint.Win.Spread
             List<string> names;
             try { names = MiniExcel.GetSheetNames(new MemoryStream(bytes.ToArray())); }
             catch (InvalidDataException) { return false; }
-            var formulas = SheetFormulas(new MemoryStream(bytes.ToArray()));
+            var definedNames = new Dictionary<string, string>();
+            var formulas = SheetFormulas(new MemoryStream(bytes.ToArray()), definedNames);
             Sheets.Clear();
             foreach (var name in names)
             {
@@ -53,6 +54,7 @@ namespace FarPoint.Win.Spread
                 Sheets.Add(sheet);
                 sheet.PutFormulas(formulas, name);
             }
+            foreach (var name in definedNames) Sheets[0].AddCustomName(name.Key, name.Value);
             activeSheetIndex = -1;
             ActiveSheetIndex = 0;
             return true;

@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): the formulas of an Excel file, which MiniExcel
-// does not give, are the <f> of each cell in the sheets' XML; text files are read as delimited text.
+// does not give, are the <f> of each cell in the sheets' XML, and its names the workbook's definedName; text files are read as delimited text.
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -19,8 +19,9 @@ namespace FarPoint.Win.Spread
             using (var stream = File.OpenRead(fileName)) OpenExcel(stream);
         }
 
-        /// <summary>The formulas of each sheet, by sheet name: the cell address and the text of its &lt;f&gt;.</summary>
-        internal static Dictionary<string, List<(string, string)>> SheetFormulas(Stream stream)
+        /// <summary>The formulas of each sheet, by sheet name: the cell address and the text of its &lt;f&gt;; the
+        /// workbook's defined names go into <paramref name="names"/> where it is given.</summary>
+        internal static Dictionary<string, List<(string, string)>> SheetFormulas(Stream stream, Dictionary<string, string> names = null)
         {
             XNamespace main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
             XNamespace rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
@@ -34,6 +35,8 @@ namespace FarPoint.Win.Spread
                     result[(string)sheet.Attribute("name")] = Part("xl/" + targets[(string)sheet.Attribute(rel + "id")])
                         .Descendants(main + "c").Where(c => c.Element(main + "f") != null)
                         .Select(c => ((string)c.Attribute("r"), c.Element(main + "f").Value)).ToList();
+                foreach (var name in names == null ? new XElement[0] : Part("xl/workbook.xml").Descendants(main + "definedName"))
+                    names[(string)name.Attribute("name")] = name.Value;
             }
             return result;
         }
