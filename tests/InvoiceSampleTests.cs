@@ -79,8 +79,8 @@ namespace Spread.Tests
                 JObject Invoice() => JArray.Parse(File.ReadAllText(InvoiceFile)).OfType<JObject>().Single(i => (string)i["ID"] == "INV-1001");
                 var until = DateTime.Now.AddSeconds(10);
                 while ((double)Invoice()["TotalAmount"] == 0 && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(10); }
-                // Services 35 + 25, parts 12.50 + 18.75; the tax rates' names point at the second column of their spans, which is empty.
-                Assert.Equal((60.0, 31.25, 91.25), ((double)Invoice()["TotalServiceAmount"], (double)Invoice()["TotalPartsAmount"], (double)Invoice()["TotalAmount"]));
+                // Services 35 + 25, parts 12.50 + 18.75, tax 31.25 * 8% + 60 * 5%.
+                Assert.Equal((60.0, 31.25, 96.75), ((double)Invoice()["TotalServiceAmount"], (double)Invoice()["TotalPartsAmount"], (double)Invoice()["TotalAmount"]));
                 Assert.Equal(JTokenType.Float, Invoice()["TotalAmount"].Type);
             }
             finally { File.WriteAllText(InvoiceFile, saved); }

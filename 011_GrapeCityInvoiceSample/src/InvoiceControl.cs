@@ -372,7 +372,7 @@ namespace GrapeCity.InvoiceSample
             // invoice that is saved to the data store at the end.
             invoice.TotalPartsAmount = Convert.ToDecimal(invoiceSheet.Cells[r - 1, 8].Value);
 
-            invoiceSheet.AddCustomName("PartsTaxRate", string.Format("${0}${1}", 'I', r + 1), 0, 0, true, string.Empty);
+            invoiceSheet.AddCustomName("PartsTaxRate", string.Format("${0}${1}", 'H', r + 1), 0, 0, true, string.Empty);
             invoiceSheet.Cells[r, 7].Tag = "PartsTaxRate";
             invoiceSheet.Cells[r, 7].Value = invoice.TaxRateParts;
             invoiceSheet.Cells[r, 6].Text = "TAX RATE";
@@ -743,7 +743,7 @@ namespace GrapeCity.InvoiceSample
             sheet.AddSpanCell(start_row + i + 4, 7, 1, 2);
             sheet.Cells[start_row + i + 4, 7].Tag = "ServiceTaxRate";
             sheet.Cells[start_row + i + 4, 7].Value = this._invoice.TaxRateServices;
-            sheet.AddCustomName("ServiceTaxRate", string.Format("${0}${1}", 'I', start_row + i + 4 + 1), 0, 0, true, string.Empty);
+            sheet.AddCustomName("ServiceTaxRate", string.Format("${0}${1}", 'H', start_row + i + 4 + 1), 0, 0, true, string.Empty);
             sheet.Cells[start_row + i + 4, 7].CellType = this._percentCell;
 
             // The return value is two rows past the tax-rate row. The caller uses it as the spacer
