@@ -28,5 +28,15 @@ namespace Spread.Tests
             Assert.Equal(3, report.GetSpanCell(6, 9).ColumnCount);
             Assert.Equal(2, report.SparklineContainer.Count);
         }
+
+        [Fact]
+        public void TheReportComputesTheSelectedYearThroughTheOffsetOfItsYearList()
+        {
+            var report = Helpers.Field<FpSpread>(Helpers.Open<AnnualFinancialReport>(), "fpSpread").Sheets[0];
+            Assert.Equal(180583.88, report.Cells[15, 3].Value);
+            report.Cells[1, 10].Value = 2015;
+            Assert.Equal("PREVIOUS YEAR (2014)", report.Cells[14, 5].Value);
+            Assert.Equal(180027.0, System.Math.Round((double)report.Cells[15, 3].Value));
+        }
     }
 }

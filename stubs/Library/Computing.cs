@@ -2,7 +2,8 @@
 // on to the NuGet package ClosedXML. The control's sheets (values, formulas, array formulas, custom names, tables) are
 // copied into one in-memory workbook, built again on the first read after anything changed; a formula cell's value is
 // read from that copy. A formula that is one call of a registered custom function keeps its own evaluation
-// (CalcEngine.cs); a formula the package can't compute (#NAME?) has no value and shows its text. Inserting or removing
+// (CalcEngine.cs); a formula the package can't compute (#NAME?) has no value and shows its text. A name that is one
+// OFFSET of a range, which the package doesn't know, is handed on as the range it gives. Inserting or removing
 // rows and columns moves the A1 references of formulas and names that point past them.
 using System;
 using System.Collections.Generic;
@@ -162,7 +163,31 @@ namespace FarPoint.Win.Spread
         private string Qualified(SheetView sheet, string refersTo)
         {
             refersTo = refersTo.TrimStart('=');
-            return Quoted(PlainReference.IsMatch(refersTo) ? "'" + sheet.SheetName.Replace("'", "''") + "'!" + refersTo : refersTo);
+            return Offset(Quoted(PlainReference.IsMatch(refersTo) ? "'" + sheet.SheetName.Replace("'", "''") + "'!" + refersTo : refersTo));
+        }
+
+        private static readonly Regex OffsetCall = new Regex(@"^OFFSET\((?<args>.*)\)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+        /// <summary>The package knows no OFFSET: a name that is one OFFSET of a range goes on as the range it gives.</summary>
+        private string Offset(string formula)
+        {
+            var m = OffsetCall.Match(formula);
+            if (!m.Success) return formula;
+            var text = m.Groups["args"].Value;
+            var args = new List<string>();
+            for (int i = 0, depth = 0, start = 0; i <= text.Length; i++)
+                if (i == text.Length || text[i] == ',' && depth == 0) { args.Add(text.Substring(start, i - start)); start = i + 1; }
+                else if (text[i] == '(') depth++;
+                else if (text[i] == ')') depth--;
+            try
+            {
+                var range = book.Range(args[0].Trim());
+                int At(int i, int otherwise) => args.Count > i && args[i].Trim() != "" ? (int)book.Evaluate(args[i]).GetNumber() : otherwise;
+                int row = range.RangeAddress.FirstAddress.RowNumber + At(1, 0), column = range.RangeAddress.FirstAddress.ColumnNumber + At(2, 0);
+                return range.Worksheet.Range(row, column, row + At(3, range.RowCount()) - 1, column + At(4, range.ColumnCount()) - 1)
+                    .RangeAddress.ToStringFixed(XLReferenceStyle.A1, true);
+            }
+            catch (Exception) { return formula; }
         }
 
         /// <summary>Sheet names that need quotes (INV-1001!A1) written in them ('INV-1001'!A1), outside string literals.</summary>
