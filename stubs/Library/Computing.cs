@@ -69,8 +69,9 @@ namespace FarPoint.Win.Spread
                     Try(() => ws.Range(table.Range.Row + 1, table.Range.Column + 1, table.Range.Row + table.Range.RowCount, table.Range.Column + table.Range.ColumnCount).CreateTable(table.Name));
                 foreach (var name in sheet.customNames.Concat(sheet.names))
                 {
-                    Try(() => ws.DefinedNames.Add(name.Key, Qualified(sheet, name.Value)));
-                    Try(() => book.DefinedNames.Add(name.Key, Qualified(sheet, name.Value)));   // the first sheet's name serves the others too
+                    var refersTo = Qualified(sheet, name.Value);
+                    Try(() => ws.DefinedNames.Add(name.Key, refersTo));
+                    Try(() => book.DefinedNames.Add(name.Key, refersTo));   // the first sheet's name serves the others too
                 }
             }
             foreach (var name in sheets.FirstOrDefault()?.FpSpread?.workbook?.names ?? new Dictionary<string, string>())
@@ -284,11 +285,7 @@ namespace FarPoint.Win.Spread
             return moved;
         }
 
-        private static int Line(string part, bool rows)
-        {
-            var p = Regex.Match(part, @"\$?([A-Za-z]+)\$?(\d+)");
-            return rows ? int.Parse(p.Groups[2].Value) : SheetView.ColumnIndex(p.Groups[1].Value);
-        }
+        private static int Line(string part, bool rows) => rows ? Cell(part, 0, 0, false).Row : Cell(part, 0, 0, false).Column;
 
         /// <summary>One cell of a reference moved; null where a single cell was removed.</summary>
         private static string Moved(string part, bool rows, int index, int count, bool end, bool range)

@@ -1,6 +1,6 @@
 // Stand-in for the spreadsheet control library (not to be had here): the control draws the active sheet as a
 // plain grid (a visible title, headers, cell text, the cell types' own painting, sheet tabs) and raises the events
-// that a click, a key or an edit in that grid means. It renders nothing else and computes nothing.
+// that a click, a key or an edit in that grid means. It renders nothing else; formulas are computed in Computing.cs.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
