@@ -194,6 +194,30 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ZetaHighlightsItsRootsAndFiltersToThem()
+        {
+            var sample = Helpers.Open<ZetaCalculator>();
+            Helpers.Field<TextBox>(sample, "textBoxStart").Text = "14";
+            Helpers.Field<TextBox>(sample, "textBoxIncrement").Text = "0.01";
+            Call(sample, "buttonCalculate_Click", null, EventArgs.Empty);
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread2");
+            var sheet = spread.ActiveSheet;
+            Assert.Equal(14.13, (double)sheet.Cells[13, 0].Value, 9);
+            double re = (double)sheet.Cells[13, 1].Value, im = (double)sheet.Cells[13, 2].Value;
+            Assert.Equal(Math.Sqrt(re * re + im * im), (double)sheet.Cells[13, 4].Value, 12);
+            Assert.Matches(@"^-?\d\.\d+(E-\d+)?[+-]\d\.\d+(E-\d+)?i$", (string)sheet.Cells[13, 3].Value);
+
+            Helpers.Click(spread, 13, 0);
+            Assert.True(Helpers.Field<Button>(sample, "buttonGoalSeek").Enabled);
+            Helpers.Click(spread, 12, 0);
+            Assert.False(Helpers.Field<Button>(sample, "buttonGoalSeek").Enabled);
+
+            Call(sample, "buttonFilterRootsOnly_Click", null, EventArgs.Empty);
+            Assert.True(sheet.Rows[13].Visible);
+            Assert.Equal(new bool[0], new[] { 1, 12, 14, 100, 500 }.Select(r => sheet.Rows[r].Visible).Where(v => v));
+        }
+
+        [Fact]
         public void TheZetaSeriesMeetsKnownValuesInBothForms()
         {
             var sample = Helpers.Open<ZetaCalculator>();

@@ -1,7 +1,8 @@
 // Stand-in for the spreadsheet control library (not to be had here): the formula engine. Built-in functions are
 // computed through ClosedXML (Computing.cs). A formula that is one call of a custom function the code registered,
-// with literal or single-cell arguments (A1 or R1C1), is evaluated by calling that function; precedents and
-// dependents are the references written in formulas; a range reference handed over as text resolves to its cells.
+// with literal or single-cell arguments (A1 or R1C1), is evaluated by calling that function (so are COMPLEX and IMABS,
+// the stand-in's own, ComplexFunctions.cs); precedents and dependents are the references written in formulas; a range
+// reference handed over as text resolves to its cells.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -55,6 +56,20 @@ namespace FarPoint.Win.Spread
         {
             var refs = References(sheet, 0, 0, text);
             return refs.Count == 1 ? refs[0] : null;
+        }
+
+        /// <summary>An R1C1 formula of a cell written in A1, as the formula package reads it; a reference off the sheet is #REF!.</summary>
+        public static string ToA1(string formula, int row, int column)
+        {
+            var text = new System.Text.StringBuilder(formula);
+            foreach (Match m in R1C1.Matches(Regex.Replace(formula, "\"[^\"]*\"", s => new string(' ', s.Length))).Cast<Match>().Reverse())
+            {
+                var g = m.Groups["ref"];
+                var cells = g.Value.Split(':').Select(part => Cell(part, row, column, true))
+                    .Select(c => c.Row < 0 || c.Column < 0 ? "#REF!" : FpSpread.ColumnName(c.Column) + (c.Row + 1));
+                text.Remove(g.Index, g.Length).Insert(g.Index, string.Join(":", cells));
+            }
+            return text.ToString();
         }
 
         private static SheetView SheetNamed(SheetView sheet, string name)
@@ -188,7 +203,8 @@ namespace FarPoint.Win.Spread
 
     public partial class FpSpread
     {
-        internal readonly Dictionary<string, object> customFunctions = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        internal readonly Dictionary<string, object> customFunctions = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
+            { ["COMPLEX"] = new ComplexFunction(), ["IMABS"] = new ImAbsFunction() };   // the package lacks these two
 
         /// <summary>Registers a custom function for every sheet of the control; one of the same name is replaced.</summary>
         public void AddCustomFunction(GrapeCity.CalcEngine.Function function) => customFunctions[function.Name] = function;

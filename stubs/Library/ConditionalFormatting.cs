@@ -1,4 +1,5 @@
-// Stand-in for the spreadsheet control library (not to be had here): conditional format rules, held as set and not drawn.
+// Stand-in for the spreadsheet control library (not to be had here): conditional format rules, held as set; only a formula
+// rule that holds for a cell shows, through its back colour (ConditionalRules.cs).
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): the rules set on a block of cells, read back
-// and cleared; held as set and not drawn.
+// and cleared. A formula rule that holds for a cell gives it its back colour; other rules are held, not drawn.
 using System.Drawing;
 using System.Linq;
 using FarPoint.Win.Spread.Model;
@@ -41,6 +41,23 @@ namespace FarPoint.Win.Spread
             var found = conditionalFormats.Where(e => e.Ranges.Any(r => r.Row < row + rowCount && row < r.Row + r.RowCount
                 && r.Column < column + columnCount && column < r.Column + r.ColumnCount)).Select(e => new ConditionalFormatting(this, e)).ToArray();
             return found.Length == 0 ? null : found;
+        }
+
+        /// <summary>The back colour of the first formula rule that holds for a cell (computed there); empty where none does.</summary>
+        internal Color RuleBackColor(int row, int column)
+        {
+            foreach (var (ranges, rules) in conditionalFormats.ToList())
+            {
+                var range = ranges.FirstOrDefault(r => r.Contains(row, column));
+                foreach (var rule in range == null ? new FormulaConditionalFormattingRule[0] : rules.OfType<FormulaConditionalFormattingRule>())
+                {
+                    var formula = ReferenceStyle == ReferenceStyle.R1C1 ? Formulas.ToA1(rule.Formula, row, column)
+                        : Formulas.Shift(rule.Formula, row - range.Row, column - range.Column);
+                    var holds = Compute(row, column, formula);
+                    if (!rule.BackColor.IsEmpty && (holds is bool b ? b : holds is double n && n != 0)) return rule.BackColor;
+                }
+            }
+            return Color.Empty;
         }
     }
 }

@@ -266,7 +266,7 @@ namespace FarPoint.Win.Spread
             }
             var rect = CellBounds(sheet, row, column);
             var table = sheet.GetTable(row, column);
-            var style = sheet.GetStyle(row, column).Over(table?.Look(row, column, Font));
+            var style = new StyleInfo { BackColor = sheet.RuleBackColor(row, column) }.Over(sheet.GetStyle(row, column).Over(table?.Look(row, column, Font)));
             using (var brush = new SolidBrush(style.BackColor.IsEmpty ? Color.White : style.BackColor)) g.FillRectangle(brush, rect);
             var d = sheet.Data(row, column, false);
             object value = d?.Value ?? (d?.Formula != null ? "=" + Localize(d.Formula) : null);

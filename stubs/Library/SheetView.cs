@@ -13,8 +13,8 @@ namespace FarPoint.Win.Spread
         internal SheetView Sheet;
         private object value;
         private string formula;
-        /// <summary>What the cell holds; for a formula, the value the formula engine computes (Computing.cs).</summary>
-        public object Value { get => formula != null && Sheet != null && Sheet.Computed(this, out var v) ? v : value; set { this.value = value; ComputedCopy.Changed(); } }
+        /// <summary>What the cell holds; for a formula, the value the formula engine computes (Computing.cs), or a custom function set.</summary>
+        public object Value { get => formula != null && Sheet != null && !Formulas.CallsCustomFunction(Sheet, formula) && Sheet.Computed(this, out var v) ? v : value; set { this.value = value; ComputedCopy.Changed(); } }
         internal object Held => value;
         public string Formula { get => formula; set { formula = value; ComputedCopy.Changed(); } }
         public string Note;

@@ -570,7 +570,7 @@ namespace GrapeCity.Spreadsheet
                 foreach (var (r, c) in Cells()) sheet.Data(r, c, true).NamedStyle = named;
             }
         }
-        public IStyle DisplayFormat => new Style(null, this);
+        public IStyle DisplayFormat => new Style(null, this) { display = true };
         public IBorders Borders => this;
         public void ApplyBorder(Border border) => SetStyle(s => s.Border = border?.ToCellBorder());
         public string NumberFormat
@@ -587,6 +587,13 @@ namespace GrapeCity.Spreadsheet
             sheet.FpSpread?.Invalidate();
         }
         internal StyleInfo FirstStyle => sheet.GetStyle(row, column);
+
+        /// <summary>The back colour a cell shows: a formula rule's that holds for it, else its style's.</summary>
+        internal System.Drawing.Color DisplayBackColor(int r, int c)
+        {
+            var rule = sheet.RuleBackColor(r, c);
+            return rule.IsEmpty ? sheet.GetStyle(r, c).BackColor : rule;
+        }
 
         public double ColumnWidth { get => sheet.GetColumnWidth(column); set { for (int c = column; c <= column2; c++) sheet.SetColumnWidth(c, (int)value); } }
         public double RowHeight { get => sheet.GetRowHeight(row); set { for (int r = row; r <= row2; r++) sheet.SetRowHeight(r, (int)value); } }
@@ -625,11 +632,11 @@ namespace GrapeCity.Spreadsheet
         /// <summary>The filter buttons are not drawn by the stand-in.</summary>
         public void AutoFilter(bool visibleDropDown) { }
 
-        /// <summary>Keeps the rows below the header whose cell in the field column has that fill; hides the others.</summary>
+        /// <summary>Keeps the rows below the header whose cell in the field column shows that fill; hides the others.</summary>
         public void AutoFilter(int field, Fill fill)
         {
             for (int r = row + 1; r <= row2; r++)
-                sheet.Rows[r].Visible = sheet.GetStyle(r, column + field).BackColor.ToArgb() == fill.Color.Value.ToArgb();
+                sheet.Rows[r].Visible = DisplayBackColor(r, column + field).ToArgb() == fill.Color.Value.ToArgb();
             sheet.FpSpread?.Invalidate();
         }
 
@@ -695,6 +702,7 @@ namespace GrapeCity.Spreadsheet
         private string numberFormat;
         internal Border border;
         internal Style named;
+        internal bool display;   // the range's displayed format, conditional rules counted
 
         internal Style(string name, Range target = null) { Name = name; this.target = target; if (target == null) named = this; }
 
@@ -748,7 +756,7 @@ namespace GrapeCity.Spreadsheet
 
         Color IInterior.Color
         {
-            get => target != null ? Color.Of(target.FirstStyle.BackColor) : interior ?? default(Color);
+            get => target != null ? Color.Of(display ? target.DisplayBackColor(target.Row, target.Column) : target.FirstStyle.BackColor) : interior ?? default(Color);
             set { interior = value; target?.SetStyle(s => s.BackColor = value.Value); }
         }
 
