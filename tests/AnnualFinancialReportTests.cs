@@ -38,5 +38,16 @@ namespace Spread.Tests
             Assert.Equal("PREVIOUS YEAR (2014)", report.Cells[14, 5].Value);
             Assert.Equal(180027.0, System.Math.Round((double)report.Cells[15, 3].Value));
         }
+
+        [Fact]
+        public void TheYearCellRefusesAYearWithNoData()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<AnnualFinancialReport>(), "fpSpread");
+            var report = spread.Sheets[0];
+            DataValidationTests.Type(spread, report, 1, 10, "2020");
+            Assert.Equal(2016, report.Cells[1, 10].Value);
+            DataValidationTests.Type(spread, report, 1, 10, "2013");
+            Assert.Equal(2013.0, System.Convert.ToDouble(report.Cells[1, 10].Value));
+        }
     }
 }

@@ -98,6 +98,9 @@ namespace Spread.Tests
             Assert.Equal(1530, sales.ActiveSheet.Cells["B3"].Value);
             var summary = Helpers.Sheet(sample, "fpSpread1");
             Assert.Equal("SUM([Book2]Sales!B2:B5)", summary.Cells["B2"].Formula);
+            Assert.Equal(new object[] { 1200.0, 5130.0, 1530.0 }, new[] { "B1", "B2", "B3" }.Select(c => summary.Cells[c].Value));
+            sales.ActiveSheet.Cells["B4"].Value = 2000;
+            Assert.Equal(new object[] { 6140.0, 2000.0 }, new[] { "B2", "B3" }.Select(c => summary.Cells[c].Value));
         }
 
         [Fact]

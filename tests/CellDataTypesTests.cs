@@ -45,6 +45,17 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ABuiltInFormulaComputesBesideTheFieldFormulas()
+        {
+            var customers = Helpers.Field<FpSpread>(Helpers.Open<Introduction>(), "fpSpread1").Sheets[0];
+            customers.Cells["F20"].Formula = "1+2";
+            customers.Cells["G20"].Formula = "SUM(F20,4)";
+            Assert.Equal(3.0, customers.Cells["F20"].Value);
+            Assert.Equal(7.0, customers.Cells["G20"].Value);
+            Assert.Null(customers.Cells[7, 2].Value);
+        }
+
+        [Fact]
         public void TheDataCardListsAVehiclesFields()
         {
             var spread = Helpers.Field<FpSpread>(Helpers.Open<Introduction>(), "fpSpread1");

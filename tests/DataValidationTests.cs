@@ -58,6 +58,24 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void OrderFormPricesTheProductOfTheChosenCategoryAndListsItsProducts()
+        {
+            var sample = Helpers.Open<DataValidation.DataValidation>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.Sheets[1];
+            Type(spread, sheet, 5, 1, "Pen");
+            Type(spread, sheet, 5, 2, "Gripper ball");
+            Type(spread, sheet, 6, 1, "Marker");
+            Type(spread, sheet, 6, 2, "Gold");
+            Assert.Equal(1.29, Convert.ToDouble(sheet.Cells[5, 3].Value), 9);
+            Assert.Equal(42.9, Convert.ToDouble(sheet.Cells[6, 5].Value), 9);
+            Assert.Equal(55.8, Convert.ToDouble(sheet.Cells[13, 5].Value), 9);
+            Type(spread, sheet, 6, 2, "Gripper ball");
+            sheet.Validations.CircleInvalid();
+            Assert.Equal(new[] { (6, 2) }, Helpers.Field<System.Collections.Generic.HashSet<(int, int)>>(sheet.Validations, "circles"));
+        }
+
+        [Fact]
         public void OrderFormListWarnsButKeepsAnEntryOutsideTheNamedCategories()
         {
             var sample = Helpers.Open<DataValidation.DataValidation>();

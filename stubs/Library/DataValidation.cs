@@ -197,20 +197,28 @@ namespace FarPoint.Win.Spread
 
         /// <summary>
         /// The values of the cells a reference or a custom name names, found on this sheet or the one it names; the
-        /// relative parts move by the offset. Null where the text is not a reference (a function call, arithmetic).
+        /// relative parts move by the offset. Another reference (a name that is one OFFSET, INDIRECT of a text) is the one
+        /// the formula engine's copy gives. Null where the text is not a reference (a function call, arithmetic).
         /// </summary>
         internal List<object> Resolve(string text, int rowOffset, int columnOffset)
         {
             text = text.Trim();
             var name = FindCustomName(text);
-            if (name != null) { text = name.TrimStart('='); rowOffset = columnOffset = 0; }
-            var m = Reference.Match(text);
-            if (!m.Success) return null;
+            var m = Reference.Match(name?.TrimStart('=') ?? text);
+            if (!m.Success)
+                return ComputedCopy.Of(this).Referenced(this, Formulas.Shift(text, rowOffset, columnOffset)) is var r && r != null
+                    ? Values(r.Sheet, r.Row, r.Column, r.Row2, r.Column2) : null;
+            if (name != null) rowOffset = columnOffset = 0;
             var sheet = m.Groups[1].Success ? FpSpread?.Sheets.Find(s => s.SheetName == m.Groups[1].Value) : this;
             if (sheet == null) return null;
             int Column(int g) => ColumnIndex(m.Groups[g + 1].Value) + (m.Groups[g].Value == "$" ? 0 : columnOffset);
             int Row(int g) => int.Parse(m.Groups[g + 3].Value) - 1 + (m.Groups[g + 2].Value == "$" ? 0 : rowOffset);
-            int r1 = Row(2), c1 = Column(2), r2 = m.Groups[7].Success ? Row(6) : r1, c2 = m.Groups[7].Success ? Column(6) : c1;
+            int r1 = Row(2), c1 = Column(2);
+            return Values(sheet, r1, c1, m.Groups[7].Success ? Row(6) : r1, m.Groups[7].Success ? Column(6) : c1);
+        }
+
+        private static List<object> Values(SheetView sheet, int r1, int c1, int r2, int c2)
+        {
             var values = new List<object>();
             for (int r = r1; r <= r2; r++)
                 for (int c = c1; c <= c2; c++)

@@ -42,6 +42,7 @@ namespace FarPoint.Win.Spread
         private void Set<T>(ref T field, T value)
         {
             field = value;
+            ComputedCopy.Changed();
             sheet.FpSpread?.Invalidate();
         }
 

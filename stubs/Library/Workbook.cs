@@ -378,9 +378,12 @@ namespace GrapeCity.Spreadsheet
         private readonly List<Style> styles = new List<Style>();
         internal readonly Dictionary<string, string> names = new Dictionary<string, string>();
         internal int tableCount;
+        private static readonly List<WeakReference<Workbook>> live = new List<WeakReference<Workbook>>();
+        private string name;
         internal Workbook(FpSpread spread)
         {
             this.spread = spread;
+            lock (live) live.Add(new WeakReference<Workbook>(this));
             FormulaEngine = new FormulaEngine(spread);
             foreach (BuiltInStyle style in Enum.GetValues(typeof(BuiltInStyle))) styles.Add(new Style(NameOf(style)) { builtIn = true });
         }
@@ -394,8 +397,18 @@ namespace GrapeCity.Spreadsheet
         }
 
         public FormulaEngine FormulaEngine { get; }
-        public string Name { get; set; }
+        public string Name { get => name; set { name = value; ComputedCopy.Changed(); } }
         public IWorksheet ActiveSheet => Worksheet.Of(spread.ActiveSheet);
+
+        /// <summary>The live control whose workbook has a name (as a reference [Name]Sheet!A1 writes it); null for none.</summary>
+        internal static FpSpread Named(string name)
+        {
+            lock (live)
+            {
+                live.RemoveAll(w => !w.TryGetTarget(out var b) || b.spread.IsDisposed);
+                return live.Select(w => w.TryGetTarget(out var b) ? b : null).FirstOrDefault(b => b != null && string.Equals(b.name, name, StringComparison.OrdinalIgnoreCase))?.spread;
+            }
+        }
         public IWorksheets Worksheets => this;
         public IWorkbookSet WorkbookSet => this;
         public IStyles Styles => this;
