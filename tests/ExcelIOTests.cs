@@ -49,6 +49,19 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ASavedFormulaComputesAfterReopening()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<DocumentCaching>(), "spread");
+            string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".xlsx");
+            spread.SaveExcel(file, ExcelSaveFlags.NoFlushEngine);
+            var again = new FpSpread();
+            Assert.True(again.OpenExcel(file));
+            Assert.Equal("B6-B7", again.ActiveSheet.Cells[7, 1].Formula);
+            again.ActiveSheet.Cells[3, 1].Value = 130000;
+            Assert.Equal(35000.0, again.ActiveSheet.Cells[7, 1].Value);
+        }
+
+        [Fact]
         public void AFileThatIsNotAWorkbookOpensNothing()
         {
             var spread = Helpers.Field<FpSpread>(Helpers.Open<Introduction>(), "spread");

@@ -4,7 +4,7 @@
 // read from that copy. A formula that is one call of a registered custom function keeps its own evaluation
 // (CalcEngine.cs); a formula the package can't compute (#NAME?) has no value and shows its text. A name that is one
 // OFFSET of a range, which the package doesn't know, is handed on as the range it gives. Inserting or removing
-// rows and columns moves the A1 references of formulas and names that point past them.
+// rows and columns moves the A1 references of formulas and names that point past them. Saving an Excel file writes this copy.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -141,6 +141,16 @@ namespace FarPoint.Win.Spread
                 if (!cells.TryGetValue(d, out var cell)) return false;
                 value = Read(() => cell.Value);
                 return value != null;
+            }
+        }
+
+        /// <summary>Writes the copy as an .xlsx workbook: the sheets' values, their formulas as formulas, and the names.</summary>
+        internal void Save(SheetView sheet, System.IO.Stream stream)
+        {
+            lock (this)
+            {
+                Update(sheet);
+                book.SaveAs(stream);
             }
         }
 

@@ -1,5 +1,6 @@
-// Stand-in for the spreadsheet control library (not to be had here): Excel files open and save through MiniExcel,
-// for the sheet names and cell values (a formula cell the engine can't compute keeps the value the file holds);
+// Stand-in for the spreadsheet control library (not to be had here): Excel files open through MiniExcel, for the sheet
+// names and cell values (a formula cell the engine can't compute keeps the value the file holds), and save through
+// ClosedXML, values and formulas (Computing.cs);
 // opening also reads the cells' formulas and the workbook's names (ExcelIO.cs). A file that is not a workbook opens nothing and answers false.
 using System;
 using System.Collections.Generic;
@@ -60,18 +61,12 @@ namespace FarPoint.Win.Spread
             return true;
         }
 
-        /// <summary>Writes every sheet's values as an .xlsx workbook, whatever the file's extension.</summary>
+        /// <summary>Writes every sheet's values and formulas (the formula engine's copy) as an .xlsx workbook, whatever the file's extension.</summary>
         public bool SaveExcel(string fileName, ExcelSaveFlags flags)
         {
-            var workbook = new Dictionary<string, object>();
-            foreach (var sheet in Sheets)
-            {
-                int rows = sheet.data.Keys.Select(k => k.Item1 + 1).DefaultIfEmpty(0).Max();
-                int columns = sheet.data.Keys.Select(k => k.Item2 + 1).DefaultIfEmpty(1).Max();
-                workbook[sheet.SheetName] = Enumerable.Range(0, rows).Select(r => (IDictionary<string, object>)Enumerable.Range(0, columns)
-                    .ToDictionary(c => FpSpread.ColumnName(c), c => sheet.Cells[r, c].Value)).ToList();
-            }
-            MiniExcel.SaveAs(fileName, workbook, false, excelType: ExcelType.XLSX, overwriteFile: true);
+            var bytes = new MemoryStream();
+            ComputedCopy.Of(Sheets[0]).Save(Sheets[0], bytes);
+            File.WriteAllBytes(fileName, bytes.ToArray());
             return true;
         }
     }
