@@ -15,13 +15,11 @@ namespace Spread.Tests
     {
         private static readonly string File_ = Path.Combine("Data", "AbsenceSchedule.json");
 
-        /// <summary>Types a code into a day cell as the grid does: the text, then the Change event.</summary>
+        /// <summary>Types a code into a day cell through the grid: the text, then the Change event.</summary>
         private static void Type(AbsenceScheduleControl sample, int row, int column, string text)
         {
             var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
-            spread.Sheets[0].Cells[row, column].Text = text;
-            typeof(AbsenceScheduleControl).GetMethod("FpSpread_Change", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(sample, new object[] { spread, new ChangeEventArgs(spread.Sheets[0], row, column) });
+            typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { spread.Sheets[0], row, column, text });
         }
 
         private static List<AbsenceSchedule> Periods(AbsenceScheduleControl sample, int empId)

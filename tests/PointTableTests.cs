@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using GrapeCity.PointTable;
 using GrapeCity.PointTable.SparkLines;
+using Newtonsoft.Json.Linq;
 using Spread.Common.DataStore.Models;
 using Xunit;
 
@@ -89,6 +91,26 @@ namespace Spread.Tests
             Assert.Equal(new[] { 3, 1, 2 }, table.Take(3).Select(t => t.TeamId));
             Assert.Equal(new[] { "1", "2", "3", "-", "-", "-" }, table.Select(t => t.CurrentRank));
             Assert.Equal(new[] { "1", "6", "2", "-", "-", "-" }, table.Select(t => t.PreviousRank));   // an idle team's old place shows as "-"
+        }
+
+        [Fact]
+        public void EachRowsLastFiveAreItsOwnTeamsResultsInTheMatchFile()
+        {
+            var sample = Helpers.Open<GCPointTableControl>();
+            var sheet = Helpers.Sheet(sample);
+            JArray Data(string file) => JArray.Parse(File.ReadAllText(Path.Combine("Data", file)));
+            var teams = Data("Team.json").ToDictionary(t => (string)t["Name"], t => (int)t["TeamId"]);
+            // The data layer gives the season's matches new dates when it reads them: the newest first by those dates.
+            var dates = Helpers.Field<List<Match>>(sample, "matchListCurrent").ToDictionary(m => m.MatchId, m => m.MatchDate);
+            var games = Data("MatchCurrentYear.json").OrderByDescending(m => dates[(int)m["MatchId"]]).ThenByDescending(m => (int)m["MatchId"]).ToList();
+            for (int row = 3; row < 9; row++)
+            {
+                int team = teams[sheet.Cells[row, 4].Text];
+                var results = games.Where(m => (int)m["Team1Id"] == team || (int)m["Team2Id"] == team).Take(5)
+                    .Select(m => (int?)m["WinnerTeamId"] == null ? 0 : (int)m["WinnerTeamId"] == team ? 1 : -1).Concat(new int[5]).Take(5);
+                var group = sheet.SparklineContainer.OfType<ExcelSparklineGroup>().Single(g => g.Any(s => s.Row == row && s.Column == 13));
+                Assert.Equal(results, Helpers.Field<int[]>(group.Renderer, "data"));
+            }
         }
 
         [Fact]

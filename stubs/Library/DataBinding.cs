@@ -1,5 +1,5 @@
 // Stand-in for the spreadsheet control library (not to be had here): filling a block of cells from a data source
-// (a DataTable or a list of objects, one row per item, one column per field) and writing cell edits back to it;
+// (a DataTable or a list of objects, one row per item, one column per field) and writing the user's edits back to it;
 // a control's DataSource binds its active sheet.
 using System;
 using System.Collections;
@@ -32,7 +32,7 @@ namespace FarPoint.Win.Spread.Data
 
         /// <summary>
         /// Puts every item of the source (a DataTable's rows) in a row from MapperInfo's cell on, its first
-        /// ColumnCount fields in columns; the sheet then writes edits of those cells back to the item.
+        /// ColumnCount fields in columns; the sheet then writes the user's edits of those cells back to the item.
         /// RowCount does not cut the rows short: 007 gives one less than its table has.
         /// </summary>
         public void FillSpreadDataByDataSource()
@@ -97,10 +97,22 @@ namespace FarPoint.Win.Spread
         public bool DataAutoSizeColumns { get; set; }
         internal readonly Dictionary<(int, int), Data.BoundField> bound = new Dictionary<(int, int), Data.BoundField>();
 
-        /// <summary>Writes a bound cell's new value back to its data source.</summary>
+        /// <summary>The cells a user's edit is changing, while it and the events it raises run (null otherwise).</summary>
+        private Model.CellRange userEdit;
+
+        /// <summary>Runs a user's edit (typing, Delete, a pick or click, a drag fill) of some cells: their new values go back to the source.</summary>
+        internal void ByUser(Model.CellRange cells, System.Action edit)
+        {
+            var before = userEdit;
+            userEdit = cells;
+            try { edit(); }
+            finally { userEdit = before; }
+        }
+
+        /// <summary>Writes a bound cell's new value back to its data source, where a user's edit changes the cell; what the code writes stays in the sheet.</summary>
         internal void WriteBack(int row, int column, object value)
         {
-            if (!bound.TryGetValue((row, column), out var field)) return;
+            if (userEdit?.Contains(row, column) != true || !bound.TryGetValue((row, column), out var field)) return;
             try { field.Value = value; }
             catch (FormatException) { }
             catch (InvalidCastException) { }

@@ -487,8 +487,9 @@ namespace FarPoint.Win.Spread
             var style = sheet.GetStyle(row, column);
             if (style.Locked && Protected(sheet)) return;
             var cell = sheet.Cells[row, column];
+            object value = null;
             if (style.CellType is CheckBoxCellType)
-                cell.Value = !(cell.Value is bool on && on);
+                value = !(cell.Value is bool on && on);
             else if (style.CellType is MultiOptionCellType options)
             {
                 var rect = CellBounds(sheet, row, column);
@@ -496,10 +497,14 @@ namespace FarPoint.Win.Spread
                 for (int i = 0; i < options.Items.Length; i++)
                     if (options.ItemBounds(rect, i).Contains(p)) chosen = i;
                 if (chosen < 0) return;
-                cell.Value = chosen;
+                value = chosen;
             }
             else if (!(style.CellType is ButtonCellType)) return;
-            ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(sheet, null, row, column));
+            sheet.ByUser(new CellRange(row, column, 1, 1), () =>
+            {
+                if (value != null) cell.Value = value;
+                ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(sheet, null, row, column));
+            });
         }
 
         protected override void OnDoubleClick(EventArgs e)
@@ -580,9 +585,12 @@ namespace FarPoint.Win.Spread
                 {
                     if (editor != list || list.SelectedItem == null) return;
                     CancelEdit();
-                    cell.Value = combo.EditorValue == EditorValue.ItemData && combo.ItemData != null ? combo.ItemData[list.SelectedIndex] : list.SelectedItem;
-                    Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
-                    ComboSelChange?.Invoke(this, new EditorNotifyEventArgs(sheet, list, row, column));
+                    sheet.ByUser(new CellRange(row, column, 1, 1), () =>
+                    {
+                        cell.Value = combo.EditorValue == EditorValue.ItemData && combo.ItemData != null ? combo.ItemData[list.SelectedIndex] : list.SelectedItem;
+                        Change?.Invoke(this, new ChangeEventArgs(sheet, row, column));
+                        ComboSelChange?.Invoke(this, new EditorNotifyEventArgs(sheet, list, row, column));
+                    });
                     combo.OnEditingStopped();
                 }
                 list.SelectionChangeCommitted += (s, e) => Commit();
@@ -640,6 +648,9 @@ namespace FarPoint.Win.Spread
 
         /// <summary>Puts typed text into a cell (a formula where allowed; null empties it) and raises Change.</summary>
         private void SetCellText(SheetView sheet, int row, int column, string text)
+            => sheet.ByUser(new CellRange(row, column, 1, 1), () => Type(sheet, row, column, text));
+
+        private void Type(SheetView sheet, int row, int column, string text)
         {
             var cell = sheet.Cells[row, column];
             object oldValue = cell.Value;

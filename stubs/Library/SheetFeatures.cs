@@ -120,6 +120,7 @@ namespace FarPoint.Win.Spread
                     var to = Data(r, c, true);
                     to.Value = series != null ? series(i) : source.Value;
                     to.Formula = onlyValues || series != null ? null : source.Formula;
+                    WriteBack(r, c, to.Value);
                     if (!onlyData) to.Style = source.Style.Over(new StyleInfo());
                 }
             }
@@ -280,9 +281,10 @@ namespace FarPoint.Win.Spread
             if (most <= 0) return from;
             var direction = most == down ? FillDirection.Down : most == up ? FillDirection.Up : most == right ? FillDirection.Right : FillDirection.Left;
             bool vertical = direction == FillDirection.Down || direction == FillDirection.Up;
-            if (fill) sheet.Fill(from.Row, from.Column, from.RowCount, from.ColumnCount, most, direction, DragFillDataOnly, false, true, CustomFillSeriesList);
-            return new CellRange(direction == FillDirection.Up ? row : from.Row, direction == FillDirection.Left ? column : from.Column,
+            var reached = new CellRange(direction == FillDirection.Up ? row : from.Row, direction == FillDirection.Left ? column : from.Column,
                 from.RowCount + (vertical ? most : 0), from.ColumnCount + (vertical ? 0 : most));
+            if (fill) sheet.ByUser(reached, () => sheet.Fill(from.Row, from.Column, from.RowCount, from.ColumnCount, most, direction, DragFillDataOnly, false, true, CustomFillSeriesList));
+            return reached;
         }
 
         /// <summary>The cell under a point of the grid as a one-cell range, or a range with counts -1.</summary>
