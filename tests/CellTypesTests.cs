@@ -45,11 +45,15 @@ namespace Spread.Tests
         }
 
         [Fact]
-        public void PlaceOrderOnAStockCellEmptiedWithDeleteOrdersTen()
+        public void PlaceOrderAfterLettersTypedInAStockCellAddsTenAndOnACellEmptiedWithDeleteOrdersTen()
         {
             var sample = Helpers.Open<Introduction>();
             var spread = Helpers.Field<FpSpread>(sample, "spread");
             var sheet = spread.Sheets[0];
+            var stock = Convert.ToInt32(sheet.Cells[0, 6].Value);
+            typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { sheet, 0, 6, "ten" });
+            Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, null, 0, 10));
+            Assert.Equal(stock + 10, sheet.Cells[0, 6].Value);
             sheet.ActiveColumnIndex = 6;
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Delete) });
             Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, null, 0, 10));

@@ -659,6 +659,13 @@ namespace FarPoint.Win.Spread
                 cell.Value = null;
             else if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
+            else if (sheet.GetStyle(row, column).CellType is NumberCellType)
+            {
+                // A number or currency cell takes a number or nothing; other text leaves its value as it was.
+                if (double.TryParse(text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out var number)) cell.Value = number;
+                else if (text.Trim() == "") cell.Value = null;
+                else { Invalidate(); return; }
+            }
             else
                 cell.Text = text;
             if (!Accept(sheet, row, column, oldValue, oldFormula)) { Invalidate(); return; }
