@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using Spread.Common.DataStore;
 using Xunit;
@@ -41,6 +43,24 @@ namespace Spread.Tests
             Assert.Equal(new[] { 209.4, 118.68 }, march.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["OrderTotal"])));
             var lines = data.OrderEntryDataSource.GetSalesReportByProduct(new DateTime(2019, 3, 1), new DateTime(2019, 3, 11));
             Assert.Equal(new[] { 1L, 2L, 3L }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["ProductID"])));
+        }
+    
+        [Fact]
+        public void AnOrderAddedTodayIsFoundWithItsDateAndInTodaysSalesReport()
+        {
+            string file = Path.Combine("Data", "fpWine.mdb"), copy = Path.GetTempFileName();
+            File.Copy(file, copy, true);
+            try
+            {
+                var orders = new DataService().OrderEntryDataSource;
+                string n = null;
+                Assert.Equal(1, orders.AddOrder(1, "Added Today", "Ground", 5m, n, n, n, n, n, n, n, n, n, n, n, n, n, n, n, n, n, n, "Cash", n, n, n, 40m, 45.5m, 0m, 45.5m, 0.5m));
+                var found = orders.FindOrders(new Dictionary<string, string> { ["SalesPerson"] = "Added Today" });
+                Assert.Equal(DateTime.Today, found.Rows.Cast<DataRow>().Single()["OrderDate"]);
+                var today = orders.GetSalesReportByDate(DateTime.Today, DateTime.Today);
+                Assert.Contains(45.5, today.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["OrderTotal"])));
+            }
+            finally { File.Copy(copy, file, true); File.Delete(copy); }
         }
     }
 }

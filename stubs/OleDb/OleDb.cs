@@ -1,7 +1,7 @@
 // Stand-in for the framework's System.Data.OleDb classes that 019 calls (the Jet provider can't run here):
 // compiled into 019's assembly, it hands each call on to SQLite through Mono.Data.Sqlite. The .mdb files
-// that the connection string names are SQLite databases. A query's Jet #date# literals go on as parameters that
-// hold the date as those files store it.
+// that the connection string names are SQLite databases. A query's Jet #date# literals, and the quoted dates of an
+// INSERT or UPDATE, go on as parameters that hold the date as those files store it.
 using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -29,7 +29,13 @@ namespace System.Data.OleDb
     {
         private readonly SqliteCommand command;
 
-        public OleDbCommand(string cmdText, OleDbConnection connection) { command = new SqliteCommand(cmdText, connection.Connection); }
+        public OleDbCommand(string cmdText, OleDbConnection connection)
+        {
+            command = new SqliteCommand(connection.Connection);
+            // In an INSERT or UPDATE, Jet stores a quoted US date (m/d/yyyy, with or without a time) in a date column as a date.
+            command.CommandText = Regex.IsMatch(cmdText, @"^\s*(insert|update)\b", RegexOptions.IgnoreCase)
+                ? JetDates.Parameters(command, cmdText, @"'(\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}(?::\d{2})?(?: ?[AP]M)?)?)'") : cmdText;
+        }
 
         public int ExecuteNonQuery() => command.ExecuteNonQuery();
         public void Dispose() => command.Dispose();
@@ -42,16 +48,26 @@ namespace System.Data.OleDb
         public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
         {
             var command = new SqliteCommand(selectConnection.Connection);
-            // Jet reads a #date# literal the US way, month first, as the invariant culture does.
-            command.CommandText = Regex.Replace(selectCommandText, @"#(\d[^#']*)#", m =>
-            {
-                string name = "@date" + command.Parameters.Count;
-                command.Parameters.AddWithValue(name, DateTime.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture).ToString("yyyy-MM-dd HH:mm:ss"));
-                return " " + name + " ";
-            });
+            command.CommandText = JetDates.Parameters(command, selectCommandText, @"#(\d[^#']*)#");
             adapter = new SqliteDataAdapter(command);
         }
 
         public int Fill(DataSet dataSet) => adapter.Fill(dataSet);
+    }
+
+    internal static class JetDates
+    {
+        /// <summary>
+        /// The SQL with each match of the pattern (its first group a date, read the US way, month first, as Jet and the
+        /// invariant culture do) in place of a parameter that holds the date as the files store it; a match that is no date stays.
+        /// </summary>
+        internal static string Parameters(SqliteCommand command, string sql, string pattern)
+            => Regex.Replace(sql, pattern, m =>
+            {
+                if (!DateTime.TryParse(m.Groups[1].Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date)) return m.Value;
+                string name = "@date" + command.Parameters.Count;
+                command.Parameters.AddWithValue(name, date.ToString("yyyy-MM-dd HH:mm:ss"));
+                return " " + name + " ";
+            });
     }
 }
