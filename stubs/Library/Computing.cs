@@ -7,6 +7,7 @@
 // package can't compute (#NAME?) has no value and shows its text. A name that is one OFFSET of a range, and
 // INDIRECT of a text, which the package doesn't know, are handed on as the range they give. Inserting or removing
 // rows and columns moves the A1 references of formulas and names that point past them.
+// Saving an Excel file writes this copy.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -186,6 +187,16 @@ namespace FarPoint.Win.Spread
                 if (!cells.TryGetValue(d, out var cell)) return false;
                 value = Read(() => cell.Value);
                 return value != null;
+            }
+        }
+
+        /// <summary>Writes the copy as an .xlsx workbook: the sheets' values, their formulas as formulas, and the names.</summary>
+        internal void Save(SheetView sheet, System.IO.Stream stream)
+        {
+            lock (this)
+            {
+                Update(sheet);
+                book.SaveAs(stream);
             }
         }
 
