@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using FarPoint.Win.Spread;
 using GrapeCity.FinancialKPI;
@@ -37,11 +38,25 @@ namespace Spread.Tests
         public void LiabilityKPIsMeetTheirTargetAtOrBelowItAndOnlyRevenueTrendsAreRelative()
         {
             var dashboard = Helpers.Sheet(Helpers.Open<FinancialKPIControl>());
-            Assert.Contains("Sheet1!$E$6 >= Sheet1!$F$6", dashboard.Cells[6, 6].Formula);
+            Assert.Contains("Sheet1!$E$7 >= Sheet1!$F$7", dashboard.Cells[6, 6].Formula);
             Assert.Equal("Days Sales Outstanding", dashboard.Cells[12, 1].Text);
-            Assert.Contains("Sheet1!$E$12 <= Sheet1!$F$12", dashboard.Cells[12, 6].Formula);
+            Assert.Contains("Sheet1!$E$13 <= Sheet1!$F$13", dashboard.Cells[12, 6].Formula);
             Assert.Equal("(Workspace!$C$3 - Workspace!$H$3) / Workspace!$H$3", dashboard.Cells[6, 8].Formula);
             Assert.Equal("(Workspace!$C$7 - Workspace!$H$7)", dashboard.Cells[11, 8].Formula);
+        }
+
+        [Fact]
+        public void AKPIsMetComparesItsOwnActualAndTarget()
+        {
+            var sample = Helpers.Open<FinancialKPIControl>();
+            var dashboard = Helpers.Sheet(sample);
+            var workspace = Helpers.Field<FpSpread>(sample, "fpSpread").Sheets["Workspace"];
+            int roa = Enumerable.Range(0, dashboard.RowCount).Single(r => dashboard.Cells[r, 1].Text == "Return on Assets");
+            double target = Convert.ToDouble(workspace.Cells[10, 3].Value);   // Return on Assets is KPI 9: Workspace row 11
+            workspace.Cells[10, 2].Value = target + 0.005;
+            Assert.Equal("\u2713", dashboard.Cells[roa, 6].Value);
+            workspace.Cells[10, 2].Value = target - 0.005;
+            Assert.Equal("\u2715", dashboard.Cells[roa, 6].Value);
         }
 
         [Fact]

@@ -158,16 +158,16 @@ namespace GrapeCity.FinancialKPI
                     sheet.Cells[r, 5].Formula = string.Format("Workspace!$D${0}", kvPair.Key + 2);
                     if (kvPair.Value.Type == KPIType.Liability)
                     {
-                        // The loop index r is 0-based while the A1 reference is 1-based, so
-                        // Sheet1!$E${r} points one row above the row being set. For "Lower" KPIs,
+                        // The loop index r is 0-based while the A1 reference is 1-based, so the
+                        // row's own A1 row is r + 1. For "Lower" KPIs,
                         // an actual at or below target earns the tick.
-                        sheet.Cells[r, 6].Formula = string.Format("IF(Sheet1!$E${0} <= Sheet1!$F${1}, \"{2}\", \"{3}\")", r, r, _tickSymbol, _crossSymbol);
+                        sheet.Cells[r, 6].Formula = string.Format("IF(Sheet1!$E${0} <= Sheet1!$F${1}, \"{2}\", \"{3}\")", r + 1, r + 1, _tickSymbol, _crossSymbol);
                     }
                     else
                     {
                         // For all other KPI types, an actual at or above target earns the tick; a
                         // tie always counts as met.
-                        sheet.Cells[r, 6].Formula = string.Format("IF(Sheet1!$E${0} >= Sheet1!$F${1}, \"{2}\", \"{3}\")", r, r, _tickSymbol, _crossSymbol);
+                        sheet.Cells[r, 6].Formula = string.Format("IF(Sheet1!$E${0} >= Sheet1!$F${1}, \"{2}\", \"{3}\")", r + 1, r + 1, _tickSymbol, _crossSymbol);
                     }
                     // Trend is current actual (Workspace column C) minus previous-month actual
                     // (column H), read from the same Workspace row.
