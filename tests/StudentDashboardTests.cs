@@ -51,11 +51,15 @@ namespace Spread.Tests
         }
 
         [Fact]
-        public void TheScoreAveragesAssignmentsAndAssessmentsAndTheGradeStepsByTens()
+        public void TheScoreAveragesTheTenMarksAndTheGradeStepsByTens()
         {
             var spread = Helpers.Field<FpSpread>(Helpers.Open<StudentDashboardControl>(), "fpSpread");
             var data = spread.Sheets["Data"];
-            Assert.Equal("AVERAGE(Data!$D$5:$H$5, Data!$J$5:$N$5)", data.Cells[4, 16].Formula);
+            var olivia = Scores(DateTime.Now.Month < 7 ? 1 : 2, DateTime.Now.Year, 1);
+            var marks = olivia["AssignmentScores"].Concat(olivia["AssessmentScores"]).Select(m => (double)m).ToList();
+            Assert.Equal(10, marks.Count);
+            Assert.Equal(marks.Average(), Convert.ToDouble(data.Cells[3, 16].Value), 6);
+            Assert.Equal((int)olivia["AssessmentScores"][4], Convert.ToInt32(spread.Sheets[0].Cells[5, 13].Value));   // Last Test: the fifth assessment
             Assert.Equal("IF($Q$5 >= 90, \"A\", IF($Q$5 >= 80, \"B\", IF($Q$5 >= 70, \"C\", IF($Q$5 >= 60, \"D\", \"F\"))))", data.Cells[4, 17].Formula);
             Assert.Equal("Data!$Q$5", spread.Sheets[0].Cells[6, 7].Formula);
             Assert.Equal("Data!$R$5", spread.Sheets[0].Cells[6, 5].Formula);

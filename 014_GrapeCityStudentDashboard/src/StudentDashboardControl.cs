@@ -428,9 +428,9 @@ namespace GrapeCity.StudentDashboard
                     DecimalPlaces = 0,
                 };
                 // Formula rows are 1-based, so sheet row i+3 is spreadsheet row i+4. The average
-                // covers assignments D:H and assessments J:N, and the result lands in column Q.
-                sheet.Cells[i + 3, 16].Formula = string.Format("AVERAGE(Data!$D${0}:$H${1}, Data!$J${2}:", (i + 4), (i + 4), (i + 4)) +
-                                                   string.Format("$N${0})", (i + 4));
+                // covers assignments D:H and assessments K:O, and the result lands in column Q.
+                sheet.Cells[i + 3, 16].Formula = string.Format("AVERAGE(Data!$D${0}:$H${1}, Data!$K${2}:", (i + 4), (i + 4), (i + 4)) +
+                                                   string.Format("$O${0})", (i + 4));
                 // Turns the score in Q into a letter: 90 or more is A, 80 B, 70 C, 60 D, and
                 // anything lower is F. For example, 85 gives "B".
                 sheet.Cells[i + 3, 17].Formula = string.Format("IF($Q${0} >= 90, \"A\", IF($Q${1} >= 80, \"B\", ", (i + 4), (i + 4)) +
@@ -449,11 +449,11 @@ namespace GrapeCity.StudentDashboard
                 sheet.Cells[row + i, col].Value = this._students[i].Name;
                 sheet.Cells[row + i, col + 1].Value = this._students[i].EnglishLanguageDeficient ? "E" : string.Empty;
                 sheet.Cells[row + i, col + 2].Value = this._students[i].SpecialEdStudent ? "S" : string.Empty;
-                // These formulas pull Data columns Q (score), R (grade) and N into the dashboard
+                // These formulas pull Data columns Q (score), R (grade) and O into the dashboard
                 // row for the same student.
                 sheet.Cells[row + i, col + 5].Formula = string.Format("Data!$Q${0}", i + 4);
                 sheet.Cells[row + i, col + 3].Formula = string.Format("Data!$R${0}", i + 4);
-                sheet.Cells[row + i, col + 11].Formula = string.Format("Data!$N${0}", i + 4);
+                sheet.Cells[row + i, col + 11].Formula = string.Format("Data!$O${0}", i + 4);
 
                 //Score bullet graph
                 BulletSparkline scoreBulletSparkline = new BulletSparkline(sheet, row + i, 6,
@@ -489,7 +489,7 @@ namespace GrapeCity.StudentDashboard
                 sheet.Cells[row + i, col + 9].Formula = string.Format("Data!$I${0}", i + 4);
 
                 //Assessments column graph
-                sheet.AddSparkline(new SheetCellRange(fpSpread.Sheets["Data"], (i + 3), 9, 1, 5), new CellRange(row + i, col + 10, 1, 1), SparklineType.Column, new ExcelSparklineSetting());
+                sheet.AddSparkline(new SheetCellRange(fpSpread.Sheets["Data"], (i + 3), 10, 1, 5), new CellRange(row + i, col + 10, 1, 1), SparklineType.Column, new ExcelSparklineSetting());
                 sheet.Cells[row + i, col + 13].Formula = string.Format("Data!$V${0}", i + 4);
                 sheet.Cells[row + i, col + 14].Formula = string.Format("Data!$W${0}", i + 4);
                 sheet.Cells[row + i, col + 15].Formula = string.Format("Data!$X${0}", i + 4);
