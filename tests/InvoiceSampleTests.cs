@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using GrapeCity.InvoiceSample;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -21,6 +23,22 @@ namespace Spread.Tests
             var until = DateTime.Now.AddSeconds(10);
             while (spread.Sheets.Find(name) == null && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(10); }
             return spread.Sheets.Find(name);
+        }
+
+        /// <summary>After the sheet shows, the pool thread saves the invoice's totals, its last step; the data file is put back only after that.</summary>
+        private static JObject WaitForSaved(string id)
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            while (true)
+            {
+                try
+                {
+                    var invoice = JArray.Parse(File.ReadAllText(InvoiceFile)).OfType<JObject>().Single(i => (string)i["ID"] == id);
+                    if ((double)invoice["TotalAmount"] != 0 || DateTime.Now > until) return invoice;
+                }
+                catch (JsonReaderException) { }   // read while being written
+                Application.DoEvents(); Thread.Sleep(10);
+            }
         }
 
         [Fact]
@@ -42,6 +60,26 @@ namespace Spread.Tests
                 Helpers.Field<ComboBox>(sample, "_comboCustomer").SelectedIndex = 1;
                 Assert.NotNull(WaitForSheet(spread, "INV-1003"));
                 Assert.Equal(new[] { "INV-1003" }, spread.Sheets.Select(s => s.SheetName));
+                WaitForSaved("INV-1003");
+            }
+            finally { File.WriteAllText(InvoiceFile, saved); }
+        }
+
+        [Fact]
+        public void OKIsEnabledAgainOnCheckingAnInvoiceAfterAnOKWithNoneChecked()
+        {
+            var saved = File.ReadAllText(InvoiceFile);
+            try
+            {
+                var sample = Helpers.Open<InvoiceControl>();
+                WaitForSaved("INV-1001");
+                var list = Helpers.Field<CheckedListBox>(sample, "_invoiceListBox");
+                var ok = Helpers.Field<Button>(sample, "_btnOK");
+                list.SetItemChecked(0, false);
+                typeof(InvoiceControl).GetMethod("BtnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new object[] { ok, EventArgs.Empty });
+                Assert.False(ok.Enabled);
+                list.SetItemChecked(0, true);
+                Assert.True(ok.Enabled);
             }
             finally { File.WriteAllText(InvoiceFile, saved); }
         }
@@ -65,6 +103,7 @@ namespace Spread.Tests
                 Assert.Equal($"INV-1001!$J${Row("TotalPartsAmount")} + INV-1001!$J${Row("TotalServiceAmount")} + INV-1001!$J${Row("TotalTax")}", sheet.Cells["TotalAmount"].Formula);
                 Assert.Equal(0.05m, sheet.Cells["ServiceTaxRate"].Value);
                 Assert.Equal(0.08m, sheet.Cells["PartsTaxRate"].Value);
+                WaitForSaved("INV-1001");
             }
             finally { File.WriteAllText(InvoiceFile, saved); }
         }
@@ -75,13 +114,11 @@ namespace Spread.Tests
             var saved = File.ReadAllText(InvoiceFile);
             try
             {
-                Assert.NotNull(WaitForSheet(Helpers.Field<FpSpread>(Helpers.Open<InvoiceControl>(), "_fpSpread"), "INV-1001"));
-                JObject Invoice() => JArray.Parse(File.ReadAllText(InvoiceFile)).OfType<JObject>().Single(i => (string)i["ID"] == "INV-1001");
-                var until = DateTime.Now.AddSeconds(10);
-                while ((double)Invoice()["TotalAmount"] == 0 && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(10); }
+                Helpers.Open<InvoiceControl>();
+                var invoice = WaitForSaved("INV-1001");
                 // Services 35 + 25, parts 12.50 + 18.75, tax 31.25 * 8% + 60 * 5%.
-                Assert.Equal((60.0, 31.25, 96.75), ((double)Invoice()["TotalServiceAmount"], (double)Invoice()["TotalPartsAmount"], (double)Invoice()["TotalAmount"]));
-                Assert.Equal(JTokenType.Float, Invoice()["TotalAmount"].Type);
+                Assert.Equal((60.0, 31.25, 96.75), ((double)invoice["TotalServiceAmount"], (double)invoice["TotalPartsAmount"], (double)invoice["TotalAmount"]));
+                Assert.Equal(JTokenType.Float, invoice["TotalAmount"].Type);
             }
             finally { File.WriteAllText(InvoiceFile, saved); }
         }

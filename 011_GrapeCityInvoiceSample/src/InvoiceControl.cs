@@ -108,6 +108,8 @@ namespace GrapeCity.InvoiceSample
 
             // Generate and output invoice.
             this._btnOK.Click += this.BtnOK_Click;
+            // Checking an invoice enables OK again after an OK with nothing checked disabled it.
+            this._invoiceListBox.ItemCheck += this.InvoiceListBox_ItemCheck;
             // This event is triggered each time the FPSpread Active Sheet is changed.
             this._fpSpread.ActiveSheetChanged += this.FpSpread_ActiveSheetChanged;
 
@@ -137,8 +139,8 @@ namespace GrapeCity.InvoiceSample
         // Show message to select invoice to generate.
         private void ShowInvoiceSelectionMsgSheet()
         {
-            // This repeats the caller's check. The method also serves to set the OK button from
-            // the current check state.
+            // This repeats the caller's check, so the else branch is not reached; checking an
+            // invoice enables OK again (InvoiceListBox_ItemCheck).
             if (this._invoiceListBox.CheckedItems.Count == 0)
             {
                 this._fpSpread.Sheets.Clear();
@@ -903,6 +905,14 @@ namespace GrapeCity.InvoiceSample
             this._fpSpread.SuspendLayout();
             this.GenerateInvoice();
             this._fpSpread.ResumeLayout(true);
+        }
+
+        private void InvoiceListBox_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            if (e.NewValue == CheckState.Checked)
+            {
+                this._btnOK.Enabled = true;
+            }
         }
 
         private void ComboCustomer_SelectedIndexChanged(object sender, EventArgs e)
