@@ -69,6 +69,9 @@ namespace Spread.Tests
             closer.Stop();
             Assert.Equal("Total match (M) must be greater or equal to Won(W)+L(Loss)+D(Draw).", shown);
             Assert.Empty(spread.Controls.OfType<TextBox>());
+            typeof(FpSpread).GetMethod("BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { null });
+            spread.Controls.OfType<TextBox>().Single().Text = "";   // W emptied (F2, Backspace): nothing to compare
+            Assert.Single(spread.Controls.OfType<TextBox>());
         }
 
         [Fact]

@@ -108,10 +108,11 @@ namespace GrapeCity.PointTable
             // Columns 5 to 8 are M, W, L and D. An edit is rejected when W+L+D would exceed M.
             if(e.Column >= 5 && e.Column <= 8)
             {
-                int totalMatch = Convert.ToInt32(fpSpread.Sheets[0].Cells[e.Row, 5].Text);
-                int won = Convert.ToInt32(fpSpread.Sheets[0].Cells[e.Row, 6].Text);
-                int loss = Convert.ToInt32(fpSpread.Sheets[0].Cells[e.Row, 7].Text);
-                int draw = Convert.ToInt32(fpSpread.Sheets[0].Cells[e.Row, 8].Text);
+                // While a value is not a number (e.g. emptied by Backspace), there is nothing to compare.
+                if (!int.TryParse(fpSpread.Sheets[0].Cells[e.Row, 5].Text, out int totalMatch) ||
+                    !int.TryParse(fpSpread.Sheets[0].Cells[e.Row, 6].Text, out int won) ||
+                    !int.TryParse(fpSpread.Sheets[0].Cells[e.Row, 7].Text, out int loss) ||
+                    !int.TryParse(fpSpread.Sheets[0].Cells[e.Row, 8].Text, out int draw)) return;
                 if (totalMatch < (won + loss + draw))
                 {
                     fpSpread.CancelCellEditing();
