@@ -102,7 +102,7 @@ namespace Spread.CellTypes.Features
             this.autoCompleteModeLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right));
             this.autoCompleteModeLabel.AutoSize = true;
-            this.autoCompleteModeLabel.Location = new System.Drawing.Point(6, 37);
+            this.autoCompleteModeLabel.Location = new System.Drawing.Point(6, 130);
             this.autoCompleteModeLabel.Name = "autoCompleteModeLabel";
             this.autoCompleteModeLabel.Size = new System.Drawing.Size(106, 13);
             this.autoCompleteModeLabel.TabIndex = 34;
@@ -125,7 +125,7 @@ namespace Spread.CellTypes.Features
             this.customSourceLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right));
             this.customSourceLabel.AutoSize = true;
-            this.customSourceLabel.Location = new System.Drawing.Point(6, 86);
+            this.customSourceLabel.Location = new System.Drawing.Point(6, 182);
             this.customSourceLabel.Name = "customSourceLabel";
             this.customSourceLabel.Size = new System.Drawing.Size(110, 13);
             this.customSourceLabel.TabIndex = 38;
@@ -148,7 +148,7 @@ namespace Spread.CellTypes.Features
             this.applyToColumnLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right));
             this.applyToColumnLabel.AutoSize = true;
-            this.applyToColumnLabel.Location = new System.Drawing.Point(6, 130);
+            this.applyToColumnLabel.Location = new System.Drawing.Point(6, 37);
             this.applyToColumnLabel.Name = "applyToColumnLabel";
             this.applyToColumnLabel.Size = new System.Drawing.Size(87, 13);
             this.applyToColumnLabel.TabIndex = 36;
@@ -171,7 +171,7 @@ namespace Spread.CellTypes.Features
             this.autoFillDataSourceLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right));
             this.autoFillDataSourceLabel.AutoSize = true;
-            this.autoFillDataSourceLabel.Location = new System.Drawing.Point(6, 182);
+            this.autoFillDataSourceLabel.Location = new System.Drawing.Point(6, 86);
             this.autoFillDataSourceLabel.Name = "autoFillDataSourceLabel";
             this.autoFillDataSourceLabel.Size = new System.Drawing.Size(104, 13);
             this.autoFillDataSourceLabel.TabIndex = 32;

@@ -59,6 +59,7 @@ namespace Spread.CellTypes.Features
             // Without trimming, Split would yield an empty last entry.
             tempColumnNames = tempColumnNames.TrimEnd(new[] { '|' });
             applyColumnComboBox.DataSource = tempColumnNames.Split('|');
+            _autoCompleteStringcollection = new AutoCompleteStringCollection();
             applyColumnComboBox.SelectedIndex = 0;
 
             // Split keeps leading spaces, and the long dates break at their inner commas into
@@ -67,7 +68,6 @@ namespace Spread.CellTypes.Features
 
             customListBox.DataSource = items;
 
-            _autoCompleteStringcollection = new AutoCompleteStringCollection();
             _autoCompleteStringcollection.AddRange(items);
         }
 
