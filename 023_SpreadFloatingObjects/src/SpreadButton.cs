@@ -33,9 +33,9 @@ namespace Spread.FloatingObjects
             // Size comes from the control's own Width and Height, so anything past r is cut off by
             // the clip.
             g.FillRectangle(new SolidBrush(BackColor), r);
-            g.DrawString(Text, Font, new SolidBrush(ForeColor.IsEmpty ? Color.Black : ForeColor), r.X, r.Y);
-            // Drawn last so the button border sits over the fill and text.
+            // The button face is drawn over the fill, and the caption on the face.
             System.Windows.Forms.ControlPaint.DrawButton(g, r, ButtonState.All);
+            g.DrawString(Text, Font, new SolidBrush(ForeColor.IsEmpty ? Color.Black : ForeColor), r.X, r.Y);
 
             // and restore the old clip region.
             g.SetClip(oldClip, CombineMode.Replace);
