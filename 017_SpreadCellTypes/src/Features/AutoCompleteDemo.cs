@@ -58,8 +58,8 @@ namespace Spread.CellTypes.Features
             }
             // Without trimming, Split would yield an empty last entry.
             tempColumnNames = tempColumnNames.TrimEnd(new[] { '|' });
-            applyColumnComboBox.DataSource = tempColumnNames.Split('|');
             _autoCompleteStringcollection = new AutoCompleteStringCollection();
+            applyColumnComboBox.DataSource = tempColumnNames.Split('|');
             applyColumnComboBox.SelectedIndex = 0;
 
             // Split keeps leading spaces, and the long dates break at their inner commas into
