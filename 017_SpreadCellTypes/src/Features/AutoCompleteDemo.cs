@@ -58,6 +58,7 @@ namespace Spread.CellTypes.Features
             }
             // Without trimming, Split would yield an empty last entry.
             tempColumnNames = tempColumnNames.TrimEnd(new[] { '|' });
+            _autoCompleteStringcollection = new AutoCompleteStringCollection();
             applyColumnComboBox.DataSource = tempColumnNames.Split('|');
             applyColumnComboBox.SelectedIndex = 0;
 
@@ -67,7 +68,6 @@ namespace Spread.CellTypes.Features
 
             customListBox.DataSource = items;
 
-            _autoCompleteStringcollection = new AutoCompleteStringCollection();
             _autoCompleteStringcollection.AddRange(items);
         }
 
