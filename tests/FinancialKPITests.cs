@@ -80,5 +80,16 @@ namespace Spread.Tests
             Assert.Equal("Workspace!$C$3", dashboard.Cells[6, 4].Formula);
             Assert.NotNull(workspace.Cells[2, 2].Value);
         }
+
+        [Fact]
+        public void QuickRatioTrendShowsTheDifferenceAsTheSheetRoundsIt()
+        {
+            var sample = Helpers.Open<FinancialKPIControl>();
+            var workspace = Helpers.Field<FpSpread>(sample, "fpSpread").Sheets["Workspace"];
+            workspace.Cells[12, 2].Value = 0.56;
+            workspace.Cells[12, 7].Value = 0.6;
+            Assert.Equal("Quick Ratio", Helpers.Sheet(sample).Cells[19, 1].Text);
+            Assert.Equal("-0.04", Helpers.Sheet(sample).Cells[19, 8].Text);
+        }
     }
 }

@@ -141,6 +141,21 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void CellStylesFormatCellsNumberFormatShapesTheCellsText()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var target = Helpers.Field<FpSpread>(sample, "fpSpread1").ActiveSheet;
+            target.Cells[0, 0].Value = 0.256;
+            Helpers.WhenShown<FormatCells>(dialog =>
+            {
+                Helpers.Field<ComboBox>(dialog, "numberFormat").Text = "0%";
+                dialog.AcceptButton.PerformClick();
+            });
+            Raise(sample, "formatCellsToolStripMenuItem_Click");
+            Assert.Equal("26%", target.Cells[0, 0].Text);
+        }
+
+        [Fact]
         public void DragFillFillsTheSelectedBlockDownwards()
         {
             var sample = Helpers.Open<DragFillDemo>();

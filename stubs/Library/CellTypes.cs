@@ -15,7 +15,7 @@ namespace FarPoint.Win.Spread.CellType
 
         public virtual void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
         {
-            FpSpread.DrawText(g, r, appearance, FormatText(value), value is IConvertible && !(value is string) && !(value is bool));
+            FpSpread.DrawText(g, r, appearance, appearance.Text ?? FormatText(value), value is IConvertible && !(value is string) && !(value is bool));
         }
     }
 

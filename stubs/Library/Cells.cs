@@ -67,7 +67,7 @@ namespace FarPoint.Win.Spread
             get
             {
                 var type = sheet.GetStyle(Row1, Column1).CellType as BaseCellType;
-                return sheet.FpSpread?.EditingText(sheet, Row1, Column1) ?? (type != null || Value is GrapeCity.CalcEngine.IReadonlyPrimitiveValue ? (type ?? new GeneralCellType()).FormatText(Value) : Convert.ToString(Value, CultureInfo.CurrentCulture));
+                return sheet.FpSpread?.EditingText(sheet, Row1, Column1) ?? sheet.Formatted(Row1, Column1, type, Value) ?? (type != null || Value is GrapeCity.CalcEngine.IReadonlyPrimitiveValue ? (type ?? new GeneralCellType()).FormatText(Value) : Convert.ToString(Value, CultureInfo.CurrentCulture));
             }
             set => Value = double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out var number) ? (object)number : value;
         }

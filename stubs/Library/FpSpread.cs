@@ -223,7 +223,8 @@ namespace FarPoint.Win.Spread
                             var rect = new Rectangle((int)c.Pos, top + hr * size, (int)w, size * (span?.RowCount ?? 1));
                             g.FillRectangle(headerBrush, rect);
                             g.DrawRectangle(headerPen, rect);
-                            var text = cells?.Data(hr, c.Index, false)?.Value?.ToString()
+                            var value = cells?.Data(hr, c.Index, false)?.Value;
+                            var text = (value == null ? null : cells.Formatted(hr, c.Index, cells.GetStyle(hr, c.Index).CellType, value) ?? value.ToString())
                                 ?? (hr < headerRows - 1 ? "" : sheet.columnData.TryGetValue(c.Index, out var d) && d.Label != null ? d.Label : ColumnName(c.Index));
                             if (hr == headerRows - 1 && cells?.GetStyle(hr, c.Index).CellType is BaseCellType type) type.PaintCell(g, rect, header, text, false, false, 1f);
                             else DrawText(g, rect, header, text, false);
@@ -286,7 +287,8 @@ namespace FarPoint.Win.Spread
             var appearance = new Appearance
             {
                 BackColor = style.BackColor, ForeColor = style.ForeColor, Font = style.Font ?? Font,
-                HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment, TextIndent = sheet.textIndents.TryGetValue((row, column), out var indent) ? indent : 0
+                HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment, TextIndent = sheet.textIndents.TryGetValue((row, column), out var indent) ? indent : 0,
+                Text = sheet.Formatted(row, column, style.CellType, value)
             };
             bool selected = Focused && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex;
             var textRect = rect;

@@ -47,5 +47,7 @@ namespace FarPoint.Win.Spread
         public CellHorizontalAlignment HorizontalAlignment { get; set; }
         public CellVerticalAlignment VerticalAlignment { get; set; }
         internal int TextIndent { get; set; }
+        /// <summary>The value's text through the cell's number format, where that shapes it.</summary>
+        internal string Text { get; set; }
     }
 }

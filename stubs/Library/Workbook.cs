@@ -576,7 +576,7 @@ namespace GrapeCity.Spreadsheet
         public string NumberFormat
         {
             get => sheet.numberFormats.TryGetValue((row, column), out var f) ? f : "General";
-            set { foreach (var p in Cells()) sheet.numberFormats[p] = value; }
+            set { foreach (var p in Cells()) sheet.numberFormats[p] = value; sheet.FpSpread?.Invalidate(); }
         }
         public IFont Font => new Font(this);
 

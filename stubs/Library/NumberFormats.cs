@@ -1,0 +1,32 @@
+// Stand-in for the spreadsheet control library (not to be had here): a cell's number format shapes the text the
+// grid draws and Text gives, through the NuGet package ExcelNumberFormat (the version ClosedXML brings), where the
+// cell has no cell type that formats its value itself.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using FarPoint.Win.Spread.CellType;
+
+namespace FarPoint.Win.Spread
+{
+    public partial class SheetView
+    {
+        private static readonly Dictionary<string, ExcelNumberFormat.NumberFormat> formats = new Dictionary<string, ExcelNumberFormat.NumberFormat>();
+
+        /// <summary>A number or date shown through the cell's number format (General where it has none; a fraction
+        /// then shows ten significant digits at most, as a worksheet cell does); null for other values, and where the
+        /// cell type formats the value.</summary>
+        internal string Formatted(int row, int column, ICellType type, object value)
+        {
+            if (!(type == null || type is GeneralCellType || type is MaskCellType) || !(value is IConvertible) || value is string || value is bool)
+                return null;
+            if (!numberFormats.TryGetValue((row, column), out var code) || string.IsNullOrEmpty(code) || code == "General")
+            {
+                if (value is DateTime || !(value is double d) || d == Math.Floor(d)) return null;
+                code = "General";
+                value = double.Parse(d.ToString("G10", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            }
+            if (!formats.TryGetValue(code, out var format)) formats[code] = format = new ExcelNumberFormat.NumberFormat(code);
+            return format.IsValid ? format.Format(value, CultureInfo.CurrentCulture) : null;
+        }
+    }
+}
