@@ -138,6 +138,15 @@ namespace Spread.Tests
             Assert.Equal(System.Drawing.Color.Gold.ToArgb(), gallery.ActiveSheet.Cells[15, 0].BackColor.ToArgb());
             Assert.True(gallery.ActiveSheet.Cells[15, 0].Font.Bold);
             Assert.Equal("0.00", gallery.AsWorkbook().Styles["Golden"].NumberFormat);
+
+            // The scratch cell went back to Normal: a second new style takes none of the first one's format.
+            var dialog3 = new NewStyle();
+            Helpers.Field<TextBox>(dialog3, "styleNameTextBox").Text = "Plain";
+            typeof(CellStyles).GetField("newStyle", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sample, dialog3);
+            Raise(sample, "NewStyle_OKdialog");
+            Assert.Equal("Plain", gallery.AsWorkbook().ActiveSheet.Cells[15, 1].Style.Name);
+            Assert.False(gallery.AsWorkbook().Styles["Plain"].Font.Bold);
+            Assert.Equal("General", gallery.AsWorkbook().Styles["Plain"].NumberFormat);
         }
 
         [Fact]
@@ -153,6 +162,24 @@ namespace Spread.Tests
             });
             Raise(sample, "formatCellsToolStripMenuItem_Click");
             Assert.Equal("26%", target.Cells[0, 0].Text);
+        }
+
+        [Fact]
+        public void CellStylesAccentStyleTakesTheColourSchemesAccentAndNormalTakesItOff()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var target = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            var cell = target.ActiveSheet.Cells[0, 0];
+            Assert.Equal(0xC6EFCE, Helpers.Sheet(sample, "fpSpread2").Cells[1, 2].BackColor.ToArgb() & 0xFFFFFF);
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 11, 0, 0, 0, MouseButtons.Left, false, false));
+            Assert.Equal(0x4472C4, cell.BackColor.ToArgb() & 0xFFFFFF);
+            var scheme = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(scheme, "<a:clrScheme xmlns:a='http://schemas.openxmlformats.org/drawingml/2006/main'><a:accent1><a:srgbClr val='C00000'/></a:accent1></a:clrScheme>");
+            target.AsWorkbook().Theme.ColorScheme.Load(scheme);
+            Assert.Equal(0xC00000, cell.BackColor.ToArgb() & 0xFFFFFF);
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 1, 0, 0, 0, MouseButtons.Left, false, false));
+            Assert.True(cell.BackColor.IsEmpty);
+            Assert.True(cell.ForeColor.IsEmpty);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Stand-in for the spreadsheet control library (not to be had here): the workbook API (IWorkbook, IWorksheet,
 // IRange, named styles, borders, names, tables, hyperlinks, shapes) over the control's own sheets. It holds what is
-// set and gives it back; a named style shows through the colours, font, alignment and border it holds.
+// set and gives it back; a named style shows through the colours, font, alignment, border and number format it
+// holds (the built-in styles' looks and the theme: Themes.cs).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -83,14 +84,19 @@ namespace GrapeCity.Spreadsheet
         public Color Color { get; }
     }
 
-    /// <summary>A border with the same line on every side.</summary>
+    /// <summary>A border with the same line on every side (or, for a built-in style's look, on the bottom only).</summary>
     public class Border
     {
         public Border(BorderLine line) { Line = line; }
+        internal Border(BorderLine line, bool bottom) : this(line) { this.bottom = bottom; }
+        private readonly bool bottom;
         public BorderLine Line { get; }
         internal FarPoint.Win.IBorder ToCellBorder()
-            => Line == null || Line.Style == BorderLineStyle.None ? null
-                : new FarPoint.Win.ComplexBorder(new FarPoint.Win.ComplexBorderSide(Line.Color.Value, (int)Line.Style));
+        {
+            if (Line == null || Line.Style == BorderLineStyle.None) return null;
+            var side = new FarPoint.Win.ComplexBorderSide(Line.Color.Value, (int)Line.Style);
+            return bottom ? new FarPoint.Win.ComplexBorder(null, null, null, side) : new FarPoint.Win.ComplexBorder(side);
+        }
     }
 
     public interface IBorders { void ApplyBorder(Border border); }
@@ -156,19 +162,6 @@ namespace GrapeCity.Spreadsheet
         IThemeScheme ColorScheme { get; }
         IThemeScheme EffectScheme { get; }
         IThemeScheme FontScheme { get; }
-    }
-
-    internal class Theme : ITheme
-    {
-        internal class Scheme : IThemeScheme
-        {
-            public string File;
-            public void Load(string fileName) => File = fileName;
-        }
-        public string File;
-        public IThemeScheme ColorScheme { get; } = new Scheme();
-        public IThemeScheme EffectScheme { get; } = new Scheme();
-        public IThemeScheme FontScheme { get; } = new Scheme();
     }
 
     public struct CellReference
@@ -383,6 +376,8 @@ namespace GrapeCity.Spreadsheet
             this.spread = spread;
             FormulaEngine = new FormulaEngine(spread);
             foreach (BuiltInStyle style in Enum.GetValues(typeof(BuiltInStyle))) styles.Add(new Style(NameOf(style)) { builtIn = true });
+            styles.ForEach(s => s.Look(theme));
+            theme.Changed = Retheme;
         }
 
         /// <summary>A built-in style's name: Accent1_20 is "20% - Accent1", Comma_0 is "Comma [0]", CheckCell is "Check Cell".</summary>
@@ -400,9 +395,6 @@ namespace GrapeCity.Spreadsheet
         public IWorkbookSet WorkbookSet => this;
         public IStyles Styles => this;
         public INames Names => this;
-        public ITheme Theme { get; private set; } = new Theme();
-        public void ApplyTheme(string fileName) => Theme = new Theme { File = fileName };
-        public void ApplyTheme(ITheme theme) => Theme = theme;
         void INames.Add(string name, string refersTo) { names[name] = refersTo; ComputedCopy.Changed(); }
         public CalculationEngine CalculationEngine { get; } = new CalculationEngine();
         public Localization.LanguagePackage LanguagePackage { get; set; } = new Localization.LanguagePackage("English", "English");
@@ -681,7 +673,7 @@ namespace GrapeCity.Spreadsheet
     }
 
     /// <summary>A named style, or (with a target) a range's cells seen as a style, which also tells the named one they have.</summary>
-    internal class Style : IStyle, IFont, IInterior, IBorders
+    internal partial class Style : IStyle, IFont, IInterior, IBorders
     {
         private readonly Range target;
         private string fontName;
@@ -723,7 +715,12 @@ namespace GrapeCity.Spreadsheet
         }
 
         public void ApplyBorder(Border border) { this.border = border; target?.ApplyBorder(border); }
-        public void ApplyInterior(Fill fill) { if (fill != null) ((IInterior)this).Color = fill.Color; }
+        /// <summary>Takes a fill's colour; no fill leaves none.</summary>
+        public void ApplyInterior(Fill fill)
+        {
+            interior = fill?.Color;
+            target?.SetStyle(s => s.BackColor = fill?.Color.Value ?? System.Drawing.Color.Empty);
+        }
 
         public void ApplyFont(IFont font)
         {
@@ -767,20 +764,20 @@ namespace GrapeCity.Spreadsheet
         /// <summary>Gives the cells of a range what this named style sets, as its Include flags allow.</summary>
         internal void ApplyTo(Range range)
         {
-            if (IncludeFont && (fontName != null || size != null || bold != null || fontColor != null))
+            if (IncludeFont)
             {
+                range.SetStyle(s => { s.Font = null; s.ForeColor = fontColor?.Value ?? System.Drawing.Color.Empty; });
                 var font = range.Font;
                 if (fontName != null) font.Name = fontName;
                 if (size != null) font.Size = size.Value;
                 if (bold != null) font.Bold = bold.Value;
-                if (fontColor != null) font.Color = fontColor.Value;
             }
             if (IncludePatterns) range.SetStyle(s => s.BackColor = interior?.Value ?? System.Drawing.Color.Empty);
             if (IncludeAlignment && alignment != null) range.SetStyle(s => s.VerticalAlignment = (CellVerticalAlignment)alignment.Value);
             if (IncludeAlignment && horizontal != null) range.SetStyle(s => s.HorizontalAlignment = (CellHorizontalAlignment)horizontal.Value);
             if (IncludeProtection && locked != null) range.SetStyle(s => s.Locked = locked.Value);
-            if (IncludeBorder && border != null) range.ApplyBorder(border);
-            if (IncludeNumber && numberFormat != null) range.NumberFormat = numberFormat;
+            if (IncludeBorder) range.ApplyBorder(border);
+            if (IncludeNumber) range.NumberFormat = numberFormat ?? "General";
         }
     }
 
@@ -797,7 +794,7 @@ namespace GrapeCity.Spreadsheet
             => range.SetStyle(s =>
             {
                 var f = s.Font ?? Current;
-                var key = (name ?? f.Name, size ?? f.Size, bold == null ? f.Style : bold.Value ? FontStyle.Bold : FontStyle.Regular);
+                var key = (name ?? f.OriginalFontName ?? f.Name, size ?? f.Size, bold == null ? f.Style : bold.Value ? FontStyle.Bold : FontStyle.Regular);
                 if (!fonts.TryGetValue(key, out var font)) fonts[key] = font = new System.Drawing.Font(key.Item1, key.Item2, key.Item3);
                 s.Font = font;
             });
