@@ -279,6 +279,18 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void HyperlinkCellsCtrlKOpensTheEditHyperlinkDialogOnTheActiveCell()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<HyperlinkCells>(), "fpSpread");
+            spread.ActiveSheetIndex = 1;
+            spread.ActiveSheet.SetActiveCell(9, 2);
+            string target = null;
+            Helpers.WhenShown<HyperlinkForm>(form => target = Helpers.Field<TextBox>(form, "target").Text);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Control | Keys.K) });
+            Assert.Equal("#FormulaExample1", target);
+        }
+
+        [Fact]
         public void HyperlinkCellsTableAndFormulaLinksLeadToTheirCells()
         {
             var sample = Helpers.Open<HyperlinkCells>();

@@ -1,7 +1,7 @@
 // Stand-in for the spreadsheet control library (not to be had here): its dialogs as small forms with the few fields
 // their callers' jobs need: the border editor (line style, colour and sides, applied to the selection; it raises
 // ApplyChanged), Format Cells (font, colours and number format of the range it is opened on) and Edit Hyperlink (the
-// target and text of the active cell's link). A click on a link follows it. The cursor is held as set.
+// target and text of the active cell's link; Ctrl+K opens it, FpSpread.cs). A click on a link follows it. The cursor is held as set.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

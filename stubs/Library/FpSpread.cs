@@ -529,6 +529,11 @@ namespace FarPoint.Win.Spread
             var sheet = ActiveSheet;
             if (sheet == null || e.Handled) return;
             int row = sheet.ActiveRowIndex, column = sheet.ActiveColumnIndex;
+            if (e.KeyData == (Keys.Control | Keys.K) && Features.ExcelCompatibleKeyboardShortcuts)
+            {
+                using (var form = new HyperlinkForm(AsWorkbook().ActiveSheet)) form.ShowDialog(FindForm());
+                return;
+            }
             switch (e.KeyCode)
             {
                 case Keys.Up: row--; break;
