@@ -58,20 +58,6 @@ namespace FarPoint.Win.Spread
             return refs.Count == 1 ? refs[0] : null;
         }
 
-        /// <summary>An R1C1 formula of a cell written in A1, as the formula package reads it; a reference off the sheet is #REF!.</summary>
-        public static string ToA1(string formula, int row, int column)
-        {
-            var text = new System.Text.StringBuilder(formula);
-            foreach (Match m in R1C1.Matches(Regex.Replace(formula, "\"[^\"]*\"", s => new string(' ', s.Length))).Cast<Match>().Reverse())
-            {
-                var g = m.Groups["ref"];
-                var cells = g.Value.Split(':').Select(part => Cell(part, row, column, true))
-                    .Select(c => c.Row < 0 || c.Column < 0 ? "#REF!" : FpSpread.ColumnName(c.Column) + (c.Row + 1));
-                text.Remove(g.Index, g.Length).Insert(g.Index, string.Join(":", cells));
-            }
-            return text.ToString();
-        }
-
         private static SheetView SheetNamed(SheetView sheet, string name)
         {
             if (name == "") return sheet;

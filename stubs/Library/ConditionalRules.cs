@@ -51,7 +51,7 @@ namespace FarPoint.Win.Spread
                 var range = ranges.FirstOrDefault(r => r.Contains(row, column));
                 foreach (var rule in range == null ? new FormulaConditionalFormattingRule[0] : rules.OfType<FormulaConditionalFormattingRule>())
                 {
-                    var formula = ReferenceStyle == ReferenceStyle.R1C1 ? Formulas.ToA1(rule.Formula, row, column)
+                    var formula = ReferenceStyle == ReferenceStyle.R1C1 ? ClosedXML.Parser.FormulaConverter.ToA1(rule.Formula, row + 1, column + 1)
                         : Formulas.Shift(rule.Formula, row - range.Row, column - range.Column);
                     var holds = Compute(row, column, formula);
                     if (!rule.BackColor.IsEmpty && (holds is bool b ? b : holds is double n && n != 0)) return rule.BackColor;
