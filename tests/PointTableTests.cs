@@ -77,6 +77,21 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void TheLockedMatchColumnRefusesTypingWhereTheWinColumnTakesIt()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<GCPointTableControl>(), "fpSpread");
+            void Key(int row, int column)
+            {
+                spread.Sheets[0].SetActiveCell(row, column);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyPressEventArgs('0') });
+            }
+            Key(3, 5);   // M: locked by the sample, on a sheet that is protected unless the code says otherwise
+            Assert.Empty(spread.Controls.OfType<TextBox>());
+            Key(3, 6);   // W: never locked
+            Assert.Equal("0", spread.Controls.OfType<TextBox>().Single().Text);
+        }
+
+        [Fact]
         public void PointsCountWinsAndLossesAndTheRankOrdersByTwiceTheWinsPlusTheMargin()
         {
             var sample = Helpers.Open<GCPointTableControl>();

@@ -631,7 +631,7 @@ namespace FarPoint.Win.Spread
             box.SelectionStart = box.Text.Length;
         }
 
-        /// <summary>Whether locked cells refuse edits: only on a sheet the code protects.</summary>
+        /// <summary>Whether locked cells refuse edits: on a protected sheet, which a sheet is until the code sets Protect false.</summary>
         internal static bool Protected(SheetView sheet) => sheet.Protect;
 
         private void CancelEdit()

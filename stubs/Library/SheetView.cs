@@ -70,7 +70,7 @@ namespace FarPoint.Win.Spread
         public GridLine VerticalGridLine { get => verticalGridLine; set { verticalGridLine = value; FpSpread?.Invalidate(); } }
         private GridLine horizontalGridLine, verticalGridLine;
         public ReferenceStyle ReferenceStyle { get; set; }
-        public bool Protect { get; set; }
+        public bool Protect { get; set; } = true;
         public bool AutoCalculation { get; set; } = true;
         public AlternatingRows AlternatingRows { get; private set; }
         public Cells Cells => new Cells(this);
