@@ -355,6 +355,22 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ProtectionHiddenSheetHasNoTabAndUnHideBringsItBack()
+        {
+            var sample = Helpers.Open<ProtectionDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            var menu = typeof(ProtectionDemo).GetMethod("SheetTabMenu_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            var firstTab = new System.Drawing.Point(10, spread.Height - 5);
+            menu.Invoke(sample, new object[] { Helpers.Field<ToolStripMenuItem>(sample, "hideItem"), EventArgs.Empty });
+            Assert.Equal("ExtraSheet", spread.ActiveSheet.SheetName);
+            Helpers.Drag(spread, firstTab, firstTab);
+            Assert.Equal(1, spread.ActiveSheetIndex);
+            menu.Invoke(sample, new object[] { Helpers.Field<ToolStripMenuItem>(sample, "unHideItem"), EventArgs.Empty });
+            Helpers.Drag(spread, firstTab, firstTab);
+            Assert.Equal(0, spread.ActiveSheetIndex);
+        }
+
+        [Fact]
         public void DragDropCopiesTheSourceSelectionToTheDropBlock()
         {
             var sample = Helpers.Open<DragDropDemo>();

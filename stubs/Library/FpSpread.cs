@@ -354,6 +354,7 @@ namespace FarPoint.Win.Spread
             float x = 2;
             for (int i = 0; i < Sheets.Count; i++)
             {
+                if (!Sheets[i].Visible) continue;
                 var size = g.MeasureString(Sheets[i].SheetName ?? "", Font);
                 var rect = new RectangleF(x, top, size.Width + 16, TabHeight - 2);
                 g.FillRectangle(i == activeSheetIndex ? Brushes.White : Brushes.Gainsboro, rect);
@@ -371,11 +372,20 @@ namespace FarPoint.Win.Spread
                 float x = 2;
                 for (int i = 0; i < Sheets.Count; i++)
                 {
+                    if (!Sheets[i].Visible) continue;
                     x += g.MeasureString(Sheets[i].SheetName ?? "", Font).Width + 18;
                     if (p.X < x) return i;
                 }
             }
             return -1;
+        }
+
+        /// <summary>After a sheet is hidden or shown: a hidden active sheet gives way to the next visible one.</summary>
+        internal void SheetShown(SheetView sheet)
+        {
+            for (int i = 1; i < Sheets.Count && !sheet.Visible && sheet == ActiveSheet; i++)
+                if (Sheets[(activeSheetIndex + i) % Sheets.Count].Visible) ActiveSheetIndex = (activeSheetIndex + i) % Sheets.Count;
+            Invalidate();
         }
 
         /// <summary>A1-style letters of a zero-based column index: 0 is A, 26 is AA.</summary>

@@ -33,7 +33,9 @@ namespace FarPoint.Win.Spread
             Visible = true;
         }
 
-        public bool Visible { get; set; }
+        /// <summary>A hidden sheet has no tab; hiding the active one makes the next visible sheet active.</summary>
+        public bool Visible { get => visible; set { visible = value; FpSpread?.SheetShown(this); } }
+        private bool visible;
         public bool EnableDiagonalLine { get => enableDiagonalLine; set { enableDiagonalLine = value; FpSpread?.Invalidate(); } }
         public bool AllowNoteEdit { get; set; }
         public OperationMode OperationMode { get; set; }
