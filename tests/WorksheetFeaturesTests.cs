@@ -84,6 +84,18 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void CellStylesHeaderCornerClickSelectsTheWholeSheetForTheStyle()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var target = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            var corner = new System.Drawing.Point(5, 5);
+            Helpers.Drag(target, corner, corner);
+            Assert.Equal((-1, -1, -1, -1), Block(target.ActiveSheet.GetSelection(0)));
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 1, 1, 0, 0, MouseButtons.Left, false, false));
+            Assert.Equal("Bad", target.AsWorkbook().ActiveSheet.Cells[40, 20].Style.Name);
+        }
+
+        [Fact]
         public void CellStylesSkipsHeaderAndFillerCellsAndFollowsTheStyleOfTheCellEntered()
         {
             var sample = Helpers.Open<CellStyles>();

@@ -432,6 +432,13 @@ namespace FarPoint.Win.Spread
                 return;
             }
             var (row, column) = HitTest(e.Location);
+            // A click on the header corner selects every cell, where the block options allow it.
+            if (row < 0 && e.Button == MouseButtons.Left && e.X < HeaderWidth(sheet) && e.Y >= TitleHeight(sheet) && e.Y < TitleHeight(sheet) + HeaderHeight(sheet)
+                && (SelectionBlockOptions & SelectionBlockOptions.Sheet) != 0)
+            {
+                sheet.ClearSelection();
+                sheet.AddSelection(-1, -1, -1, -1);
+            }
             if (row < 0) return;
             var click = new CellClickEventArgs(sheet, row, column, e.X, e.Y, e.Button, false, false);
             CellClick?.Invoke(this, click);
