@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Reflection;
 using FarPoint.Win.Spread;
 using GrapeCity.CostOfGoodsSold;
@@ -30,6 +31,25 @@ namespace Spread.Tests
             Assert.Equal(january.Expenses.Taxes, sheet.Cells[39, 3].Value);
             Assert.Equal(january.Expenses.Others[2], sheet.Cells[44, 3].Value);
             Assert.Equal(january.Expenses.Miscellaneous, sheet.Cells[45, 3].Value);
+        }
+
+        [Fact]
+        public void TotalsWiderThanTheirCellAreDrawnAsNumberSignsAndLabelsAsText()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<CostOfGoodsControl>(), "fpSpread");
+            var sheet = spread.ActiveSheet;
+            var fitted = typeof(FpSpread).GetMethod("Fitted", BindingFlags.Static | BindingFlags.NonPublic);
+            using (var bitmap = new Bitmap(1, 1))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                // What the grid draws in a cell, as it paints it: the cell's text in its bounds and font.
+                string Drawn(int row, int column) => (string)fitted.Invoke(null, new object[] { g, Helpers.Bounds(spread, row, column),
+                    new Appearance { Font = sheet.Cells[row, column].Font ?? spread.Font }, sheet.Cells[row, column].Text, !(sheet.Cells[row, column].Value is string) });
+                Assert.Matches("^#+$", Drawn(12, 27));
+                Assert.Matches("^#+$", Drawn(48, 27));
+                Assert.Equal(sheet.Cells[11, 27].Text, Drawn(11, 27));
+                Assert.Equal("Taxes (real estate, etc.)", Drawn(39, 1));
+            }
         }
 
         [Fact]

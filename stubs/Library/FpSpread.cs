@@ -89,7 +89,18 @@ namespace FarPoint.Win.Spread
             var v = appearance.VerticalAlignment;
             format.LineAlignment = v == CellVerticalAlignment.Top ? StringAlignment.Near : v == CellVerticalAlignment.Center ? StringAlignment.Center : StringAlignment.Far;
             using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
-                g.DrawString(text, appearance.Font ?? SystemFonts.DefaultFont, brush, new Rectangle(r.X + 2 + appearance.TextIndent, r.Y + 1, r.Width - 4 - appearance.TextIndent, r.Height - 2), format);
+                g.DrawString(Fitted(g, r, appearance, text, isNumber), appearance.Font ?? SystemFonts.DefaultFont, brush, new Rectangle(r.X + 2 + appearance.TextIndent, r.Y + 1, r.Width - 4 - appearance.TextIndent, r.Height - 2), format);
+        }
+
+        /// <summary>The text drawn in a cell: a number wider than the cell shows as # signs across it, as a worksheet shows it.</summary>
+        internal static string Fitted(Graphics g, Rectangle r, Appearance appearance, string text, bool isNumber)
+        {
+            var font = appearance.Font ?? SystemFonts.DefaultFont;
+            int width = r.Width - appearance.TextIndent;
+            if (!isNumber || g.MeasureString(text, font).Width <= width) return text;
+            var signs = "#";
+            while (g.MeasureString(signs + "#", font).Width <= width) signs += "#";
+            return signs;
         }
 
         /// <summary>Where each shown row (or column) starts: the frozen ones first, then those from the scroll
