@@ -84,6 +84,18 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void CellStylesHeaderCornerClickSelectsTheWholeSheetForTheStyle()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var target = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            var corner = new System.Drawing.Point(5, 5);
+            Helpers.Drag(target, corner, corner);
+            Assert.Equal((-1, -1, -1, -1), Block(target.ActiveSheet.GetSelection(0)));
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 1, 1, 0, 0, MouseButtons.Left, false, false));
+            Assert.Equal("Bad", target.AsWorkbook().ActiveSheet.Cells[40, 20].Style.Name);
+        }
+
+        [Fact]
         public void CellStylesSkipsHeaderAndFillerCellsAndFollowsTheStyleOfTheCellEntered()
         {
             var sample = Helpers.Open<CellStyles>();
@@ -352,6 +364,22 @@ namespace Spread.Tests
             Assert.Null(sheet.Cells[1, 0].Value);
             Assert.Equal("Joe", sheet.Cells[2, 0].Value);
             Assert.False(sheet.Cells[1, 0].Locked);
+        }
+
+        [Fact]
+        public void ProtectionHiddenSheetHasNoTabAndUnHideBringsItBack()
+        {
+            var sample = Helpers.Open<ProtectionDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            var menu = typeof(ProtectionDemo).GetMethod("SheetTabMenu_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            var firstTab = new System.Drawing.Point(10, spread.Height - 5);
+            menu.Invoke(sample, new object[] { Helpers.Field<ToolStripMenuItem>(sample, "hideItem"), EventArgs.Empty });
+            Assert.Equal("ExtraSheet", spread.ActiveSheet.SheetName);
+            Helpers.Drag(spread, firstTab, firstTab);
+            Assert.Equal(1, spread.ActiveSheetIndex);
+            menu.Invoke(sample, new object[] { Helpers.Field<ToolStripMenuItem>(sample, "unHideItem"), EventArgs.Empty });
+            Helpers.Drag(spread, firstTab, firstTab);
+            Assert.Equal(0, spread.ActiveSheetIndex);
         }
 
         [Fact]

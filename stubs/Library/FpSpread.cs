@@ -89,7 +89,18 @@ namespace FarPoint.Win.Spread
             var v = appearance.VerticalAlignment;
             format.LineAlignment = v == CellVerticalAlignment.Top ? StringAlignment.Near : v == CellVerticalAlignment.Center ? StringAlignment.Center : StringAlignment.Far;
             using (var brush = new SolidBrush(appearance.ForeColor.IsEmpty ? Color.Black : appearance.ForeColor))
-                g.DrawString(text, appearance.Font ?? SystemFonts.DefaultFont, brush, new Rectangle(r.X + 2 + appearance.TextIndent, r.Y + 1, r.Width - 4 - appearance.TextIndent, r.Height - 2), format);
+                g.DrawString(Fitted(g, r, appearance, text, isNumber), appearance.Font ?? SystemFonts.DefaultFont, brush, new Rectangle(r.X + 2 + appearance.TextIndent, r.Y + 1, r.Width - 4 - appearance.TextIndent, r.Height - 2), format);
+        }
+
+        /// <summary>The text drawn in a cell: a number wider than the cell shows as # signs across it, as a worksheet shows it.</summary>
+        internal static string Fitted(Graphics g, Rectangle r, Appearance appearance, string text, bool isNumber)
+        {
+            var font = appearance.Font ?? SystemFonts.DefaultFont;
+            int width = r.Width - appearance.TextIndent;
+            if (!isNumber || g.MeasureString(text, font).Width <= width) return text;
+            var signs = "#";
+            while (g.MeasureString(signs + "#", font).Width <= width) signs += "#";
+            return signs;
         }
 
         /// <summary>Where each shown row (or column) starts: the frozen ones first, then those from the scroll
@@ -354,6 +365,7 @@ namespace FarPoint.Win.Spread
             float x = 2;
             for (int i = 0; i < Sheets.Count; i++)
             {
+                if (!Sheets[i].Visible) continue;
                 var size = g.MeasureString(Sheets[i].SheetName ?? "", Font);
                 var rect = new RectangleF(x, top, size.Width + 16, TabHeight - 2);
                 g.FillRectangle(i == activeSheetIndex ? Brushes.White : Brushes.Gainsboro, rect);
@@ -371,11 +383,20 @@ namespace FarPoint.Win.Spread
                 float x = 2;
                 for (int i = 0; i < Sheets.Count; i++)
                 {
+                    if (!Sheets[i].Visible) continue;
                     x += g.MeasureString(Sheets[i].SheetName ?? "", Font).Width + 18;
                     if (p.X < x) return i;
                 }
             }
             return -1;
+        }
+
+        /// <summary>After a sheet is hidden or shown: a hidden active sheet gives way to the next visible one.</summary>
+        internal void SheetShown(SheetView sheet)
+        {
+            for (int i = 1; i < Sheets.Count && !sheet.Visible && sheet == ActiveSheet; i++)
+                if (Sheets[(activeSheetIndex + i) % Sheets.Count].Visible) ActiveSheetIndex = (activeSheetIndex + i) % Sheets.Count;
+            Invalidate();
         }
 
         /// <summary>A1-style letters of a zero-based column index: 0 is A, 26 is AA.</summary>
@@ -422,6 +443,13 @@ namespace FarPoint.Win.Spread
                 return;
             }
             var (row, column) = HitTest(e.Location);
+            // A click on the header corner selects every cell, where the block options allow it.
+            if (row < 0 && e.Button == MouseButtons.Left && e.X < HeaderWidth(sheet) && e.Y >= TitleHeight(sheet) && e.Y < TitleHeight(sheet) + HeaderHeight(sheet)
+                && (SelectionBlockOptions & SelectionBlockOptions.Sheet) != 0)
+            {
+                sheet.ClearSelection();
+                sheet.AddSelection(-1, -1, -1, -1);
+            }
             if (row < 0) return;
             var click = new CellClickEventArgs(sheet, row, column, e.X, e.Y, e.Button, false, false);
             CellClick?.Invoke(this, click);
