@@ -233,6 +233,27 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void DragFillSeriesGoesOnThroughMonthNames()
+        {
+            var sample = Helpers.Open<DragFillDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            spread.ActiveSheetIndex = 1;
+            var sheet = spread.ActiveSheet;
+            Helpers.Field<CheckBox>(sample, "checkBoxFillSeries").Checked = true;
+            Helpers.Field<TextBox>(sample, "txtFillCount").Text = "2";
+            sheet.AddSelection(12, 8, 6, 1);
+            Raise(sample, "BtnFill_Click");
+            Assert.Equal("Jul", sheet.Cells[18, 8].Value);
+            Assert.Equal("Dec", sheet.Cells[23, 8].Value);
+            Assert.Equal("Jan", sheet.Cells[24, 8].Value);
+            sheet.Cells[12, 9].Value = "November";
+            sheet.ClearSelection();
+            sheet.AddSelection(12, 9, 1, 1);
+            Raise(sample, "BtnFill_Click");
+            Assert.Equal("January", sheet.Cells[14, 9].Value);
+        }
+
+        [Fact]
         public void FrozenRowColSetButtonFreezesTheCountsGiven()
         {
             var sample = Helpers.Open<FrozenRowColDemo>();

@@ -1,10 +1,12 @@
 // Stand-in for the spreadsheet control library (not to be had here): selections, spans, merging, frozen rows and
 // columns, protection, clipboard text, fill and row/column insertion, held as set; the blocks that clicks select as
-// the operation mode, selection policy and unit and block options say; fills (series too) and drag fill.
+// the operation mode, selection policy and unit and block options say; fills (series too, month names as a built-in
+// list) and drag fill.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
@@ -79,9 +81,12 @@ namespace FarPoint.Win.Spread
             Fill(row, column, rowCount, columnCount, count * (vertical ? rowCount : columnCount), direction, onlyData, onlyValues, fillSeries, list);
         }
 
+        /// <summary>The built-in lists a series fill goes on through after the custom ones: the invariant month names, abbreviated and full.</summary>
+        private static readonly string[][] months = { DateTimeFormatInfo.InvariantInfo.AbbreviatedMonthNames.Take(12).ToArray(), DateTimeFormatInfo.InvariantInfo.MonthNames.Take(12).ToArray() };
+
         /// <summary>Fills the given number of cells past the block's edge, line by line (each column of it when filling
         /// up or down, each row when left or right): the line's cells repeat; with fillSeries, numbers go on by the step
-        /// between the line's first and last ones, and texts of a custom list go on through the list.</summary>
+        /// between the line's first and last ones, and texts of a custom list, else of a month list, go on through it.</summary>
         internal void Fill(int row, int column, int rowCount, int columnCount, int cells, FillDirection direction,
             bool onlyData, bool onlyValues, bool fillSeries, CustomFillSeriesList list)
         {
@@ -106,7 +111,7 @@ namespace FarPoint.Win.Spread
                     bool ints = values.All(v => v is int);
                     series = i => ints && step == Math.Floor(step) ? (object)(int)(numbers[0] + step * i) : numbers[0] + step * i;
                 }
-                var named = fillSeries ? list?.lists.FirstOrDefault(l => values.All(v => v is string t && Array.IndexOf(l, t) >= 0)) : null;
+                var named = fillSeries ? (list?.lists ?? new List<string[]>()).Concat(months).FirstOrDefault(l => values.All(v => v is string t && Array.IndexOf(l, t) >= 0)) : null;
                 if (named != null)
                 {
                     int first = Array.IndexOf(named, (string)values[0]);
