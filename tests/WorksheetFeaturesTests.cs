@@ -480,5 +480,26 @@ namespace Spread.Tests
             Assert.Equal(city, sheet.Cells[0, 0].Value);
             Assert.Equal("ID", sheet.Columns[1].Label);
         }
+
+        [Fact]
+        public void RowColMovingMovesTheSelectedColumnsTogetherOnlyWithMultipleOn()
+        {
+            var sample = Helpers.Open<RowColMoving>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.ActiveSheet;
+            string[] labels = { sheet.Columns[1].Label, sheet.Columns[2].Label, sheet.Columns[3].Label };
+            System.Drawing.Point Header(int column) => new System.Drawing.Point(Helpers.Center(Helpers.Bounds(spread, 0, column)).X, 5);
+            Helpers.Field<CheckBox>(sample, "chkAllowMultiColumnMove").Checked = true;
+            Helpers.Drag(spread, Header(1), Header(2));
+            Assert.Equal((-1, 1, -1, 2), Block(sheet.GetSelection(0)));
+            Helpers.Drag(spread, Header(2), Header(3));
+            Assert.Equal((labels[2], labels[0], labels[1]), (sheet.Columns[1].Label, sheet.Columns[2].Label, sheet.Columns[3].Label));
+            Assert.Equal((-1, 2, -1, 2), Block(sheet.GetSelection(0)));
+
+            Helpers.Field<CheckBox>(sample, "chkAllowMultiColumnMove").Checked = false;
+            Helpers.Field<CheckBox>(sample, "chkAllowColMove").Checked = true;
+            Helpers.Drag(spread, Header(3), Header(1));
+            Assert.Equal((labels[1], labels[2], labels[0]), (sheet.Columns[1].Label, sheet.Columns[2].Label, sheet.Columns[3].Label));
+        }
     }
 }

@@ -415,9 +415,9 @@ namespace FarPoint.Win.Spread
                 CellClick?.Invoke(this, args);
                 if (args.Cancel || e.Button != MouseButtons.Left) return;
                 pressedHeader = (columnHeader, columnHeader ? c : r);
-                if (!HeaderSelects(columnHeader)) return;
+                if (!PressHeader(sheet, columnHeader, columnHeader ? c : r) || !HeaderSelects(columnHeader)) return;
                 sheet.ClearSelection();
-                sheet.AddSelection(columnHeader ? -1 : r, rowHeader ? -1 : c, columnHeader ? -1 : 1, rowHeader ? -1 : 1);
+                sheet.selections.Add(LineBlock(columnHeader, headerAnchor.Value.Index, columnHeader ? c : r));
                 Invalidate();
                 return;
             }
@@ -444,6 +444,7 @@ namespace FarPoint.Win.Spread
             FetchTextTip(e);
             if (AllowDragFill && e.Button == MouseButtons.None) Cursor = FillCorner(e.Location) != null ? Cursors.Cross : Cursors.Default;
             var sheet = ActiveSheet;
+            if (sheet != null && e.Button == MouseButtons.Left && DragHeader(sheet, e.Location)) return;
             if (anchor == null && fillFrom == null || sheet == null || e.Button != MouseButtons.Left || editor != null) return;
             var (row, column) = HitTest(e.Location);
             if (row < 0) return;
@@ -452,7 +453,7 @@ namespace FarPoint.Win.Spread
             Invalidate();
         }
 
-        /// <summary>Letting go over another header moves the pressed row or column there, where moving is allowed;
+        /// <summary>Letting go over another header moves the lines picked up by the press there (see PressHeader);
         /// letting go of the selection's corner fills the extent dragged; a short click on a link follows it.</summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
@@ -472,12 +473,7 @@ namespace FarPoint.Win.Spread
                 var (columns, from) = pressedHeader.Value;
                 pressedHeader = null;
                 int to = Find(sheet, !columns, Lines(sheet, !columns), columns ? e.X : e.Y);
-                if (to >= 0 && to != from && (columns ? AllowColumnMove : AllowRowMove))
-                {
-                    sheet.MoveLine(!columns, from, to);
-                    sheet.ClearSelection();
-                    sheet.AddSelection(columns ? -1 : to, columns ? to : -1, columns ? -1 : 1, columns ? 1 : -1);
-                }
+                if (to >= 0 && to != from && movedLines != null) MoveLines(sheet, columns, movedLines, to - from);
             }
             base.OnMouseUp(e);
             SelectFloating(e);

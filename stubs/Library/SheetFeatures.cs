@@ -1,7 +1,7 @@
 // Stand-in for the spreadsheet control library (not to be had here): selections, spans, merging, frozen rows and
 // columns, protection, clipboard text, fill and row/column insertion, held as set; the blocks that clicks select as
 // the operation mode, selection policy and unit and block options say; fills (series too, month names as a built-in
-// list) and drag fill.
+// list) and drag fill; header presses that select lines and drags that move one or the selected ones.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -241,6 +241,54 @@ namespace FarPoint.Win.Spread
         public bool ShowDragBandOnMoving { get; set; }
 
         public event EditorNotifyEventHandler ButtonClicked;
+
+        private (bool Columns, int Index)? headerAnchor;
+        private CellRange movedLines;
+
+        /// <summary>Whole rows (or columns) from one line to another.</summary>
+        private static CellRange LineBlock(bool columns, int from, int to)
+            => columns ? new CellRange(-1, Math.Min(from, to), -1, Math.Abs(to - from) + 1) : new CellRange(Math.Min(from, to), -1, Math.Abs(to - from) + 1, -1);
+
+        /// <summary>A press on a line's header picks up the lines that dragging it moves: with the Multiple flag on, the
+        /// selected lines if the pressed one is among them (the press then keeps the selection: returns false); with it
+        /// off, the pressed line, where moving is allowed. Without Shift, the pressed line is where selecting starts.</summary>
+        private bool PressHeader(SheetView sheet, bool columns, int line)
+        {
+            bool shift = (ModifierKeys & System.Windows.Forms.Keys.Shift) != 0, multiple = columns ? AllowColumnMoveMultiple : AllowRowMoveMultiple;
+            var block = sheet.selections.LastOrDefault();
+            movedLines = shift ? null : !multiple ? ((columns ? AllowColumnMove : AllowRowMove) ? LineBlock(columns, line, line) : null)
+                : block != null && (columns ? block.Row < 0 && line >= block.Column && line < block.Column + block.ColumnCount
+                    : block.Column < 0 && line >= block.Row && line < block.Row + block.RowCount) ? block : null;
+            if (!shift || headerAnchor?.Columns != columns) headerAnchor = (columns, line);
+            return !multiple || movedLines == null;
+        }
+
+        /// <summary>Dragging from a pressed header that picked up no lines selects the lines from where selecting started.</summary>
+        private bool DragHeader(SheetView sheet, Point p)
+        {
+            if (pressedHeader == null || movedLines != null) return false;
+            bool columns = pressedHeader.Value.Columns;
+            int to = Find(sheet, !columns, Lines(sheet, !columns), columns ? p.X : p.Y);
+            if (to < 0 || !HeaderSelects(columns)) return true;
+            sheet.ClearSelection();
+            sheet.selections.Add(LineBlock(columns, headerAnchor.Value.Index, to));
+            Invalidate();
+            return true;
+        }
+
+        /// <summary>Moves the block's lines together by a number of lines, as far as the sheet's edge allows, and selects them.</summary>
+        private void MoveLines(SheetView sheet, bool columns, CellRange block, int by)
+        {
+            int first = columns ? block.Column : block.Row, count = columns ? block.ColumnCount : block.RowCount;
+            by = Math.Max(-first, Math.Min(by, (columns ? sheet.ColumnCount : sheet.RowCount) - first - count));
+            for (int k = 0; k < count; k++)
+            {
+                int i = by > 0 ? first + count - 1 - k : first + k;
+                sheet.MoveLine(!columns, i, i + by);
+            }
+            sheet.ClearSelection();
+            sheet.selections.Add(LineBlock(columns, first + by, first + by + count - 1));
+        }
 
         /// <summary>Protects every sheet, or unprotects them when the password is the one they were protected with.</summary>
         public bool SetProtect(bool protect, string password)
