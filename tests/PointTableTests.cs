@@ -22,6 +22,29 @@ namespace Spread.Tests
         private static Match Game(int id, int team1, int team2, int? winner, int day)
             => new Match { MatchId = id, Team1Id = team1, Team2Id = team2, WinnerTeamId = winner, MatchDate = new DateTime(2024, 1, day) };
 
+        private const string Refused = "Total match (M) must be greater or equal to Won(W)+L(Loss)+D(Draw).";
+
+        /// <summary>Runs what starts or changes an edit; the message box it shows, if any, is closed and its text given back.</summary>
+        private static string Shown(System.Action act)
+        {
+            string shown = null;
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                box.Close();
+            };
+            closer.Start();
+            act();
+            closer.Dispose();
+            return shown;
+        }
+
+        private static void Run(FpSpread spread, string handler, EventArgs e)
+            => typeof(FpSpread).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { e });
+
         [Fact]
         public void ShowsTheSeasonsTableWithItsSparklinesDrawnByTheirRenderers()
         {
@@ -124,5 +147,26 @@ namespace Spread.Tests
             typeof(GCPointTableControl).GetField("matchListCurrent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sample, games);
             Assert.Equal(new[] { -1, 0, 1, 0, 0 }, (int[])Call(sample, "WinLossStatusOfLast5Match", 1));
         }
+
+        [Fact]
+        public void RaisingWOrLWithinTheMatchesIsAcceptedAndDCountsOnlyWhileItIsEdited()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<GCPointTableControl>(), "fpSpread");
+            var sheet = spread.Sheets[0];
+            int row = Enumerable.Range(3, 6).First(r => Convert.ToInt32(sheet.Cells[r, 8].Value) > 0);   // a team with draws: W+L < M
+            int Get(int column) => Convert.ToInt32(sheet.Cells[row, column].Value);
+            string Edit(int column, int value) => Shown(() =>
+            {
+                sheet.SetActiveCell(row, column);
+                Run(spread, "OnKeyDown", new KeyEventArgs(Keys.F2));
+                spread.Controls.OfType<TextBox>().Single().Text = value.ToString();
+                spread.CancelCellEditing();
+            });
+            Assert.Null(Edit(6, Get(6) + 1));
+            Assert.Null(Edit(7, Get(7) + 1));
+            Assert.Equal(Refused, Edit(8, Get(8) + 1));
+            Assert.Equal(Refused, Edit(6, Get(5) - Get(7) + 1));   // W+L past M
+        }
+
     }
 }

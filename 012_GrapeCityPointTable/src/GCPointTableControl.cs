@@ -105,7 +105,8 @@ namespace GrapeCity.PointTable
 
         private void FpSpread_EditChange(object sender, EditorNotifyEventArgs e)
         {
-            // Columns 5 to 8 are M, W, L and D. An edit is rejected when W+L+D would exceed M.
+            // Columns 5 to 8 are M, W, L and D. An edit is rejected when W+L+D would exceed M; while W or L
+            // is edited, D (the formula M-W-L) still holds its old value and follows from them, so it is left out.
             if(e.Column >= 5 && e.Column <= 8)
             {
                 // While a value is not a number (e.g. emptied by Backspace), there is nothing to compare.
@@ -113,7 +114,7 @@ namespace GrapeCity.PointTable
                     !int.TryParse(fpSpread.Sheets[0].Cells[e.Row, 6].Text, out int won) ||
                     !int.TryParse(fpSpread.Sheets[0].Cells[e.Row, 7].Text, out int loss) ||
                     !int.TryParse(fpSpread.Sheets[0].Cells[e.Row, 8].Text, out int draw)) return;
-                if (totalMatch < (won + loss + draw))
+                if (totalMatch < (won + loss + (e.Column == 6 || e.Column == 7 ? 0 : draw)))
                 {
                     fpSpread.CancelCellEditing();
                     MessageBox.Show("Total match (M) must be greater or equal to Won(W)+L(Loss)+D(Draw).");
