@@ -168,5 +168,21 @@ namespace Spread.Tests
             Assert.Equal(Refused, Edit(6, Get(5) - Get(7) + 1));   // W+L past M
         }
 
+        [Fact]
+        public void ATypedKeyThatStartsAnEditIsCheckedOnceAndF2IsNot()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<GCPointTableControl>(), "fpSpread");
+            var sheet = spread.Sheets[0];
+            int row = Enumerable.Range(3, 6).First(r => Convert.ToInt32(sheet.Cells[r, 7].Value) >= 2);   // L >= 2 with M 10: a W of 9 is too many
+            int changes = 0;
+            spread.EditChange += (s, e) => changes++;
+            sheet.SetActiveCell(row, 6);
+            Assert.Null(Shown(() => Run(spread, "OnKeyDown", new KeyEventArgs(Keys.F2))));
+            Assert.Equal(0, changes);
+            spread.CancelCellEditing();
+            Assert.Equal(Refused, Shown(() => Run(spread, "OnKeyPress", new KeyPressEventArgs('9'))));
+            Assert.Equal(1, changes);
+            Assert.Empty(spread.Controls.OfType<TextBox>());
+        }
     }
 }

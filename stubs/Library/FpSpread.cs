@@ -629,6 +629,7 @@ namespace FarPoint.Win.Spread
             Controls.Add(box);
             box.Focus();
             box.SelectionStart = box.Text.Length;
+            if (start != null) EditChange?.Invoke(this, new EditorNotifyEventArgs(sheet, box, row, column));   // the typed key that began the edit
         }
 
         /// <summary>Whether locked cells refuse edits: only on a sheet the code protects.</summary>
