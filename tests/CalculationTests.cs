@@ -221,6 +221,22 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ANewCalculateDisablesGoalSeekUntilAHighlightedRowIsChosenAgain()
+        {
+            var sample = Helpers.Open<ZetaCalculator>();
+            var goalSeek = Helpers.Field<Button>(sample, "buttonGoalSeek");
+            Helpers.Field<TextBox>(sample, "textBoxStart").Text = "14";
+            Helpers.Field<TextBox>(sample, "textBoxIncrement").Text = "0.01";
+            Helpers.Field<TextBox>(sample, "textBoxCount").Text = "20";
+            Call(sample, "buttonCalculate_Click", null, EventArgs.Empty);
+            Helpers.Click(Helpers.Field<FpSpread>(sample, "fpSpread2"), 13, 0);   // 14.13, highlighted
+            Assert.True(goalSeek.Enabled);
+            Helpers.Field<TextBox>(sample, "textBoxStart").Text = "30";
+            Call(sample, "buttonCalculate_Click", null, EventArgs.Empty);
+            Assert.False(goalSeek.Enabled);
+        }
+
+        [Fact]
         public void TheZetaSeriesMeetsKnownValuesInBothForms()
         {
             var sample = Helpers.Open<ZetaCalculator>();

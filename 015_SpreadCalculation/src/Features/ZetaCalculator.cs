@@ -163,6 +163,7 @@ namespace Spread.Calculation.Features
       // Filtering needs the built sheet and its highlight rule, so it is available only after a
       // calculation.
       this.buttonFilterRootsOnly.Enabled = true;
+      this.buttonGoalSeek.Enabled = false;
     }
 
     private void buttonFilterRootsOnly_Click(object sender, EventArgs e)
