@@ -110,6 +110,9 @@ namespace Spread.Tests
             }
             Key(3, 5);   // M: locked by the sample, on a sheet that is protected unless the code says otherwise
             Assert.Empty(spread.Controls.OfType<TextBox>());
+            var matches = spread.Sheets[0].Cells[3, 5].Value;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Delete) });
+            Assert.Equal(matches, spread.Sheets[0].Cells[3, 5].Value);
             Key(3, 6);   // W: never locked
             Assert.Equal("0", spread.Controls.OfType<TextBox>().Single().Text);
         }

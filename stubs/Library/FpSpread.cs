@@ -570,7 +570,7 @@ namespace FarPoint.Win.Spread
                 case Keys.Left: column--; break;
                 case Keys.Right: case Keys.Tab: column++; break;
                 case Keys.F2: BeginEdit(null); return;
-                case Keys.Delete: SetCellText(sheet, row, column, null); return;
+                case Keys.Delete: if (!(sheet.GetStyle(row, column).Locked && Protected(sheet))) SetCellText(sheet, row, column, null); return;
                 default: return;
             }
             MoveTo(Math.Max(0, Math.Min(sheet.RowCount - 1, row)), Math.Max(0, Math.Min(sheet.ColumnCount - 1, column)));
