@@ -429,7 +429,8 @@ namespace FarPoint.Win.Spread
             var sheet = ActiveSheet;
             if (sheet == null || e.Button == MouseButtons.Left && (fillFrom = FillCorner(e.Location)) != null) return;
             int r = Find(sheet, true, Lines(sheet, true), e.Y), c = Find(sheet, false, Lines(sheet, false), e.X);
-            bool columnHeader = e.Y >= TitleHeight(sheet) && e.Y < TitleHeight(sheet) + HeaderHeight(sheet) && c >= 0, rowHeader = e.X < HeaderWidth(sheet) && r >= 0;
+            bool headerRow = e.Y >= TitleHeight(sheet) && e.Y < TitleHeight(sheet) + HeaderHeight(sheet), headerColumn = e.X < HeaderWidth(sheet);
+            bool columnHeader = headerRow && c >= 0, rowHeader = headerColumn && r >= 0;
             if (columnHeader || rowHeader)
             {
                 var args = new CellClickEventArgs(sheet, columnHeader ? 0 : r, rowHeader ? 0 : c, e.X, e.Y, e.Button, columnHeader, rowHeader);
@@ -444,8 +445,7 @@ namespace FarPoint.Win.Spread
             }
             var (row, column) = HitTest(e.Location);
             // A click on the header corner selects every cell, where the block options allow it.
-            if (row < 0 && e.Button == MouseButtons.Left && e.X < HeaderWidth(sheet) && e.Y >= TitleHeight(sheet) && e.Y < TitleHeight(sheet) + HeaderHeight(sheet)
-                && (SelectionBlockOptions & SelectionBlockOptions.Sheet) != 0)
+            if (row < 0 && e.Button == MouseButtons.Left && headerRow && headerColumn && (SelectionBlockOptions & SelectionBlockOptions.Sheet) != 0)
             {
                 sheet.ClearSelection();
                 sheet.AddSelection(-1, -1, -1, -1);
@@ -511,7 +511,7 @@ namespace FarPoint.Win.Spread
         private void ClickButton(SheetView sheet, int row, int column, Point p)
         {
             var style = sheet.GetStyle(row, column);
-            if (style.Locked && Protected(sheet)) return;
+            if (Protected(sheet, row, column)) return;
             var cell = sheet.Cells[row, column];
             object value = null;
             if (style.CellType is CheckBoxCellType)
@@ -570,7 +570,7 @@ namespace FarPoint.Win.Spread
                 case Keys.Left: column--; break;
                 case Keys.Right: case Keys.Tab: column++; break;
                 case Keys.F2: BeginEdit(null); return;
-                case Keys.Delete: if (!(sheet.GetStyle(row, column).Locked && Protected(sheet))) SetCellText(sheet, row, column, null); return;
+                case Keys.Delete: if (!Protected(sheet, row, column)) SetCellText(sheet, row, column, null); return;
                 default: return;
             }
             MoveTo(Math.Max(0, Math.Min(sheet.RowCount - 1, row)), Math.Max(0, Math.Min(sheet.ColumnCount - 1, column)));
@@ -604,7 +604,7 @@ namespace FarPoint.Win.Spread
         {
             var sheet = ActiveSheet;
             if (sheet == null || editor != null || sheet.OperationMode == OperationMode.ReadOnly
-                || sheet.GetStyle(sheet.ActiveRowIndex, sheet.ActiveColumnIndex).Locked && Protected(sheet)) return;
+                || Protected(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex)) return;
             int row = sheet.ActiveRowIndex, column = sheet.ActiveColumnIndex;
             var cell = sheet.Cells[row, column];
             if (sheet.GetStyle(row, column).CellType is ComboBoxCellType combo)
@@ -656,8 +656,8 @@ namespace FarPoint.Win.Spread
             if (start != null) EditChange?.Invoke(this, new EditorNotifyEventArgs(sheet, box, row, column));   // the typed key that began the edit
         }
 
-        /// <summary>Whether locked cells refuse edits: on a protected sheet, which a sheet is until the code sets Protect false.</summary>
-        internal static bool Protected(SheetView sheet) => sheet.Protect;
+        /// <summary>Whether a cell refuses edits: a locked one on a protected sheet, which a sheet is until the code sets Protect false.</summary>
+        internal static bool Protected(SheetView sheet, int row, int column) => sheet.Protect && sheet.GetStyle(row, column).Locked;
 
         private void CancelEdit()
         {
