@@ -78,20 +78,12 @@ namespace Spread.Tests
             var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
             var sheet = spread.Sheets[0];
             Assert.Equal(Convert.ToDouble(sheet.Cells[3, 5].Value) - Convert.ToDouble(sheet.Cells[3, 6].Value) - Convert.ToDouble(sheet.Cells[3, 7].Value), sheet.Cells[3, 8].Value);
-            string shown = null;
-            var closer = new Timer { Interval = 50 };
-            closer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-                box.Close();
-            };
-            closer.Start();
             sheet.SetActiveCell(3, 6);
-            typeof(FpSpread).GetMethod("BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { null });
-            spread.Controls.OfType<TextBox>().Single().Text = "11";   // W over M = 10: the edit is called off
-            closer.Stop();
+            string shown = Shown(() =>
+            {
+                typeof(FpSpread).GetMethod("BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { null });
+                spread.Controls.OfType<TextBox>().Single().Text = "11";   // W over M = 10: the edit is called off
+            });
             Assert.Equal("Total match (M) must be greater or equal to Won(W)+L(Loss)+D(Draw).", shown);
             Assert.Empty(spread.Controls.OfType<TextBox>());
             typeof(FpSpread).GetMethod("BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { null });
@@ -106,12 +98,12 @@ namespace Spread.Tests
             void Key(int row, int column)
             {
                 spread.Sheets[0].SetActiveCell(row, column);
-                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyPressEventArgs('0') });
+                Run(spread, "OnKeyPress", new KeyPressEventArgs('0'));
             }
             Key(3, 5);   // M: locked by the sample, on a sheet that is protected unless the code says otherwise
             Assert.Empty(spread.Controls.OfType<TextBox>());
             var matches = spread.Sheets[0].Cells[3, 5].Value;
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Delete) });
+            Run(spread, "OnKeyDown", new KeyEventArgs(Keys.Delete));
             Assert.Equal(matches, spread.Sheets[0].Cells[3, 5].Value);
             Key(3, 6);   // W: never locked
             Assert.Equal("0", spread.Controls.OfType<TextBox>().Single().Text);
