@@ -122,5 +122,21 @@ namespace Spread.Tests
             }
             finally { File.WriteAllText(InvoiceFile, saved); }
         }
+
+        [Fact]
+        public void ATaxRateTypedWithAPercentSignIsThatManyHundredths()
+        {
+            var saved = File.ReadAllText(InvoiceFile);
+            try
+            {
+                var spread = Helpers.Field<FpSpread>(Helpers.Open<InvoiceControl>(), "_fpSpread");
+                var sheet = WaitForSheet(spread, "INV-1001");
+                var rate = sheet.Cells["PartsTaxRate"];
+                typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { sheet, rate.Row.Index, rate.Column.Index, "10%" });
+                Assert.Equal(0.1, rate.Value);
+                WaitForSaved("INV-1001");
+            }
+            finally { File.WriteAllText(InvoiceFile, saved); }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -63,6 +64,19 @@ namespace Spread.Tests
             Assert.Equal("IF($Q$5 >= 90, \"A\", IF($Q$5 >= 80, \"B\", IF($Q$5 >= 70, \"C\", IF($Q$5 >= 60, \"D\", \"F\"))))", data.Cells[4, 17].Formula);
             Assert.Equal("Data!$Q$5", spread.Sheets[0].Cells[6, 7].Formula);
             Assert.Equal("Data!$R$5", spread.Sheets[0].Cells[6, 5].Formula);
+        }
+
+        [Fact]
+        public void ADateTypedOnTheAttendanceSheetIsADateTheDashboardDraws()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<StudentDashboardControl>(), "fpSpread");
+            var attendance = spread.Sheets["Attendance"];
+            int row = Enumerable.Range(0, attendance.RowCount).First(r => attendance.Cells[r, 2].Value is DateTime);
+            var date = ((DateTime)attendance.Cells[row, 2].Value).AddDays(-1);
+            typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { attendance, row, 2, date.ToShortDateString() });
+            Assert.Equal(date, attendance.Cells[row, 2].Value);
+            spread.ActiveSheetIndex = 0;
+            using (var picture = new Bitmap(1400, 900)) spread.DrawToBitmap(picture, new Rectangle(0, 0, 1400, 900));   // its attendance sparklines read the dates as numbers
         }
     }
 }

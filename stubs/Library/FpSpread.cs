@@ -693,8 +693,16 @@ namespace FarPoint.Win.Spread
                 cell.Formula = text.Substring(1);
             else if (sheet.GetStyle(row, column).CellType is NumberCellType)
             {
-                // A number or currency cell takes a number or nothing; other text leaves its value as it was.
-                if (double.TryParse(text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out var number)) cell.Value = number;
+                // A number or currency cell takes a number or nothing (a percent cell also n% as n hundredths); other text leaves its value as it was.
+                bool percent = sheet.GetStyle(row, column).CellType is PercentCellType && text.TrimEnd().EndsWith("%");
+                if (double.TryParse(percent ? text.TrimEnd().TrimEnd('%') : text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out var number)) cell.Value = percent ? number / 100 : number;
+                else if (text.Trim() == "") cell.Value = null;
+                else { Invalidate(); return; }
+            }
+            else if (sheet.GetStyle(row, column).CellType is DateTimeCellType)
+            {
+                // A date cell takes a date or nothing, as a number cell does.
+                if (DateTime.TryParse(text, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out var date)) cell.Value = date;
                 else if (text.Trim() == "") cell.Value = null;
                 else { Invalidate(); return; }
             }
