@@ -169,5 +169,27 @@ namespace Spread.Tests
                 Assert.Null(sheet.GetConditionalFormatting(0, 1, sheet.RowCount, 1));
             }
         }
+
+        [Fact]
+        public void FilterThatLeavesNoRowComesOffAgain()
+        {
+            var sample = Helpers.Open<CustomHeaderCells>();
+            var sheet = Helpers.Sheet(sample, "spread");
+            using (var form = new Form { Size = new System.Drawing.Size(1000, 600) })
+            {
+                sample.Dock = DockStyle.Fill;
+                form.Controls.Add(sample);
+                form.Show();
+                Application.DoEvents();
+                var header = (CustomHeaderCells.ColumnHeaderCellType)sheet.ColumnHeader.Columns[5].CellType;
+                for (int r = 0; r < sheet.RowCount; r++) sheet.Cells[r, 5].Value = 5;
+                for (int i = 0; i < 2; i++)
+                {
+                    Cursor.Position = header.Control.PointToScreen(new System.Drawing.Point(header.Control.Width / 2, header.Control.Height / 2));
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(header.Control, new object[] { EventArgs.Empty });
+                    Assert.Equal(i * 50, Enumerable.Range(0, sheet.RowCount).Count(r => sheet.Rows[r].Visible));
+                }
+            }
+        }
     }
 }

@@ -53,8 +53,7 @@ namespace FarPoint.Win.Spread
         public HitTestInformation HitTest(int x, int y)
         {
             var sheet = ActiveSheet;
-            int column = HitTest(new System.Drawing.Point(x, Math.Max(y, sheet.ColumnHeader.Visible ? sheet.ColumnHeader.Size : 0))).Column;
-            return new HitTestInformation(new HeaderHitTestInformation(0, column));
+            return new HitTestInformation(new HeaderHitTestInformation(0, Find(sheet, false, Lines(sheet, false), x)));
         }
 
         /// <summary>Asks the code for the tip of the cell the pointer came onto and shows it.</summary>
