@@ -96,6 +96,19 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void CellStylesWholeSheetStyleReachesCellsStyledBefore()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var target = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            target.ActiveSheet.AddSelection(0, 4, 2, 2);
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 1, 1, 0, 0, MouseButtons.Left, false, false));
+            target.ActiveSheet.ClearSelection();
+            target.ActiveSheet.AddSelection(-1, -1, -1, -1);
+            Raise(sample, "fpSpread2_CellClick", new CellClickEventArgs(null, 1, 2, 0, 0, MouseButtons.Left, false, false));
+            Assert.Equal(0xC6EFCE, target.ActiveSheet.Cells[1, 5].BackColor.ToArgb() & 0xFFFFFF);
+        }
+
+        [Fact]
         public void CellStylesSkipsHeaderAndFillerCellsAndFollowsTheStyleOfTheCellEntered()
         {
             var sample = Helpers.Open<CellStyles>();

@@ -587,7 +587,7 @@ namespace GrapeCity.Spreadsheet
 
         internal void SetStyle(Action<StyleInfo> set)
         {
-            if (WholeSheet) set(sheet.DefaultStyle);
+            if (WholeSheet) foreach (var s in sheet.data.Values.Select(d => d.Style).Concat(sheet.rowData.Values.Concat(sheet.columnData.Values).Select(l => l.Style)).Append(sheet.DefaultStyle)) set(s);
             else foreach (var (r, c) in Cells()) set(sheet.Data(r, c, true).Style);
             sheet.FpSpread?.Invalidate();
         }
