@@ -534,11 +534,14 @@ namespace Spread.Tests
             Helpers.Drag(spread, Header(1), Header(2));
             Assert.Equal((-1, 1, -1, 2), Block(sheet.GetSelection(0)));
             Helpers.Drag(spread, Header(2), Header(3));
+            Assert.Equal(labels, new[] { sheet.Columns[1].Label, sheet.Columns[2].Label, sheet.Columns[3].Label });
+            Helpers.Field<CheckBox>(sample, "chkAllowColMove").Checked = true;
+            Helpers.Drag(spread, Header(1), Header(2));
+            Helpers.Drag(spread, Header(2), Header(3));
             Assert.Equal((labels[2], labels[0], labels[1]), (sheet.Columns[1].Label, sheet.Columns[2].Label, sheet.Columns[3].Label));
             Assert.Equal((-1, 2, -1, 2), Block(sheet.GetSelection(0)));
 
             Helpers.Field<CheckBox>(sample, "chkAllowMultiColumnMove").Checked = false;
-            Helpers.Field<CheckBox>(sample, "chkAllowColMove").Checked = true;
             Helpers.Drag(spread, Header(3), Header(1));
             Assert.Equal((labels[1], labels[2], labels[0]), (sheet.Columns[1].Label, sheet.Columns[2].Label, sheet.Columns[3].Label));
         }

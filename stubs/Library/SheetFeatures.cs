@@ -251,12 +251,12 @@ namespace FarPoint.Win.Spread
         private static CellRange LineBlock(bool columns, int from, int to)
             => columns ? new CellRange(-1, Math.Min(from, to), -1, Math.Abs(to - from) + 1) : new CellRange(Math.Min(from, to), -1, Math.Abs(to - from) + 1, -1);
 
-        /// <summary>A press on a line's header picks up the lines that dragging it moves: with the Multiple flag on, the
+        /// <summary>A press on a line's header picks up the lines that dragging it moves, where moving is allowed: with the Multiple flag on, the
         /// selected lines if the pressed one is among them (the press then keeps the selection: returns false); with it
-        /// off, the pressed line, where moving is allowed. Without Shift, the pressed line is where selecting starts.</summary>
+        /// off, the pressed line. Without Shift, the pressed line is where selecting starts.</summary>
         private bool PressHeader(SheetView sheet, bool columns, int line)
         {
-            bool shift = (ModifierKeys & System.Windows.Forms.Keys.Shift) != 0, multiple = columns ? AllowColumnMoveMultiple : AllowRowMoveMultiple;
+            bool shift = (ModifierKeys & System.Windows.Forms.Keys.Shift) != 0, multiple = columns ? AllowColumnMoveMultiple && AllowColumnMove : AllowRowMoveMultiple && AllowRowMove;
             var block = sheet.selections.LastOrDefault();
             movedLines = shift ? null : !multiple ? ((columns ? AllowColumnMove : AllowRowMove) ? LineBlock(columns, line, line) : null)
                 : block != null && (columns ? block.Row < 0 && line >= block.Column && line < block.Column + block.ColumnCount
