@@ -289,6 +289,16 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void TheAggregateChooserDrawsItsChosenItemAsText()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<LetFunctionDemo>(), "fpSpread1");
+            spread.ActiveSheetIndex = 4;
+            var drawn = Helpers.Painted(spread, 8, 2);   // C9 holds 1, the item data of "Average"
+            spread.ActiveSheet.Cells["C9"].Value = "Average";
+            Assert.Equal(Helpers.Painted(spread, 8, 2), drawn);
+        }
+
+        [Fact]
         public void QRCodeVisualizationDrawsTheTextOfItsCellAsACode()
         {
             var sample = Helpers.Open<QRCodeFunctionVisualization>();

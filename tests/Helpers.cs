@@ -63,6 +63,21 @@ namespace Spread.Tests
             Drag(spread, at, at);
         }
 
+        /// <summary>What the grid paints for a cell of the active sheet, as PNG bytes: equal bytes, equal drawing.</summary>
+        public static byte[] Painted(FpSpread spread, int row, int column)
+        {
+            var r = Bounds(spread, row, column);
+            using (var bitmap = new Bitmap(r.Right, r.Bottom))
+            using (var g = Graphics.FromImage(bitmap))
+            using (var png = new System.IO.MemoryStream())
+            {
+                typeof(FpSpread).GetMethod("PaintCell", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(spread, new object[] { g, spread.ActiveSheet, row, column, new System.Collections.Generic.HashSet<(int, int)>(), Pens.LightGray });
+                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                return png.ToArray();
+            }
+        }
+
         public static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
 
         public static SheetView Sheet(Control sample, string spreadField = "fpSpread", int index = 0)

@@ -124,7 +124,8 @@ namespace FarPoint.Win.Spread.CellType
         public override void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
         {
             int button = Math.Min(16, r.Width / 2);
-            base.PaintCell(g, new Rectangle(r.X, r.Y, r.Width - button, r.Height), appearance, value, isSelected, isLocked, zoomFactor);
+            // The item's text is text: the value (an index or item data) goes on as a string, not as a number.
+            base.PaintCell(g, new Rectangle(r.X, r.Y, r.Width - button, r.Height), appearance, Convert.ToString(value), isSelected, isLocked, zoomFactor);
             System.Windows.Forms.ControlPaint.DrawComboButton(g, r.Right - button - 1, r.Y + 1, button, Math.Max(1, r.Height - 3), System.Windows.Forms.ButtonState.Flat);
         }
     }
