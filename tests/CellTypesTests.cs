@@ -137,6 +137,14 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void TheBoundOrderDatesShowTheirShortDate()
+        {
+            var orders = Helpers.Sheet(Helpers.Open<GCInputManDemo>(), "spread", 1);
+            Assert.Equal("OrderDate", orders.Columns[3].Label);
+            Assert.Equal(string.Format("{0:d}", (DateTime)orders.Cells[0, 3].Value), orders.Cells[0, 3].Text);
+        }
+
+        [Fact]
         public void HeaderCellsToggleTheirColumnsFilterAndFormat()
         {
             var sample = Helpers.Open<CustomHeaderCells>();

@@ -13,15 +13,16 @@ namespace FarPoint.Win.Spread
         private static readonly Dictionary<string, ExcelNumberFormat.NumberFormat> formats = new Dictionary<string, ExcelNumberFormat.NumberFormat>();
 
         /// <summary>A number or date shown through the cell's number format (General where it has none; a fraction
-        /// then shows ten significant digits at most, as a worksheet cell does); null for other values, and where the
-        /// cell type formats the value.</summary>
+        /// then shows ten significant digits at most, and a date its short date, with its time where it has one, as a
+        /// worksheet cell does); null for other values, and where the cell type formats the value.</summary>
         internal string Formatted(int row, int column, ICellType type, object value)
         {
             if (!(type == null || type is GeneralCellType || type is MaskCellType) || !(value is IConvertible) || value is string || value is bool)
                 return null;
             if (!numberFormats.TryGetValue((row, column), out var code) || string.IsNullOrEmpty(code) || code == "General")
             {
-                if (value is DateTime || !(value is double d) || d == Math.Floor(d)) return null;
+                if (value is DateTime date) return date.ToString(date.TimeOfDay == TimeSpan.Zero ? "d" : "g", CultureInfo.CurrentCulture);
+                if (!(value is double d) || d == Math.Floor(d)) return null;
                 code = "General";
                 value = double.Parse(d.ToString("G10", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             }
