@@ -23,6 +23,15 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void AStatusRatioTooWideForItsCellIsDrawnWithTheDecimalsThatFit()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<ExpenseBudget>(), "fpSpread");
+            var drawn = Helpers.Painted(spread, 5, 1);   // 545 / 600, General: 0.9083333333 is too wide
+            spread.ActiveSheet.Cells[5, 1].Value = 0.90833333;
+            Assert.Equal(Helpers.Painted(spread, 5, 1), drawn);
+        }
+
+        [Fact]
         public void DifferencesAndTotalsAreComputedFromTheValuesTypedIn()
         {
             var sheet = Helpers.Sheet(Helpers.Open<ExpenseBudget>());

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
@@ -92,12 +93,20 @@ namespace FarPoint.Win.Spread
                 g.DrawString(Fitted(g, r, appearance, text, isNumber), appearance.Font ?? SystemFonts.DefaultFont, brush, new Rectangle(r.X + 2 + appearance.TextIndent, r.Y + 1, r.Width - 4 - appearance.TextIndent, r.Height - 2), format);
         }
 
-        /// <summary>The text drawn in a cell: a number wider than the cell shows as # signs across it, as a worksheet shows it.</summary>
+        /// <summary>The text drawn in a cell: a number wider than the cell shows as # signs across it, as a worksheet shows it;
+        /// a General one first drops as many decimals as it must, rounded, to fit within the cell's margins.</summary>
         internal static string Fitted(Graphics g, Rectangle r, Appearance appearance, string text, bool isNumber)
         {
             var font = appearance.Font ?? SystemFonts.DefaultFont;
-            int width = r.Width - appearance.TextIndent;
+            int width = r.Width - appearance.TextIndent - (appearance.General ? 4 : 0);
             if (!isNumber || g.MeasureString(text, font).Width <= width) return text;
+            int point = text.IndexOf(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, StringComparison.Ordinal);
+            if (appearance.General && point >= 0 && double.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out var number))
+                for (int decimals = text.Length - point - 2; decimals >= 0; decimals--)
+                {
+                    var rounded = Math.Round(number, decimals).ToString(CultureInfo.CurrentCulture);
+                    if (g.MeasureString(rounded, font).Width <= width) return rounded;
+                }
             var signs = "#";
             while (g.MeasureString(signs + "#", font).Width <= width) signs += "#";
             return signs;
@@ -299,7 +308,7 @@ namespace FarPoint.Win.Spread
             {
                 BackColor = style.BackColor, ForeColor = style.ForeColor, Font = style.Font ?? Font,
                 HorizontalAlignment = style.HorizontalAlignment, VerticalAlignment = style.VerticalAlignment, TextIndent = sheet.textIndents.TryGetValue((row, column), out var indent) ? indent : 0,
-                Text = sheet.Formatted(row, column, style.CellType, value)
+                Text = sheet.Formatted(row, column, style.CellType, value), General = sheet.General(row, column, style.CellType, value)
             };
             bool selected = Focused && row == sheet.ActiveRowIndex && column == sheet.ActiveColumnIndex;
             var textRect = rect;

@@ -29,5 +29,10 @@ namespace FarPoint.Win.Spread
             if (!formats.TryGetValue(code, out var format)) formats[code] = format = new ExcelNumberFormat.NumberFormat(code);
             return format.IsValid ? format.Format(value, CultureInfo.CurrentCulture) : null;
         }
+
+        /// <summary>Whether a number shows as General: no number format and no cell type shape it.</summary>
+        internal bool General(int row, int column, ICellType type, object value)
+            => (type == null || type is GeneralCellType || type is MaskCellType) && value is IConvertible && !(value is string || value is bool || value is DateTime)
+                && (!numberFormats.TryGetValue((row, column), out var code) || string.IsNullOrEmpty(code) || code == "General");
     }
 }

@@ -49,5 +49,7 @@ namespace FarPoint.Win.Spread
         internal int TextIndent { get; set; }
         /// <summary>The value's text through the cell's number format, where that shapes it.</summary>
         internal string Text { get; set; }
+        /// <summary>A number that no number format and no cell type shape: it drops decimals before it turns to # signs.</summary>
+        internal bool General { get; set; }
     }
 }
