@@ -17,13 +17,12 @@ namespace FarPoint.Win.Spread
         /// worksheet cell does); null for other values, and where the cell type formats the value.</summary>
         internal string Formatted(int row, int column, ICellType type, object value)
         {
-            if (!(type == null || type is GeneralCellType || type is MaskCellType) || !(value is IConvertible) || value is string || value is bool)
-                return null;
-            if (!numberFormats.TryGetValue((row, column), out var code) || string.IsNullOrEmpty(code) || code == "General")
+            if (!Unshaped(type, value)) return null;
+            var code = Code(row, column);
+            if (code == "General")
             {
                 if (value is DateTime date) return date.ToString(date.TimeOfDay == TimeSpan.Zero ? "d" : "g", CultureInfo.CurrentCulture);
                 if (!(value is double d) || d == Math.Floor(d)) return null;
-                code = "General";
                 value = double.Parse(d.ToString("G10", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             }
             if (!formats.TryGetValue(code, out var format)) formats[code] = format = new ExcelNumberFormat.NumberFormat(code);
@@ -32,7 +31,14 @@ namespace FarPoint.Win.Spread
 
         /// <summary>Whether a number shows as General: no number format and no cell type shape it.</summary>
         internal bool General(int row, int column, ICellType type, object value)
-            => (type == null || type is GeneralCellType || type is MaskCellType) && value is IConvertible && !(value is string || value is bool || value is DateTime)
-                && (!numberFormats.TryGetValue((row, column), out var code) || string.IsNullOrEmpty(code) || code == "General");
+            => Unshaped(type, value) && !(value is DateTime) && Code(row, column) == "General";
+
+        /// <summary>Whether a value is a number or date that the cell type leaves to the number format (none, General or mask).</summary>
+        private static bool Unshaped(ICellType type, object value)
+            => (type == null || type is GeneralCellType || type is MaskCellType) && value is IConvertible && !(value is string) && !(value is bool);
+
+        /// <summary>The cell's number format; General where it has none.</summary>
+        private string Code(int row, int column)
+            => numberFormats.TryGetValue((row, column), out var code) && !string.IsNullOrEmpty(code) ? code : "General";
     }
 }
