@@ -700,18 +700,12 @@ namespace FarPoint.Win.Spread
                 cell.Value = null;
             else if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
-            else if (sheet.GetStyle(row, column).CellType is NumberCellType)
+            else if (sheet.GetStyle(row, column).CellType is var type && (type is NumberCellType || type is DateTimeCellType))
             {
-                // A number or currency cell takes a number or nothing (a percent cell also n% as n hundredths); other text leaves its value as it was.
-                bool percent = sheet.GetStyle(row, column).CellType is PercentCellType && text.TrimEnd().EndsWith("%");
-                if (double.TryParse(percent ? text.TrimEnd().TrimEnd('%') : text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out var number)) cell.Value = percent ? number / 100 : number;
-                else if (text.Trim() == "") cell.Value = null;
-                else { Invalidate(); return; }
-            }
-            else if (sheet.GetStyle(row, column).CellType is DateTimeCellType)
-            {
-                // A date cell takes a date or nothing, as a number cell does.
-                if (DateTime.TryParse(text, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out var date)) cell.Value = date;
+                // A number, currency or date cell takes its kind of value or nothing (a percent cell also n% as n hundredths); other text leaves its value as it was.
+                bool percent = type is PercentCellType && text.TrimEnd().EndsWith("%");
+                if (type is DateTimeCellType && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date)) cell.Value = date;
+                else if (type is NumberCellType && double.TryParse(percent ? text.TrimEnd().TrimEnd('%') : text, NumberStyles.Any, CultureInfo.CurrentCulture, out var number)) cell.Value = percent ? number / 100 : number;
                 else if (text.Trim() == "") cell.Value = null;
                 else { Invalidate(); return; }
             }
