@@ -51,6 +51,14 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void TextTheSupplierIdColumnCantHoldStaysInTheCell()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<Introduction>(), "fpSpread1");
+            DataValidationTests.Type(spread, spread.ActiveSheet, 3, 0, "abc");
+            Assert.Equal("abc", spread.ActiveSheet.Cells[3, 0].Text);
+        }
+
+        [Fact]
         public void InsertIsEnabledOnlyWhileTheActiveCellIsInTheTable()
         {
             var sample = Helpers.Open<Introduction>();

@@ -116,6 +116,8 @@ namespace FarPoint.Win.Spread
             try { field.Value = value; }
             catch (FormatException) { }
             catch (InvalidCastException) { }
+            catch (ArgumentException) { }
+            catch (OverflowException) { }
         }
     }
 
