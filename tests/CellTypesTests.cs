@@ -145,6 +145,18 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void TheInputDateAndNumberCellsTakeOnlyDatesAndNumbers()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<GCInputManDemo>(), "spread");
+            DataValidationTests.Type(spread, spread.Sheets[2], 0, 3, new DateTime(2024, 5, 6).ToShortDateString());
+            DataValidationTests.Type(spread, spread.Sheets[2], 0, 3, "notadate");
+            Assert.Equal("2024-05-06 00:00:00", spread.Sheets[2].Cells[0, 3].Text);
+            DataValidationTests.Type(spread, spread.Sheets[4], 0, 2, "7");
+            DataValidationTests.Type(spread, spread.Sheets[4], 0, 2, "abc");
+            Assert.Equal("07", spread.Sheets[4].Cells[0, 2].Text);
+        }
+
+        [Fact]
         public void HeaderCellsToggleTheirColumnsFilterAndFormat()
         {
             var sample = Helpers.Open<CustomHeaderCells>();

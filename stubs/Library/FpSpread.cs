@@ -700,12 +700,12 @@ namespace FarPoint.Win.Spread
                 cell.Value = null;
             else if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
-            else if (sheet.GetStyle(row, column).CellType is var type && (type is NumberCellType || type is DateTimeCellType))
+            else if (sheet.GetStyle(row, column).CellType is var type && (type is NumberCellType || type is DateTimeCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcNumberCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcDateTimeCellType))
             {
-                // A number, currency or date cell takes its kind of value or nothing (a percent cell also n% as n hundredths); other text leaves its value as it was.
+                // A number, currency or date cell (an input number or date cell too) takes its kind of value or nothing (a percent cell also n% as n hundredths); other text leaves its value as it was.
                 bool percent = type is PercentCellType && text.TrimEnd().EndsWith("%");
-                if (type is DateTimeCellType && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date)) cell.Value = date;
-                else if (type is NumberCellType && double.TryParse(percent ? text.TrimEnd().TrimEnd('%') : text, NumberStyles.Any, CultureInfo.CurrentCulture, out var number)) cell.Value = percent ? number / 100 : number;
+                if ((type is DateTimeCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcDateTimeCellType) && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date)) cell.Value = date;
+                else if ((type is NumberCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcNumberCellType) && double.TryParse(percent ? text.TrimEnd().TrimEnd('%') : text, NumberStyles.Any, CultureInfo.CurrentCulture, out var number)) cell.Value = percent ? number / 100 : number;
                 else if (text.Trim() == "") cell.Value = null;
                 else { Invalidate(); return; }
             }
