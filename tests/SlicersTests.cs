@@ -59,6 +59,17 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ASupplierIdSlicerListsItsNumbersByValue()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<Introduction>(), "fpSpread1");
+            var worksheet = spread.AsWorkbook().ActiveSheet;
+            spread.AsWorkbook().SlicerCaches.Add(worksheet.Tables[0], 0, "SupplierID", true).Slicers.Add(worksheet, "SupplierID", "SupplierID", 100, 500, 200, 300);
+            MouseDown(spread, 40 + 600, 20 + 100 + 26 + 23 + 10);
+            Assert.True(spread.ActiveSheet.Rows[2].Visible);
+            Assert.False(spread.ActiveSheet.Rows[10].Visible);
+        }
+
+        [Fact]
         public void InsertIsEnabledOnlyWhileTheActiveCellIsInTheTable()
         {
             var sample = Helpers.Open<Introduction>();

@@ -157,8 +157,11 @@ namespace GrapeCity.Spreadsheet.Slicers
         private IEnumerable<int> DataRows => Enumerable.Range(Table.Range.Row + 1, Table.Range.RowCount - 1);
         private string Text(int row) => Sheet.Cells[row, Table.Range.Column + Field].Text is var t && t != "" ? t : "(blank)";
 
-        /// <summary>The distinct texts of the field in the table's rows below its header, sorted.</summary>
-        internal List<string> Items => DataRows.Select(Text).Distinct().OrderBy(t => t, StringComparer.CurrentCulture).ToList();
+        /// <summary>The field's number in a row, or null where it holds no number.</summary>
+        private double? Number(int row) => Sheet.Cells[row, Table.Range.Column + Field].Value is IConvertible v && v.GetTypeCode() >= TypeCode.SByte && v.GetTypeCode() <= TypeCode.Decimal ? Convert.ToDouble(v) : (double?)null;
+
+        /// <summary>The distinct texts of the field in the table's rows below its header: numbers by value first, then texts sorted.</summary>
+        internal List<string> Items => DataRows.GroupBy(Text).OrderBy(g => Number(g.First()) == null).ThenBy(g => Number(g.First())).ThenBy(g => g.Key, StringComparer.CurrentCulture).Select(g => g.Key).ToList();
 
         internal bool IsChosen(string item) => Chosen == null || Chosen.Contains(item);
 
