@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Spread.DataValidation;
 using Xunit;
@@ -73,6 +75,23 @@ namespace Spread.Tests
             Type(spread, sheet, 6, 2, "Gripper ball");
             sheet.Validations.CircleInvalid();
             Assert.Equal(new[] { (6, 2) }, Helpers.Field<System.Collections.Generic.HashSet<(int, int)>>(sheet.Validations, "circles"));
+        }
+
+        [Fact]
+        public void OrderFormProductDropDownOffersTheCategorysProductsAndPricesThePick()
+        {
+            var sample = Helpers.Open<DataValidation.DataValidation>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            spread.ActiveSheetIndex = 1;
+            var sheet = spread.Sheets[1];
+            Type(spread, sheet, 5, 1, "Pen");
+            sheet.ActiveRowIndex = 5; sheet.ActiveColumnIndex = 2;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Alt | Keys.Down) });
+            var list = spread.Controls.OfType<ComboBox>().Single();
+            list.SelectedItem = "Gripper ball";
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            Assert.Equal("Gripper ball", sheet.Cells[5, 2].Value);
+            Assert.Equal(1.29, Convert.ToDouble(sheet.Cells[5, 3].Value), 9);
         }
 
         [Fact]

@@ -470,7 +470,7 @@ namespace FarPoint.Win.Spread
             sheet.ClearSelection();
             sheet.selections.Add(SelectionBlock(sheet, row, column, row, column));
             ClickButton(sheet, row, column, e.Location);
-            if (sheet.GetStyle(row, column).CellType is ComboBoxCellType) BeginEdit(null);
+            if (DropDownItems(sheet, row, column) != null) BeginEdit(null);
         }
 
         /// <summary>Dragging with the left button held widens the selection from where it was pressed, or from the
@@ -572,6 +572,8 @@ namespace FarPoint.Win.Spread
                 using (var form = new HyperlinkForm(AsWorkbook().ActiveSheet)) form.ShowDialog(FindForm());
                 return;
             }
+            // F4 or Alt+Down opens a cell's drop-down where it has one.
+            if ((e.KeyCode == Keys.F4 || e.KeyData == (Keys.Alt | Keys.Down)) && DropDownItems(sheet, row, column) != null) { BeginEdit(null); return; }
             switch (e.KeyCode)
             {
                 case Keys.Up: row--; break;
@@ -616,15 +618,19 @@ namespace FarPoint.Win.Spread
                 || Protected(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex)) return;
             int row = sheet.ActiveRowIndex, column = sheet.ActiveColumnIndex;
             var cell = sheet.Cells[row, column];
-            if (sheet.GetStyle(row, column).CellType is ComboBoxCellType combo)
+            var combo = sheet.GetStyle(row, column).CellType as ComboBoxCellType;
+            // A combo box cell opens its list; a List rule's cell its known list, unless the edit began with a typed key.
+            if ((combo != null || start == null) && DropDownItems(sheet, row, column) is string[] items)
             {
-                var list = new FarPoint.Win.FpCombo { DropDownStyle = combo.Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList, Bounds = CellBounds(sheet, row, column), MaxDropDownItems = Math.Max(1, combo.MaxDrop) };
-                list.Items.AddRange(combo.Items);
-                list.SelectedItem = combo.FormatText(cell.Value);
-                void Commit()
+                var list = new FarPoint.Win.FpCombo { DropDownStyle = combo?.Editable == false ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown, Bounds = CellBounds(sheet, row, column), MaxDropDownItems = Math.Max(1, combo?.MaxDrop ?? 8) };
+                list.Items.AddRange(items);
+                if (combo != null) list.SelectedItem = combo.FormatText(cell.Value);
+                else list.Text = cell.Formula != "" ? "=" + cell.Formula : cell.Text;
+                void Commit(string typed = null)
                 {
-                    if (editor != list || list.SelectedItem == null) return;
+                    if (editor != list || combo != null && list.SelectedItem == null) return;
                     CancelEdit();
+                    if (combo == null) { SetCellText(sheet, row, column, typed ?? (string)list.SelectedItem); return; }   // a pick or the text goes in as typed
                     sheet.ByUser(new CellRange(row, column, 1, 1), () =>
                     {
                         cell.Value = combo.EditorValue == EditorValue.ItemData && combo.ItemData != null ? combo.ItemData[list.SelectedIndex] : list.SelectedItem;
@@ -636,7 +642,7 @@ namespace FarPoint.Win.Spread
                 list.SelectionChangeCommitted += (s, e) => Commit();
                 list.KeyDown += (s, e) =>
                 {
-                    if (e.KeyCode == Keys.Enter) { Commit(); e.SuppressKeyPress = true; }
+                    if (e.KeyCode == Keys.Enter) { Commit(list.Text); e.SuppressKeyPress = true; }
                     else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
                 };
                 editor = list;
@@ -664,6 +670,11 @@ namespace FarPoint.Win.Spread
             box.SelectionStart = box.Text.Length;
             if (start != null) EditChange?.Invoke(this, new EditorNotifyEventArgs(sheet, box, row, column));   // the typed key that began the edit
         }
+
+        /// <summary>What a cell offers in a drop-down: a combo box cell's items, or the known list of its List rule (blanks left out); else null.</summary>
+        private static string[] DropDownItems(SheetView sheet, int row, int column)
+            => (sheet.GetStyle(row, column).CellType as ComboBoxCellType)?.Items ?? (sheet.Validations.At(row, column) is ValidationRule rule && rule.Type == GrapeCity.Spreadsheet.DataValidationType.List
+                ? rule.Items(sheet, row, column)?.Where(i => i != "").ToArray() : null);
 
         /// <summary>Whether a cell refuses edits: a locked one on a protected sheet, which a sheet is until the code sets Protect false.</summary>
         internal static bool Protected(SheetView sheet, int row, int column) => sheet.Protect && sheet.GetStyle(row, column).Locked;
