@@ -67,6 +67,27 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ATermReachedByWayOfAnotherDrawsOnlyItsOwnAttendance()
+        {
+            var sample = Helpers.Open<StudentDashboardControl>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var dashboard = spread.Sheets[0];
+            foreach (var term in new[] { $"Term 1, {DateTime.Now.Year - 1}", $"Term 2, {DateTime.Now.Year - 2}" })
+            {
+                dashboard.Cells["TermComboCell"].Value = term;
+                typeof(StudentDashboardControl).GetMethod("ComboCell_EditingStopped", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new object[] { null, EventArgs.Empty });
+            }
+            int row = Enumerable.Range(5, 10).First(r => (string)dashboard.Cells[r, 2].Value == "Ethan Clark");
+            var cell = Helpers.Bounds(spread, row, 14);
+            using (var picture = new Bitmap(1400, 900))
+            {
+                spread.DrawToBitmap(picture, new Rectangle(0, 0, 1400, 900));
+                bool Tick(int x) => picture.GetPixel(x, cell.Y + cell.Height / 4).ToArgb() == Color.DarkOrange.ToArgb();
+                Assert.Equal(3, Enumerable.Range(cell.Left, cell.Width).Count(x => Tick(x) && !Tick(x - 1)));   // his 3 absences that term
+            }
+        }
+
+        [Fact]
         public void ADateTypedOnTheAttendanceSheetIsADateTheDashboardDraws()
         {
             var spread = Helpers.Field<FpSpread>(Helpers.Open<StudentDashboardControl>(), "fpSpread");

@@ -195,13 +195,14 @@ namespace FarPoint.Win.Spread
     public partial class FpSpread
     {
         /// <summary>Paints each sparkline in view through its group's renderer, inside its cell (from copies of the
-        /// lists, which code on another thread may be filling).</summary>
+        /// lists, which code on another thread may be filling); a cell shows only the one added last.</summary>
         private void PaintSparklines(Graphics g, SheetView sheet)
         {
-            foreach (var group in sheet.SparklineContainer.ToList())
-                foreach (var item in group.ToList())
+            var drawn = new HashSet<(int, int)>();
+            foreach (var group in sheet.SparklineContainer.Reverse())
+                foreach (var item in group.Reverse())
                 {
-                    if (item.Row < topRow || item.Column < leftColumn || item.Row >= sheet.RowCount || item.Column >= sheet.ColumnCount) continue;
+                    if (item.Row < topRow || item.Column < leftColumn || item.Row >= sheet.RowCount || item.Column >= sheet.ColumnCount || !drawn.Add((item.Row, item.Column))) continue;
                     if (item is ExcelSparkline excel) excel.Sheet = sheet;
                     var rect = CellBounds(sheet, item.Row, item.Column);
                     var clip = g.Clip;
