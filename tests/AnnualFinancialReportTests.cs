@@ -40,6 +40,17 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void AGeneralNumberRoundedToFitItsCellRoundsHalfAwayFromZero()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<AnnualFinancialReport>(), "fpSpread");
+            spread.Sheets[0].Cells[1, 10].Value = 2011;
+            spread.ActiveSheetIndex = 3;
+            var drawn = Helpers.Painted(spread, 7, 6);   // Calculations!G8: 134137.45 is too wide
+            spread.ActiveSheet.Cells[7, 6].Value = 134137.5;
+            Assert.Equal(Helpers.Painted(spread, 7, 6), drawn);
+        }
+
+        [Fact]
         public void TheYearCellRefusesAYearWithNoData()
         {
             var spread = Helpers.Field<FpSpread>(Helpers.Open<AnnualFinancialReport>(), "fpSpread");

@@ -94,17 +94,17 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>The text drawn in a cell: a number wider than the cell shows as # signs across it, as a worksheet shows it;
-        /// a General one first drops as many decimals as it must, rounded, to fit within the cell's margins.</summary>
+        /// a General one first drops as many decimals as it must, rounded half away from zero, to fit within the cell's margins.</summary>
         internal static string Fitted(Graphics g, Rectangle r, Appearance appearance, string text, bool isNumber)
         {
             var font = appearance.Font ?? SystemFonts.DefaultFont;
             int width = r.Width - appearance.TextIndent - (appearance.General ? 4 : 0);
             if (!isNumber || g.MeasureString(text, font).Width <= width) return text;
             int point = text.IndexOf(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, StringComparison.Ordinal);
-            if (appearance.General && point >= 0 && double.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out var number))
+            if (appearance.General && point >= 0 && decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out var number))
                 for (int decimals = text.Length - point - 2; decimals >= 0; decimals--)
                 {
-                    var rounded = Math.Round(number, decimals).ToString(CultureInfo.CurrentCulture);
+                    var rounded = ((double)Math.Round(number, decimals, MidpointRounding.AwayFromZero)).ToString(CultureInfo.CurrentCulture);
                     if (g.MeasureString(rounded, font).Width <= width) return rounded;
                 }
             var signs = "#";
