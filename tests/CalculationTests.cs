@@ -104,6 +104,14 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void AGeneralFractionKeepsAllItsWholeDigits()
+        {
+            var sales = Helpers.Sheet(Helpers.Open<CrossWorkbookReferenceDemo>(), "fpSpread2");
+            sales.Cells["B2"].Value = 100000001643.5;
+            Assert.Equal("100000001644", sales.Cells["B2"].Text);
+        }
+
+        [Fact]
         public void LanguagePackagesSwitchesTheFormulasToTheCustomFrenchNames()
         {
             var sample = Helpers.Open<LanguagePackagesDemo>();

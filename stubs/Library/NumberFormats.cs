@@ -13,7 +13,7 @@ namespace FarPoint.Win.Spread
         private static readonly Dictionary<string, ExcelNumberFormat.NumberFormat> formats = new Dictionary<string, ExcelNumberFormat.NumberFormat>();
 
         /// <summary>A number or date shown through the cell's number format (General where it has none; a fraction
-        /// then shows ten significant digits at most, and a date its short date, with its time where it has one, as a
+        /// then shows ten significant digits at most, but all its whole digits, and a date its short date, with its time where it has one, as a
         /// worksheet cell does); null for other values, and where the cell type formats the value.</summary>
         internal string Formatted(int row, int column, ICellType type, object value)
         {
@@ -23,7 +23,7 @@ namespace FarPoint.Win.Spread
             {
                 if (value is DateTime date) return date.ToString(date.TimeOfDay == TimeSpan.Zero ? "d" : "g", CultureInfo.CurrentCulture);
                 if (!(value is double d) || d == Math.Floor(d)) return null;
-                value = double.Parse(d.ToString("G10", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                value = Math.Abs(d) >= 1e10 ? Math.Round(d, MidpointRounding.AwayFromZero) : double.Parse(d.ToString("G10", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             }
             if (!formats.TryGetValue(code, out var format)) formats[code] = format = new ExcelNumberFormat.NumberFormat(code);
             return format.IsValid ? format.Format(value, CultureInfo.CurrentCulture) : null;
