@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
+using GrapeCity.Win.Spread.InputMan.CellType;
 
 namespace FarPoint.Win.Spread
 {
@@ -711,12 +712,12 @@ namespace FarPoint.Win.Spread
                 cell.Value = null;
             else if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
-            else if (sheet.GetStyle(row, column).CellType is var type && (type is NumberCellType || type is DateTimeCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcNumberCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcDateTimeCellType))
+            else if (sheet.GetStyle(row, column).CellType is var type && (type is NumberCellType || type is DateTimeCellType || type is GcNumberCellType || type is GcDateTimeCellType))
             {
                 // A number, currency or date cell (an input number or date cell too) takes its kind of value or nothing (a percent cell also n% as n hundredths); other text leaves its value as it was.
                 bool percent = type is PercentCellType && text.TrimEnd().EndsWith("%");
-                if ((type is DateTimeCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcDateTimeCellType) && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date)) cell.Value = date;
-                else if ((type is NumberCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcNumberCellType) && double.TryParse(percent ? text.TrimEnd().TrimEnd('%') : text, NumberStyles.Any, CultureInfo.CurrentCulture, out var number)) cell.Value = percent ? number / 100 : number;
+                if ((type is DateTimeCellType || type is GcDateTimeCellType) && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date)) cell.Value = date;
+                else if ((type is NumberCellType || type is GcNumberCellType) && double.TryParse(percent ? text.TrimEnd().TrimEnd('%') : text, NumberStyles.Any, CultureInfo.CurrentCulture, out var number)) cell.Value = percent ? number / 100 : number;
                 else if (text.Trim() == "") cell.Value = null;
                 else { Invalidate(); return; }
             }
