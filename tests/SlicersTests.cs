@@ -70,6 +70,18 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ASlicerTheInsertDialogAddsReachesEveryItemOfItsField()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<Introduction>(), "fpSpread1");
+            var form = new SlicerInsertForm(spread.AsWorkbook().ActiveSheet.Tables[0], new System.Drawing.Point(25, 25));
+            Helpers.Field<CheckedListBox>(form, "fields").SetItemChecked(0, true);
+            typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.AcceptButton, new object[] { System.EventArgs.Empty });
+            MouseDown(spread, 40 + 25 + 100, 20 + 25 + 26 + 9 * 23 + 10);
+            Assert.True(spread.ActiveSheet.Rows[10].Visible);
+            Assert.False(spread.ActiveSheet.Rows[1].Visible);
+        }
+
+        [Fact]
         public void InsertIsEnabledOnlyWhileTheActiveCellIsInTheTable()
         {
             var sample = Helpers.Open<Introduction>();

@@ -29,7 +29,9 @@ namespace FarPoint.Win.Spread
                 foreach (int field in fields.CheckedIndices)
                 {
                     string name = (string)fields.Items[field];
-                    workbook.SlicerCaches.Add(table, field, name, true).Slicers.Add(worksheet, name, name, location.Y + n * 20, location.X + n * 20, 200, 200);
+                    var cache = (SlicerCache)workbook.SlicerCaches.Add(table, field, name, true);
+                    // Tall enough for every item of the field, and at least 200.
+                    cache.Slicers.Add(worksheet, name, name, location.Y + n * 20, location.X + n * 20, 200, System.Math.Max(200, Slicer.CaptionHeight + cache.Items.Count * (Slicer.ItemHeight + Slicer.Gap) + Slicer.Margin));
                     n++;
                 }
             };
