@@ -112,6 +112,23 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void AnEditOfANumberThatChangesNothingKeepsTheNumberInFull()
+        {
+            var sample = Helpers.Open<CrossWorkbookReferenceDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            var sheet = spread.ActiveSheet;
+            DataValidationTests.Type(spread, sheet, 5, 1, "1234567890.55");
+            sheet.SetActiveCell(5, 1);
+            Helpers.Key(spread, Keys.F2);
+            Helpers.Key(spread.Controls.OfType<TextBox>().Single(), Keys.Enter);
+            Assert.Equal(1234567890.55, sheet.Cells[5, 1].Value);
+            sheet.SetActiveCell(5, 1);
+            spread.Invalidate();
+            Helpers.Key(Helpers.Field<FormulaTextBox>(sample, "formulaTextBox1"), Keys.Enter);
+            Assert.Equal(1234567890.55, sheet.Cells[5, 1].Value);
+        }
+
+        [Fact]
         public void LanguagePackagesSwitchesTheFormulasToTheCustomFrenchNames()
         {
             var sample = Helpers.Open<LanguagePackagesDemo>();

@@ -48,6 +48,10 @@ namespace Spread.Tests
             => typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
 
+        /// <summary>A key pressed on a control, as its OnKeyDown hands it on.</summary>
+        public static void Key(Control control, Keys key)
+            => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new KeyEventArgs(key) });
+
         /// <summary>A press, a move and a let-go of the left button, from one point to another.</summary>
         public static void Drag(Control control, Point from, Point to)
         {

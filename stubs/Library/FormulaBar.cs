@@ -64,7 +64,7 @@ namespace FarPoint.Win.Spread
         private void Follow(object sender, EventArgs e)
         {
             var cell = spread?.ActiveSheet?.ActiveCell;
-            if (cell != null && !Focused) Text = cell.FormulaArray != "" ? "{=" + cell.FormulaArray + "}" : cell.Formula != "" ? "=" + cell.Formula : cell.Text;
+            if (cell != null && !Focused) Text = cell.FormulaArray != "" ? "{=" + cell.FormulaArray + "}" : cell.EditText;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

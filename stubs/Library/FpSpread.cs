@@ -626,7 +626,7 @@ namespace FarPoint.Win.Spread
                 var list = new FarPoint.Win.FpCombo { DropDownStyle = combo?.Editable == false ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown, Bounds = CellBounds(sheet, row, column), MaxDropDownItems = Math.Max(1, combo?.MaxDrop ?? 8) };
                 list.Items.AddRange(items);
                 if (combo != null) list.SelectedItem = combo.FormatText(cell.Value);
-                else list.Text = cell.Formula != "" ? "=" + cell.Formula : cell.Text;
+                else list.Text = cell.EditText;
                 void Commit(string typed = null)
                 {
                     if (editor != list || combo != null && list.SelectedItem == null) return;
@@ -655,7 +655,7 @@ namespace FarPoint.Win.Spread
             var box = new TextBox
             {
                 Bounds = CellBounds(sheet, row, column),
-                Text = start ?? (cell.Formula != "" ? "=" + cell.Formula : cell.Text),
+                Text = start ?? cell.EditText,
                 BorderStyle = BorderStyle.None
             };
             box.KeyDown += (s, e) =>
