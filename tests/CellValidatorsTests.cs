@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Spread.DataValidation;
 using Xunit;
@@ -41,6 +44,23 @@ namespace Spread.Tests
             DataValidationTests.Type(spread, sched, 3, 5, DateTime.Now.AddDays(2).ToShortDateString());
             Assert.Equal("=SchedNames", rules[(3, 1)].Formula1);
             Assert.True(rules[(3, 1)].IgnoreBlank);
+        }
+
+        [Fact]
+        public void TextTypedIntoAnEmployeesOpenListGoesInAsTypedAndTheStopRuleJudgesIt()
+        {
+            var sample = Helpers.Open<CellValidators>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            spread.ActiveSheetIndex = 1;
+            var sched = spread.Sheets[1];
+            Helpers.Click(spread, 1, 1);
+            var list = spread.Controls.OfType<ComboBox>().Single();
+            string first = (string)list.Items[0];
+            list.Text = first.Substring(0, 2);
+            typeof(ComboBox).GetMethod("OnTextUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            list.SelectedIndex = 0;   // as the open list does on Enter: the first item the text begins
+            Helpers.Key(list, Keys.Enter);
+            Assert.Null(sched.Cells[1, 1].Value);
         }
     }
 }

@@ -95,6 +95,22 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void EnterOnAnOrderProductsOpenListKeepsTheTextLeftInIt()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<DataValidation.DataValidation>(), "fpSpread");
+            spread.ActiveSheetIndex = 1;
+            var sheet = spread.Sheets[1];
+            Type(spread, sheet, 7, 1, "Pen");
+            Type(spread, sheet, 7, 2, "Stick pen");
+            Type(spread, spread.Sheets[2], 8, 5, "Stick pen XL");
+            Helpers.Click(spread, 7, 2);
+            var list = spread.Controls.OfType<ComboBox>().Single();
+            list.SelectedIndex = list.FindStringExact("Stick pen XL");   // as the open list does on Enter: the first item the text begins
+            Helpers.Key(list, Keys.Enter);
+            Assert.Equal("Stick pen", sheet.Cells[7, 2].Value);
+        }
+
+        [Fact]
         public void OrderFormListWarnsButKeepsAnEntryOutsideTheNamedCategories()
         {
             var sample = Helpers.Open<DataValidation.DataValidation>();

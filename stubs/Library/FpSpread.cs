@@ -626,7 +626,8 @@ namespace FarPoint.Win.Spread
                 var list = new FarPoint.Win.FpCombo { DropDownStyle = combo?.Editable == false ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown, Bounds = CellBounds(sheet, row, column), MaxDropDownItems = Math.Max(1, combo?.MaxDrop ?? 8) };
                 list.Items.AddRange(items);
                 if (combo != null) list.SelectedItem = combo.FormatText(cell.Value);
-                else list.Text = cell.EditText;
+                string typedText = combo == null ? cell.EditText : null;   // the text as left or typed, until Up or Down picks an item: Enter on the open list would put in the first item the text begins
+                list.TextUpdate += (s, e) => typedText = list.Text;
                 void Commit(string typed = null)
                 {
                     if (editor != list || combo != null && list.SelectedItem == null) return;
@@ -643,13 +644,15 @@ namespace FarPoint.Win.Spread
                 list.SelectionChangeCommitted += (s, e) => Commit();
                 list.KeyDown += (s, e) =>
                 {
-                    if (e.KeyCode == Keys.Enter) { Commit(list.Text); e.SuppressKeyPress = true; }
+                    if (e.KeyCode == Keys.Enter) { Commit(typedText ?? list.Text); e.SuppressKeyPress = true; }
+                    else if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) typedText = null;
                     else if (e.KeyCode == Keys.Escape) { CancelEdit(); e.SuppressKeyPress = true; }
                 };
                 editor = list;
                 Controls.Add(list);
                 list.Focus();
                 list.DroppedDown = true;
+                if (combo == null) list.Text = typedText;   // set once open, as opening completes it to the first item it begins
                 return;
             }
             var box = new TextBox
