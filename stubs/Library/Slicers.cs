@@ -158,7 +158,7 @@ namespace GrapeCity.Spreadsheet.Slicers
         private string Text(int row) => Sheet.Cells[row, Table.Range.Column + Field].Text is var t && t != "" ? t : "(blank)";
 
         /// <summary>The field's number in a row, or null where it holds no number.</summary>
-        private double? Number(int row) => Sheet.Cells[row, Table.Range.Column + Field].Value is IConvertible v && v.GetTypeCode() >= TypeCode.SByte && v.GetTypeCode() <= TypeCode.Decimal ? Convert.ToDouble(v) : (double?)null;
+        private double? Number(int row) => Sheet.Cells[row, Table.Range.Column + Field].Number is IConvertible v ? Convert.ToDouble(v) : (double?)null;
 
         /// <summary>The distinct texts of the field in the table's rows below its header: numbers by value first, then texts sorted.</summary>
         internal List<string> Items => DataRows.GroupBy(Text).OrderBy(g => Number(g.First()) == null).ThenBy(g => Number(g.First())).ThenBy(g => g.Key, StringComparer.CurrentCulture).Select(g => g.Key).ToList();
