@@ -55,7 +55,7 @@ namespace Spread.Tests
             Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, null, 0, 10));
             Assert.Equal(stock + 10, sheet.Cells[0, 6].Value);
             sheet.ActiveColumnIndex = 6;
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Delete) });
+            Helpers.Key(spread, Keys.Delete);
             Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, null, 0, 10));
             Assert.Equal(10, sheet.Cells[0, 6].Value);
         }

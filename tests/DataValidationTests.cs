@@ -86,7 +86,7 @@ namespace Spread.Tests
             var sheet = spread.Sheets[1];
             Type(spread, sheet, 5, 1, "Pen");
             sheet.ActiveRowIndex = 5; sheet.ActiveColumnIndex = 2;
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Alt | Keys.Down) });
+            Helpers.Key(spread, Keys.Alt | Keys.Down);
             var list = spread.Controls.OfType<ComboBox>().Single();
             list.SelectedItem = "Gripper ball";
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });

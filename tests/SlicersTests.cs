@@ -87,10 +87,9 @@ namespace Spread.Tests
             var sample = Helpers.Open<Introduction>();
             var spread = Helpers.Field<FpSpread>(sample, "fpSpread1");
             var insert = Helpers.Field<ToolStripMenuItem>(sample, "addToolStripMenuItem");
-            void Key(Keys key) => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(key) });
-            for (int row = 0; row < 11; row++) Key(Keys.Down);
+            for (int row = 0; row < 11; row++) Helpers.Key(spread, Keys.Down);
             Assert.False(insert.Enabled);
-            Key(Keys.Up);
+            Helpers.Key(spread, Keys.Up);
             Assert.True(insert.Enabled);
         }
     }

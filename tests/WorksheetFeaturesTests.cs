@@ -332,7 +332,7 @@ namespace Spread.Tests
             spread.ActiveSheet.SetActiveCell(9, 2);
             string target = null;
             Helpers.WhenShown<HyperlinkForm>(form => target = Helpers.Field<TextBox>(form, "target").Text);
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { new KeyEventArgs(Keys.Control | Keys.K) });
+            Helpers.Key(spread, Keys.Control | Keys.K);
             Assert.Equal("#FormulaExample1", target);
         }
 
