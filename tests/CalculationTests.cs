@@ -129,6 +129,22 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void AnEditOrAFormulaBarEnterThatChangesNothingLeavesAnArrayFormula()
+        {
+            var sample = Helpers.Open<ArrayFormulasDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            var sheet = spread.ActiveSheet;
+            sheet.SetActiveCell(5, 2);   // C6, in the array {2;10;100;19;34;15;20;14}
+            Helpers.Key(spread, Keys.F2);
+            Helpers.Key(spread.Controls.OfType<TextBox>().Single(), Keys.Enter);
+            Assert.Equal(34.0, sheet.Cells[5, 2].Value);
+            sheet.SetActiveCell(5, 2);
+            spread.Invalidate();
+            Helpers.Key(Helpers.Field<FormulaTextBox>(sample, "formulaTextBox1"), Keys.Enter);
+            Assert.Equal(34.0, sheet.Cells[5, 2].Value);
+        }
+
+        [Fact]
         public void LanguagePackagesSwitchesTheFormulasToTheCustomFrenchNames()
         {
             var sample = Helpers.Open<LanguagePackagesDemo>();

@@ -64,16 +64,22 @@ namespace FarPoint.Win.Spread
         private void Follow(object sender, EventArgs e)
         {
             var cell = spread?.ActiveSheet?.ActiveCell;
-            if (cell != null && !Focused) Text = cell.FormulaArray != "" ? "{=" + cell.FormulaArray + "}" : cell.EditText;
+            if (cell != null && !Focused) Text = Shown(cell);
         }
+
+        /// <summary>What the box shows for a cell: its array formula in braces, else what an edit of it starts from.</summary>
+        private static string Shown(Cell cell) => cell.FormulaArray != "" ? "{=" + cell.FormulaArray + "}" : cell.EditText;
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
             var cell = spread?.ActiveSheet?.ActiveCell;
             if (cell == null || ReadOnly || e.KeyCode != Keys.Enter) return;
-            if (Text.StartsWith("=") && Text.Length > 1) cell.Formula = Text.Substring(1);
-            else cell.Text = Text;
+            if (Text != Shown(cell))   // a text left as shown writes nothing
+            {
+                if (Text.StartsWith("=") && Text.Length > 1) cell.Formula = Text.Substring(1);
+                else cell.Text = Text;
+            }
             e.SuppressKeyPress = true;
             spread.Focus();
         }

@@ -699,7 +699,8 @@ namespace FarPoint.Win.Spread
             string text = editor.Text;
             CancelEdit();
             var sheet = ActiveSheet;
-            SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, text);
+            if (text != sheet.ActiveCell.EditText)   // an edit that changes nothing writes nothing
+                SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, text);
         }
 
         /// <summary>Puts typed text into a cell (a formula where allowed; null empties it) and raises Change.</summary>
