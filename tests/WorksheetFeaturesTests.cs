@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win;
@@ -255,6 +256,18 @@ namespace Spread.Tests
             Raise(sample, "BtnFill_Click");
             Assert.Equal("Mars", spread.ActiveSheet.Cells[23, 5].Value);
             Assert.Equal("Saturn", spread.ActiveSheet.Cells[25, 5].Value);
+        }
+
+        [Fact]
+        public void ADateSampleCellEditsFromItsDrawnDate()
+        {
+            var sample = Helpers.Open<DragFillDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.ActiveSheet;
+            Helpers.Field<ComboBox>(sample, "comboSampleData").SelectedIndex = 3;   // DateTime
+            sheet.SetActiveCell(6, 3);
+            Helpers.Key(spread, Keys.F2);
+            Assert.Equal(DateTime.FromOADate(Convert.ToDouble(sheet.Cells[6, 3].Value)), DateTime.Parse(spread.Controls.OfType<TextBox>().Single().Text));
         }
 
         [Fact]

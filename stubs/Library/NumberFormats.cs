@@ -25,8 +25,18 @@ namespace FarPoint.Win.Spread
                 if (!(value is double d) || d == Math.Floor(d)) return null;
                 value = Math.Abs(d) >= 1e10 ? Math.Round(d, MidpointRounding.AwayFromZero) : double.Parse(d.ToString("G10", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             }
-            if (!formats.TryGetValue(code, out var format)) formats[code] = format = new ExcelNumberFormat.NumberFormat(code);
+            var format = Format(code);
             return format.IsValid ? format.Format(value, CultureInfo.CurrentCulture) : null;
+        }
+
+        private static ExcelNumberFormat.NumberFormat Format(string code)
+            => formats.TryGetValue(code, out var format) ? format : formats[code] = new ExcelNumberFormat.NumberFormat(code);
+
+        /// <summary>Whether the cell shows a number as a date: a date cell type, or a date number format that no cell type overrides.</summary>
+        internal bool ShowsDate(int row, int column)
+        {
+            var type = GetStyle(row, column).CellType;
+            return type is DateTimeCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcDateTimeCellType || Unshaped(type, 0.0) && Format(Code(row, column)).IsDateTimeFormat;
         }
 
         /// <summary>Whether a number shows as General: no number format and no cell type shape it.</summary>
