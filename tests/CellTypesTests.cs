@@ -100,6 +100,23 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void AColumnLeftAsTextKeepsTypedDigitsAsText()
+        {
+            var sample = Helpers.Open<AutoCompleteDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            var sheet = spread.ActiveSheet;
+            int postalCode = Enumerable.Range(0, sheet.ColumnCount).Single(c => sheet.Columns[c].Label == "PostalCode");
+            var column = Helpers.Field<ComboBox>(sample, "applyColumnComboBox");
+            column.SelectedIndex = postalCode;
+            column.SelectedIndex = postalCode + 1;   // Country: PostalCode becomes a text column
+            sheet.SetActiveCell(0, postalCode);
+            Helpers.Key(spread, Keys.F2);
+            spread.Controls.OfType<TextBox>().Single().Text = "05023";
+            Helpers.Key(spread.Controls.OfType<TextBox>().Single(), Keys.Enter);
+            Assert.Equal("05023", sheet.Cells[0, postalCode].Value);
+        }
+
+        [Fact]
         public void TheSourceChoiceTakesCustomItemsColumnItemsOrBoth()
         {
             var sample = Helpers.Open<AutoCompleteDemo>();

@@ -725,6 +725,8 @@ namespace FarPoint.Win.Spread
                 else if (text.Trim() == "") cell.Value = null;
                 else { Invalidate(); return; }
             }
+            else if (type is TextCellType)
+                cell.Value = text;   // a text cell keeps digits as typed
             else
                 cell.Text = text;
             if (!Accept(sheet, row, column, oldValue, oldFormula)) { Invalidate(); return; }
