@@ -62,5 +62,24 @@ namespace Spread.Tests
             Helpers.Key(list, Keys.Enter);
             Assert.Null(sched.Cells[1, 1].Value);
         }
+
+        [Fact]
+        public void AnEmployeeLeftByBackSpaceInTheOpenListGoesInAndTypingReplacesItsName()
+        {
+            var sample = Helpers.Open<CellValidators>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            spread.ActiveSheetIndex = 1;
+            var sched = spread.Sheets[1];
+            Helpers.Click(spread, 1, 1);
+            var list = spread.Controls.OfType<ComboBox>().Single();
+            string name = (string)list.Items[1];
+            list.Text = name;   // the name and an x typed, then BackSpace: a change that raises no TextUpdate
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new KeyEventArgs(Keys.Back) });
+            Helpers.Key(list, Keys.Enter);
+            Assert.Equal(name, sched.Cells[1, 1].Value);
+            Helpers.Click(spread, 1, 1);
+            list = spread.Controls.OfType<ComboBox>().Single();
+            Assert.Equal((name, 0, name.Length), (list.Text, list.SelectionStart, list.SelectionLength));
+        }
     }
 }

@@ -628,6 +628,7 @@ namespace FarPoint.Win.Spread
                 if (combo != null) list.SelectedItem = combo.FormatText(cell.Value);
                 string typedText = combo == null ? cell.EditText : null;   // the text as left or typed, until Up or Down picks an item: Enter on the open list would put in the first item the text begins
                 list.TextUpdate += (s, e) => typedText = list.Text;
+                list.KeyUp += (s, e) => { if (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down) typedText = list.Text; };   // BackSpace and Delete raise no TextUpdate
                 void Commit(string typed = null)
                 {
                     if (editor != list || combo != null && list.SelectedItem == null) return;
@@ -652,7 +653,7 @@ namespace FarPoint.Win.Spread
                 Controls.Add(list);
                 list.Focus();
                 list.DroppedDown = true;
-                if (combo == null) list.Text = typedText;   // set once open, as opening completes it to the first item it begins
+                if (combo == null) { list.Text = typedText; list.SelectAll(); }   // set once open, as opening completes it to the first item it begins; typing replaces it
                 return;
             }
             var box = new TextBox
