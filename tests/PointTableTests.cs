@@ -194,5 +194,27 @@ namespace Spread.Tests
             Assert.Equal(1, changes);
             Assert.Empty(spread.Controls.OfType<TextBox>());
         }
+
+        [Fact]
+        public void ASeasonChangeFillsItsTableOnTheUIThreadAndClosesTheProgressForm()
+        {
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<GCPointTableControl>(), "fpSpread");
+            var sheet = spread.Sheets[0];
+            var threads = new HashSet<int>();
+            spread.Invalidated += (s, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);   // each cell set redraws
+            sheet.SetActiveCell(1, 4);
+            typeof(FpSpread).GetMethod("BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { null });
+            var list = spread.Controls.OfType<ComboBox>().Single();
+            list.SelectedIndex = 1;   // last season: MatchLastYear.json
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            var wins = JArray.Parse(File.ReadAllText(Path.Combine("Data", "MatchLastYear.json"))).GroupBy(m => (int?)m["WinnerTeamId"]).ToDictionary(g => g.Key ?? 0, g => g.Count());
+            var teams = JArray.Parse(File.ReadAllText(Path.Combine("Data", "Team.json"))).ToDictionary(t => (string)t["Name"], t => (int)t["TeamId"]);
+            bool Filled() => Enumerable.Range(3, 6).All(r => teams.TryGetValue(sheet.Cells[r, 4].Text, out int t) && sheet.Cells[r, 6].Text == wins[t].ToString());
+            var until = DateTime.Now.AddSeconds(20);
+            while ((!Filled() || Application.OpenForms.OfType<ProgressForm>().Any()) && DateTime.Now < until) Application.DoEvents();
+            Assert.True(Filled());
+            Assert.Empty(Application.OpenForms.OfType<ProgressForm>());
+            Assert.Equal(new[] { System.Threading.Thread.CurrentThread.ManagedThreadId }, threads);
+        }
     }
 }

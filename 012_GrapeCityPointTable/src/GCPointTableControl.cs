@@ -71,8 +71,8 @@ namespace GrapeCity.PointTable
             // A selection not found in the season list keeps the previous season.
             selectedYr = (year.IndexOf(selected) >= 0 ) ? year[year.IndexOf(selected)] : selectedYr;
             ProgressForm pf = new ProgressForm();
-            // The progress dialog is posted to the UI thread first. The reload runs on the task,
-            // and disposal is posted back to the UI thread to close the modal dialog.
+            // The progress dialog is posted to the UI thread first. The data is read on the task; the sheet
+            // is filled and the modal dialog disposed back on the UI thread.
             Task.Factory.StartNew(() => {
                 // This will be run on the main thread where controls can be accessed safely
                 this.BeginInvoke(new System.Action(() => {
@@ -85,7 +85,6 @@ namespace GrapeCity.PointTable
                     pf._progressBar.Location = new Point(pf.Width / 2 - pf.Width / 4, pf.Height / 2 - 15);
                     pf.ShowDialog();
                 }));
-                fpSpread.SuspendLayout();
                 var year = selectedYr.Split('-');
                 var matches = _dataService.JsonDataSource.GetCurrentAndPreviousMatches(year.Count() < 2 ? Convert.ToInt32(year[0]) : Convert.ToInt32(year[1]), selectedYr);
                 matchListCurrent = matches[0];
@@ -93,13 +92,14 @@ namespace GrapeCity.PointTable
                 pointTableListCurrent = CreatePointTable(matchListCurrent);
                 PointTanbleListPrevious = CreatePointTable(matchListPrevious);
                 UpdateRank(pointTableListCurrent, PointTanbleListPrevious);
-                this.UpdateDataOnSpread();
-                this.CreateSparkLineForWinLoss();
                 // This will be run on the main thread where controls can be accessed safely
                 this.BeginInvoke(new System.Action(() => {
+                    fpSpread.SuspendLayout();
+                    this.UpdateDataOnSpread();
+                    this.CreateSparkLineForWinLoss();
+                    fpSpread.ResumeLayout();
                     pf.Dispose();
                 }));
-                fpSpread.ResumeLayout();
             });
        }
 
