@@ -118,30 +118,29 @@ namespace Spread.Tests
             var spread = Helpers.Field<FpSpread>(sample, "fpSpread1");
             var sheet = spread.ActiveSheet;
             DataValidationTests.Type(spread, sheet, 5, 1, "1234567890.55");
-            sheet.SetActiveCell(5, 1);
+            Assert.Equal(new object[] { 1234567890.55, 1234567890.55 }, UnchangedEdits(sample, spread, 5, 1));
+        }
+
+        /// <summary>F2 and Enter on a cell, then Enter in the formula bar on it: the cell's value after each.</summary>
+        private static object[] UnchangedEdits(Control sample, FpSpread spread, int row, int column)
+        {
+            var sheet = spread.ActiveSheet;
+            sheet.SetActiveCell(row, column);
             Helpers.Key(spread, Keys.F2);
             Helpers.Key(spread.Controls.OfType<TextBox>().Single(), Keys.Enter);
-            Assert.Equal(1234567890.55, sheet.Cells[5, 1].Value);
-            sheet.SetActiveCell(5, 1);
+            var edited = sheet.Cells[row, column].Value;
+            sheet.SetActiveCell(row, column);
             spread.Invalidate();
             Helpers.Key(Helpers.Field<FormulaTextBox>(sample, "formulaTextBox1"), Keys.Enter);
-            Assert.Equal(1234567890.55, sheet.Cells[5, 1].Value);
+            return new[] { edited, sheet.Cells[row, column].Value };
         }
 
         [Fact]
         public void AnEditOrAFormulaBarEnterThatChangesNothingLeavesAnArrayFormula()
         {
             var sample = Helpers.Open<ArrayFormulasDemo>();
-            var spread = Helpers.Field<FpSpread>(sample, "spread");
-            var sheet = spread.ActiveSheet;
-            sheet.SetActiveCell(5, 2);   // C6, in the array {2;10;100;19;34;15;20;14}
-            Helpers.Key(spread, Keys.F2);
-            Helpers.Key(spread.Controls.OfType<TextBox>().Single(), Keys.Enter);
-            Assert.Equal(34.0, sheet.Cells[5, 2].Value);
-            sheet.SetActiveCell(5, 2);
-            spread.Invalidate();
-            Helpers.Key(Helpers.Field<FormulaTextBox>(sample, "formulaTextBox1"), Keys.Enter);
-            Assert.Equal(34.0, sheet.Cells[5, 2].Value);
+            // C6, in the array {2;10;100;19;34;15;20;14}
+            Assert.Equal(new object[] { 34.0, 34.0 }, UnchangedEdits(sample, Helpers.Field<FpSpread>(sample, "spread"), 5, 2));
         }
 
         [Fact]

@@ -13,6 +13,14 @@ namespace Spread.Tests
     {
         private static HashSet<(int, int)> Marks(SheetView sheet) => Helpers.Field<HashSet<(int, int)>>(sheet, "lineMarks");
 
+        /// <summary>A click on an employee cell (B2) of the schedule sheet: its open list of names.</summary>
+        private static ComboBox EmployeeList(FpSpread spread)
+        {
+            spread.ActiveSheetIndex = 1;
+            Helpers.Click(spread, 1, 1);
+            return spread.Controls.OfType<ComboBox>().Single();
+        }
+
         [Fact]
         public void IntroductionValidatorsMarkBadEntriesUntilMendedOrCleared()
         {
@@ -49,36 +57,27 @@ namespace Spread.Tests
         [Fact]
         public void TextTypedIntoAnEmployeesOpenListGoesInAsTypedAndTheStopRuleJudgesIt()
         {
-            var sample = Helpers.Open<CellValidators>();
-            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
-            spread.ActiveSheetIndex = 1;
-            var sched = spread.Sheets[1];
-            Helpers.Click(spread, 1, 1);
-            var list = spread.Controls.OfType<ComboBox>().Single();
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<CellValidators>(), "fpSpread");
+            var list = EmployeeList(spread);
             string first = (string)list.Items[0];
             list.Text = first.Substring(0, 2);
             typeof(ComboBox).GetMethod("OnTextUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
             list.SelectedIndex = 0;   // as the open list does on Enter: the first item the text begins
             Helpers.Key(list, Keys.Enter);
-            Assert.Null(sched.Cells[1, 1].Value);
+            Assert.Null(spread.Sheets[1].Cells[1, 1].Value);
         }
 
         [Fact]
         public void AnEmployeeLeftByBackSpaceInTheOpenListGoesInAndTypingReplacesItsName()
         {
-            var sample = Helpers.Open<CellValidators>();
-            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
-            spread.ActiveSheetIndex = 1;
-            var sched = spread.Sheets[1];
-            Helpers.Click(spread, 1, 1);
-            var list = spread.Controls.OfType<ComboBox>().Single();
+            var spread = Helpers.Field<FpSpread>(Helpers.Open<CellValidators>(), "fpSpread");
+            var list = EmployeeList(spread);
             string name = (string)list.Items[1];
             list.Text = name;   // the name and an x typed, then BackSpace: a change that raises no TextUpdate
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new KeyEventArgs(Keys.Back) });
             Helpers.Key(list, Keys.Enter);
-            Assert.Equal(name, sched.Cells[1, 1].Value);
-            Helpers.Click(spread, 1, 1);
-            list = spread.Controls.OfType<ComboBox>().Single();
+            Assert.Equal(name, spread.Sheets[1].Cells[1, 1].Value);
+            list = EmployeeList(spread);
             Assert.Equal((name, 0, name.Length), (list.Text, list.SelectionStart, list.SelectionLength));
         }
     }
