@@ -65,7 +65,7 @@ namespace FarPoint.Win.Spread
         internal IConvertible Number => Value is IConvertible v && v.GetTypeCode() >= TypeCode.SByte && v.GetTypeCode() <= TypeCode.Decimal ? v : null;
 
         /// <summary>What an edit of the cell starts from: its formula, a number in full (not as drawn) unless the cell shows it as a date, else its text.</summary>
-        internal string EditText => Formula != "" ? "=" + Formula : (sheet.ShowsDate(Row1, Column1) ? null : Number?.ToString(CultureInfo.CurrentCulture)) ?? Text;
+        internal string EditText => Formula != "" ? "=" + Formula : Number is IConvertible number && !sheet.ShowsDate(Row1, Column1) ? number.ToString(CultureInfo.CurrentCulture) : Text;
 
         /// <summary>The value as its cell type shows it; set, a number is kept as a number.</summary>
         public string Text

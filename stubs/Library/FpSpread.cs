@@ -720,7 +720,7 @@ namespace FarPoint.Win.Spread
             else if (sheet.GetStyle(row, column).CellType is var type && (type is NumberCellType || type is DateTimeCellType || type is GcNumberCellType || type is GcDateTimeCellType))
             {
                 // A number, currency or date cell (an input number or date cell too) takes its kind of value or nothing (a percent cell also n% as n hundredths); other text leaves its value as it was.
-                bool percent = type is PercentCellType && text.TrimEnd().EndsWith("%"), dates = type is DateTimeCellType || type is GcDateTimeCellType;
+                bool percent = type is PercentCellType && text.TrimEnd().EndsWith("%"), dates = sheet.ShowsDate(row, column);
                 if (dates && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date)) cell.Value = date;
                 else if (!dates && double.TryParse(percent ? text.TrimEnd().TrimEnd('%') : text, NumberStyles.Any, CultureInfo.CurrentCulture, out var number)) cell.Value = percent ? number / 100 : number;
                 else if (text.Trim() == "") cell.Value = null;

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using FarPoint.Win.Spread.CellType;
+using GrapeCity.Win.Spread.InputMan.CellType;
 
 namespace FarPoint.Win.Spread
 {
@@ -36,7 +37,7 @@ namespace FarPoint.Win.Spread
         internal bool ShowsDate(int row, int column)
         {
             var type = GetStyle(row, column).CellType;
-            return type is DateTimeCellType || type is GrapeCity.Win.Spread.InputMan.CellType.GcDateTimeCellType || Unshaped(type, 0.0) && Format(Code(row, column)).IsDateTimeFormat;
+            return type is DateTimeCellType || type is GcDateTimeCellType || Unshaped(type, 0.0) && Format(Code(row, column)).IsDateTimeFormat;
         }
 
         /// <summary>Whether a number shows as General: no number format and no cell type shape it.</summary>
