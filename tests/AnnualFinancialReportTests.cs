@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using GrapeCity.AnnualFinancialReport;
 using Xunit;
@@ -59,6 +60,27 @@ namespace Spread.Tests
             Assert.Equal(2016, report.Cells[1, 10].Value);
             DataValidationTests.Type(spread, report, 1, 10, "2013");
             Assert.Equal(2013.0, System.Convert.ToDouble(report.Cells[1, 10].Value));
+        }
+
+        [Fact]
+        public void TheFormulaBarsEnterMeetsTheLockTheYearRuleAndTheCurrencyCellAsTheGridsEditorDoes()
+        {
+            var sample = Helpers.Open<AnnualFinancialReport>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var bar = Helpers.Field<FormulaTextBox>(sample, "formulaTextBox1");
+            string Enter(int sheet, int row, int column, string text)
+            {
+                spread.ActiveSheetIndex = sheet;
+                spread.ActiveSheet.SetActiveCell(row, column);
+                bar.Text = text;
+                Helpers.Key(bar, Keys.Enter);
+                return spread.ActiveSheet.Cells[row, column].Formula + "|" + spread.ActiveSheet.Cells[row, column].Value;
+            }
+            Cell locked = spread.Sheets[0].Cells[16, 5], currency = spread.Sheets[1].Cells[5, 3];
+            Assert.Equal(locked.Formula + "|" + locked.Value, Enter(0, 16, 5, "5"));
+            Assert.Equal("|2016", Enter(0, 1, 10, "2020"));
+            Assert.Equal("|" + currency.Value, Enter(1, 5, 3, "abc"));
+            Assert.Equal("|2013", Enter(0, 1, 10, "2013"));
         }
     }
 }

@@ -51,7 +51,7 @@ namespace Spread.Tests
             var spread = Helpers.Field<FpSpread>(sample, "spread");
             var sheet = spread.Sheets[0];
             var stock = Convert.ToInt32(sheet.Cells[0, 6].Value);
-            typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { sheet, 0, 6, "ten" });
+            DataValidationTests.Type(spread, sheet, 0, 6, "ten");
             Raise(sample, "Spread_ButtonClicked", new EditorNotifyEventArgs(null, null, 0, 10));
             Assert.Equal(stock + 10, sheet.Cells[0, 6].Value);
             sheet.ActiveColumnIndex = 6;

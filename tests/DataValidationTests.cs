@@ -12,7 +12,7 @@ namespace Spread.Tests
     {
         /// <summary>Types text into a cell as the grid's editor hands it on.</summary>
         internal static void Type(FpSpread spread, SheetView sheet, int row, int column, string text)
-            => typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { sheet, row, column, text });
+            => typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { sheet, row, column, text, false });
 
         internal static void Click(object sample, string handler)
             => sample.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new object[] { null, EventArgs.Empty });

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using FarPoint.Win.Spread;
 using GrapeCity.EmployeeAbsenceSchedule;
 using Spread.Common.DataStore.Models;
@@ -19,7 +18,7 @@ namespace Spread.Tests
         private static void Type(AbsenceScheduleControl sample, int row, int column, string text)
         {
             var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
-            typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { spread.Sheets[0], row, column, text });
+            DataValidationTests.Type(spread, spread.Sheets[0], row, column, text);
         }
 
         private static List<AbsenceSchedule> Periods(AbsenceScheduleControl sample, int empId)

@@ -132,7 +132,7 @@ namespace Spread.Tests
                 var spread = Helpers.Field<FpSpread>(Helpers.Open<InvoiceControl>(), "_fpSpread");
                 var sheet = WaitForSheet(spread, "INV-1001");
                 var rate = sheet.Cells["PartsTaxRate"];
-                typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { sheet, rate.Row.Index, rate.Column.Index, "10%" });
+                DataValidationTests.Type(spread, sheet, rate.Row.Index, rate.Column.Index, "10%");
                 Assert.Equal(0.1, rate.Value);
                 WaitForSaved("INV-1001");
             }

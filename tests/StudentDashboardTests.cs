@@ -94,7 +94,7 @@ namespace Spread.Tests
             var attendance = spread.Sheets["Attendance"];
             int row = Enumerable.Range(0, attendance.RowCount).First(r => attendance.Cells[r, 2].Value is DateTime);
             var date = ((DateTime)attendance.Cells[row, 2].Value).AddDays(-1);
-            typeof(FpSpread).GetMethod("SetCellText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { attendance, row, 2, date.ToShortDateString() });
+            DataValidationTests.Type(spread, attendance, row, 2, date.ToShortDateString());
             Assert.Equal(date, attendance.Cells[row, 2].Value);
             spread.ActiveSheetIndex = 0;
             using (var picture = new Bitmap(1400, 900)) spread.DrawToBitmap(picture, new Rectangle(0, 0, 1400, 900));   // its attendance sparklines read the dates as numbers

@@ -73,13 +73,12 @@ namespace FarPoint.Win.Spread
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            var cell = spread?.ActiveSheet?.ActiveCell;
+            var sheet = spread?.ActiveSheet;
+            var cell = sheet?.ActiveCell;
             if (cell == null || ReadOnly || e.KeyCode != Keys.Enter) return;
-            if (Text != Shown(cell))   // a text left as shown writes nothing
-            {
-                if (Text.StartsWith("=") && Text.Length > 1) cell.Formula = Text.Substring(1);
-                else cell.Text = Text;
-            }
+            // A text left as shown writes nothing; else it goes in as the editor's Enter puts it (a formula whatever AllowUserFormulas says), unless the cell is locked on a protected sheet.
+            if (Text != Shown(cell) && !FpSpread.Protected(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex))
+                spread.SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, Text, true);
             e.SuppressKeyPress = true;
             spread.Focus();
         }

@@ -704,18 +704,18 @@ namespace FarPoint.Win.Spread
                 SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, text);
         }
 
-        /// <summary>Puts typed text into a cell (a formula where allowed; null empties it) and raises Change.</summary>
-        private void SetCellText(SheetView sheet, int row, int column, string text)
-            => sheet.ByUser(new CellRange(row, column, 1, 1), () => Type(sheet, row, column, text));
+        /// <summary>Puts typed text into a cell (a formula where AllowUserFormulas, or formulas as the formula bar gives, allows it; null empties it) and raises Change.</summary>
+        internal void SetCellText(SheetView sheet, int row, int column, string text, bool formulas = false)
+            => sheet.ByUser(new CellRange(row, column, 1, 1), () => Type(sheet, row, column, text, formulas || AllowUserFormulas));
 
-        private void Type(SheetView sheet, int row, int column, string text)
+        private void Type(SheetView sheet, int row, int column, string text, bool formulas)
         {
             var cell = sheet.Cells[row, column];
             object oldValue = cell.Value;
             string oldFormula = cell.Formula;
             if (text == null)
                 cell.Value = null;
-            else if (AllowUserFormulas && text.StartsWith("=") && text.Length > 1)
+            else if (formulas && text.StartsWith("=") && text.Length > 1)
                 cell.Formula = text.Substring(1);
             else if (sheet.GetStyle(row, column).CellType is var type && (type is NumberCellType || type is DateTimeCellType || type is GcNumberCellType || type is GcDateTimeCellType))
             {
