@@ -181,13 +181,31 @@ namespace Spread.Tests
             var sample = Helpers.Open<CellStyles>();
             var target = Helpers.Field<FpSpread>(sample, "fpSpread1").ActiveSheet;
             target.Cells[0, 0].Value = 0.256;
+            FormatCells(sample, "0%");
+            Assert.Equal("26%", target.Cells[0, 0].Text);
+        }
+
+        /// <summary>Gives the active cell of Cell Styles a number format through its Format Cells dialog.</summary>
+        private static void FormatCells(CellStyles sample, string code)
+        {
             Helpers.WhenShown<FormatCells>(dialog =>
             {
-                Helpers.Field<ComboBox>(dialog, "numberFormat").Text = "0%";
+                Helpers.Field<ComboBox>(dialog, "numberFormat").Text = code;
                 dialog.AcceptButton.PerformClick();
             });
             Raise(sample, "formatCellsToolStripMenuItem_Click");
-            Assert.Equal("26%", target.Cells[0, 0].Text);
+        }
+
+        [Fact]
+        public void CellStylesACellFormattedAsDateTakesATypedDateAsADate()
+        {
+            var sample = Helpers.Open<CellStyles>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread1");
+            FormatCells(sample, "mm/dd/yyyy");
+            var date = new System.DateTime(2027, 1, 15);
+            DataValidationTests.Type(spread, spread.ActiveSheet, 0, 0, date.ToShortDateString());
+            Assert.Equal(date, spread.ActiveSheet.Cells[0, 0].Value);
+            Assert.Equal("01/15/2027", spread.ActiveSheet.Cells[0, 0].Text);
         }
 
         [Fact]
