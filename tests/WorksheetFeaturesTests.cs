@@ -289,6 +289,23 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void DragFillSeriesGoesOnThroughTypedDates()
+        {
+            var sample = Helpers.Open<DragFillDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var sheet = spread.ActiveSheet;
+            Helpers.Field<ComboBox>(sample, "comboSampleData").SelectedIndex = 3;   // DateTime
+            DataValidationTests.Type(spread, sheet, 9, 3, new DateTime(2027, 1, 1).ToShortDateString());
+            DataValidationTests.Type(spread, sheet, 10, 3, new DateTime(2027, 3, 15).ToShortDateString());
+            sheet.AddSelection(9, 3, 2, 1);
+            var corner = Helpers.Bounds(spread, 10, 3);
+            Helpers.Drag(spread, new System.Drawing.Point(corner.Right - 1, corner.Bottom - 1), Helpers.Center(Helpers.Bounds(spread, 12, 3)));
+            Assert.Equal(new DateTime(2027, 5, 27), sheet.Cells[11, 3].Value);
+            Assert.Equal(new DateTime(2027, 8, 8), sheet.Cells[12, 3].Value);
+            Assert.Equal(DateTime.Parse(sheet.Cells[12, 3].Text), sheet.Cells[12, 3].Value);
+        }
+
+        [Fact]
         public void DragFillSeriesGoesOnThroughMonthNames()
         {
             var sample = Helpers.Open<DragFillDemo>();

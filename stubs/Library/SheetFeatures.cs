@@ -87,7 +87,7 @@ namespace FarPoint.Win.Spread
         private static readonly string[][] months = { DateTimeFormatInfo.InvariantInfo.AbbreviatedMonthNames.Take(12).ToArray(), DateTimeFormatInfo.InvariantInfo.MonthNames.Take(12).ToArray() };
 
         /// <summary>Fills the given number of cells past the block's edge, line by line (each column of it when filling
-        /// up or down, each row when left or right): the line's cells repeat; with fillSeries, numbers go on by the step
+        /// up or down, each row when left or right): the line's cells repeat; with fillSeries, numbers (dates as their date numbers) go on by the step
         /// between the line's first and last ones, and texts of a custom list, else of a month list, go on through it.</summary>
         internal void Fill(int row, int column, int rowCount, int columnCount, int cells, FillDirection direction,
             bool onlyData, bool onlyValues, bool fillSeries, CustomFillSeriesList list)
@@ -106,12 +106,12 @@ namespace FarPoint.Win.Spread
                 var from = Enumerable.Range(0, length).Select(i => Data(At(i).Row, At(i).Column, false)).ToList();
                 var values = from.Select(d => d?.Value).ToList();
                 Func<int, object> series = null;
-                if (fillSeries && length > 1 && values.All(v => v is int || v is long || v is double || v is float || v is decimal))
+                if (fillSeries && length > 1 && values.All(v => v is int || v is long || v is double || v is float || v is decimal || v is DateTime))
                 {
-                    var numbers = values.Select(v => Convert.ToDouble(v)).ToList();
+                    var numbers = values.Select(v => v is DateTime date ? date.ToOADate() : Convert.ToDouble(v)).ToList();
                     double step = (numbers[length - 1] - numbers[0]) / (length - 1);
-                    bool ints = values.All(v => v is int);
-                    series = i => ints && step == Math.Floor(step) ? (object)(int)(numbers[0] + step * i) : numbers[0] + step * i;
+                    bool ints = values.All(v => v is int), dates = values.Any(v => v is DateTime);
+                    series = i => dates ? DateTime.FromOADate(numbers[0] + step * i) : ints && step == Math.Floor(step) ? (object)(int)(numbers[0] + step * i) : numbers[0] + step * i;
                 }
                 var named = fillSeries ? (list?.lists ?? new List<string[]>()).Concat(months).FirstOrDefault(l => values.All(v => v is string t && Array.IndexOf(l, t) >= 0)) : null;
                 if (named != null)
