@@ -81,6 +81,7 @@ namespace FarPoint.Win.Spread
                 spread.SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, Text, true);
             e.SuppressKeyPress = true;
             spread.Focus();
+            Follow(null, null);   // a refused text gives way to what the cell holds
         }
     }
 }
