@@ -279,13 +279,19 @@ namespace Spread.Tests
             Assert.Equal("Saturn", spread.ActiveSheet.Cells[25, 5].Value);
         }
 
+        /// <summary>Drag Fill with its DateTime sample data chosen: the sample's grid.</summary>
+        private static FpSpread DateSample()
+        {
+            var sample = Helpers.Open<DragFillDemo>();
+            Helpers.Field<ComboBox>(sample, "comboSampleData").SelectedIndex = 3;   // DateTime
+            return Helpers.Field<FpSpread>(sample, "fpSpread");
+        }
+
         [Fact]
         public void ADateSampleCellEditsFromItsDrawnDate()
         {
-            var sample = Helpers.Open<DragFillDemo>();
-            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var spread = DateSample();
             var sheet = spread.ActiveSheet;
-            Helpers.Field<ComboBox>(sample, "comboSampleData").SelectedIndex = 3;   // DateTime
             sheet.SetActiveCell(6, 3);
             Helpers.Key(spread, Keys.F2);
             Assert.Equal(DateTime.FromOADate(Convert.ToDouble(sheet.Cells[6, 3].Value)), DateTime.Parse(spread.Controls.OfType<TextBox>().Single().Text));
@@ -294,10 +300,8 @@ namespace Spread.Tests
         [Fact]
         public void DragFillSeriesGoesOnThroughTypedDates()
         {
-            var sample = Helpers.Open<DragFillDemo>();
-            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var spread = DateSample();
             var sheet = spread.ActiveSheet;
-            Helpers.Field<ComboBox>(sample, "comboSampleData").SelectedIndex = 3;   // DateTime
             DataValidationTests.Type(spread, sheet, 9, 3, new DateTime(2027, 1, 1).ToShortDateString());
             DataValidationTests.Type(spread, sheet, 10, 3, new DateTime(2027, 3, 15).ToShortDateString());
             sheet.AddSelection(9, 3, 2, 1);
