@@ -202,7 +202,7 @@ namespace Spread.Tests
             var sample = Helpers.Open<CellStyles>();
             var spread = Helpers.Field<FpSpread>(sample, "fpSpread1");
             FormatCells(sample, "mm/dd/yyyy");
-            var date = new System.DateTime(2027, 1, 15);
+            var date = new DateTime(2027, 1, 15);
             DataValidationTests.Type(spread, spread.ActiveSheet, 0, 0, date.ToShortDateString());
             Assert.Equal(date, spread.ActiveSheet.Cells[0, 0].Value);
             Assert.Equal("01/15/2027", spread.ActiveSheet.Cells[0, 0].Text);
