@@ -82,5 +82,20 @@ namespace Spread.Tests
             Assert.Equal("|" + currency.Value, Enter(1, 5, 3, "abc"));
             Assert.Equal("|2013", Enter(0, 1, 10, "2013"));
         }
+
+        [Fact]
+        public void TheFormulaBarsEnterOutlastsTheCellsOpenEditorWhenAnotherCellIsClicked()
+        {
+            var sample = Helpers.Open<AnnualFinancialReport>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var bar = Helpers.Field<FormulaTextBox>(sample, "formulaTextBox1");
+            spread.ActiveSheetIndex = 1;
+            Helpers.Click(spread, 6, 3);
+            Helpers.Key(spread, Keys.F2);
+            bar.Text = "71000";
+            Helpers.Key(bar, Keys.Enter);
+            Helpers.Click(spread, 8, 3);
+            Assert.Equal(71000.0, spread.ActiveSheet.Cells[6, 3].Value);
+        }
     }
 }

@@ -76,9 +76,11 @@ namespace FarPoint.Win.Spread
             var sheet = spread?.ActiveSheet;
             var cell = sheet?.ActiveCell;
             if (cell == null || ReadOnly || e.KeyCode != Keys.Enter) return;
+            string text = Text;
+            spread.CancelEdit();   // the cell's own open editor closes unwritten, as Escape leaves it, so a later click writes nothing back
             // A text left as shown writes nothing; else it goes in as the editor's Enter puts it (a formula whatever AllowUserFormulas says), unless the cell is locked on a protected sheet.
-            if (Text != Shown(cell) && !FpSpread.Protected(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex))
-                spread.SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, Text, true);
+            if (text != Shown(cell) && !FpSpread.Protected(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex))
+                spread.SetCellText(sheet, sheet.ActiveRowIndex, sheet.ActiveColumnIndex, text, true);
             e.SuppressKeyPress = true;
             spread.Focus();
             Follow(null, null);   // a refused text gives way to what the cell holds

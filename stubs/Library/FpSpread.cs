@@ -684,7 +684,7 @@ namespace FarPoint.Win.Spread
         /// <summary>Whether a cell refuses edits: a locked one on a protected sheet, which a sheet is until the code sets Protect false.</summary>
         internal static bool Protected(SheetView sheet, int row, int column) => sheet.Protect && sheet.GetStyle(row, column).Locked;
 
-        private void CancelEdit()
+        internal void CancelEdit()
         {
             if (editor == null) return;
             var box = editor;
