@@ -206,6 +206,8 @@ namespace Spread.Tests
             DataValidationTests.Type(spread, spread.ActiveSheet, 0, 0, date.ToShortDateString());
             Assert.Equal(date, spread.ActiveSheet.Cells[0, 0].Value);
             Assert.Equal("01/15/2027", spread.ActiveSheet.Cells[0, 0].Text);
+            DataValidationTests.Type(spread, spread.ActiveSheet, 0, 0, "2.5");
+            Assert.Equal(2.5, spread.ActiveSheet.Cells[0, 0].Value);
             spread.ActiveSheet.Cells[1, 0].Value = date;   // a date with no number format, as an opened workbook holds it
             DataValidationTests.Type(spread, spread.ActiveSheet, 1, 0, date.AddDays(1).ToShortDateString());
             Assert.Equal(date.AddDays(1), spread.ActiveSheet.Cells[1, 0].Value);

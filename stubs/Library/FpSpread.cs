@@ -728,8 +728,8 @@ namespace FarPoint.Win.Spread
             }
             else if (type is TextCellType)
                 cell.Value = text;   // a text cell keeps digits as typed
-            else if ((oldValue is DateTime || sheet.ShowsDate(row, column)) && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date))
-                cell.Value = date;   // a cell that shows a date (one it holds, or a number through its number format) reads a typed date
+            else if ((oldValue is DateTime || sheet.ShowsDate(row, column)) && !double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out _) && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out var date))
+                cell.Value = date;   // a cell that shows a date (one it holds, or a number through its number format) reads a typed date; a typed number stays a number
             else
                 cell.Text = text;
             if (!Accept(sheet, row, column, oldValue, oldFormula)) { Invalidate(); return; }
