@@ -68,5 +68,16 @@ namespace Spread.Tests
             Assert.Null(sheet.Cells[5, 15].Value);
             Assert.True(sheet.AutoCalculation);
         }
+
+        [Fact]
+        public void AFiscalDateWhoseEarlierMonthsCannotBeDatedSkipsThemAndLoadsTheMonthThatCan()
+        {
+            var sample = Helpers.Open<CostOfGoodsControl>();
+            var sheet = Helpers.Sheet(sample);
+            ChangeFiscalDate(sample, sheet, "1/1/1900");
+            Assert.Equal("#NUM!", sheet.Cells[3, 23].Text);
+            Assert.Null(sheet.Cells[5, 23].Value);
+            Assert.Equal(new COGSDataSource().GetCOGSStats(new DateTime(1900, 1, 1), 7, 7).CategoryRevenues[0], sheet.Cells[5, 25].Value);
+        }
     }
 }

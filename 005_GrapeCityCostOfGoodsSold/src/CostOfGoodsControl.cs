@@ -262,7 +262,7 @@ namespace GrapeCity.CostOfGoodsSold
                     {
                         // A header that is neither a double nor a DateTime is parsed from its
                         // text; a value that cannot be converted this way throws
-                        // InvalidCastException and skips the column.
+                        // FormatException and skips the column.
                         curDateTime = Convert.ToDateTime(sheet.Cells[y - 2, x].Text);
                     }
 
@@ -306,7 +306,7 @@ namespace GrapeCity.CostOfGoodsSold
                         sheet.Cells[y++, x].Value = income;
                     }
                 }
-                catch (InvalidCastException)
+                catch (FormatException)
                 {
                     // a column without a valid date is skipped so the rest of the sheet can be displayed
                 }
