@@ -69,6 +69,24 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void TheNameBoxsEnterEndsTheOpenEditIntoItsOwnCell()
+        {
+            var sample = Helpers.Open<BasicFunctionDemo>();
+            var spread = Helpers.Field<FpSpread>(sample, "spread");
+            var nameBox = Helpers.Field<NameBox>(sample, "nameBox1");
+            var sheet = spread.ActiveSheet;
+            string d5 = sheet.Cells["D5"].Text;
+            Helpers.Click(spread, 2, 3);
+            Helpers.Key(spread, Keys.F2);
+            spread.Controls.OfType<TextBox>().Single().Text = "387";
+            nameBox.Text = "D5";
+            Helpers.Key(nameBox, Keys.Enter);
+            Helpers.Click(spread, 8, 3);
+            Assert.Equal("387", sheet.Cells["D3"].Text);
+            Assert.Equal(d5, sheet.Cells["D5"].Text);
+        }
+
+        [Fact]
         public void ArrayFormulasSetsRowFormulasAndOneFormulaOverTheTotals()
         {
             var sheet = Helpers.Sheet(Helpers.Open<ArrayFormulasDemo>(), "spread");

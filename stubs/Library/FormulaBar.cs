@@ -36,6 +36,7 @@ namespace FarPoint.Win.Spread
             var sheet = spread?.ActiveSheet;
             var cell = sheet == null || e.KeyCode != Keys.Enter ? null : Formulas.Resolve(sheet, Text.Trim());
             if (cell == null) return;
+            spread.EndEdit();   // an open edit goes into its own cell, as a click on another cell leaves it
             sheet.SetActiveCell(cell.Row, cell.Column);
             spread.ScrollIntoView(cell.Row, cell.Column);
             spread.Focus();

@@ -694,7 +694,7 @@ namespace FarPoint.Win.Spread
             Focus();
         }
 
-        private void EndEdit()
+        internal void EndEdit()
         {
             if (editor == null) return;
             string text = editor.Text;
