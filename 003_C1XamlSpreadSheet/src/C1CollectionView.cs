@@ -1754,9 +1754,11 @@ namespace C1.Xaml.SpreadSheet
                 {
                     ProcessCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item, sourceIndex));
                 }
-                // Any removal that reaches the source through here ends the add transaction,
-                // whichever item was removed.
-                _addingItem = null;
+                // Removing the pending new item through here ends the add transaction.
+                if (_addingItem == item)
+                {
+                    _addingItem = null;
+                }
             }
         }
 
@@ -2023,7 +2025,9 @@ namespace C1.Xaml.SpreadSheet
                     {
                         newIndex = ActualSourceList.IndexOf(value);
                     }
-                    ProcessCollectionChanged(GetMoveOrReplaceArgs(value, newIndex, internalIndex));
+                    ProcessCollectionChanged(newIndex == internalIndex
+                        ? new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, value, item, internalIndex)
+                        : GetMoveOrReplaceArgs(value, newIndex, internalIndex));
                 }
             }
         }
