@@ -102,9 +102,9 @@ namespace C1.Xaml.SpreadSheet
         {
             // The handler is detached from the old source before _actualSourceList is replaced
             // below.
-            if (_actualSourceList is INotifyCollectionChanged)
+            if (_sourceCollection is INotifyCollectionChanged)
             {
-                (_actualSourceList as INotifyCollectionChanged).CollectionChanged -= OnSourceCollectionChanged;
+                (_sourceCollection as INotifyCollectionChanged).CollectionChanged -= OnSourceCollectionChanged;
             }
 
             // All state is reset, including the defer count and any open add or edit transaction.
@@ -155,7 +155,7 @@ namespace C1.Xaml.SpreadSheet
 
             // Only a notifying source gets a subscription; for other lists, the edit methods
             // simulate the change events.
-            var notifyCollection = _actualSourceList as INotifyCollectionChanged;
+            var notifyCollection = source as INotifyCollectionChanged;
             if (notifyCollection != null)
             {
                 SetFlag(Flags.SourceChangeNotifications, true);
