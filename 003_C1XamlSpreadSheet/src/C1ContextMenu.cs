@@ -165,7 +165,7 @@ namespace C1.Xaml.SpreadSheet
                     if ((e.OriginalSource != null) && (e.OriginalSource is FrameworkElement))
                     {
                         var parents = (e.OriginalSource as FrameworkElement).GetParents(true);
-                        if (parents.Contains(_elementPositioningPanel))
+                        if (parents.Contains(_elementMainPanel))
                             return;
                     }
 
@@ -805,7 +805,7 @@ namespace C1.Xaml.SpreadSheet
                 "Offset",
                 typeof(Point),
                 typeof(C1ContextMenu),
-                new global::Windows.UI.Xaml.PropertyMetadata(null, new PropertyChangedCallback(OnOffsetPropertyChanged)));
+                new global::Windows.UI.Xaml.PropertyMetadata(default(Point), new PropertyChangedCallback(OnOffsetPropertyChanged)));
 
         private static void OnOffsetPropertyChanged(global::Windows.UI.Xaml.DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
