@@ -109,14 +109,18 @@ namespace C1.Xaml.SpreadSheet
 
         /// <summary>
         /// Shared by MenuOpenMode and ShowHoldingIndicator: both decide which events get
-        /// subscribed, so a change detaches every handler and attaches them again from the current
-        /// values.
+        /// subscribed, so a change detaches every handler and, when a context menu is set, attaches
+        /// them again from the current values.
         /// </summary>
         private static void OnMenuOpenModeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             UIElement uie = (UIElement)d;
             UnregisterContextMenu(uie);
-            RegisterContextMenu(uie, uie.GetValue(ContextMenuObjectProperty) as IC1ContextMenu);
+            IC1ContextMenu menu = uie.GetValue(ContextMenuProperty) as IC1ContextMenu;
+            if (menu != null)
+            {
+                RegisterContextMenu(uie, menu);
+            }
         }
 
         /// <summary>
