@@ -519,9 +519,12 @@ namespace C1.Xaml.SpreadSheet
                 if (null != _elementDaysList)
                 {
                     // Clamped before items are removed so the selection stays within the new
-                    // count; day 31 moving to April becomes index 29, day 30. This change is not
-                    // guarded by _updatingSelection, so it can reach OnDaysListSelectionChanged.
+                    // count; day 31 moving to April becomes index 29, day 30. This change is
+                    // guarded by _updatingSelection, so it does not reach OnDaysListSelectionChanged.
+                    var wasUpdatingSelection = _updatingSelection;
+                    _updatingSelection = true;
                     _elementDaysList.SelectedIndex = Math.Min(_elementDaysList.SelectedIndex, monthDaysNumber - 1);
+                    _updatingSelection = wasUpdatingSelection;
                 }
                 // Removes from the end so the remaining items keep their day numbers.
                 for (var index = _daysSource.Count; monthDaysNumber < index; index--)
