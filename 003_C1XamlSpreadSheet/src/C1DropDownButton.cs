@@ -269,6 +269,11 @@ namespace C1.Xaml.SpreadSheet
 
         private void HideAutoClosePopup()
         {
+            if (_autoClosePopup == null)
+            {
+                return;
+            }
+
             _autoClosePopup.IsOpen = false;
 
             var root = PlatformIndependent.C1GetRootVisual(this) as FrameworkElement;
