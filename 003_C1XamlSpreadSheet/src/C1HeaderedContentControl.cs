@@ -140,13 +140,13 @@ namespace C1.Xaml.SpreadSheet
         /// <summary>
         /// Identifies the <see cref="IsMouseOver"/> dependency property.
         /// </summary>
-        public static readonly DependencyProperty IsMouseOverProperty = DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1HeaderedContentControl), new PropertyMetadata(null, OnIsMouseOverPropertyChanged));
+        public static readonly DependencyProperty IsMouseOverProperty = DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1HeaderedContentControl), new PropertyMetadata(false, OnIsMouseOverPropertyChanged));
 
         /// <summary>
         /// Internal so that owning controls can hold the hover look without touching the public
         /// IsMouseOver value.
         /// </summary>
-        internal static readonly DependencyProperty ForceMouseOverProperty = DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1HeaderedContentControl), new PropertyMetadata(null, OnForceMouseOverPropertyChanged));
+        internal static readonly DependencyProperty ForceMouseOverProperty = DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1HeaderedContentControl), new PropertyMetadata(false, OnForceMouseOverPropertyChanged));
 
         #endregion
 
