@@ -186,7 +186,7 @@ namespace C1.Xaml.SpreadSheet
         }
         
         /// <summary>
-        /// Clears the container at that position but keeps its cache slot. The count argument is
+        /// Clears the container at that position and empties its cache slot. The count argument is
         /// ignored.
         /// </summary>
         public void Remove(GeneratorPosition generatorPosition, int p)
@@ -194,6 +194,10 @@ namespace C1.Xaml.SpreadSheet
             var element = ContainerFromIndex(generatorPosition.Index);
             var item = ItemFromContainer(element);
             _itemsControl.ClearContainerForItem(element, item);
+            if (element != null)
+            {
+                _cache[generatorPosition.Index] = null;
+            }
         }
 
         /// <summary>
