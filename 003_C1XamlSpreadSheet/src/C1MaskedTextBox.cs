@@ -59,7 +59,7 @@ namespace C1.Xaml.SpreadSheet
         /// Identifies the PromptChar dependency property.
         /// </summary>
         public static readonly DependencyProperty PromptCharProperty = DependencyProperty.Register("PromptChar",
-            typeof(Char), typeof(C1MaskedTextBox), new PropertyMetadata(null, OnPromptCharPropertyChanged));
+            typeof(Char), typeof(C1MaskedTextBox), new PropertyMetadata(default(Char), OnPromptCharPropertyChanged));
 
         /// <summary>
         /// Identifies the TextMaskFormat dependency property.
