@@ -9,7 +9,7 @@ namespace C1.Xaml.SpreadSheet
 		/// </summary>
 		public static readonly DependencyProperty IsFocusedProperty =
             DependencyProperty.Register(
-			"IsFocused", typeof(bool), typeof(C1Menu), new PropertyMetadata(null, OnIsFocusedPropertyChanged));
+			"IsFocused", typeof(bool), typeof(C1Menu), new PropertyMetadata(false, OnIsFocusedPropertyChanged));
 
 		/// <summary>
 		/// Gets a value that indicates whether the menu has the focus.
