@@ -330,7 +330,13 @@ namespace C1.Xaml.SpreadSheet {
 					}
 				} else if (RangeValidationMode == RangeValidationMode.OnLostFocus) {
 					if (!IsInRange(value)) {
-						value = oldValue;
+						if (IsInRange(oldValue)) {
+							value = oldValue;
+						} else if (value < Minimum) {
+							value = Minimum;
+						} else {
+							value = Maximum;
+						}
 					}
 				} else {
 					if (value < Minimum) {
@@ -586,7 +592,7 @@ namespace C1.Xaml.SpreadSheet {
 					if (double.IsNaN(Value)) {
 						strValue = "";
 					} else {
-						strValue = _isHex ? ((int)Value).ToString(format, Culture.NumberFormat) : Value.ToString(format, Culture.NumberFormat);
+						strValue = _isHex || Regex.IsMatch(format, "^[Dd]\\d*$") ? ((int)Value).ToString(format, Culture.NumberFormat) : Value.ToString(format, Culture.NumberFormat);
 					}
 
 					if (hasFocus) {
@@ -771,6 +777,10 @@ namespace C1.Xaml.SpreadSheet {
 							quoteChar = true;
 							break;
 					}
+				}
+
+				if (!afterDecimalPoint && !inExp) {
+					thousandsSeparators = divisor;
 				}
 
 				var fraq = _decimals == 0;
