@@ -879,10 +879,12 @@ namespace C1.Xaml.SpreadSheet
             {
                 
                 _root = Windows.UI.Xaml.Window.Current.Content as FrameworkElement;
-                // _root is used here before the null check below, so a window without
-                // FrameworkElement content fails at this line.
-                _elementPositioningPanel.Width = _root.ActualWidth;
-                _elementPositioningPanel.Height = _root.ActualHeight;
+                // _root is used here only when the window content is a FrameworkElement.
+                if (_root != null)
+                {
+                    _elementPositioningPanel.Width = _root.ActualWidth;
+                    _elementPositioningPanel.Height = _root.ActualHeight;
+                }
                 
                 if (_root != null)
                 {
