@@ -534,7 +534,7 @@ namespace C1.Xaml.SpreadSheet
             get
             {
                 if (_selectedItem == null && ShowSelectedItem &&
-                    SelectedIndex >= 0)
+                    SelectedIndex >= 0 && SelectedIndex < MenuItems.Count)
                 {
                     _selectedItem = MenuItems[SelectedIndex];
                     if (_selectedItem.Menu == null)
