@@ -89,9 +89,10 @@ namespace C1.Xaml.SpreadSheet {
 				itemContainer.SetBinding(C1RadialMenuItem.AccentBrushProperty, Menu, m => m.AccentBrush);
 				itemContainer.SetBinding(C1RadialMenuItem.IconStyleProperty, Menu, m => m.ItemIconStyle);
 				itemContainer.SetBinding(C1RadialMenuItem.IconSizeProperty, Menu, m => m.IconSize);
-				// Item enabled state follows the menu, which also drives which items keyboard
-				// navigation may land on.
-				itemContainer.SetBinding(C1RadialMenuItem.IsEnabledProperty, Menu, m => m.IsEnabled);
+				// Item enabled state follows the menu unless the item is declared disabled, which
+				// also drives which items keyboard navigation may land on.
+				if (!Equals(itemContainer.ReadLocalValue(C1RadialMenuItem.IsEnabledProperty), false))
+					itemContainer.SetBinding(C1RadialMenuItem.IsEnabledProperty, Menu, m => m.IsEnabled);
 
                 // Joins the item to its group; ClearContainerForItemOverride reverses this by
                 // moving it back to the empty group.
