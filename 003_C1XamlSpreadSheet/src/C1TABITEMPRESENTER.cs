@@ -106,7 +106,7 @@ namespace C1.Xaml.SpreadSheet
                 typeof(bool),
                 typeof(C1TabItemPresenter),
                 new PropertyMetadata(
-                    null,
+                    false,
                     OnIsSelectedPropertyChanged));
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace C1.Xaml.SpreadSheet
                 typeof(bool),
                 typeof(C1TabItemPresenter),
                 new PropertyMetadata(
-                    null,
+                    false,
                     OnIsMouseOverPropertyChanged));
 
         /// <summary>
@@ -307,7 +307,7 @@ namespace C1.Xaml.SpreadSheet
                 typeof(bool),
                 typeof(C1TabItemPresenter),
                 new PropertyMetadata(
-                    null,
+                    false,
                     OnForceMouseOverPropertyChanged));
 
         internal bool ForceMouseOver
