@@ -2221,9 +2221,9 @@ namespace C1.Xaml.SpreadSheet
         /// <summary>
         /// Identifies the <see cref="IsMouseOver"/> dependency property.
         /// </summary>
-        public static readonly DependencyProperty IsMouseOverProperty = DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1TabControl), new PropertyMetadata(null, OnIsMouseOverPropertyChanged));
+        public static readonly DependencyProperty IsMouseOverProperty = DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1TabControl), new PropertyMetadata(false, OnIsMouseOverPropertyChanged));
 
-        internal static readonly DependencyProperty ForceMouseOverProperty = DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1TabControl), new PropertyMetadata(null, OnForceMouseOverPropertyChanged));
+        internal static readonly DependencyProperty ForceMouseOverProperty = DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1TabControl), new PropertyMetadata(false, OnForceMouseOverPropertyChanged));
 
         /// <summary>
         /// Identifies the <see cref="MouseOverBrush"/> dependency property.
