@@ -27,7 +27,7 @@ namespace C1.Xaml.SpreadSheet
 		/// </summary>
 		public static readonly DependencyProperty SelectedTimeProperty =
 			DependencyProperty.Register("SelectedTime", typeof(TimeSpan), typeof(C1TimeSelector),
-			new PropertyMetadata(null, OnSelectedTimePropertyChanged));
+			new PropertyMetadata(TimeSpan.Zero, OnSelectedTimePropertyChanged));
 
 		private CultureInfo _lastCulture;
 		internal ComboBox _elementHoursList, _elementMinutesList, _elementAMPMList;
@@ -329,6 +329,9 @@ namespace C1.Xaml.SpreadSheet
 		{
 			var errors = string.Empty;
 			base.OnApplyTemplate();
+			GetTemplateChild<ComboBox>(HoursListElementName, true, ref errors);
+			GetTemplateChild<ComboBox>(MinutesListElementName, true, ref errors);
+			GetTemplateChild<ComboBox>(AMPMListElementName, true, ref errors);
 			// This is set before OnAfterApplyTemplate, because UpdateSelectionInLists acts only
 			// when _isLoaded is true.
 			_isLoaded = true;
