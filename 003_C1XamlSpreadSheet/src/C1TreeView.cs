@@ -661,16 +661,18 @@ namespace C1.Xaml.SpreadSheet
             if ((start_item = SelectedItem) != null)
             {
                 item = start_item;
+                bool check_start = search.Length > 1;
                 // A single-character search starts at the node after the selection, so typing the
                 // same letter repeatedly cycles through the matches. A longer buffer starts at the
-                // selection itself, but the loop condition skips it. When there is no next node,
+                // selection itself, which is checked first. When there is no next node,
                 // the search wraps to the first visible node.
                 if (search.Length == 1 && (item = item.NextVisibleNode) == null)
                     item = GetFirstNode(true);
                 // The walk stops when it comes back to the starting node, so a full cycle with no
                 // match ends and returns false. With no selected item, nothing is searched.
-                while (item != null && item != start_item)
+                while (item != null && (check_start || item != start_item))
                 {
+                    check_start = false;
                     // visit item
                     header = (item.Header != null ? GetHeaderText(item) : "");
                     // StartsWith here uses culture-sensitive, case-sensitive comparison.
@@ -1288,7 +1290,7 @@ namespace C1.Xaml.SpreadSheet
             "IsFocused",
             typeof(bool),
             typeof(C1TreeView),
-            new PropertyMetadata(null, OnIsFocusedPropertyChanged));
+            new PropertyMetadata(false, OnIsFocusedPropertyChanged));
 
         private static void OnIsFocusedPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
