@@ -79,13 +79,13 @@ namespace C1.Xaml.SpreadSheet
         /// Identifies the <see cref="C1TreeViewItem.IsSelected"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty IsSelectedProperty =
-            DependencyProperty.Register("IsSelected", typeof(bool), typeof(C1TreeViewItem), new PropertyMetadata(null, OnIsSelectedPropertyChanged));
+            DependencyProperty.Register("IsSelected", typeof(bool), typeof(C1TreeViewItem), new PropertyMetadata(false, OnIsSelectedPropertyChanged));
 
         /// <summary>
         /// Identifies the <see cref="C1TreeViewItem.IsExpanded"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty IsExpandedProperty =
-            DependencyProperty.Register("IsExpanded", typeof(bool), typeof(C1TreeViewItem), new PropertyMetadata(null, OnIsExpandedPropertyChanged));
+            DependencyProperty.Register("IsExpanded", typeof(bool), typeof(C1TreeViewItem), new PropertyMetadata(false, OnIsExpandedPropertyChanged));
 
         /// <summary>
         /// Identifies the <see cref="C1TreeViewItem.EditTemplate"/> dependency property.
@@ -773,7 +773,10 @@ namespace C1.Xaml.SpreadSheet
                 // the full expand or collapse sequence runs.
                 IsExpanded = !IsExpanded;
                 var _elementExpandButton2 = _elementExpandButton as C1TreeViewExpandButton;
-                _elementExpandButton2.ChangeCheckState(false);
+                if (_elementExpandButton2 != null)
+                {
+                    _elementExpandButton2.ChangeCheckState(false);
+                }
             }
         }
 
