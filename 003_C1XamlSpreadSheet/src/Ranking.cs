@@ -193,13 +193,18 @@ namespace C1.Xaml.SpreadSheet
 		public void OnRemoved(int index, int count)
 		{
 			// Remove indexFromRank values.
+			int[] removedRanks = new int[count];
 			for (int x = 0; x < count; x++)
 			{
 				// Ranks are read from rankFromIndex before it is shortened. count entries from
 				// index onward must exist.
-				int removeIndex = this.rankFromIndex[x + index];
+				removedRanks[x] = this.rankFromIndex[x + index];
+			}
+			Array.Sort(removedRanks);
+			for (int x = count - 1; 0 <= x; x--)
+			{
 				// Remove.
-				this.indexFromRank.RemoveAt(removeIndex);
+				this.indexFromRank.RemoveAt(removedRanks[x]);
 			}
 
 			// Remove rankFromIndex.
@@ -208,12 +213,17 @@ namespace C1.Xaml.SpreadSheet
 			// Update index and rank.
 			for (int y = 0; y < this.rankFromIndex.Count; y++)
 			{
-				// Once the entries are gone, stored indices and ranks at or above index drop by
-				// count.
-				if (index <= this.rankFromIndex[y])
+				// Once the entries are gone, stored indices at or above index drop by count, and
+				// each rank drops by the number of removed ranks below it.
+				int shift = 0;
+				foreach (int r in removedRanks)
 				{
-					this.rankFromIndex[y] -= count;
+					if (r < this.rankFromIndex[y])
+					{
+						shift++;
+					}
 				}
+				this.rankFromIndex[y] -= shift;
 				if (index <= this.indexFromRank[y])
 				{
 					this.indexFromRank[y] -= count;
