@@ -54,7 +54,7 @@ namespace C1.Xaml.SpreadSheet
                 result = _comparer.Compare(vals1[ii], vals2[ii]); 
                 if (result != 0)
                 {
-                    return _sortDescriptions[ii].Direction == SortDirection.Descending ? -result : result;
+                    return _sortDescriptions[ii].Direction == ListSortDirection.Descending ? -result : result;
                 }
             }
 
