@@ -74,9 +74,12 @@ namespace GrapeCity.BusinessKPI
             LoadKPIList(fpSpread.ActiveSheet, 4, 2);
             LoadMetricMeasures(fpSpread.ActiveSheet, 4, 5);
             LoadMetrics(fpSpread.ActiveSheet, 4, 9);
-            LoadTargetSparklines(fpSpread.ActiveSheet, 4, 11);
-            LoadTrendSparklines(fpSpread.ActiveSheet, 4, 6);
-            LoadCircularIcons(fpSpread.ActiveSheet, 4, 1);
+            if (_currentYearMasterList.Where(l => l.Month == _date.Month).Any())
+            {
+                LoadTargetSparklines(fpSpread.ActiveSheet, 4, 11);
+                LoadTrendSparklines(fpSpread.ActiveSheet, 4, 6);
+                LoadCircularIcons(fpSpread.ActiveSheet, 4, 1);
+            }
         }
 
         #region Event Handlers
