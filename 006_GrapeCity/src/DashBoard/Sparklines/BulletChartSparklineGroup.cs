@@ -60,10 +60,8 @@ namespace GrapeCity.DashBoard.Sparklines
 			// the defaults matter only if GetValue throws partway.
 			mRenderer = (BulletChartSparklineRenderer)info.GetValue("renderer", typeof(BulletChartSparklineRenderer));
 			mSetting = (BulletChartSparklineSetting)info.GetValue("setting", typeof(BulletChartSparklineSetting));
-			// The stored list is read back as a List of BulletChartSparkline and cast to List of
-			// ISparkline; the two list types differ, so this cast only holds if the stored object
-			// really is a List of ISparkline.
-			mList = (List<ISparkline>)info.GetValue("list", typeof(List<BulletChartSparkline>));
+			// The stored list is read back as the same List of ISparkline that GetObjectData saved.
+			mList = (List<ISparkline>)info.GetValue("list", typeof(List<ISparkline>));
 		}
 
         /// <summary>
