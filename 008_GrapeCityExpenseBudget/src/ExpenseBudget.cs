@@ -221,7 +221,7 @@ namespace GrapeCity.ExpenseBudget
             rule2.IconRuleSet.Add(new ConditionalFormattingIconValue(1, ConditionalFormattingValueType.Number, true));
 
             DatabarConditionalFormattingRule rule3 = new DatabarConditionalFormattingRule();
-            rule3.Minimum = new ConditionalFormattingValue(ConditionalFormattingValueType.AutomaticMaximum);
+            rule3.Minimum = new ConditionalFormattingValue(ConditionalFormattingValueType.AutomaticMinimum);
             rule3.Maximum = new ConditionalFormattingValue(ConditionalFormattingValueType.AutomaticMaximum);
             rule3.FillColor = Color.Orange;
             rule3.Gradient = true;
@@ -231,7 +231,7 @@ namespace GrapeCity.ExpenseBudget
             rule3.Direction = RightToLeft.Yes;
 
             DatabarConditionalFormattingRule rule4 = new DatabarConditionalFormattingRule();
-            rule4.Minimum = new ConditionalFormattingValue(ConditionalFormattingValueType.AutomaticMaximum);
+            rule4.Minimum = new ConditionalFormattingValue(ConditionalFormattingValueType.AutomaticMinimum);
             rule4.Maximum = new ConditionalFormattingValue(ConditionalFormattingValueType.AutomaticMaximum);
             rule4.FillColor = Color.FromArgb(0, 138, 239);
             rule4.Gradient = true;
