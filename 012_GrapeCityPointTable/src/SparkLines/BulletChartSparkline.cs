@@ -59,18 +59,26 @@ namespace GrapeCity.PointTable.SparkLines
 			if (!string.IsNullOrEmpty(this.lossFormula))
 			{
 				mLoss = this.ParseFormula(spread, this.lossFormula, false, null, null, sheetModles);
+				if (mLoss != null)
+					mLoss.DataChanged += new SegmentDataChangedEventHandler(segmentData_DataChanged);
 			}
 			if (!string.IsNullOrEmpty(this.wonFormula))
 			{
 				mWon = this.ParseFormula(spread, this.wonFormula, false, null, null, sheetModles);
+				if (mWon != null)
+					mWon.DataChanged += new SegmentDataChangedEventHandler(segmentData_DataChanged);
 			}
 			if (!string.IsNullOrEmpty(this.targetFormula))
 			{
 				mTarget = this.ParseFormula(spread, this.targetFormula, false, null, null, sheetModles);
+				if (mTarget != null)
+					mTarget.DataChanged += new SegmentDataChangedEventHandler(segmentData_DataChanged);
 			}
 			if (!string.IsNullOrEmpty(this.drawFormula))
 			{
 				mDraw = this.ParseFormula(spread, this.drawFormula, false, null, null, sheetModles);
+				if (mDraw != null)
+					mDraw.DataChanged += new SegmentDataChangedEventHandler(segmentData_DataChanged);
 			}
 		}
 
