@@ -32,6 +32,7 @@ namespace GrapeCity.PointTable.SparkLines
 			}
 			mRenderer = new BulletChartSparklineRenderer();
 			mSetting = new BulletChartSparklineSetting();
+			mSetting.PropertyChanged += new PropertyChangedEventHandler(mSetting_PropertyChanged);
 			mList = new List<ISparkline>();
 		}
 
@@ -49,7 +50,7 @@ namespace GrapeCity.PointTable.SparkLines
 			// mSetting_PropertyChanged.
 			mRenderer = (BulletChartSparklineRenderer)info.GetValue("renderer", typeof(BulletChartSparklineRenderer));
 			mSetting = (BulletChartSparklineSetting)info.GetValue("setting", typeof(BulletChartSparklineSetting));
-			mList = (List<ISparkline>)info.GetValue("list", typeof(List<BulletChartSparkline>));
+			mList = (List<ISparkline>)info.GetValue("list", typeof(List<ISparkline>));
 		}
 
 		protected BulletChartSparklineGroup(BulletChartSparklineRenderer renderer, BulletChartSparklineSetting setting, List<ISparkline> list)
@@ -115,6 +116,7 @@ namespace GrapeCity.PointTable.SparkLines
 			// with no items.
 			mList = new List<ISparkline>();
 			object obj;
+			int depth = r.Depth;
 			if (r.IsEmptyElement)
 				return true;
 			while (true)
@@ -156,6 +158,8 @@ namespace GrapeCity.PointTable.SparkLines
 						bMoveNext = false;
 					}
 				}
+				else if (r.NodeType == XmlNodeType.EndElement && r.Depth == depth)
+					break;
 			}
 			return true;
 		}
