@@ -78,7 +78,9 @@ namespace GrapeCity.StudentDashboard.Sparkline
             set
             {
                 ISegmentData old = _measure;
+                if (old != null) old.DataChanged -= SegmentData_DataChanged;
                 _measure = value;
+                if (_measure != null) _measure.DataChanged += SegmentData_DataChanged;
                 NotifyPropertyChanged("Measure", old, _measure);
             }
         }
@@ -93,7 +95,9 @@ namespace GrapeCity.StudentDashboard.Sparkline
             set
             {
                 ISegmentData old = _target;
+                if (old != null) old.DataChanged -= SegmentData_DataChanged;
                 _target = value;
+                if (_target != null) _target.DataChanged += SegmentData_DataChanged;
                 NotifyPropertyChanged("Target", old, _target);
             }
         }
