@@ -54,7 +54,7 @@ namespace GrapeCity.StudentDashboard.Sparkline
             _list = new List<ISparkline>();
             _renderer = (BulletSparklineRenderer)info.GetValue("Renderer", typeof(BulletSparklineRenderer));
             _setting = (BulletSparklineSetting)info.GetValue("Setting", typeof(BulletSparklineSetting));
-            _list = (List<ISparkline>)info.GetValue("List", typeof(List<BulletSparkline>));
+            _list = (List<ISparkline>)info.GetValue("List", typeof(List<ISparkline>));
         }
 
         #endregion
@@ -230,6 +230,7 @@ namespace GrapeCity.StudentDashboard.Sparkline
         public bool Deserialize(XmlNodeReader r)
         {
             bool readNext = true;
+            int depth = r.Depth;
             _list = new List<ISparkline>();
             if (r.IsEmptyElement)
                 return true;
@@ -238,6 +239,8 @@ namespace GrapeCity.StudentDashboard.Sparkline
             while (readNext ? r.Read() : true)
             {
                 readNext = true;
+                if (r.NodeType == XmlNodeType.EndElement && r.Depth == depth)
+                    break;
                 if (r.NodeType == XmlNodeType.Element)
                 {
                     if (r.Name.Equals("Renderer"))
