@@ -14,11 +14,6 @@ namespace FarPoint.Win.Spread
 
     public partial class FpSpread
     {
-        public void Open(string fileName)
-        {
-            using (var stream = File.OpenRead(fileName)) OpenExcel(stream);
-        }
-
         /// <summary>The formulas of each sheet, by sheet name: the cell address and the text of its &lt;f&gt;; the
         /// workbook's defined names go into <paramref name="names"/> where it is given.</summary>
         internal static Dictionary<string, List<(string, string)>> SheetFormulas(Stream stream, Dictionary<string, string> names = null)

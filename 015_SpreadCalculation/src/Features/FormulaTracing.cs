@@ -111,7 +111,7 @@ namespace Spread.Calculation.Features
 			ofd.Title = "Open Spreadsheet";
 			if (DialogResult.OK == ofd.ShowDialog())
 			{
-				fpSpread1.Open(ofd.FileName);
+				fpSpread1.OpenExcel(ofd.FileName);
 				foreach (SheetView sheetView in fpSpread1.Sheets)
 				{
 					// Opened files have protection turned off on every sheet, matching the sample
