@@ -194,6 +194,8 @@ namespace FarPoint.Win.Spread
 
         /// <summary>Registers a custom function for every sheet of the control; one of the same name is replaced.</summary>
         public void AddCustomFunction(GrapeCity.CalcEngine.Function function) => customFunctions[function.Name] = function;
+
+        public void AddCustomFunction(FarPoint.CalcEngine.FunctionInfo function) => customFunctions[function.Name] = function;
     }
 
     public partial class SheetView
@@ -202,9 +204,6 @@ namespace FarPoint.Win.Spread
         internal readonly Dictionary<(int, int), List<Reference>> calculated = new Dictionary<(int, int), List<Reference>>();
         internal readonly List<(CellRange Range, string Formula)> arrayFormulas = new List<(CellRange, string)>();
         private int calculating;
-
-        /// <summary>Registers a custom function with the control this sheet belongs to.</summary>
-        public void AddCustomFunction(FarPoint.CalcEngine.FunctionInfo function) => FpSpread.customFunctions[function.Name] = function;
 
         /// <summary>Sets a formula in a block of cells; an A1 formula is written for the first cell and moves with each.</summary>
         internal void PutFormula(int row, int column, int row2, int column2, string formula)

@@ -181,7 +181,7 @@ namespace Spread.Calculation.Features
       // class that matches the checkbox.
       if (this.checkBoxFunctionInfo.Checked)
       {
-        fpSpread2.ActiveSheet.AddCustomFunction(new ZetaFunctionInfo());
+        fpSpread2.AddCustomFunction(new ZetaFunctionInfo());
       }
       else
       {
