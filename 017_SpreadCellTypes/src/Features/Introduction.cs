@@ -80,7 +80,7 @@ namespace Spread.CellTypes.Features
             // Items and ItemData are paired by index, so both queries must return the same
             // suppliers in the same SupplierID order.
             comboBox.Items = GetComboBoxData("CompanyName", "SupplierID", "Suppliers");
-            comboBox.ItemData = GetComboBoxData("SupplierID", "SupplierID", "Products");
+            comboBox.ItemData = GetComboBoxData("SupplierID", "SupplierID", "Suppliers");
             introductionSheet.Columns[2].CellType = comboBox;
             // The cell then holds the SupplierID, which matches the bound column, and shows the
             // company name.
