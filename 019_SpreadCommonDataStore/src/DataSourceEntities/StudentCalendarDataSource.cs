@@ -82,10 +82,11 @@ namespace Spread.Common.DataStore.DataSourceEntities
         public List<ScheduleEntry> GetSchedule()
         {
             // Exactly 50 slots make up one week: 5 weekdays times 10 hours.
-            if (Schedule.Count != 50)
+            if (Schedule.Count == 50)
             {
-                _schedule = new List<ScheduleEntry>();
+                return Schedule;
             }
+            _schedule = new List<ScheduleEntry>();
 
             Random rand = new Random(); ;
             for (int i = 0; i < 50; i++)
