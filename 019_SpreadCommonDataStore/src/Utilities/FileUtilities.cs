@@ -13,9 +13,6 @@ namespace Spread.Common.DataStore.Utilities
 
         public static string ReadTextFromFile(string filePath)
         {
-            // Directory.GetFiles throws if the Data folder is missing, even when filePath itself
-            // exists.
-            var files = Directory.GetFiles(jsonPath);
             if (File.Exists(filePath))
             {
                 try
