@@ -74,7 +74,10 @@ namespace Spread.ExcelIO
 
                 // Saves always use NoFlushEngine here. The other page lets the user add more
                 // flags.
-                spread.SaveExcel(fileName, ExcelSaveFlags.NoFlushEngine);
+                ExcelSaveFlags flags = ExcelSaveFlags.NoFlushEngine;
+                if (saveFileDialog.FilterIndex == 2)
+                    flags |= ExcelSaveFlags.UseOOXMLFormat;
+                spread.SaveExcel(fileName, flags);
             }
         }
 

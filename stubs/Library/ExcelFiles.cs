@@ -12,7 +12,7 @@ using MiniExcelLibs;
 namespace FarPoint.Excel
 {
     [Flags] public enum ExcelOpenFlags { NoFlagsSet = 0, UseOpenXmlReader = 1 }
-    [Flags] public enum ExcelSaveFlags { NoFlagsSet = 0, NoFlushEngine = 1 }
+    [Flags] public enum ExcelSaveFlags { NoFlagsSet = 0, NoFlushEngine = 1, UseOOXMLFormat = 2 }
 }
 
 namespace FarPoint.Win.Spread
