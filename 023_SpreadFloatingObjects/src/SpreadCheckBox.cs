@@ -43,9 +43,8 @@ namespace Spread.FloatingObjects
 
             // draw our floating object
             r = new Rectangle(r.X, r.Y, Width, Height);
-            // The drawn state follows isSelected from Spread, not the control's Checked value, and
-            // no text is drawn.
-            System.Windows.Forms.ControlPaint.DrawCheckBox(g, r, isSelected ? ButtonState.Checked : ButtonState.Normal);
+            // The drawn state follows the control's Checked value, and no text is drawn.
+            System.Windows.Forms.ControlPaint.DrawCheckBox(g, r, Checked ? ButtonState.Checked : ButtonState.Normal);
 
             // and restore the old clip region.
             g.SetClip(oldClip, CombineMode.Replace);
