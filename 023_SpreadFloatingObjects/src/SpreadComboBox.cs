@@ -23,9 +23,9 @@ namespace Spread.FloatingObjects
         // make sure "Text" is updated so Spread's Value property returns something appropriate.
         private void SpreadComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // SelectedItem is null when the selection is cleared (index -1), and ToString would
-            // then throw.
-            Text = SelectedItem.ToString();
+            // SelectedItem is null when the selection is cleared (index -1); Text is then
+            // emptied.
+            Text = SelectedItem?.ToString() ?? string.Empty;
         }
 
         // the usual ControlPaint option
