@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using GrapeCity.CalcEngine;
 using GrapeCity.Spreadsheet;
 using FarPoint.Win;
@@ -282,6 +283,15 @@ namespace Spread.Sparkline
             return csrdata;
 
         }
+        /// <summary>
+        /// A sheet name that is not one plain word is quoted, so that the formula still parses when
+        /// it is read back.
+        /// </summary>
+        private static string QuoteSheetName(string name)
+        {
+            return name == null || Regex.IsMatch(name, @"^[A-Za-z_][\w.]*$") ? name : "'" + name.Replace("'", "''") + "'";
+        }
+
         private void SegmentData_DataChanged(object sender, SegmentDataChangedEventArgs e)
         {
             Updated?.Invoke(this, EventArgs.Empty);
@@ -436,12 +446,12 @@ namespace Spread.Sparkline
 
                 // The end index is start plus count minus one. For example, Row 2 with RowCount 3
                 // covers rows 2 to 4, written as A3:A5 after the sheet name.
-                this._measureFormula = measureData.SheetName + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(measureData.Row, measureData.Column, measureData.Row + measureData.RowCount - 1, measureData.Column + measureData.ColumnCount - 1));
-                this._targetFormula = targetData.SheetName + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(targetData.Row, targetData.Column, targetData.Row + targetData.RowCount - 1, targetData.Column + targetData.ColumnCount - 1));
-                this._forecastFormula = forecastData.SheetName + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(forecastData.Row, forecastData.Column, forecastData.Row + forecastData.RowCount - 1, forecastData.Column + forecastData.ColumnCount - 1));
-                this._goodFormula = goodData.SheetName + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(goodData.Row, goodData.Column, goodData.Row + goodData.RowCount - 1, goodData.Column + goodData.ColumnCount - 1));
-                this._badFormula = badData.SheetName + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(badData.Row, badData.Column, badData.Row + badData.RowCount - 1, badData.Column + badData.ColumnCount - 1));
-                this._maxFormula = maxData.SheetName + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(maxData.Row, maxData.Column, maxData.Row + maxData.RowCount - 1, maxData.Column + maxData.ColumnCount - 1));
+                this._measureFormula = QuoteSheetName(measureData.SheetName) + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(measureData.Row, measureData.Column, measureData.Row + measureData.RowCount - 1, measureData.Column + measureData.ColumnCount - 1));
+                this._targetFormula = QuoteSheetName(targetData.SheetName) + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(targetData.Row, targetData.Column, targetData.Row + targetData.RowCount - 1, targetData.Column + targetData.ColumnCount - 1));
+                this._forecastFormula = QuoteSheetName(forecastData.SheetName) + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(forecastData.Row, forecastData.Column, forecastData.Row + forecastData.RowCount - 1, forecastData.Column + forecastData.ColumnCount - 1));
+                this._goodFormula = QuoteSheetName(goodData.SheetName) + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(goodData.Row, goodData.Column, goodData.Row + goodData.RowCount - 1, goodData.Column + goodData.ColumnCount - 1));
+                this._badFormula = QuoteSheetName(badData.SheetName) + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(badData.Row, badData.Column, badData.Row + badData.RowCount - 1, badData.Column + badData.ColumnCount - 1));
+                this._maxFormula = QuoteSheetName(maxData.SheetName) + "!" + GrapeCity.CalcEngine.FormulaEngine.UnparseA1Reference(new RangeReference(maxData.Row, maxData.Column, maxData.Row + maxData.RowCount - 1, maxData.Column + maxData.ColumnCount - 1));
 
                 w.WriteAttributeString("MeasureFormula", _measureFormula);
                 w.WriteAttributeString("TargetFormula", _targetFormula);
