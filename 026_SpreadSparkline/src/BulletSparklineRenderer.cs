@@ -54,28 +54,45 @@ namespace Spread.Sparkline
         private void PaintHorizontalSparkline(Graphics g, RectangleF rectangle, Color colorScheme, double tickUnit, int measure, int target, int max, int good, int bad, int forecast)
         {
             // Background
-            g.FillRectangle(new SolidBrush(colorScheme), rectangle);
+            using (var brush = new SolidBrush(colorScheme))
+            {
+                g.FillRectangle(brush, rectangle);
+            }
 
             // Good
-            g.FillRectangle(new SolidBrush(Darker(colorScheme, -15)), rectangle.X, rectangle.Y, (float)good / max * rectangle.Width, rectangle.Height);
+            using (var brush = new SolidBrush(Darker(colorScheme, -15)))
+            {
+                g.FillRectangle(brush, rectangle.X, rectangle.Y, (float)good / max * rectangle.Width, rectangle.Height);
+            }
 
             // Bad
-            g.FillRectangle(new SolidBrush(Darker(colorScheme, -30)), rectangle.X, rectangle.Y, (float)bad / max * rectangle.Width, rectangle.Height);
+            using (var brush = new SolidBrush(Darker(colorScheme, -30)))
+            {
+                g.FillRectangle(brush, rectangle.X, rectangle.Y, (float)bad / max * rectangle.Width, rectangle.Height);
+            }
 
             // Measure
             var color = new SolidBrush(Color.Black);
             // The measure bar switches from black to a dark red once it passes the good threshold.
             if (measure > good)
             {
+                color.Dispose();
                 color = new SolidBrush(Color.FromArgb(135, 44, 65));
             }
             g.FillRectangle(color, rectangle.X, rectangle.Y + rectangle.Height * 0.35f, (float)measure / max * rectangle.Width, rectangle.Height * 0.3f);
+            color.Dispose();
 
             // Forecast
-            g.FillRectangle(new SolidBrush(Color.CadetBlue), rectangle.X, rectangle.Y + rectangle.Height * 0.45f, (float)forecast / max * rectangle.Width, rectangle.Height * 0.1f);
+            using (var brush = new SolidBrush(Color.CadetBlue))
+            {
+                g.FillRectangle(brush, rectangle.X, rectangle.Y + rectangle.Height * 0.45f, (float)forecast / max * rectangle.Width, rectangle.Height * 0.1f);
+            }
 
             // Target
-            g.FillRectangle(new SolidBrush(Color.Red), rectangle.X + target * rectangle.Width / max, rectangle.Y, Math.Min(2, 0.01f * rectangle.Width), rectangle.Height);
+            using (var brush = new SolidBrush(Color.Red))
+            {
+                g.FillRectangle(brush, rectangle.X + target * rectangle.Width / max, rectangle.Y, Math.Min(2, 0.01f * rectangle.Width), rectangle.Height);
+            }
 
             // Tick
             if (tickUnit != 0d)
@@ -84,7 +101,10 @@ namespace Spread.Sparkline
                 // zero would never end the loop, which the check above prevents.
                 for (double i = 0; i <= max; i += tickUnit)
                 {
-                    g.FillRectangle(new SolidBrush(Color.Black), rectangle.X + (float)i * rectangle.Width / max, rectangle.Y + rectangle.Height * 0.9f, Math.Min(2, 0.01f * rectangle.Width), rectangle.Height * 0.1f);
+                    using (var brush = new SolidBrush(Color.Black))
+                    {
+                        g.FillRectangle(brush, rectangle.X + (float)i * rectangle.Width / max, rectangle.Y + rectangle.Height * 0.9f, Math.Min(2, 0.01f * rectangle.Width), rectangle.Height * 0.1f);
+                    }
                 }
             }
         }
@@ -95,29 +115,50 @@ namespace Spread.Sparkline
         private void PaintVerticalSparkline(Graphics g, RectangleF rectangle, Color colorScheme, double tickUnit, int measure, int target, int max, int good, int bad, int? forecast)
         {
             // Background
-            g.FillRectangle(new SolidBrush(colorScheme), rectangle.X + rectangle.Width * 0.3f, rectangle.Y, rectangle.Width * 0.4f, rectangle.Height);
+            using (var brush = new SolidBrush(colorScheme))
+            {
+                g.FillRectangle(brush, rectangle.X + rectangle.Width * 0.3f, rectangle.Y, rectangle.Width * 0.4f, rectangle.Height);
+            }
 
             // Good
-            g.FillRectangle(new SolidBrush(Darker(colorScheme, 50)), rectangle.X + rectangle.Width * 0.3f, rectangle.Y, rectangle.Width * 0.4f, (float)good / max * rectangle.Height);
+            using (var brush = new SolidBrush(Darker(colorScheme, 50)))
+            {
+                g.FillRectangle(brush, rectangle.X + rectangle.Width * 0.3f, rectangle.Y, rectangle.Width * 0.4f, (float)good / max * rectangle.Height);
+            }
 
             // Bad
-            g.FillRectangle(new SolidBrush(Darker(colorScheme, 100)), rectangle.X + rectangle.Width * 0.3f, rectangle.Y, rectangle.Width * 0.4f, (float)bad / max * rectangle.Height);
+            using (var brush = new SolidBrush(Darker(colorScheme, 100)))
+            {
+                g.FillRectangle(brush, rectangle.X + rectangle.Width * 0.3f, rectangle.Y, rectangle.Width * 0.4f, (float)bad / max * rectangle.Height);
+            }
 
             // Measure
-            g.FillRectangle(new SolidBrush(Color.Black), rectangle.X + rectangle.Width * 0.41f, rectangle.Y, rectangle.Width * 0.18f, (float)measure / max * rectangle.Height);
+            using (var brush = new SolidBrush(Color.Black))
+            {
+                g.FillRectangle(brush, rectangle.X + rectangle.Width * 0.41f, rectangle.Y, rectangle.Width * 0.18f, (float)measure / max * rectangle.Height);
+            }
 
             // Forecast
-            g.FillRectangle(new SolidBrush(Color.CadetBlue), rectangle.X + rectangle.Width * 0.47f, rectangle.Y, rectangle.Width * 0.06f, (float)forecast / max * rectangle.Height);
+            using (var brush = new SolidBrush(Color.CadetBlue))
+            {
+                g.FillRectangle(brush, rectangle.X + rectangle.Width * 0.47f, rectangle.Y, rectangle.Width * 0.06f, (float)forecast / max * rectangle.Height);
+            }
 
             // Target
-            g.FillRectangle(new SolidBrush(Color.Red), rectangle.X + rectangle.Width * 0.3f, rectangle.Y + (float)target / max * rectangle.Height, rectangle.Width * 0.4f, 0.01f * rectangle.Height);
+            using (var brush = new SolidBrush(Color.Red))
+            {
+                g.FillRectangle(brush, rectangle.X + rectangle.Width * 0.3f, rectangle.Y + (float)target / max * rectangle.Height, rectangle.Width * 0.4f, 0.01f * rectangle.Height);
+            }
 
             // Tick
             if (tickUnit != 0d)
             {
                 for (double i = 0; i <= max; i += tickUnit)
                 {
-                    g.FillRectangle(new SolidBrush(Color.Black), rectangle.X + rectangle.Width * 0.3f, rectangle.Y + (float)i * rectangle.Height / max, rectangle.Width * 0.1f, Math.Min(2, 0.01f * rectangle.Height));
+                    using (var brush = new SolidBrush(Color.Black))
+                    {
+                        g.FillRectangle(brush, rectangle.X + rectangle.Width * 0.3f, rectangle.Y + (float)i * rectangle.Height / max, rectangle.Width * 0.1f, Math.Min(2, 0.01f * rectangle.Height));
+                    }
                 }
             }
         }
