@@ -146,7 +146,7 @@ namespace Spread.Worksheet.Features
                         {
                             sheetView.Cells[rowNum, (index * 2) + 10].Border = index == count ? null : new ComplexBorder(new ComplexBorderSide(GetBorderLineStyle(index), GetColor(index)));
                             sheetView.Cells[rowNum, (index * 2) + 11].Border = i == count ? null : new ComplexBorder(new ComplexBorderSide(GetBorderLineStyle(i), GetColor(i)));
-                            sheetView.Cells[rowNum, (index * 2) + 11].Border = j == count ? null : new ComplexBorder(new ComplexBorderSide(GetBorderLineStyle(j), GetColor(j)));
+                            sheetView.Cells[rowNum + 1, (index * 2) + 11].Border = j == count ? null : new ComplexBorder(new ComplexBorderSide(GetBorderLineStyle(j), GetColor(j)));
                             sheetView.Cells[rowNum + 1, (index * 2) + 10].Border = k == count ? null : new ComplexBorder(new ComplexBorderSide(GetBorderLineStyle(k), GetColor(k)));
                             rowNum += 2;
                         }
@@ -192,17 +192,18 @@ namespace Spread.Worksheet.Features
         }
         private void SetGridLineButton_Click(object sender, System.EventArgs e)
         {
+            var gridColor = this.gridLineColorComboBox.SelectedItem == null ? this.spread.ActiveSheet.VerticalGridLine.Color : this.GetColor(this.gridLineColorComboBox.SelectedItem.ToString());
             if (this.gridLineCKB.Checked)
             {
-                this.spread.ActiveSheet.VerticalGridLine = new GridLine(GridLineType.Flat, this.GetColor(this.gridLineColorComboBox.SelectedItem.ToString()));
-                this.spread.ActiveSheet.HorizontalGridLine = new GridLine(GridLineType.Flat, this.GetColor(this.gridLineColorComboBox.SelectedItem.ToString()));
+                this.spread.ActiveSheet.VerticalGridLine = new GridLine(GridLineType.Flat, gridColor);
+                this.spread.ActiveSheet.HorizontalGridLine = new GridLine(GridLineType.Flat, gridColor);
             }
             else
             {
                 // The chosen colour is kept even when the lines are hidden, so it is still in
                 // place when they are turned back on.
-                this.spread.ActiveSheet.VerticalGridLine = new GridLine(GridLineType.None, this.GetColor(this.gridLineColorComboBox.SelectedItem.ToString()));
-                this.spread.ActiveSheet.HorizontalGridLine = new GridLine(GridLineType.None, this.GetColor(this.gridLineColorComboBox.SelectedItem.ToString()));
+                this.spread.ActiveSheet.VerticalGridLine = new GridLine(GridLineType.None, gridColor);
+                this.spread.ActiveSheet.HorizontalGridLine = new GridLine(GridLineType.None, gridColor);
             }
             Console.WriteLine(this.gridLineColorComboBox.SelectedItem);
         }
