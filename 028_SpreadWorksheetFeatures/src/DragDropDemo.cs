@@ -73,7 +73,7 @@ namespace Spread.Worksheet.Features
             // The drop target is taken from the preview selection set during DragOver, not from
             // the drop point.
             CellRange newSelection = sheetViewDestination.GetSelection(0);
-            if (_currentSelection != null)
+            if (newSelection != null)
             {
                 sheetViewDestination.SetClip
                 (
@@ -117,7 +117,10 @@ namespace Spread.Worksheet.Features
                 _range = sheetViewSource.GetSelection(0);
 
                 if (_range == null)
+                {
+                    s = null;
                     return;
+                }
 
                 // The clip text captured here on mouse up is what the next right-button press
                 // drags, so a drag always carries the last completed selection.
