@@ -76,11 +76,11 @@ namespace GrapeCity.StudentDashboard.Sparkline
             // An empty formula leaves the current segment data as it is.
             if (!string.IsNullOrEmpty(_measureFormula))
             {
-                _measure = ParseFormula(spread, _measureFormula, false, null, null, modelCollection);
+                Measure = ParseFormula(spread, _measureFormula, false, null, null, modelCollection);
             }
             if (!string.IsNullOrEmpty(_targetFormula))
             {
-                _target = ParseFormula(spread, _targetFormula, false, null, null, modelCollection);
+                Target = ParseFormula(spread, _targetFormula, false, null, null, modelCollection);
             }
         }
 
