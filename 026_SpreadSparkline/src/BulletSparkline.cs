@@ -360,8 +360,8 @@ namespace Spread.Sparkline
 
         /// <summary>
         /// Run this after loading, once every sheet exists, because the formulas name their sheets.
-        /// An empty formula keeps the current data. Replacement data is not subscribed to
-        /// DataChanged.
+        /// An empty formula keeps the current data. Replacement measure and target data are
+        /// subscribed to DataChanged, as in the range constructor.
         /// </summary>
         public void ReloadFormula(FpSpread spread, SheetView ownerSheetView)
         {
@@ -373,10 +373,12 @@ namespace Spread.Sparkline
             if (!string.IsNullOrEmpty(_measureFormula))
             {
                 _measure = ParseFormula(spread, _measureFormula, false, null, null, al);
+                if (_measure != null) _measure.DataChanged += SegmentData_DataChanged;
             }
             if (!string.IsNullOrEmpty(_targetFormula))
             {
                 _target = ParseFormula(spread, _targetFormula, false, null, null, al);
+                if (_target != null) _target.DataChanged += SegmentData_DataChanged;
             }
             if (!string.IsNullOrEmpty(_forecastFormula))
             {
