@@ -232,6 +232,7 @@ namespace Spread.Sparkline
         public bool Deserialize(XmlNodeReader r)
         {
             bool read = true;
+            int depth = r.Depth;
             _list = new List<ISparkline>();
             if (r.IsEmptyElement)
             {
@@ -274,6 +275,10 @@ namespace Spread.Sparkline
                             }
                             read = false;
                         }
+                        break;
+                    case XmlNodeType.EndElement:
+                        if (r.Depth == depth)
+                            return true;
                         break;
                 }
             }

@@ -161,6 +161,7 @@ namespace GrapeCity.DashBoard.Sparklines
         public bool Deserialize(XmlNodeReader r)
         {
             bool skipRead = true;
+            int depth = r.Depth;
 
             // The list is replaced rather than cleared, so ClearItems and ItemRemoved are not
             // raised for the old items.
@@ -200,6 +201,10 @@ namespace GrapeCity.DashBoard.Sparklines
                                 this.Add((BulletChartSparkline)obj);
                             skipRead = false;
                         }
+                        break;
+                    case XmlNodeType.EndElement:
+                        if (r.Depth == depth)
+                            return true;
                         break;
                 }
             }
