@@ -637,7 +637,7 @@ namespace C1.Xaml.SpreadSheet
         /// Identifies the <see cref="IsMouseOver"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty IsMouseOverProperty =
-            DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1DropDownButton), new PropertyMetadata(null, OnIsMouseOverPropertyChanged));
+            DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1DropDownButton), new PropertyMetadata(false, OnIsMouseOverPropertyChanged));
 
         /// <summary>
         /// Occurs when the <see cref="IsMouseOverProperty"/> changes.
@@ -677,7 +677,7 @@ namespace C1.Xaml.SpreadSheet
         /// Identifies the <see cref="ForceMouseOver"/> dependency property.
         /// </summary>
         internal static readonly DependencyProperty ForceMouseOverProperty =
-            DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1DropDownButton), new PropertyMetadata(null, OnForceMouseOverPropertyChanged));
+            DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1DropDownButton), new PropertyMetadata(false, OnForceMouseOverPropertyChanged));
 
         /// <summary> 
         /// ForceMouseOverProperty property changed handler. 
@@ -706,7 +706,7 @@ namespace C1.Xaml.SpreadSheet
         /// Identifies the <see cref="IsFocused" /> dependency property.
         /// </summary>
         public static readonly DependencyProperty IsFocusedProperty =
-            DependencyProperty.Register("IsFocused", typeof(bool), typeof(C1DropDownButton), new PropertyMetadata(null, OnIsFocusedPropertyChanged));
+            DependencyProperty.Register("IsFocused", typeof(bool), typeof(C1DropDownButton), new PropertyMetadata(false, OnIsFocusedPropertyChanged));
 
         private static void OnIsFocusedPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

@@ -784,7 +784,7 @@ namespace C1.Xaml.SpreadSheet
 		public static readonly DependencyProperty IsSubmenuOpenProperty =
 			DependencyProperty.Register(
 			"IsSubmenuOpen", typeof(bool), typeof(C1MenuItem),
-			new PropertyMetadata(null, OnIsSubmenuOpenPropertyChanged));
+			new PropertyMetadata(false, OnIsSubmenuOpenPropertyChanged));
 
 		/// <summary>
 		/// Gets or sets a value indicating whether the submenu is open.
@@ -810,7 +810,7 @@ namespace C1.Xaml.SpreadSheet
 		internal static readonly DependencyProperty IsSubmenuOpenVisualProperty =
 			DependencyProperty.Register(
 			"IsSubmenuOpenVisual", typeof(bool), typeof(C1MenuItem),
-			new PropertyMetadata(null, OnIsSubmenuOpenVisualPropertyChanged));
+			new PropertyMetadata(false, OnIsSubmenuOpenVisualPropertyChanged));
 
 		internal bool IsSubmenuOpenVisual
 		{
@@ -851,7 +851,7 @@ namespace C1.Xaml.SpreadSheet
 		public static readonly DependencyProperty IsCheckedProperty =
 			DependencyProperty.Register(
 			"IsChecked", typeof(bool), typeof(C1MenuItem),
-			new PropertyMetadata(null, OnIsCheckedPropertyChanged));
+			new PropertyMetadata(false, OnIsCheckedPropertyChanged));
 
 		/// <summary>
 		/// Gets or sets a value indicating whether instance is checked.
@@ -878,7 +878,7 @@ namespace C1.Xaml.SpreadSheet
 		public static readonly DependencyProperty IsHighlightedProperty =
 			DependencyProperty.Register(
 			"IsHighlighted", typeof(bool), typeof(C1MenuItem),
-			new PropertyMetadata(null, OnIsHighlightedPropertyChanged));
+			new PropertyMetadata(false, OnIsHighlightedPropertyChanged));
 
 		/// <summary>
 		/// Gets or sets a value indicating whether instance is highlighted.

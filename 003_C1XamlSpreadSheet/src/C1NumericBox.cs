@@ -861,7 +861,7 @@ namespace C1.Xaml.SpreadSheet {
 		/// Identifies the <see cref="IsMouseOver"/> dependency property.
 		/// </summary>
 		public static readonly DependencyProperty IsMouseOverProperty =
-			DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1NumericBox), new PropertyMetadata(null, OnIsMouseOverPropertyChanged));
+			DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1NumericBox), new PropertyMetadata(false, OnIsMouseOverPropertyChanged));
 
 		/// <summary>
 		/// Gets a value that tells whether the mouse is currently hovered over the control.
@@ -896,7 +896,7 @@ namespace C1.Xaml.SpreadSheet {
 		/// Identifies the <see cref="ForceMouseOver"/> dependency property.
 		/// </summary>
 		internal static readonly DependencyProperty ForceMouseOverProperty =
-			DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1NumericBox), new PropertyMetadata(null, OnForceMouseOverPropertyChanged));
+			DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1NumericBox), new PropertyMetadata(false, OnForceMouseOverPropertyChanged));
 
 		/// <summary>
 		/// Gets whether C1NumericBox.MouseOver visual states should be forced.
@@ -927,7 +927,7 @@ namespace C1.Xaml.SpreadSheet {
 		/// Identifies the <see cref="IsFocused"/> dependency property.
 		/// </summary>
 		public static readonly DependencyProperty IsFocusedProperty =
-			DependencyProperty.Register("IsFocused", typeof(bool), typeof(C1NumericBox), new PropertyMetadata(null, OnIsFocusedPropertyChanged));
+			DependencyProperty.Register("IsFocused", typeof(bool), typeof(C1NumericBox), new PropertyMetadata(false, OnIsFocusedPropertyChanged));
 
 		/// <summary>
 		/// Gets a value that tells whether the control currently has focus.
@@ -1626,7 +1626,7 @@ namespace C1.Xaml.SpreadSheet {
 		/// Identifies the <see cref="IsReadOnly"/> dependency property.
 		/// </summary>
 		public static readonly DependencyProperty IsReadOnlyProperty =
-		DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(C1NumericBox), new PropertyMetadata(null, OnIsReadOnlyPropertyChanged));
+		DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(C1NumericBox), new PropertyMetadata(false, OnIsReadOnlyPropertyChanged));
 
 		/// <summary>
 		/// Gets or sets whether control's value is read-only.

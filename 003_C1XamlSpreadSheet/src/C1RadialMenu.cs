@@ -124,7 +124,7 @@ namespace C1.Xaml.SpreadSheet
                 "Offset",
                 typeof(Point),
                 typeof(C1RadialMenu),
-                new PropertyMetadata(null, OnOffsetPropertyChanged));
+                new PropertyMetadata(default(Point), OnOffsetPropertyChanged));
 
         /// <summary>
         /// Identifies the PlacementTarget dependency property.

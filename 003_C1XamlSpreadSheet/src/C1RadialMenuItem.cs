@@ -136,7 +136,7 @@ namespace C1.Xaml.SpreadSheet
 
         internal static readonly DependencyProperty ForcePointerOverProperty =
             DependencyProperty.Register("ForcePointerOver", typeof(bool), typeof(C1RadialMenuItem),
-            new PropertyMetadata(null, OnForcePointerOverPropertyChanged));
+            new PropertyMetadata(false, OnForcePointerOverPropertyChanged));
 
         /// <summary>
         /// Identifies the <see cref="GroupName"/> dependency property.
@@ -186,19 +186,19 @@ namespace C1.Xaml.SpreadSheet
         /// </summary>
         public static readonly DependencyProperty IsCheckedProperty =
             DependencyProperty.Register("IsChecked", typeof(bool), typeof(C1RadialMenuItem),
-            new PropertyMetadata(null, OnIsCheckedPropertyChanged));
+            new PropertyMetadata(false, OnIsCheckedPropertyChanged));
         /// <summary>
         /// Identifies the <see cref="IsHighlighted"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty IsHighlightedProperty =
             DependencyProperty.Register("IsHighlighted", typeof(bool), typeof(C1RadialMenuItem),
-            new PropertyMetadata(null, OnIsHighlightedPropertyChanged));
+            new PropertyMetadata(false, OnIsHighlightedPropertyChanged));
         /// <summary>
         /// Identifies the <see cref="IsPointerOver"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty IsPointerOverProperty =
             DependencyProperty.Register("IsPointerOver", typeof(bool), typeof(C1RadialMenuItem),
-            new PropertyMetadata(null, OnIsPointerOverPropertyChanged));
+            new PropertyMetadata(false, OnIsPointerOverPropertyChanged));
 
         /// <summary>
         /// Identifies the <see cref="TextAlignment"/> dependency property.

@@ -282,7 +282,7 @@ namespace C1.Xaml.SpreadSheet
 		/// Identifies the <see cref="IsSelected"/> dependency property.
 		/// </summary>
 		public static readonly DependencyProperty IsSelectedProperty =
-			DependencyProperty.Register("IsSelected", typeof(bool), typeof(C1TabItem), new PropertyMetadata(null,
+			DependencyProperty.Register("IsSelected", typeof(bool), typeof(C1TabItem), new PropertyMetadata(false,
 				new PropertyChangedCallback(OnIsSelectedChanged)));
 
 		private static void OnIsSelectedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -332,14 +332,14 @@ namespace C1.Xaml.SpreadSheet
 			}));
 
 		private static readonly DependencyProperty IsEnabledShadowProperty =
-			DependencyProperty.Register("IsEnabledShadow", typeof(bool), typeof(C1TabItem), new PropertyMetadata(null, (s, e) =>
+			DependencyProperty.Register("IsEnabledShadow", typeof(bool), typeof(C1TabItem), new PropertyMetadata(false, (s, e) =>
 			{
 				C1TabItem item = (C1TabItem)s;
 				item.OnIsReallySelectableChanged();
 			}));
 
 		private static readonly DependencyProperty VisibilityShadowProperty =
-			DependencyProperty.Register("VisibilityShadow", typeof(Visibility), typeof(C1TabItem), new PropertyMetadata(null, (s, e) =>
+			DependencyProperty.Register("VisibilityShadow", typeof(Visibility), typeof(C1TabItem), new PropertyMetadata(Visibility.Visible, (s, e) =>
 			{
 				C1TabItem item = (C1TabItem)s;
 				item.OnIsReallySelectableChanged();
@@ -929,7 +929,7 @@ namespace C1.Xaml.SpreadSheet
 		/// Identifies the IsMouseOver dependency property.
 		/// </summary>
 		public static readonly DependencyProperty IsMouseOverProperty =
-			DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1TabItem), new PropertyMetadata(null, OnIsMouseOverPropertyChanged));
+			DependencyProperty.Register("IsMouseOver", typeof(bool), typeof(C1TabItem), new PropertyMetadata(false, OnIsMouseOverPropertyChanged));
 
 		private static void OnIsMouseOverPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
@@ -973,7 +973,7 @@ namespace C1.Xaml.SpreadSheet
 		/// Identifies the <see cref="ForceMouseOver"/> dependency property.
 		/// </summary>
 		internal static readonly DependencyProperty ForceMouseOverProperty =
-			DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1TabItem), new PropertyMetadata(null, OnForceMouseOverPropertyChanged));
+			DependencyProperty.Register("ForceMouseOver", typeof(bool), typeof(C1TabItem), new PropertyMetadata(false, OnForceMouseOverPropertyChanged));
 
 		private static void OnForceMouseOverPropertyChanged(DependencyObject d,
 			DependencyPropertyChangedEventArgs e)
