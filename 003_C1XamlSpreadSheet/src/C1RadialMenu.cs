@@ -1138,11 +1138,11 @@ namespace C1.Xaml.SpreadSheet
             {
                 try
                 {
-                    // Ignore taps that originate within the positioning panel.
+                    // Ignore taps that originate within the menu's own panel.
                     if (e.OriginalSource != null && e.OriginalSource is FrameworkElement)
                     {
                         var parents = (e.OriginalSource as FrameworkElement).GetParents(true);
-                        if (parents.Contains(_elementPositioningPanel))
+                        if (parents.Contains(_elementMainPanel))
                         {
                             return;
                         }
