@@ -200,6 +200,9 @@ namespace C1.Xaml.SpreadSheet
         {
             string errors = string.Empty;
             base.OnApplyTemplate();
+            GetTemplateChild<ComboBox>(YearsListElementName, true, ref errors);
+            GetTemplateChild<ComboBox>(MonthsListElementName, true, ref errors);
+            GetTemplateChild<ComboBox>(DaysListElementName, true, ref errors);
             // Set before OnAfterApplyTemplate so the UpdateSelectionInLists call inside it is not
             // skipped.
             _isLoaded = true;
