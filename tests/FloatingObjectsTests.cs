@@ -34,6 +34,8 @@ namespace Spread.Tests
             var combo = new SpreadComboBox();
             combo.SelectedIndex = 2;
             Assert.Equal("Three", combo.Text);
+            combo.SelectedIndex = -1;
+            Assert.Equal("", combo.Text);
         }
     }
 }

@@ -65,6 +65,7 @@ namespace Spread.Tests
             var sample = Helpers.Open<BordersDemo>();
             var sheet = Helpers.Sheet(sample, "spread");
             Assert.NotNull(sheet.Cells[1, 1].Border);
+            Assert.NotNull(sheet.Cells[1, 11].Border);   // the lower right cell of the style grid's first pair
             sheet.AddSelection(-1, 1, -1, 1);
             Raise(sample, "ClearBorderButton_Click");
             Assert.Null(sheet.Cells[1, 1].Border);
