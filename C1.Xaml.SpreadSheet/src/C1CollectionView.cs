@@ -1900,12 +1900,12 @@ namespace C1.Xaml.SpreadSheet
             CancelEdit();
         }
 
-        NotifyCollectionChangedEventArgs GetMoveOrReplaceArgs(object item, int newIdx, int oldIdx)
+        NotifyCollectionChangedEventArgs GetMoveOrReplaceArgs(object item, object oldItem, int newIdx, int oldIdx)
         {
-            // A value that stays at the same index is a Replace; otherwise it is a Move.
+            // A value that stays at the same index is a Replace of the old item; otherwise it is a Move.
             if (oldIdx == newIdx)
             {
-                return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, item, item, oldIdx);
+                return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, item, oldItem, oldIdx);
             }
             return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Move, item, newIdx, oldIdx);
         }
@@ -2025,9 +2025,7 @@ namespace C1.Xaml.SpreadSheet
                     {
                         newIndex = ActualSourceList.IndexOf(value);
                     }
-                    ProcessCollectionChanged(newIndex == internalIndex
-                        ? new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, value, item, internalIndex)
-                        : GetMoveOrReplaceArgs(value, newIndex, internalIndex));
+                    ProcessCollectionChanged(GetMoveOrReplaceArgs(value, item, newIndex, internalIndex));
                 }
             }
         }
