@@ -884,10 +884,7 @@ namespace C1.Xaml.SpreadSheet
                 {
                     _elementPositioningPanel.Width = _root.ActualWidth;
                     _elementPositioningPanel.Height = _root.ActualHeight;
-                }
-                
-                if (_root != null)
-                {
+
                     // Repositions the menu whenever the window content changes size, using the
                     // last target and offset.
                     _root.SizeChanged += (s, e) =>
