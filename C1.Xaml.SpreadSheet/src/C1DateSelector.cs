@@ -200,9 +200,9 @@ namespace C1.Xaml.SpreadSheet
         {
             string errors = string.Empty;
             base.OnApplyTemplate();
-            GetTemplateChild<ComboBox>(YearsListElementName, true, ref errors);
-            GetTemplateChild<ComboBox>(MonthsListElementName, true, ref errors);
-            GetTemplateChild<ComboBox>(DaysListElementName, true, ref errors);
+            _elementYearsList = GetTemplateChild<ComboBox>(YearsListElementName, true, ref errors);
+            _elementMonthsList = GetTemplateChild<ComboBox>(MonthsListElementName, true, ref errors);
+            _elementDaysList = GetTemplateChild<ComboBox>(DaysListElementName, true, ref errors);
             // Set before OnAfterApplyTemplate so the UpdateSelectionInLists call inside it is not
             // skipped.
             _isLoaded = true;
@@ -251,21 +251,16 @@ namespace C1.Xaml.SpreadSheet
 
         private void OnAfterApplyTemplate()
         {
-            var errors = string.Empty;
-
-            _elementYearsList = GetTemplateChild<ComboBox>(YearsListElementName, true, ref errors);
             if (null != _elementYearsList)
             {
                 InitializeYearsListPart();
             }
 
-            _elementMonthsList = GetTemplateChild<ComboBox>(MonthsListElementName, true, ref errors);
             if (null != _elementMonthsList)
             {
                 InitializeMonthsListPart();
             }
 
-            _elementDaysList = GetTemplateChild<ComboBox>(DaysListElementName, true, ref errors);
             if (null != _elementDaysList)
             {
                 InitializeDaysListPart();
@@ -299,7 +294,7 @@ namespace C1.Xaml.SpreadSheet
                 Grid.SetColumn(selector, index++);
             }
 
-            // Reapplies the stored edit format to the freshly fetched parts.
+            // Reapplies the stored edit format to the template's parts.
             UpdateEditMode(_dateFormat);
 
             UpdateSelectionInLists();

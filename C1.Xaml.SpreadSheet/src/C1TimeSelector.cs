@@ -110,20 +110,16 @@ namespace C1.Xaml.SpreadSheet
 
 		private void OnAfterApplyTemplate()
 		{
-			var errors = string.Empty;
-			_elementHoursList = GetTemplateChild<ComboBox>(HoursListElementName, true, ref errors);
 			if (_elementHoursList != null)
 			{
 				InitializeHoursListPart();
 			}
 
-			_elementMinutesList = GetTemplateChild<ComboBox>(MinutesListElementName, true, ref errors);
 			if (_elementMinutesList != null)
 			{
 				InitializeMinutesListPart();
 			}
 
-			_elementAMPMList = GetTemplateChild<ComboBox>(AMPMListElementName, true, ref errors);
 			if (_elementAMPMList != null)
 			{
 				InitializeAMPMListPart();
@@ -329,9 +325,9 @@ namespace C1.Xaml.SpreadSheet
 		{
 			var errors = string.Empty;
 			base.OnApplyTemplate();
-			GetTemplateChild<ComboBox>(HoursListElementName, true, ref errors);
-			GetTemplateChild<ComboBox>(MinutesListElementName, true, ref errors);
-			GetTemplateChild<ComboBox>(AMPMListElementName, true, ref errors);
+			_elementHoursList = GetTemplateChild<ComboBox>(HoursListElementName, true, ref errors);
+			_elementMinutesList = GetTemplateChild<ComboBox>(MinutesListElementName, true, ref errors);
+			_elementAMPMList = GetTemplateChild<ComboBox>(AMPMListElementName, true, ref errors);
 			// This is set before OnAfterApplyTemplate, because UpdateSelectionInLists acts only
 			// when _isLoaded is true.
 			_isLoaded = true;
