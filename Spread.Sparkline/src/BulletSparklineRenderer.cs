@@ -72,15 +72,11 @@ namespace Spread.Sparkline
             }
 
             // Measure
-            var color = new SolidBrush(Color.Black);
             // The measure bar switches from black to a dark red once it passes the good threshold.
-            if (measure > good)
+            using (var color = new SolidBrush(measure > good ? Color.FromArgb(135, 44, 65) : Color.Black))
             {
-                color.Dispose();
-                color = new SolidBrush(Color.FromArgb(135, 44, 65));
+                g.FillRectangle(color, rectangle.X, rectangle.Y + rectangle.Height * 0.35f, (float)measure / max * rectangle.Width, rectangle.Height * 0.3f);
             }
-            g.FillRectangle(color, rectangle.X, rectangle.Y + rectangle.Height * 0.35f, (float)measure / max * rectangle.Width, rectangle.Height * 0.3f);
-            color.Dispose();
 
             // Forecast
             using (var brush = new SolidBrush(Color.CadetBlue))
@@ -99,9 +95,9 @@ namespace Spread.Sparkline
             {
                 // With max 100 and tickUnit 25, ticks fall at 0, 25, 50, 75 and 100. A tickUnit of
                 // zero would never end the loop, which the check above prevents.
-                for (double i = 0; i <= max; i += tickUnit)
+                using (var brush = new SolidBrush(Color.Black))
                 {
-                    using (var brush = new SolidBrush(Color.Black))
+                    for (double i = 0; i <= max; i += tickUnit)
                     {
                         g.FillRectangle(brush, rectangle.X + (float)i * rectangle.Width / max, rectangle.Y + rectangle.Height * 0.9f, Math.Min(2, 0.01f * rectangle.Width), rectangle.Height * 0.1f);
                     }
@@ -153,9 +149,9 @@ namespace Spread.Sparkline
             // Tick
             if (tickUnit != 0d)
             {
-                for (double i = 0; i <= max; i += tickUnit)
+                using (var brush = new SolidBrush(Color.Black))
                 {
-                    using (var brush = new SolidBrush(Color.Black))
+                    for (double i = 0; i <= max; i += tickUnit)
                     {
                         g.FillRectangle(brush, rectangle.X + rectangle.Width * 0.3f, rectangle.Y + (float)i * rectangle.Height / max, rectangle.Width * 0.1f, Math.Min(2, 0.01f * rectangle.Height));
                     }
