@@ -833,8 +833,8 @@ namespace C1.Xaml.SpreadSheet
 				{
 					// The item moved later, so every item between its old and new slot shifted
 					// back by one. Example: index 1 moves to 3 with the selection at 2, so the
-					// selection becomes 1. A selection before index is also lowered by this test.
-					if (selectedIndex <= newIndex)
+					// selection becomes 1. A selection before index stays where it is.
+					if ((selectedIndex > index) && (selectedIndex <= newIndex))
 						recalc = selectedIndex - 1; // the selected item will be placed one position earlier.
 				}
 				else if ((index > newIndex) && (selectedIndex >= newIndex) && (selectedIndex <= index))
