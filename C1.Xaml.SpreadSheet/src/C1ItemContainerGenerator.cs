@@ -227,8 +227,8 @@ namespace C1.Xaml.SpreadSheet
 
         #region internal
         /// <summary>
-        /// Called for changes coming from the panel. Each action moves one slot only, so multi-item
-        /// changes shift just one position. Replace empties the slot so a new container is
+        /// Called for changes coming from the panel. Each action moves one slot per changed item, so
+        /// the cache stays in step with Items. Replace empties the slots so new containers are
         /// generated.
         /// </summary>
         internal void NotifyItemsChanged(NotifyCollectionChangedEventArgs e)
@@ -239,21 +239,24 @@ namespace C1.Xaml.SpreadSheet
                     // Inserting at Count is allowed here, which appends at the end.
                     if (_cache != null && e.NewStartingIndex >= 0 && e.NewStartingIndex <= _cache.Count)
                     {
-                        _cache.Insert(e.NewStartingIndex, null);
+                        _cache.InsertRange(e.NewStartingIndex, new DependencyObject[e.NewItems.Count]);
                     }
                     break;
 
                 case NotifyCollectionChangedAction.Remove:
                     if (_cache != null && e.OldStartingIndex >= 0 && e.OldStartingIndex < _cache.Count)
                     {
-                        _cache.RemoveAt(e.OldStartingIndex);
+                        _cache.RemoveRange(e.OldStartingIndex, Math.Min(e.OldItems.Count, _cache.Count - e.OldStartingIndex));
                     }
                     break;
 
                 case NotifyCollectionChangedAction.Replace:
                     if (_cache != null && e.NewStartingIndex >= 0 && e.NewStartingIndex < _cache.Count)
                     {
-                        _cache[e.NewStartingIndex] = null;
+                        for (int i = 0; i < e.NewItems.Count && e.NewStartingIndex + i < _cache.Count; i++)
+                        {
+                            _cache[e.NewStartingIndex + i] = null;
+                        }
                     }
                     break;
 
@@ -267,7 +270,7 @@ namespace C1.Xaml.SpreadSheet
         }
 
         /// <summary>
-        /// Unlike NotifyItemsChanged, this inserts one slot per new item and keeps items that are
+        /// Like NotifyItemsChanged, this inserts one slot per new item, but it keeps items that are
         /// DependencyObjects as their cached entry.
         /// </summary>
         internal void ItemsChanged(NotifyCollectionChangedEventArgs e)
