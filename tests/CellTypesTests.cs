@@ -142,6 +142,8 @@ namespace Spread.Tests
             Assert.IsType<GcCharMaskCellType>(spread.Sheets[0].Columns[0].CellType);
             Assert.IsType<GcComboBoxCellType>(spread.Sheets[1].Columns[0].CellType);
             Assert.IsType<GcDateTimeCellType>(spread.Sheets[2].Columns[3].CellType);
+            Assert.Equal("Required", spread.Sheets[2].Columns[4].Label);
+            Assert.Equal('#', Assert.IsType<GcDateTimeCellType>(spread.Sheets[2].Columns[4].CellType).PromptChar);
             Assert.Equal("Phone", spread.Sheets[3].Columns[5].Label);
             Assert.IsType<GcMaskCellType>(spread.Sheets[3].Columns[5].CellType);
             Assert.IsType<GcNumberCellType>(spread.Sheets[4].Columns[3].CellType);

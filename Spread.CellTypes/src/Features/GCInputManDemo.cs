@@ -135,8 +135,6 @@ namespace Spread.CellTypes.Features
             gcDateTime2.DropDown.ShowShadow = true; // Set the shadow of the dropdown calendar.
             // '#' is shown in positions that have not been typed yet.
             gcDateTime2.PromptChar = '#';
-            // Cache datetime cell type into the fifth column.
-            this.sViewDateTime.Columns[4].CellType = gcDateTime2;
 
             //Config spread
             sViewDateTime.AutoGenerateColumns = false;
@@ -154,6 +152,8 @@ namespace Spread.CellTypes.Features
             // Inserts one unbound column at index 4, labelled Required.
             sViewDateTime.Columns.Add(4, 1);
             sViewDateTime.Columns[4].Label = "Required";
+            // Cache datetime cell type into the new fifth column.
+            this.sViewDateTime.Columns[4].CellType = gcDateTime2;
 
             //Disable AutoSize any Column with flag DataAutoSizeColumns
             sViewDateTime.DataAutoSizeColumns = false;
