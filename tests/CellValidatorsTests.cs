@@ -50,6 +50,7 @@ namespace Spread.Tests
             var rules = Helpers.Field<Dictionary<(int, int), ValidationRule>>(sched.Validations, "rules");
             Assert.Equal(new[] { (1, 1) }, rules.Keys);
             DataValidationTests.Type(spread, sched, 3, 5, DateTime.Now.AddDays(2).ToShortDateString());
+            Assert.Equal(new[] { (3, 1) }, rules.Keys);
             Assert.Equal("=SchedNames", rules[(3, 1)].Formula1);
             Assert.True(rules[(3, 1)].IgnoreBlank);
         }

@@ -190,9 +190,9 @@ namespace Spread.DataValidation
             {
                 for (int i = 1; i < 100; i++)
                 {
+                    _sheetSched.Validations.Clear(i, 1, i, 1);
                     if (_sheetSched.Cells[i, 0].Text == _sheetSched.Cells[3, 5].Text)
                     {
-                        _sheetSched.Validations.Clear(i, 1, i, 1);
                         var listValidator2 = _sheetSched.Cells[i, 1].Validation.Add(GrapeCity.Spreadsheet.DataValidationType.List, GrapeCity.Spreadsheet.DataValidationErrorStyle.Stop, GrapeCity.Spreadsheet.DataValidationOperator.NotBetween, "=SchedNames");
                         listValidator2.IgnoreBlank = true;
                     }
