@@ -97,6 +97,24 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void LoadsUnderACultureWhoseMonthNamesAndYearsAreNotEnglish()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ar-SA");
+            try
+            {
+                var dashboard = Helpers.Sheet(Helpers.Open<FinancialKPIControl>());
+                Assert.Equal(DateTime.Now.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture), dashboard.Cells["MonthCell"].Value);
+                Assert.Equal(DateTime.Now.Year.ToString(), dashboard.Cells["YearCell"].Value);
+                Assert.Equal("Workspace!$C$3", dashboard.Cells[6, 4].Formula);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void QuickRatioTrendShowsTheDifferenceAsTheSheetRoundsIt()
         {
             var sample = Helpers.Open<FinancialKPIControl>();

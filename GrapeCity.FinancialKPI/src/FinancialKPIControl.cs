@@ -307,7 +307,7 @@ namespace GrapeCity.FinancialKPI
             sheet.Cells[1, 4].HorizontalAlignment = CellHorizontalAlignment.Right;
             sheet.Cells[1, 5].HorizontalAlignment = CellHorizontalAlignment.Center;
             sheet.Cells[1, 5].CellType = _comboCellMonth;
-            sheet.Cells[1, 5].Value = DateTime.Now.ToString("MMMM");
+            sheet.Cells[1, 5].Value = DateTime.Now.ToString("MMMM", _dateFormatInfo);
             sheet.Cells[1, 5].Locked = false;
             sheet.Cells[1, 5].Tag = "MonthCell";
 
@@ -316,7 +316,7 @@ namespace GrapeCity.FinancialKPI
             sheet.Cells[1, 6].HorizontalAlignment = CellHorizontalAlignment.Right;
             sheet.Cells[1, 8].HorizontalAlignment = CellHorizontalAlignment.Center;
             sheet.Cells[1, 8].CellType = comboCellYear;
-            sheet.Cells[1, 8].Value = DateTime.Now.ToString("yyyy");
+            sheet.Cells[1, 8].Value = DateTime.Now.ToString("yyyy", _dateFormatInfo);
             sheet.Cells[1, 8].Locked = false;
             sheet.Cells[1, 8].Tag = "YearCell";
 
