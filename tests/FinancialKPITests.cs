@@ -64,9 +64,12 @@ namespace Spread.Tests
         {
             var sample = Helpers.Open<FinancialKPIControl>();
             var dashboard = Helpers.Sheet(sample);
-            dashboard.Cells[6, 8].Value = 0.05;
-            dashboard.Cells[12, 8].Value = 3.0;
-            dashboard.Cells[11, 8].Value = -0.1;
+            var months = Helpers.Field<System.Collections.Generic.List<Spread.Common.DataStore.Models.FinancialTargetMaster>>(sample, "_targetMasterList");
+            var now = months.Single(t => t.Month == DateTime.Now.Month && t.Year == DateTime.Now.Year).KPITargets;
+            var last = months.Single(t => t.Month == DateTime.Now.AddMonths(-1).Month && t.Year == DateTime.Now.AddMonths(-1).Year).KPITargets;
+            now[0].Actual = last[0].Actual * 1.05;   // Revenue
+            now[5].Actual = last[5].Actual + 3;      // Days Sales Outstanding
+            now[4].Actual = last[4].Actual - 0.1;    // Asset Turnover
             Pick(sample, DateTime.Now.ToString("MMMM"), DateTime.Now.Year);
             Assert.Equal("\u25B2", dashboard.Cells[6, 7].Value);
             Assert.Equal(Color.FromArgb(0, 176, 80), dashboard.Cells[6, 7].ForeColor);
@@ -112,6 +115,22 @@ namespace Spread.Tests
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
+        }
+
+        [Fact]
+        public void WithoutAPreviousMonthTheTrendComparesActualWithTarget()
+        {
+            var sample = Helpers.Open<FinancialKPIControl>();
+            var dashboard = Helpers.Sheet(sample);
+            var workspace = Helpers.Field<FpSpread>(sample, "fpSpread").Sheets["Workspace"];
+            var first = DateTime.Now.AddMonths(-13);   // the earliest month of the data
+            Pick(sample, first.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture), first.Year);
+            Assert.Equal("vs Target", dashboard.Cells[5, 7].Value);
+            double actual = Convert.ToDouble(workspace.Cells[3, 2].Value), target = Convert.ToDouble(workspace.Cells[3, 3].Value);
+            Assert.Equal(actual - target, Convert.ToDouble(dashboard.Cells[7, 8].Value), 6);
+            Assert.Equal(actual > target ? "\u25B2" : "\u25BC", dashboard.Cells[7, 7].Value);
+            actual = Convert.ToDouble(workspace.Cells[2, 2].Value); target = Convert.ToDouble(workspace.Cells[2, 3].Value);
+            Assert.Equal((actual - target) / target, Convert.ToDouble(dashboard.Cells[6, 8].Value), 6);
         }
 
         [Fact]

@@ -431,8 +431,8 @@ namespace GrapeCity.FinancialKPI
                 }
                 else
                 {
-                    // With no previous month, the trend column is filled without a prior-month
-                    // comparison and the sub-header reads "vs Target".
+                    // With no previous month, the trend compares the actual (Workspace column C)
+                    // with the target (column D) and the sub-header reads "vs Target".
                     FillTrendColumn(sheet, row: 6, col: 8, srcCol1: 2, srcCol2: 3);
                     sheet.Cells[5, 7].Value = "vs Target";
                 }
@@ -451,6 +451,12 @@ namespace GrapeCity.FinancialKPI
                 string kpi = sheet.Cells[row, 1].Text;
                 if (_kpiList.Items.Values.Any(value => value.Name == kpi))
                 {
+                    // The trend compares Workspace columns srcCol1 and srcCol2 of the KPI's row, in
+                    // the form SetupFormulas gives it: C with H (last month) or C with D (target).
+                    int wsRow = _kpiList.Items.First(item => item.Value.Name == kpi).Key + 2;
+                    string src2 = string.Format("Workspace!${0}${1}", (char)('A' + srcCol2), wsRow);
+                    string formula = string.Format("(Workspace!${0}${1} - {2})", (char)('A' + srcCol1), wsRow, src2);
+                    sheet.Cells[row, col].Formula = kpi.Contains("Revenue") ? formula + " / " + src2 : formula;
                     // The trend formula result is read back as a number; a null value converts to
                     // 0 and shows the no-change symbol.
                     double val = Convert.ToDouble(sheet.Cells[row, col].Value);
