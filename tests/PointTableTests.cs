@@ -214,6 +214,7 @@ namespace Spread.Tests
             while ((!Filled() || Application.OpenForms.OfType<ProgressForm>().Any()) && DateTime.Now < until) Application.DoEvents();
             Assert.True(Filled());
             Assert.Empty(Application.OpenForms.OfType<ProgressForm>());
+            Assert.Equal(2 + 12, sheet.SparklineContainer.Count);   // the other season's groups are gone
             Assert.Equal(new[] { System.Threading.Thread.CurrentThread.ManagedThreadId }, threads);
         }
     }

@@ -96,6 +96,7 @@ namespace GrapeCity.PointTable
                 this.BeginInvoke(new System.Action(() => {
                     fpSpread.SuspendLayout();
                     this.UpdateDataOnSpread();
+                    fpSpread.ActiveSheet.SparklineContainer.Clear();
                     this.CreateSparkLineForWinLoss();
                     fpSpread.ResumeLayout();
                     pf.Dispose();
