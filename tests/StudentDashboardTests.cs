@@ -47,6 +47,7 @@ namespace Spread.Tests
             dashboard.Cells["TermComboCell"].Value = $"Term 1, {DateTime.Now.Year - 1}";
             typeof(StudentDashboardControl).GetMethod("ComboCell_EditingStopped", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new object[] { null, EventArgs.Empty });
             Assert.Equal((int)Scores(1, DateTime.Now.Year - 1, 1)["AssignmentScores"][0], spread.Sheets["Data"].Cells[3, 3].Value);
+            Assert.Equal(10 * 6, dashboard.SparklineContainer.Count);   // the other term's groups are gone
             var timeline = (TimelineCellType)dashboard.Cells[4, 14].CellType;
             Assert.Equal((new DateTime(DateTime.Now.Year - 1, 1, 1), new DateTime(DateTime.Now.Year - 1, 6, 30)), (timeline.StartDate, timeline.EndDate));
         }

@@ -114,6 +114,7 @@ namespace GrapeCity.StudentDashboard
             fpSpread.SuspendLayout();
             this.SetStudentDataSheetProperties(fpSpread.Sheets["Data"]);
             this.LoadStudentAttendance(fpSpread.Sheets["Attendance"]);
+            fpSpread.Sheets[0].SparklineContainer.Clear();
             this.LoadStudentInfo(fpSpread.Sheets[0], 5, 2);
             this.LoadStudentData(fpSpread.Sheets["Data"]);
             fpSpread.ResumeLayout(true);
