@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -8,6 +9,7 @@ using GrapeCity.StudentDashboard;
 using GrapeCity.StudentDashboard.CellTypes;
 using GrapeCity.StudentDashboard.Sparkline;
 using Newtonsoft.Json.Linq;
+using Spread.Common.DataStore.Models;
 using Xunit;
 
 namespace Spread.Tests
@@ -86,6 +88,20 @@ namespace Spread.Tests
                 bool Tick(int x) => picture.GetPixel(x, cell.Y + cell.Height / 4).ToArgb() == Color.DarkOrange.ToArgb();
                 Assert.Equal(3, Enumerable.Range(cell.Left, cell.Width).Count(x => Tick(x) && !Tick(x - 1)));   // his 3 absences that term
             }
+        }
+
+        [Fact]
+        public void ATermWithNoAttendanceRecordsYetKeepsTheNamesAndADateColumn()
+        {
+            var sample = Helpers.Open<StudentDashboardControl>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            // Term 1 of last year without absences or tardies, as a term that has just begun
+            int session = Helpers.Field<List<TermSession>>(sample, "_termSessions").Single(s => s.TermNumber == 1 && s.Year == DateTime.Now.Year - 1).SessionID;
+            Helpers.Field<List<AbsentRecords>>(sample, "_allAbsentRecords").Single(r => r.SessionID == session).StudentRecords.Clear();
+            Helpers.Field<List<TardyRecords>>(sample, "_allTardyRecords").Single(r => r.SessionID == session).StudentRecords.Clear();
+            spread.Sheets[0].Cells["TermComboCell"].Value = $"Term 1, {DateTime.Now.Year - 1}";
+            typeof(StudentDashboardControl).GetMethod("ComboCell_EditingStopped", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sample, new object[] { null, EventArgs.Empty });
+            Assert.Equal(3, spread.Sheets["Attendance"].ColumnCount);   // the names, their Absent and Tardy labels, one empty date column
         }
 
         [Fact]

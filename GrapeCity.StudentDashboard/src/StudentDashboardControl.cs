@@ -235,8 +235,8 @@ namespace GrapeCity.StudentDashboard
             sheet.Rows[0, sheet.RowCount - 1].VerticalAlignment = CellVerticalAlignment.Center;
             sheet.Columns[0, sheet.ColumnCount - 1].Width = 100;
             // Tracks the highest column index used by any date, so the sheet can be cut down to
-            // fit. Dates start at column 2.
-            int maxAbsence = -1;
+            // fit. Dates start at column 2, which stays even while no date is written yet.
+            int maxAbsence = 2;
             for (int i = 0; i < this._students.Count; i++)
             {
                 sheet.AddSpanCell(2 * i, 0, 2, 1);
@@ -262,8 +262,8 @@ namespace GrapeCity.StudentDashboard
                     sheet.Cells[(2 * i) + 1, tardIndex++].Value = tardyRecord.Date;
                 }
             }
-            // If no student has any absence or tardy, maxAbsence stays -1 and the column count
-            // becomes 0.
+            // If no student has any absence or tardy, maxAbsence stays 2 and the column count
+            // becomes 3.
             sheet.ColumnCount = maxAbsence + 1;
             var dateTimeType = new DateTimeCellType()
             {
