@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using GrapeCity.DashBoard.Sparklines;
 using Newtonsoft.Json.Linq;
@@ -50,6 +52,25 @@ namespace Spread.Tests
             var byRegion = Enumerable.Range(0, 4).Select(i => data.Cells[33 + i, 1].Text).ToList();
             var regionOf = Data("DashBoardCustomers.json").ToDictionary(c => (string)c["Name"], c => (int)c["RegionID"]);
             Assert.Equal(4, byRegion.Select(n => regionOf[n]).Distinct().Count());
+        }
+
+        [Fact]
+        public void AYearWithoutOurCompanysSalesListsTheOtherCompaniesAndKeepsNoRowOfTheYearBefore()
+        {
+            var sample = Helpers.Open<GrapeCity.DashBoard.DashBoard>();
+            var spread = Helpers.Field<FpSpread>(sample, "fpSpread");
+            var data = spread.Sheets[1];
+            object P(object o, string name) => o.GetType().GetProperty(name).GetValue(o);
+            var shares = Helpers.Field<System.Collections.IList>(Helpers.Field<object>(sample, "_companyShare"), "_companyShareList");
+            foreach (var share in shares.Cast<object>().Where(s => (int)P(s, "CompId") == 3 && (int?)P(s, "Year") == DateTime.Now.Year - 1).ToList()) shares.Remove(share);
+            Assert.Equal("Tailspin Toys", data.Cells[46, 1].Text);   // the seventh company of this year's block, rows 40 to 46
+            spread.Sheets[0].SetActiveCell(1, 24);
+            typeof(FpSpread).GetMethod("BeginEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread, new object[] { null });
+            var list = spread.Controls.OfType<ComboBox>().Single();
+            list.SelectedIndex = 1;   // last year
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            Assert.Equal((DateTime.Now.Year - 1).ToString(), spread.Sheets[0].Cells[1, 24].Text);
+            Assert.Equal(new[] { "Northwind Traders", "Contoso", "Fabrikam", "Adventure Works", "Litware", "Tailspin Toys" }, Enumerable.Range(40, 6).Select(r => data.Cells[r, 1].Text));
         }
     }
 }
