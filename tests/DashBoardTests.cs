@@ -71,6 +71,7 @@ namespace Spread.Tests
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
             Assert.Equal((DateTime.Now.Year - 1).ToString(), spread.Sheets[0].Cells[1, 24].Text);
             Assert.Equal(new[] { "Northwind Traders", "Contoso", "Fabrikam", "Adventure Works", "Litware", "Tailspin Toys" }, Enumerable.Range(40, 6).Select(r => data.Cells[r, 1].Text));
+            Assert.All(Enumerable.Range(0, 4), c => Assert.Equal("", data.Cells[46, c].Text));   // no company or share left over from this year
         }
     }
 }

@@ -174,6 +174,9 @@ namespace GrapeCity.DashBoard
             _companyShareList = _companyShare.GetListByYear(selectedyear);
 
             fpSpread.ActiveSheet = fpSpread.Sheets[0];
+            // The blocks of the year shown before are cleared first, so a year with fewer rows
+            // keeps none of them. Columns 20 and 21 keep the maxima that CreateSparklines wrote.
+            fpSpread.Sheets[1].ClearRange(0, 0, fpSpread.Sheets[1].RowCount, 20, true);
             // Each block on the Data sheet takes a title row at startRow - 2, a column-header row
             // at startRow - 1, and data from startRow. The +3 skips past the data and leaves room
             // for the next block's two header rows. For example, 5 target rows starting at row 2
