@@ -55,6 +55,17 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void NoCompanysMarketSalesAreNegative()
+        {
+            var share = Helpers.Field<object>(Helpers.Open<GrapeCity.DashBoard.DashBoard>(), "_companyShare");
+            // Our company's total for a year is far below 1,500,000, the spread of the others' figures around it; three draws of six.
+            var values = Enumerable.Range(0, 3).SelectMany(_ => ((System.Collections.IEnumerable)share.GetType().GetMethod("GetListByYear").Invoke(share, new object[] { DateTime.Now.Year })).Cast<object>())
+                .Select(s => (double)s.GetType().GetProperty("Actualvalue").GetValue(s)).ToList();
+            Assert.Equal(21, values.Count);
+            Assert.All(values, v => Assert.True(v >= 0));
+        }
+
+        [Fact]
         public void AYearWithoutOurCompanysSalesListsTheOtherCompaniesAndKeepsNoRowOfTheYearBefore()
         {
             var sample = Helpers.Open<GrapeCity.DashBoard.DashBoard>();

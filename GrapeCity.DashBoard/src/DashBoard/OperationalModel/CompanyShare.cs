@@ -63,16 +63,16 @@ namespace GrapeCity.DashBoard.OperationalModel
                                                 .Where(c => c.Year == year)
                                                 .Take(10).ToList();
             // Every company except id 3 gets a random value within 1,500,000 either side of
-            // company 3's total. In a year without company 3 the others keep their own totals.
-            // The changed values are written into the cached objects, so later calls start from
-            // the random figures.
+            // company 3's total, but not below zero. In a year without company 3 the others keep
+            // their own totals. The changed values are written into the cached objects, so later
+            // calls start from the random figures.
             Random _randomnumber = new Random();
             var _itemThree = _topListByYear.FirstOrDefault(c => c.CompId == 3);
             for(var i=0;i<_topListByYear.Count;i++)
             {
                 if(_topListByYear[i].CompId!=3 && _itemThree != null)
                 _topListByYear[i].Actualvalue = _randomnumber.Next(
-                        Convert.ToInt32(_itemThree.Actualvalue - 1500000),
+                        Convert.ToInt32(Math.Max(0, _itemThree.Actualvalue - 1500000)),
                         Convert.ToInt32(_itemThree.Actualvalue + 1500000));
             }
 
