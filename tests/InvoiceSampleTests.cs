@@ -17,7 +17,7 @@ namespace Spread.Tests
     {
         private static readonly string InvoiceFile = Path.Combine("Data", "Invoice.json");
 
-        /// <summary>The sample builds its sheets on a pool thread that hands each step back to this one.</summary>
+        /// <summary>The sample builds its sheets on this thread, as it is made and on each choice.</summary>
         private static SheetView WaitForSheet(FpSpread spread, string name)
         {
             var until = DateTime.Now.AddSeconds(10);
@@ -25,7 +25,7 @@ namespace Spread.Tests
             return spread.Sheets.Find(name);
         }
 
-        /// <summary>After the sheet shows, the pool thread saves the invoice's totals, its last step; the data file is put back only after that.</summary>
+        /// <summary>After the sheet shows, the sample saves the invoice's totals, its last step; the data file is put back only after that.</summary>
         private static JObject WaitForSaved(string id)
         {
             var until = DateTime.Now.AddSeconds(10);
@@ -61,6 +61,29 @@ namespace Spread.Tests
                 Assert.NotNull(WaitForSheet(spread, "INV-1003"));
                 Assert.Equal(new[] { "INV-1003" }, spread.Sheets.Select(s => s.SheetName));
                 WaitForSaved("INV-1003");
+            }
+            finally { File.WriteAllText(InvoiceFile, saved); }
+        }
+
+        [Fact]
+        public void TwoOKsInARowLeaveOneSheetPerCheckedInvoice()
+        {
+            var saved = File.ReadAllText(InvoiceFile);
+            try
+            {
+                var sample = Helpers.Open<InvoiceControl>();
+                var spread = Helpers.Field<FpSpread>(sample, "_fpSpread");
+                WaitForSaved("INV-1001");
+                Helpers.Field<CheckedListBox>(sample, "_invoiceListBox").SetItemChecked(1, true);
+                var ok = typeof(InvoiceControl).GetMethod("BtnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                ok.Invoke(sample, new object[] { null, EventArgs.Empty });
+                ok.Invoke(sample, new object[] { null, EventArgs.Empty });
+                Thread.Sleep(200);   // both runs have started before this thread takes any of their steps
+                WaitForSaved("INV-1002");
+                // The second run builds INV-1002 again after the first.
+                var until = DateTime.Now.AddSeconds(2);
+                while (DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(10); }
+                Assert.Equal(new[] { "INV-1001", "INV-1002" }, spread.Sheets.Select(s => s.SheetName));
             }
             finally { File.WriteAllText(InvoiceFile, saved); }
         }

@@ -6,7 +6,6 @@ namespace GrapeCity.InvoiceSample
     using System.Collections.Generic;
     using System.Drawing;
     using System.Linq;
-    using System.Threading.Tasks;
     using System.Windows.Forms;
     using ComplexBorder = FarPoint.Win.ComplexBorder;
     using ComplexBorderSide = FarPoint.Win.ComplexBorderSide;
@@ -114,7 +113,7 @@ namespace GrapeCity.InvoiceSample
             this._fpSpread.ActiveSheetChanged += this.FpSpread_ActiveSheetChanged;
 
             // Creating the control's handle first gives InvokeRequired and Invoke a handle to
-            // marshal to once GenerateInvoice moves work onto a pool thread.
+            // marshal to.
             this._fpSpread.CreateControl();
             this.GenerateInvoice();
 
@@ -161,12 +160,11 @@ namespace GrapeCity.InvoiceSample
             }
         }
 
-        private async void AddInvoiceSheetWithProgress(List<Invoice> invoices)
+        private void AddInvoiceSheetWithProgress(List<Invoice> invoices)
         {
-            // The sheet is built on a pool thread, so every touch of _fpSpread inside
-            // AddInvoiceSheets and AddInvoiceSheet goes through Invoke.
-            Task t = Task.Run(() => { this.AddInvoiceSheets(invoices); });
-            await t;
+            // The sheets are built on the caller's thread, the control's, so no run touches the
+            // control's sheets from a pool thread and a second run starts after the first ends.
+            this.AddInvoiceSheets(invoices);
         }
 
         private void AddInvoiceSheets(List<Invoice> invoices)
@@ -889,8 +887,8 @@ namespace GrapeCity.InvoiceSample
                 return;
             }
 
-            // Invoke marshals the read of the sheet name to the control's thread, because sheet
-            // changes can happen while AddInvoiceSheets runs on a pool thread.
+            // Invoke runs the read of the sheet name on the control's thread, where AddInvoiceSheets
+            // also runs.
             this._fpSpread.Invoke(new MethodInvoker(() => { name = this._fpSpread.ActiveSheet.SheetName; }));
 
             // This keeps _invoice pointed at the invoice shown on the active tab. A name with no
@@ -900,8 +898,7 @@ namespace GrapeCity.InvoiceSample
 
         private void BtnOK_Click(object sender, EventArgs e)
         {
-            // AddInvoiceSheetWithProgress returns at its first await, so ResumeLayout can run
-            // before the sheets are filled.
+            // GenerateInvoice fills the sheets before ResumeLayout runs.
             this._fpSpread.SuspendLayout();
             this.GenerateInvoice();
             this._fpSpread.ResumeLayout(true);
