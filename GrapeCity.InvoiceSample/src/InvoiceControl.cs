@@ -443,9 +443,6 @@ namespace GrapeCity.InvoiceSample
                        string.Format("{0}!$I${1} + ", invoiceSheet.SheetName, invoiceSheet.Cells["TotalServiceAmount"].Row.Index + 1) +
                        string.Format("{0}!$I${1}", invoiceSheet.SheetName, invoiceSheet.Cells["TotalTax"].Row.Index + 1);
             invoiceSheet.Cells[r + 5, 8].Tag = "TotalAmount";
-            // TotalAmount is read back through its tag right after the formula is set, and is
-            // saved with the invoice below.
-            invoice.TotalAmount = Convert.ToDecimal(invoiceSheet.Cells["TotalAmount"].Value);
 
             invoiceSheet.Cells[r + 5, 6, r + 5, 9].Border =
                 new ComplexBorder(
@@ -525,6 +522,10 @@ namespace GrapeCity.InvoiceSample
             {
                 this._fpSpread.Sheets[index] = invoiceSheet;
             }
+
+            // TotalAmount's formula reaches its cells through this sheet's name, which is found
+            // only once the sheet is among the control's sheets, so it is read back after that.
+            invoice.TotalAmount = Convert.ToDecimal(invoiceSheet.Cells["TotalAmount"].Value);
 
             // The totals, creation date and any other values written to the invoice while the
             // sheet was built are saved here. This happens once per generated sheet, and each
