@@ -108,6 +108,25 @@ namespace Spread.Tests
         }
 
         [Fact]
+        public void ACustomerWithNoInvoicesGetsTheAskToSelectOne()
+        {
+            var saved = File.ReadAllText(InvoiceFile);
+            try
+            {
+                var invoices = JArray.Parse(saved);
+                foreach (var invoice in invoices.Where(i => (int)i["CustomerID"] == 1 || (int)i["CustomerID"] == 3)) invoice["CustomerID"] = 9;
+                File.WriteAllText(InvoiceFile, invoices.ToString());
+                var sample = Helpers.Open<InvoiceControl>();   // the first customer, shown at start
+                var spread = Helpers.Field<FpSpread>(sample, "_fpSpread");
+                Assert.Equal("Select an invoice and click Ok button to generate.", spread.Sheets[0].Cells[5, 1].Text);
+                Helpers.Field<ComboBox>(sample, "_comboCustomer").SelectedIndex = 2;
+                Assert.Equal("Select an invoice and click Ok button to generate.", spread.Sheets[0].Cells[5, 1].Text);
+                Assert.False(Helpers.Field<Button>(sample, "_btnOK").Enabled);
+            }
+            finally { File.WriteAllText(InvoiceFile, saved); }
+        }
+
+        [Fact]
         public void TotalsAddTheServicesAndPartsAndTheirTaxes()
         {
             var saved = File.ReadAllText(InvoiceFile);

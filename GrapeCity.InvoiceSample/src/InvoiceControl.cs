@@ -90,8 +90,11 @@ namespace GrapeCity.InvoiceSample
             this._invoiceListBox.ValueMember = "ID";
             this._invoiceListBox.CheckOnClick = true;
             // The first invoice is checked at startup so that GenerateInvoice has a sheet to
-            // build. This requires the first customer to have at least one invoice.
-            this._invoiceListBox.SetItemChecked(0, true);
+            // build. A first customer with no invoices gets the message sheet instead.
+            if (invoices.Count > 0)
+            {
+                this._invoiceListBox.SetItemChecked(0, true);
+            }
 
             //// Set standard fonts and colors to use in the sheet.
             this._headingFontBold = new Font("Segoe UI", 8, FontStyle.Bold);
@@ -928,9 +931,11 @@ namespace GrapeCity.InvoiceSample
             this._invoiceListBox.DataSource = invoices;
             this._invoiceListBox.DisplayMember = "ID";
             this._invoiceListBox.ValueMember = "ID";
-            // This assumes the new customer has at least one invoice. An empty list makes index 0
-            // out of range.
-            this._invoiceListBox.SetItemCheckState(0, CheckState.Checked);
+            // The first invoice is checked; a customer with no invoices gets the message sheet.
+            if (invoices.Count > 0)
+            {
+                this._invoiceListBox.SetItemCheckState(0, CheckState.Checked);
+            }
             this.GenerateInvoice();
             this._fpSpread.ResumeLayout(true);
         }
